@@ -1,0 +1,34 @@
+namespace UI
+{
+	/// <summary>
+	/// Splitter position plus an expanded flag for each string key.
+	/// </summary>
+	public class Info
+	{
+		private int split;
+		/// <summary>
+		/// Never replaced; callers edit this dictionary in place.
+		/// </summary>
+		private readonly System.Collections.Generic.Dictionary<string, bool> expand = new System.Collections.Generic.Dictionary<string, bool>();
+
+		public int Split
+		{
+			get
+			{
+				return this.split;
+			}
+			set
+			{
+				this.split = value;
+			}
+		}
+
+		public System.Collections.Generic.Dictionary<string,bool> Expand
+		{
+			get
+			{
+				return this.expand;
+			}
+		}
+	}
+}

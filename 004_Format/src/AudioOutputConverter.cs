@@ -1,0 +1,20 @@
+using System.ComponentModel;
+
+namespace Format
+{
+	public class AudioOutputConverter : StoreListConverter
+	{
+		/// <summary>
+		/// Only replaces List when a Store was found; otherwise the old list stays.
+		/// </summary>
+		protected override bool deduce(ITypeDescriptorContext context)
+		{
+			bool status = base.deduce(context);
+
+			if (status)
+				List = Bind.Container.AudioOutputs;
+
+			return status;
+		}
+	}
+}

@@ -1,0 +1,14 @@
+using Types = global::Types;
+using UI = global::UI;
+
+namespace Format {
+    public class GridArchive :
+    Grid {
+        /// <summary>
+        /// Rows are built from Archive, whose attributes give the columns.
+        /// </summary>
+        public GridArchive(UI.Grid man) :
+        base(typeof(Archive), man) {
+        }
+    }
+}

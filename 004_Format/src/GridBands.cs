@@ -1,0 +1,14 @@
+using Types = global::Types;
+using UI = global::UI;
+
+namespace Format {
+    public class GridBands :
+    Grid {
+        /// <summary>
+        /// Rows are built from Band, whose attributes give the columns.
+        /// </summary>
+        public GridBands(UI.Grid man) :
+        base(typeof(Band), man) {
+        }
+    }
+}

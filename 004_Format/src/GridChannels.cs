@@ -1,0 +1,8 @@
+namespace Format {
+	public class GridChannels : Grid {
+		/// <summary>
+		/// Rows of this grid are ChannelAnalog wrappers.
+		/// </summary>
+		public GridChannels(UI.Grid p) : base(typeof(ChannelAnalog), p) { }
+	}
+}

@@ -1,0 +1,287 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+
+using Controls;		using SourceGrid;		using Table;		using Format;
+using Message;		using Types;
+using static Controls.Generate;				using static Message.ID;
+using static System.StringComparison;		using static System.Windows.Forms.MessageBoxButtons;
+
+namespace Forms {
+///	<summary>	Provides a form to edit Channels and Groups system to which a radio may be tuned.			</summary>
+///	<remarks>	A DataGrid is an editable spreadsheet view of a DataSource.	A Bind connects a DataSource to a 
+///				Row's Cell.																							</remarks>
+public partial class frmSystem : Form {
+
+#region Close
+
+///	<summary>	Saves the layout and releases the tables when the form closes								</summary>
+void frmSystem_Closed(object sender, FormClosedEventArgs e) {
+	// Bind is checked first because every step below reads or writes through it.
+	if (Bind != null) {
+		// The grid layouts are saved while the grids still hold their data sources, because those
+		// are cleared below.
+		Theme.Save(cle					, Bind.uiSites					);
+		Theme.Save(ckx					, Bind.uiUsers					);
+		Theme.Save(clg					, Bind.uiChannels				);
+		Theme.Save(csc					, Bind.uiPeers					);
+		Theme.Save(ckz					, Bind.uiGroups					);
+		Theme.Save(cqj					, Bind.uiPatches				);
+		Bind.Frame.Wide					= Size.Width;
+		Bind.Frame.High					= Size.Height;
+		Bind.Frame.Top					= Location.Y;
+		Bind.Frame.Left					= Factory.Frame.Dock(this).X;
+		Factory.Frame.Save("write");
+
+		// Data sources are cleared before the tables are closed, so the grids no longer point at
+		// them.
+		cle				.DataSource	 = null;
+		ckx				.DataSource	 = null;
+		clg				.DataSource	 = null;
+		cqj				.DataSource	 = null;
+		csc				.DataSource	 = null;
+		ckz				.DataSource	 = null;
+
+		ckj				?.Close();
+		ckk				?.Close();
+		ckl				?.Close();
+		cki				.Close();
+		ckg				?.Close();
+		ckh				?.Close();
+		ckm				?.Close();
+		ckn				?.Close();
+		cko				?.Close();
+		ckp				?.Close();
+		ckq				?.Close();
+		ckr				?.Close();
+		ckf				.Close();
+
+		crf				.SelectedObject =
+		clb				.SelectedObject = null;
+
+		cks				.Dissolve();
+	}
+}
+
+#endregion Close
+
+#region Properties
+
+void frmSystem_PropertyChanged(Format.Options m, string name) {
+}
+
+///<summary>	Refreshes the property view that shows the changed property						</summary>
+void frmSystem_PropertyChanged(Format.System m, string name) {
+		// An empty name refreshes crf. Otherwise clb is refreshed only for names listed in ckt.
+		if (name == "")						crf.Refresh();
+	else if (ckt.Contains(name))			clb.Refresh();
+}
+
+///	<summary>	Display new options on all objects						</summary>
+///	<param name="options">		Profile Program options												</param>
+public void Update(Format.Options options) {
+	Theme.Update(  clc												,   options);
+	Theme.Update(  clb												,   options);
+	Theme.Update(  crf												,   options);
+
+	Theme.Update(  cle												,   options);
+	Theme.Update(  ckx												,   options);
+	Theme.Update(  clg												,   options);
+	Theme.Update(  cqj												,   options);
+	Theme.Update(  csc												,   options);
+	Theme.Update(  ckz												,   options);
+
+}
+
+///	<summary>	Selects the tab on the frame and updates it						</summary>
+void frmSystem_Selected(object sender, System.EventArgs e) {
+	cku.Frame.SetTab(Property.Text(KID.CHANGES));
+	cku.Frame.Update();
+}
+
+#endregion Properties
+
+#region Rows
+
+///	<summary>	Converts the selected channel rows						</summary>
+private List<Types.Channel> ConversionChannel() {
+	var list						 =							new List<Types.Channel>();
+	var rows						 =							clg.SelectedDataRows;
+
+	for (int i=0;i<rows.Length;i++) {
+		// The cast throws InvalidCastException if a selected row is not a Format.Channel.
+		var row						 =							(Format.Channel)rows[i];
+		list						.Add(SharedSystem.ChannelFrom(row));
+	}
+	return list;
+}
+
+///	<summary>	Converts the selected site rows						</summary>
+private List<Types.Site> ConversionSite() {
+	var list						 =							new List<Types.Site>();
+	var rows						 =							cle.SelectedDataRows;
+
+	for (int i=0;i<rows.Length;i++) {
+		var row						 =							(Format.Site)rows[i];
+		list							.Add(SharedSystem.SiteFrom(row));
+	}
+	return list;
+}
+
+///	<summary>	Converts the selected user rows						</summary>
+private List<Types.User> ConversionUsers() {
+	var rows						 =							ckx.SelectedDataRows;
+	var list						 =							new List<Types.User>();
+
+	for (int i=0;i<rows.Length;i++) {
+		var row						 =							(Format.User)rows[i];
+		list							.Add(SharedSystem.UserFrom(row));
+	}
+	return list;
+}
+
+///	<summary>	Converts the selected group rows						</summary>
+private List<Types.Group> ConversionGroup() {
+	var list						 =							new List<Types.Group>();
+	var rows						 =							ckz.SelectedDataRows;
+
+	for (int i=0;i<rows.Length;i++) {
+		var row						 =							(Format.Group)rows[i];
+		list							.Add(SharedSystem.GroupFrom(row));
+	}
+	return list;
+}
+
+void frmSystem_RowOpen(object m, System.EventArgs e) {
+	// An empty selection does nothing. One row is opened for editing, and several rows are
+	// committed together.
+	var go							 =							   ConversionChannel();
+	if	  (go.Count == 1	) Factory.Apply(go[0], Message.ChannelProgramming);
+	else if (go.Count >	0	) Factory.Commit(go, KID.CHANNELS);
+}
+
+void frmSystem_uses(object m, System.EventArgs e) {
+	var go							 =							   ConversionUsers();
+	if	  (go.Count == 1) Factory.Apply(go[0], Message.RecordOpenRow);
+	else if (go.Count >	0)	Factory.Commit(go, KID.USERS);
+}
+
+void frmSystem_OpenSite(object m, System.EventArgs e) {
+	var go							 =							   ConversionSite();
+	if	(go.Count	  == 1) Factory.Apply(go[0], Message.ChannelProgramming);
+	else if (go.Count >	0)	Factory.Commit(go, KID.SITES);
+}
+
+void frmSystem_OpenGroup(object m, System.EventArgs e) {
+	var go							 =							   ConversionGroup();
+	if	(go.Count	  == 1) Factory.Apply(go[0], Message.RecordOpenRow);
+	else if (go.Count >	0)	Factory.Commit(go, KID.GROUPS);
+}
+
+void frmSystem_AddRow(object m, System.EventArgs e) {
+	var yes							 =							   ConversionChannel();
+
+	// A single row is added at once. Several rows need Yes or OK from the dialog, and any other
+	// answer adds nothing.
+	if (yes.Count	  == 1) {
+		Entry.ChannelFrom(yes[0], Message.GenerateUnique);
+		return;
+	}	else if (yes.Count >  1) {
+		var dialog					 =							   Question.ShowDialog(Property.Text(KID.ADD_UNIQUE_CHANNELS, yes.Count), Property.Text(KID.UNIQUE));
+		if (dialog != DialogResult.Yes & dialog != DialogResult.OK)
+			return; }
+
+	foreach	(var Channel		 in			yes)
+		Entry.ChannelFrom(Channel, Message.GenerateUnique);
+}
+
+void frmSystem_AddGroup(object m, System.EventArgs e) {
+	var yes							 =							   ConversionGroup();
+
+	if (yes.Count	  == 1) {
+		Entry.GroupListFrom(yes[0], Message.GenerateUnique);
+		return;
+	}	else if (yes.Count >  1) {
+		var dialog					 =							   Question.ShowDialog(Property.Text(KID.ADD_UNIQUE_GROUPS, yes.Count), Property.Text(KID.UNIQUE));
+		if (dialog != DialogResult.Yes & dialog != DialogResult.OK)
+			return; }
+
+	foreach	(var Group			 in			yes)
+		Entry.GroupListFrom(Group, Message.GenerateUnique);
+}
+
+void frmSystem_AddUser(object m, System.EventArgs e) {
+	var yes							 =							   ConversionUsers();
+
+	if (yes.Count	  == 1) {
+		Entry.UserFrom(yes[0], Message.GenerateUnique);
+		return;
+	}	else if (yes.Count >  1) {
+		var dialog					 =							   Question.ShowDialog(Property.Text(KID.ADD_UNIQUE_USERS, yes.Count), Property.Text(KID.USERS));
+		if (dialog != DialogResult.Yes & dialog != DialogResult.OK)
+			return; }
+
+	foreach	(var User			 in			yes)
+		Entry.UserFrom(User, Message.GenerateUnique);
+}
+
+///	<summary>	Adds a new Talk Group under the first free key after the selected one						</summary>
+void frmSystem_NewGroup(object m, System.EventArgs e) {
+	var go							 =							   ConversionGroup();
+	// With no groups, LastOrDefault gives 0, so the first key tried is 1. A selected group's key
+	// is taken as the start instead, and the loop steps past every key in use. With keys 1, 2 and
+	// 5 and key 2 selected, the new group gets key 3.
+	uint boot						 =							Bind.Groups.Keys.LastOrDefault() + 1;
+	if (go.Count >= 1)				boot					 =	go[0].Key;
+	while (Bind.Groups.ContainsKey(boot))		boot++;
+
+	// The count is read before NewGroup appends, so it is the data index of the new row; adding
+	// FixedRows turns it into a grid row. With 4 groups and 1 header row, the new group is
+	// selected at grid row 5.
+	int row							 =							ckz.DataSource.Count;
+	Bind.NewGroup(boot);
+	row								+=							ckz.FixedRows;
+	ckz.Selection					.ResetSelection(false);
+	ckz.Selection					.SelectRow(row, true);
+	ckz.Refresh();
+}
+
+///	<summary>	Adds a new user under the first free key after the selected one						</summary>
+void frmSystem_NewUser(object m, System.EventArgs e) {
+	var go							 =							   ConversionUsers();
+	// Same key search as for groups: start after the last key, or at the selected user's key, then
+	// step past keys in use.
+	uint boot						 =							Bind.Users.Keys.LastOrDefault() + 1;
+	if (go.Count >= 1)				boot					 =	go[0].Key;
+	while (Bind.Users.ContainsKey(boot))		boot++;
+
+	// Captured before NewUser appends, so that adding FixedRows gives the grid row of the new
+	// user.
+	int row							 =							ckx.DataSource.Count;
+	Bind.NewUser(boot);
+	row								+=							ckx.FixedRows;
+	ckx.Selection					.ResetSelection(false);
+	ckx.Selection					.SelectRow(row, true);
+	ckx.Refresh();
+}
+
+///	<summary>	Copies the selected Talk Groups behind the last key						</summary>
+void frmSystem_CopyGroup(object m, System.EventArgs e) {
+	var yes							 =							   ConversionGroup();
+	if (yes.Count > 0) {
+		// A single group is copied without asking. For several groups, only Cancel stops the copy.
+		if (yes.Count > 1 && Question.Show(Property.Text(KID.ADD_GROUP_LIST, yes.Count)
+						, Property.Text(KID.AFFIRM_CLOSURE), MessageBoxButtons.OKCancel)
+				== DialogResult.Cancel	) return;
+
+		// The pre-increment in the loop gives the first copy the last key plus 1, and each further
+		// copy the next key.
+		uint boot					 =							Bind.Groups.Keys.LastOrDefault();
+		foreach (var row		in		yes)
+			Bind.CopyGroup(++boot, row);
+		ckz.Refresh();
+	}
+}
+#endregion Rows
+}
+}

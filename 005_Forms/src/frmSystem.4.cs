@@ -1,0 +1,317 @@
+using DevAge.ComponentModel;
+using DevAge.Drawing;
+using Format;
+using RRSOAP;
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.ServiceModel;
+using System.ServiceModel.Configuration;
+using System.Windows.Forms;
+using Types;
+
+namespace Forms
+{
+    public partial class frmSystem : Form
+    {
+        private void cvj(object sender, System.EventArgs e)
+        {
+            int column;
+            string propertyName;
+            Format.Patch patch = null;
+            int row;
+            SourceGrid.Position position = this.cyk(this.cqj);
+            // Grid rows include the fixed header rows, so they are subtracted to get an index into
+            // DataSource. A negative result means a header was clicked.
+            row = position.Row - this.cqj.FixedRows;
+            position = this.cqj.MouseCellPosition;
+            column = position.Column;
+            propertyName = this.cqj.Columns[column].PropertyName;
+            // Clicks on fixed columns are ignored. Only data cells whose column property names a
+            // linked side open that item.
+            if (column >= this.cqj.FixedColumns)
+            {
+                if (row >= 0)
+                {
+                    patch = this.cqj.DataSource[row] as Format.Patch;
+                    if (propertyName.Contains(Module.bp<string>(1200053188u)))
+                    {
+                        this.Factory.Activate(patch.Bind.Super, Module.bp<string>(1243465696u));
+                        return;
+                    }
+                    if (propertyName.Contains(Module.bo<string>(1011592371u)))
+                    {
+                        this.Factory.Activate(patch.Bind.Subord, Module.bp<string>(1243465696u));
+                        return;
+                    }
+                }
+            }
+        }
+
+        private void cvk(object sender, System.EventArgs e)
+        {
+            object[] selection = this.cza(this.csc);
+            int index;
+            Types.Peer peer = null;
+            List<Types.Peer> peers = new List<Types.Peer>();
+            // Every selected row is converted before any is acted on, so the selection read above
+            // is not affected by the calls in the second loop.
+            for (index = 0; index < selection.Length; index++)
+            {
+                peer = this.dce(selection[index] as Format.Peer);
+                peers.Add(peer);
+            }
+            foreach (Types.Peer item in peers)
+            {
+                this.dcf(item, Module.bo<string>(2249411053u));
+            }
+        }
+
+        private void cvl(object sender, System.EventArgs e)
+        {
+            Types.Peer peer;
+            List<Types.Site> sites;
+            object[] selection;
+            int index;
+            Types.Peer current;
+            // A single selected peer opens its site directly. Several peers open their distinct
+            // sites together, and an empty selection does nothing.
+            if (this.cza(this.csc).Length == 1)
+            {
+                peer = this.dce(this.cza(this.csc)[0] as Format.Peer);
+                this.czj(this.Factory, this.dcg(peer), Module.bp<string>(432963114u));
+            }
+            else
+            {
+                if (this.cza(this.csc).Length != 0)
+                {
+                    sites = new List<Types.Site>();
+                    selection = this.cza(this.csc);
+                    for (index = 0; index < selection.Length; index++)
+                    {
+                        current = this.dce(selection[index] as Format.Peer);
+                        // Peers on the same site add that site only once, so three peers on two
+                        // sites give two entries.
+                        if (!sites.Contains(this.dcg(current)))
+                        {
+                            sites.Add(this.dcg(current));
+                        }
+                    }
+                    this.czk(this.Factory, sites, Module.bn<string>(674823664u));
+                }
+            }
+        }
+
+        private void cvm(object sender, System.EventArgs e)
+        {
+            object[] selection = this.cza(this.cqj);
+            int index;
+            Types.Patch patch = null, target;
+            List<Types.Patch> patches = new List<Types.Patch>();
+            // All selected patches are converted first, and only then removed, so the removal loop
+            // does not read a selection it is changing.
+            for (index = 0; index < selection.Length; index++)
+            {
+                patch = this.dch(selection[index] as Format.Patch);
+                patches.Add(patch);
+            }
+            foreach (Types.Patch item in patches)
+            {
+                // Each patch is taken out of the collection returned for it, then its target is
+                // cleared with null, then the patch itself is handled.
+                this.dcj(this.dci(item)).Remove(item);
+                target = this.dck(item);
+                this.dcl(target, null);
+                this.dcm(item, Module.bq<string>(4235404861u));
+            }
+        }
+
+        private void cvn(object sender, System.EventArgs e)
+        {
+            // Without a bound system there is nothing to configure or reset, so the handler does
+            // nothing.
+            if (this.Bind != null)
+            {
+                frmSmartX dialog = new frmSmartX(this.Bind);
+                // Settings are applied only when the dialog returns OK. The backup is saved after
+                // they are applied, and only if it was requested.
+                if (this.daj(dialog, this) == DialogResult.OK)
+                {
+                    this.dcn(dialog.Choice, this.Bind);
+                    if (dialog.Backup)
+                    {
+                        this.cku.Frame.Save();
+                    }
+                }
+            }
+        }
+
+        private void cvo(object sender, System.EventArgs e)
+        {
+            if (this.Bind != null)
+            {
+                foreach (Types.Site site in this.daq(this.Bind).Values)
+                {
+                    foreach (Types.Channel channel in this.dcc(site).Values)
+                    {
+                        // Every channel of every site has its counter set to zero, and the channel
+                        // grid is refreshed once after all the resets.
+                        this.dco(channel, 0L);
+                    }
+                }
+                this.cyv(this.clg);
+            }
+        }
+
+        private void cvp(object sender, System.EventArgs e)
+        {
+            if (this.Bind != null)
+            {
+                foreach (Types.Group group in this.czn(this.Bind).Values)
+                {
+                    // Group counters are reset to zero, then the group grid is refreshed.
+                    this.dco(group, 0L);
+                }
+                this.cyv(this.ckz);
+            }
+        }
+
+        private void cvq(object sender, System.EventArgs e)
+        {
+            if (this.Bind != null)
+            {
+                foreach (Types.User user in this.dab(this.Bind).Values)
+                {
+                    // User counters are reset to zero, then the user grid is refreshed.
+                    this.dco(user, 0L);
+                }
+                this.cyv(this.ckx);
+            }
+        }
+
+        private void cvr(object sender, System.EventArgs e)
+        {
+            if (this.Bind != null)
+            {
+                foreach (Types.Site site in this.daq(this.Bind).Values)
+                {
+                    // Site counters are reset to zero, then the site grid is refreshed.
+                    this.dco(site, 0L);
+                }
+                this.cyv(this.cle);
+            }
+        }
+
+        private void cvs(SourceGrid.DataGrid grid)
+        {
+            IBoundList boundList = this.czp(grid);
+            // The +1 makes the range inclusive: a count of 10 with 3 subtracted gives 8.
+            this.dcr(this.dcp(grid), this.czq(boundList) - this.dcq(grid) + 1);
+            this.dct(this.dcp(grid), this.dcs(this.dcp(grid)));
+        }
+
+        private void cvt(SourceGrid.CellContext context)
+        {
+            int row;
+            // The alpha mask is stored as a signed int because Color.FromArgb takes an int, and
+            // 0xFF000000 overflows the positive range.
+            int alpha = -16777216;
+            Format.Channel channel;
+            row = context.Position.Row - this.clg.FixedRows;
+            if (row >= 0)
+            {
+                channel = this.clg.DataSource[row] as Format.Channel;
+                // Adding -16777216 (0xFF000000) sets a fully opaque alpha on the 24-bit RGB value,
+                // so 0x0000FF becomes 0xFF0000FF, opaque blue. Without it the colour would be
+                // fully transparent.
+                context.Cell.View.ForeColor = System.Drawing.Color.FromArgb(alpha + ((Types.Basic)channel.Bind).Color);
+                return;
+            }
+        }
+
+        private void cvu(SourceGrid.CellContext context)
+        {
+            int alpha = -16777216;
+            int row = context.Position.Row - this.ckz.FixedRows;
+            Format.Group group;
+            if (row >= 0)
+            {
+                group = this.ckz.DataSource[row] as Format.Group;
+                context.Cell.View.ForeColor = System.Drawing.Color.FromArgb(alpha + ((Types.Basic)group.Bind).Color);
+                return;
+            }
+        }
+
+        private void cvv(SourceGrid.CellContext context)
+        {
+            int alpha = -16777216;
+            int row = context.Position.Row - this.ckx.FixedRows;
+            Format.User user;
+            string propertyName;
+            int foreColor = 0;
+            int backColor = 0;
+            if (row < 0)
+            {
+                return;
+            }
+            // Only single-column cells are coloured per property; cells spanning several columns
+            // keep their view unchanged.
+            if (context.CellRange.ColumnsCount == 1)
+            {
+                user = this.ckx.DataSource[row] as Format.User;
+                propertyName = this.ckx.Columns[context.CellRange.Start.Column].PropertyName;
+                if (user.GetColors(propertyName, out foreColor, out backColor))
+                {
+                    // Colours from GetColors are also plain RGB and need the same opaque alpha
+                    // added.
+                    context.Cell.View.ForeColor = System.Drawing.Color.FromArgb(alpha + foreColor);
+                    return;
+                }
+                context.Cell.View.ForeColor = System.Drawing.Color.FromArgb(alpha + ((Types.Basic)user.Bind).Color);
+                return;
+            }
+        }
+
+        private void cvw(SourceGrid.CellContext context)
+        {
+            int alpha = -16777216;
+            int row = context.Position.Row - this.ckx.FixedRows;
+            Format.Patch patch;
+            string propertyName;
+            int foreColor = 0;
+            int backColor = 0;
+            if (row < 0)
+            {
+                return;
+            }
+            if (context.CellRange.ColumnsCount == 1)
+            {
+                patch = this.cqj.DataSource[row] as Format.Patch;
+                propertyName = this.cqj.Columns[context.CellRange.Start.Column].PropertyName;
+                if (patch.GetColors(propertyName, out foreColor, out backColor))
+                {
+                    context.Cell.View.ForeColor = System.Drawing.Color.FromArgb(alpha + foreColor);
+                    return;
+                }
+                // A patch with no colour for this column is shown in the colour of its Super item.
+                context.Cell.View.ForeColor = System.Drawing.Color.FromArgb(alpha + ((Types.Basic)patch.Bind.Super).Color);
+                return;
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                // Release ckv only on explicit disposal, before the base form is disposed.
+                if (this.ckv != null)
+                {
+                    this.cwn(this.ckv);
+                }
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

@@ -1,0 +1,250 @@
+namespace Persist {
+public partial class XML {
+   static bool ReadRadio( ElementReader reader, Types.Radio radio, float version ) {
+      short number = 0;
+      string text;
+      VfoSlot vfo = null;
+      string port;
+      short dwell = 0;
+      bool chase = false, discover = false;
+      uint siteRef = 0, channelRef = 0;
+      bool voice = false;
+      long hertz = 0;
+      byte value = 0;
+      string vfoTag = Tag.VFO;
+
+      // A file that wraps its slots in a VFOS element names each slot Receiver instead of VFO, so
+      // the element tag depends on which layout the file uses.
+      if( HasStartElement( reader, Tag.VFOS ) )
+         vfoTag = Tag.Receiver;
+      // Returning false without consuming anything signals the caller that no further slot
+      // follows.
+      if( !HasStartElement( reader, vfoTag ) )
+         return false;
+
+      TryCreateVfo( radio, ref vfo );
+      if( reader.yr( Tag.Role, out value ) )
+         SetVfoRole( vfo, (Types.Roles) ( value ) );
+      if( reader.yr( Tag.Label, out text ) )
+         SetVfoLabel( vfo, text );
+      // The attributes must be read before this call, because reading the start element moves the
+      // reader past them.
+      ExpectStartElement( reader, vfoTag );
+
+      if( HasStartElement( reader, Tag.Settings ) ) {
+         if( reader.yr( Tag.Analog, out value ) )
+            SetVfoAnalog( vfo, value != 0 );
+         if( reader.yr( Tag.P25P1, out value ) )
+            SetVfoP25P1( vfo, value != 0 );
+         if( reader.yr( Tag.ProVoice, out value ) )
+            SetVfoProVoice( vfo, value != 0 );
+         if( reader.yr( Tag.Vselp, out value ) )
+            SetVfoVselp( vfo, value != 0 );
+         // Files older than version 1.4 always load with a volume of 70 no matter what value they
+         // hold; the stored value is used only from 1.4 on.
+         if( reader.yr( Tag.Volume, out number ) ) {
+            if( version < 1.4f )
+               number = 70;
+            SetVfoVolume( vfo, number );
+         }
+         if( reader.yr( Tag.Squelch, out number ) )
+            SetVfoSquelch( vfo, number );
+         if( reader.yr( Tag.Mute, out value ) )
+            SetVfoMute( vfo, value != 0 );
+         if( reader.yr( Tag.Aft, out value ) )
+            SetVfoAft( vfo, value != 0 );
+         if( reader.yr( Tag.Port, out port ) )
+            vfo.ListenAudio.Port = port;
+         if( reader.yr( Tag.Deemphasis, out value ) )
+            vfo.Deemphasis = value != 0;
+         if( reader.yr( Tag.Rank, out number ) )
+            vfo.Tag.Rank = number;
+         // A Calls value of zero is skipped, so the slot keeps whatever value it already had.
+         if( reader.yr( Tag.Calls, out value ) && value > 0 )
+            vfo.Tag.Calls = (Types.Calls) ( value );
+         if( reader.yr( Tag.Site, out text ) )
+            vfo.Tag.Site = text;
+         if( reader.yr( Tag.Address, out text ) )
+            vfo.Tag.Address = text;
+
+         // Settings may be written either self-closed or with an Options child, and both forms
+         // must be consumed so the reader ends up positioned at Tuning.
+         if( !reader.IsEmptyElement ) {
+            reader.ReadStartElement( Tag.Settings ); // <Settings>
+            if( reader.IsStartElement( Tag.Options ) )
+               reader.ReadStartElement( Tag.Options );
+            reader.ReadEndElement(); // </Settings>
+         } else
+            reader.ReadStartElement( Tag.Settings );
+      }
+
+      if( reader.IsStartElement( Tag.Tuning ) ) {
+         if( reader.yr( Tag.APCOP25, out value ) )
+            vfo.APCOP25 = value != 0;
+         if( reader.yr( Tag.EDACS48, out value ) )
+            vfo.EDACS48 = value != 0;
+         if( reader.yr( Tag.EDACS96, out value ) )
+            vfo.EDACS96 = value != 0;
+         if( reader.yr( Tag.Motorola, out value ) )
+            vfo.Motorola = value != 0;
+         if( reader.yr( Tag.MPT1327, out value ) )
+            vfo.MPT1327 = value != 0;
+         if( reader.yr( Tag.LTR, out value ) )
+            vfo.LTR = value != 0;
+         if( reader.yr( Tag.Logging, out value ) )
+            vfo.Logging = value != 0;
+         if( reader.yr( Tag.Discover, out discover, false ) )
+            vfo.Discover = discover;
+         if( reader.yr( Tag.Chase, out chase, false ) )
+            vfo.Chase = chase;
+         if( reader.yr( Tag.Dwell, out dwell ) )
+            vfo.Dwell = dwell;
+         if( reader.yr( Tag.SiteRef, out siteRef, System.Globalization.NumberStyles.Integer ) )
+            vfo.SiteRef = siteRef;
+         if( reader.yr( Tag.ChanRef, out channelRef, System.Globalization.NumberStyles.Integer ) )
+            vfo.ChannelRef = channelRef;
+         if( reader.ys( Tag.Manual, out hertz, System.Globalization.NumberStyles.Integer ) )
+            vfo.Manual.Hertz = hertz;
+         if( reader.yr( Tag.CTK, out voice, false ) )
+            vfo.Voice = voice;
+         // The start tag is read only after its attributes, and no end tag is read here, so Tuning
+         // is expected as an empty element.
+         reader.ReadStartElement( Tag.Tuning );
+      }
+
+      // A site reference of zero means no site is fixed, so chasing is forced off and discovery
+      // on; with a site set, chasing takes precedence and turns discovery off. This runs after all
+      // attributes are read, so it overrides whatever the file stored.
+      if( vfo.SiteRef == 0 ) {
+         vfo.Chase = false;
+         vfo.Discover = true;
+      } else if( vfo.Chase )
+         vfo.Discover = false;
+
+      // Info follows Tuning and must be read before the closing tag of the slot.
+      ReadInfo( reader, vfo.Info );
+      reader.ReadEndElement();
+      return true;
+   }
+
+   static bool WriteRadio( AttributeXmlWriter writer, VfoSlot vfo ) {
+      BeginElement( writer, Tag.VFO );
+
+      writer.SetAttribute( Tag.Role, GetVfoRole( vfo ) );
+      if( !IsNullOrEmptyText( GetVfoLabel( vfo ) ) )
+         WriteAttribute( writer, Tag.Label, GetVfoLabel( vfo ) );
+
+      BeginElement( writer, Tag.Settings );
+      writer.SetAttribute( Tag.Analog, GetVfoAnalog( vfo ) );
+      writer.SetAttribute( Tag.P25P1, GetVfoP25P1( vfo ) );
+      writer.SetAttribute( Tag.ProVoice, GetVfoProVoice( vfo ) );
+      writer.SetAttribute( Tag.Vselp, GetVfoVselp( vfo ) );
+      writer.SetAttribute( Tag.Volume, GetVfoVolume( vfo ), Value.r0 );
+      writer.SetAttribute( Tag.Squelch, GetVfoSquelch( vfo ), Value.r0 );
+      writer.SetAttribute( Tag.Mute, GetVfoMute( vfo ) );
+      writer.SetAttribute( Tag.Aft, GetVfoAft( vfo ) );
+      writer.WriteAttributeString( Tag.Port, vfo.ListenAudio.Port );
+      writer.SetAttribute( Tag.Deemphasis, vfo.Deemphasis );
+      writer.SetAttribute( Tag.Rank, vfo.Tag.Rank );
+      writer.SetAttribute( Tag.Calls, vfo.Tag.Calls );
+      if( !string.IsNullOrEmpty( vfo.Tag.Site ) )
+         writer.WriteAttributeString( Tag.Site, vfo.Tag.Site );
+      if( !string.IsNullOrEmpty( vfo.Tag.Address ) )
+         writer.WriteAttributeString( Tag.Address, vfo.Tag.Address );
+      writer.WriteEndElement(); // </Settings>
+
+      writer.WriteStartElement( Tag.Tuning );
+      writer.SetAttribute( Tag.APCOP25, vfo.APCOP25 );
+      writer.SetAttribute( Tag.EDACS48, vfo.EDACS48 );
+      writer.SetAttribute( Tag.EDACS96, vfo.EDACS96 );
+      writer.SetAttribute( Tag.Motorola, vfo.Motorola );
+      writer.SetAttribute( Tag.MPT1327, vfo.MPT1327 );
+      writer.SetAttribute( Tag.LTR, vfo.LTR );
+      writer.SetAttribute( Tag.Logging, vfo.Logging );
+      writer.SetAttribute( Tag.Dwell, vfo.Dwell );
+      // Discover and Chase are written only when discovery is on; on reading, missing values fall
+      // back to false, and the site-reference rule above then settles both.
+      if( vfo.Discover ) {
+         writer.SetAttribute( Tag.Discover, vfo.Discover );
+         writer.SetAttribute( Tag.Chase, vfo.Chase );
+      }
+      // Reference values are widened to long before writing so the unsigned values take the long
+      // overload.
+      writer.SetAttribute( Tag.SiteRef, (long) ( vfo.SiteRef ), Value.r2 );
+      writer.SetAttribute( Tag.ChanRef, (long) ( vfo.ChannelRef ), Value.r1 );
+      writer.SetAttribute( Tag.Manual, vfo.Manual.Hertz, Value.r1 );
+      writer.SetAttribute( Tag.CTK, vfo.Voice );
+      writer.WriteEndElement(); // </Tuning>
+
+      WriteInfo( writer, vfo.Info );
+
+      writer.WriteEndElement();
+      return true;
+   }
+
+   static bool WriteColorWord( AttributeXmlWriter writer, Types.ColorWord word ) {
+      BeginElement( writer, Tag.Password );
+
+      WriteAttribute( writer, Tag.Input, GetColorWordText( word ) );
+
+      // The case-match flag is written only when true, and the reader defaults a missing flag to
+      // false.
+      if( GetColorWordCaseMatch( word ) )
+         writer.SetAttribute( Tag.Dark, GetColorWordCaseMatch( word ) );
+
+      EndElement( writer );
+      WriteWhitespaceText( writer, Tag.Block );
+      return true;
+   }
+
+   static bool WriteColorSet( AttributeXmlWriter writer, Types.ColorSet colorSet ) {
+      WriteWhitespaceText( writer, "Port" );
+      BeginElement( writer, Tag.Setting );
+      WriteAttribute( writer, Tag.Full, GetColorSetLabel( colorSet ) );
+      // Only the low 24 bits of the color are kept, which drops any alpha byte; for example
+      // 0xFF336699 is written as 0x336699.
+      writer.SetAttribute( Tag.Color, GetColorSetColor( colorSet ) & 16777215, Value.r3 );
+      WriteWhitespaceText( writer, Tag.Panel );
+      foreach( Types.ColorWord word in GetColorSetWords( colorSet ) ) WriteColorWord( writer, word );
+      EndElement( writer );
+      WriteWhitespaceText( writer, Tag.Closing );
+      return true;
+   }
+
+   static bool WriteStore( AttributeXmlWriter writer, Types.Store store ) {
+      WriteStartDocumentNode( writer );
+
+      WriteWhitespaceText( writer, "Port" );
+      BeginElement( writer, "Operator" );
+      WriteAttribute( writer, "Misc", "Bank" );
+
+      foreach( Types.ColorSet colorSet in GetStoreColorSets( store ) )
+         WriteColorSet( writer, colorSet );
+
+      EndElement( writer );
+      return true;
+   }
+
+   static bool ReadColorSet( ElementReader reader, Types.ColorSet colorSet ) {
+      string text;
+      bool caseMatch;
+      Types.ColorWord word;
+
+      // Each call reads one word element and adds it to the set; a false return means no more
+      // words follow, so callers loop until then.
+      if( HasStartElement( reader, Tag.Password ) ) {
+         caseMatch = false;
+         word = CreateColorWord( colorSet );
+         if( reader.yr( Tag.Input, out text ) ) SetColorWordText( word, text );
+         if( reader.yr( Tag.Dark, out caseMatch, false ) ) SetColorWordCaseMatch( word, caseMatch );
+         GetColorSetWords( colorSet ).Add( word );
+         // The element is consumed after its attributes are read, so the next call sees the
+         // following sibling.
+         ExpectStartElement( reader, Tag.Password );
+         return true;
+      }
+
+      return false;
+   }
+}
+}

@@ -1,0 +1,199 @@
+using System.Linq;
+using System.Globalization;
+using Types;
+namespace Persist
+{
+    public partial class XML
+    {
+        /// <summary>
+        /// Reads one saved radio element; returns false without consuming anything when the current
+        /// element is not a radio, so the caller can try other element kinds.
+        /// </summary>
+        static bool TryLoadRadio(ElementReader reader, IContainer container, float scale)
+        {
+            if (!HasStartElement(reader, Module.aw<string>(2258832483u)))
+                return false;
+
+            RadioTypes type = RadioTypes.User;
+            string typeText = GetAttributeValue(reader, Module.az<string>(1949503090u));
+            // The kind is stored as a single decimal digit; only the first character is used, so
+            // "3" and "3x" both give kind 3. An empty attribute keeps the User kind.
+            if (GetTextLength(typeText) > 0)
+                type = (RadioTypes)(GetCharAt(typeText, 0) - 48);
+
+            Radio radio = null;
+            string label = string.Empty;
+            uint id = 0u;
+            reader.yr(Module.ba<string>(2157712945u), out id, NumberStyles.HexNumber);
+            reader.yr(Module.az<string>(1011994810u), out label);
+            // The radio must exist before any setter below runs, since every option is applied to
+            // it directly.
+            CreateRadio(container, type, id, ref radio);
+            SetRoles(radio, Roles.Sub2);
+
+            int rate = 0;
+            bool logging = false;
+            bool autoStart = false;
+            if (reader.yr(Module.ay<string>(1892043303u), out autoStart, false))
+                SetAutoStart(radio, autoStart);
+            // An empty or missing label is stored as an empty string rather than left unset.
+            SetRadioLabel(radio, IsNullOrEmptyText(label) ? string.Empty : label);
+
+            ExpectStartElement(reader, Module.ax<string>(1243697431u));
+            if (HasStartElement(reader, Module.aw<string>(4177410014u)))
+            {
+                bool aft = false;
+                bool agc = false;
+                byte vga = 0, lna = 0, mixer = 0, gain = 0;
+                float warp = 0f;
+                // Each hardware model has its own default rate, applied only when the rate
+                // attribute is absent or unparsable.
+                if (reader.yr(Module.az<string>(1494982681u), out rate, NumberStyles.Integer))
+                    SetRate(radio, rate);
+                else
+                    SetRate(radio, 960000);
+                // Options whose attributes are missing are left at whatever CreateRadio gave the
+                // radio; only rate has an explicit fallback.
+                if (reader.yr(Module.aw<string>(1953624327u), out warp))
+                    SetWarp(radio, warp);
+                if (reader.yr(Module.az<string>(2793612421u), out aft, false))
+                    SetAft(radio, aft);
+                if (reader.yr(Module.az<string>(2663749447u), out agc, false))
+                    SetAgc(radio, agc);
+                if (reader.yr(Module.az<string>(3053338369u), out gain))
+                    SetGain(radio, gain);
+                if (reader.yr(Module.ax<string>(3818270691u), out vga))
+                    SetVga(radio, vga);
+                if (reader.yr(Module.ax<string>(3100436877u), out lna))
+                    SetLna(radio, lna);
+                if (reader.yr(Module.aw<string>(1648416171u), out mixer))
+                    SetMixer(radio, mixer);
+                if (reader.yr(Module.ax<string>(309309914u), out logging, false))
+                    SetLogging(radio, logging);
+                ExpectStartElement(reader, Module.az<string>(1170325246u));
+            }
+            else if (HasStartElement(reader, Module.az<string>(2339092012u)))
+            {
+                byte vga = 0, lna = 0, mixer = 0, gain = 0;
+                float warp = 0f;
+                if (reader.yr(Module.ax<string>(241137209u), out rate, NumberStyles.Integer))
+                    SetRate(radio, rate);
+                else
+                    SetRate(radio, 2500000);
+                if (reader.yr(Module.ba<string>(1491959445u), out warp))
+                    SetWarp(radio, warp);
+                if (reader.yr(Module.az<string>(3053338369u), out gain))
+                    SetGain(radio, gain);
+                if (reader.yr(Module.ax<string>(3818270691u), out vga))
+                    SetVga(radio, vga);
+                if (reader.yr(Module.ay<string>(2800385542u), out lna))
+                    SetLna(radio, lna);
+                if (reader.yr(Module.ba<string>(894778369u), out mixer))
+                    SetMixer(radio, mixer);
+                if (reader.yr(Module.az<string>(2468954986u), out logging, false))
+                    SetLogging(radio, logging);
+                // A non-empty model element may carry a comma-separated list of sample rates as a
+                // child element.
+                if (!IsEmptyElementNode(reader))
+                {
+                    ExpectStartElement(reader, Module.az<string>(2339092012u));
+                    if (HasStartElement(reader, Module.ay<string>(983701064u)))
+                    {
+                        ExpectStartElement(reader, Module.ay<string>(983701064u));
+                        string[] rates = SplitText(ReadContentText(reader), new char[] { ',' });
+                        for (int i = 0; i < rates.Length; i++)
+                        {
+                            int value = 0;
+                            // An entry that fails to parse is still added, as 0; e.g.
+                            // "2500000,,6000000" adds 2500000, 0, 6000000.
+                            int.TryParse(rates[i], out value);
+                            GetSampleRates(radio).Add(value);
+                        }
+                        ReadEndElementNode(reader);
+                    }
+                    ReadEndElementNode(reader);
+                }
+                else
+                {
+                    // A self-closing model element gives no saved list, so the four default rates
+                    // are added instead.
+                    ExpectStartElement(reader, Module.ay<string>(3176677215u));
+                    GetSampleRates(radio).Add(2500000);
+                    GetSampleRates(radio).Add(3000000);
+                    GetSampleRates(radio).Add(6000000);
+                    GetSampleRates(radio).Add(10000000);
+                }
+            }
+            else if (HasStartElement(reader, Module.ba<string>(963660086u)))
+            {
+                byte vga = 0, lna = 0;
+                float warp = 0f;
+                if (reader.yr(Module.az<string>(1494982681u), out rate, NumberStyles.Integer))
+                    SetRate(radio, rate);
+                else
+                    SetRate(radio, 8000000);
+                if (reader.yr(Module.ax<string>(3533544283u), out warp))
+                    SetWarp(radio, warp);
+                if (reader.yr(Module.ay<string>(1191379588u), out vga))
+                    SetVga(radio, vga);
+                if (reader.yr(Module.az<string>(2274160525u), out lna))
+                    SetLna(radio, lna);
+                if (reader.yr(Module.ba<string>(4225092334u), out logging, false))
+                    SetLogging(radio, logging);
+                // In this branch the defaults are added only when the radio has no rates yet, so
+                // an existing list is never doubled.
+                if (IsEmptyElementNode(reader))
+                {
+                    ExpectStartElement(reader, Module.aw<string>(2876894450u));
+                    if (GetSampleRates(radio).Count == 0)
+                    {
+                        GetSampleRates(radio).Add(2400000);
+                        GetSampleRates(radio).Add(8000000);
+                        GetSampleRates(radio).Add(12000000);
+                        GetSampleRates(radio).Add(16000000);
+                        GetSampleRates(radio).Add(20000000);
+                    }
+                }
+                else
+                {
+                    ExpectStartElement(reader, Module.ay<string>(3293370733u));
+                    ReadEndElementNode(reader);
+                }
+            }
+            else if (HasStartElement(reader, Module.ax<string>(3930544925u)))
+            {
+                if (reader.yr(Module.aw<string>(3668729754u), out logging, false))
+                    SetLogging(radio, logging);
+                // This model always runs at a fixed rate of 10000000; no rate attribute is read.
+                SetRate(radio, 10000000);
+                if (IsEmptyElementNode(reader))
+                {
+                    ExpectStartElement(reader, Module.ay<string>(231117718u));
+                }
+                else
+                {
+                    ExpectStartElement(reader, Module.ax<string>(3930544925u));
+                    ReadEndElementNode(reader);
+                }
+            }
+
+            // The channels are copied to an array first because RemoveVfo changes the collection
+            // being walked; the saved channels read below then replace them completely.
+            VfoSlot[] vfos = GetVfos(radio).ToArray<VfoSlot>();
+            for (int i = 0; i < vfos.Length; i++)
+                RemoveVfo(vfos[i], Module.ba<string>(2295785672u));
+
+            // Each call reads one saved channel and returns false when none is left, so the empty
+            // body just loops until the channels run out.
+            while (ReadRadio(reader, radio, scale))
+            {
+            }
+            // Display and info sections come after the channels, and ReadEndElementNode then
+            // closes the radio element; this order must match the document layout.
+            ReadFrame(reader, GetRadioFrame(radio));
+            ReadInfo(reader, GetRadioInfo(radio));
+            ReadEndElementNode(reader);
+            return true;
+        }
+    }
+}

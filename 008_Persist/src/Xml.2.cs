@@ -1,0 +1,428 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using Types;
+
+namespace Persist
+{
+    public partial class XML
+    {
+        /// <summary>
+        /// Returns true when the file was read to its end or has no root element, and false when
+        /// the file is missing or empty or an IOException occurs. Any other exception propagates to
+        /// the caller, and settings applied before it stay applied.
+        /// </summary>
+        private static Boolean TryLoadConfiguration(String path, IContainer container)
+        {
+            try
+            {
+                // The store and the file are resolved inside the try, so an IOException raised
+                // here is also turned into a false return.
+                Store store = GetContainerStore(container);
+                FileInfo file = CreateFileInfo(path);
+
+                if (!FileExists(file))
+                {
+                    return false;
+                }
+
+                FileStream stream = OpenForReading(file);
+                try
+                {
+                    // A zero-length file is rejected here, before an ElementReader is built over
+                    // it, and is reported as a failed load.
+                    if (GetStreamLength(stream) == 0L)
+                    {
+                        return false;
+                    }
+
+                    ElementReader reader = new ElementReader(stream);
+                    try
+                    {
+                        String[] captionNames = new String[] { I.Text, I.Icon };
+                        String[] controlNames = new String[] { I.Address, I.AllCall, I.IndividualCall };
+                        String[] dataNames = new String[] { I.Fore, I.Back, I.Grid };
+                        String[] scopeNames = new String[] { I.Icon, I.Trace };
+                        String[] selectedNames = new String[] { I.Emergency, I.Response, I.Patch };
+                        String[] toolNames = new String[] { I.Text, I.Back, I.Over };
+
+                        if (!HasStartElement(reader, I.Root))
+                        {
+                            // A file whose root element is missing still counts as a successful
+                            // load, even though nothing is applied. Only an empty file, a missing
+                            // file or an IOException returns false.
+                            return true;
+                        }
+
+                        // One byte is shared by all the display and trunking modes. Each read
+                        // value is cast straight to its enum type.
+                        Byte mode = 0;
+                        Int32 value = 0;
+                        Boolean flag = false;
+                        Single radio = 0f;
+
+                        // The radio value read here is passed to every TryLoadRadio call below.
+                        // The value it holds when the attribute is absent is whatever TryRead
+                        // assigns to its out parameter.
+                        reader.TryRead(I.Radio, out radio);
+                        // The log id is reset before the options are read. It is reset again at
+                        // line 317, so the store entries always start from zero whatever the steps
+                        // in between leave behind.
+                        SetLogId(store, 0u);
+
+                        if (reader.TryRead(I.Upgrade, out value, NumberStyles.Integer))
+                        {
+                            SetUpgrade(store, value);
+                        }
+
+                        if (reader.TryRead(I.Mute, out flag, false))
+                        {
+                            SetMute(store, flag);
+                        }
+
+                        if (reader.TryRead(I.AutoSave, out flag, false))
+                        {
+                            SetAutoSave(store, flag);
+                        }
+
+                        // Unlike the other options, Keep is reset to 0 when the attribute is
+                        // absent rather than keeping its previous value.
+                        if (reader.TryRead(I.Keep, out value, NumberStyles.Integer))
+                        {
+                            SetKeep(store, value);
+                        }
+                        else
+                        {
+                            SetKeep(store, 0);
+                        }
+
+                        if (reader.TryRead(I.Fade, out value, NumberStyles.Integer))
+                        {
+                            SetFade(store, value);
+                        }
+
+                        if (reader.TryRead(I.Blink, out flag, false))
+                        {
+                            SetBlink(store, flag);
+                        }
+
+                        if (reader.TryRead(I.Audible, out flag, false))
+                        {
+                            SetAudible(store, flag);
+                        }
+
+                        ExpectStartElement(reader, I.RootElement);
+
+                        // Each pass consumes one recognised section, so sections may come in any
+                        // order and may repeat; a later copy overwrites an earlier one. The loop
+                        // ends at the first element that matches none of them, and that element is
+                        // left for the radio, store, frame and info readers below.
+                        while (true)
+                        {
+                            // A fresh list on every pass keeps the colour indices starting at 0
+                            // for whichever section matches.
+                            List<Int32> colors = new List<Int32>();
+
+                            if (HasStartElement(reader, I.Font))
+                            {
+                                Single size = 0f;
+                                Byte style = 0;
+                                String family;
+
+                                if (reader.TryRead(I.FontFamily, out family))
+                                {
+                                    SetFontFamily(GetTheme(store), family);
+                                }
+
+                                if (reader.TryRead(I.FontSize, out size))
+                                {
+                                    SetFontSize(GetTheme(store), size);
+                                }
+
+                                if (reader.TryRead(I.FontStyle, out style))
+                                {
+                                    SetFontStyle(GetTheme(store), style);
+                                }
+
+                                ExpectStartElement(reader, I.FontElement);
+                                continue;
+                            }
+
+                            // The colours land in the list in the same order as the names array,
+                            // so colors[0] belongs to the first name, colors[1] to the second, and
+                            // so on.
+                            if (ReadHexValues(reader, I.Caption, captionNames, colors))
+                            {
+                                SetCaptionFore(GetTheme(store), colors[0]);
+                                SetCaptionBack(GetTheme(store), colors[1]);
+                                continue;
+                            }
+
+                            if (ReadHexValues(reader, I.Control, controlNames, colors))
+                            {
+                                // A stored value of zero is replaced by a fixed default, so a zero
+                                // colour in this section can never survive a load.
+                                if (colors[0] == 0)
+                                {
+                                    colors[0] = 16711680;
+                                }
+
+                                if (colors[1] == 0)
+                                {
+                                    colors[1] = 16776960;
+                                }
+
+                                if (colors[2] == 0)
+                                {
+                                    colors[2] = 65280;
+                                }
+
+                                SetControlColor(GetTheme(store), colors[0]);
+                                SetAlternateColor(GetTheme(store), colors[1]);
+                                SetVoiceColor(GetTheme(store), colors[2]);
+                                continue;
+                            }
+
+                            if (ReadHexValues(reader, I.Data, dataNames, colors))
+                            {
+                                SetDataFore(GetTheme(store), colors[0]);
+                                SetDataBack(GetTheme(store), colors[1]);
+                                SetGridLine(GetTheme(store), colors[2]);
+                                continue;
+                            }
+
+                            if (ReadHexValues(reader, I.Scope, scopeNames, colors))
+                            {
+                                SetScopeBack(GetTheme(store), colors[0]);
+                                SetScopeFore(GetTheme(store), colors[1]);
+                                continue;
+                            }
+
+                            if (ReadHexValues(reader, I.Selected, selectedNames, colors))
+                            {
+                                SetSelectedFore(GetTheme(store), colors[0]);
+                                SetSelectedBack(GetTheme(store), colors[1]);
+                                SetSelectedCell(GetTheme(store), colors[2]);
+                                continue;
+                            }
+
+                            if (ReadHexValues(reader, I.Tool, toolNames, colors))
+                            {
+                                SetToolFore(GetTheme(store), colors[0]);
+                                SetToolBack(GetTheme(store), colors[1]);
+                                SetToolOver(GetTheme(store), colors[2]);
+                                continue;
+                            }
+
+                            if (HasStartElement(reader, I.HangTime))
+                            {
+                                Double seconds = 0d;
+                                if (reader.TryRead(I.Seconds, out seconds))
+                                {
+                                    // The value is a count of seconds and may be fractional, for
+                                    // example 2.5 gives a hang time of 2.5 seconds.
+                                    SetHangTime(store, TimeSpan.FromSeconds(seconds));
+                                }
+
+                                ExpectStartElement(reader, I.HangTime);
+                                continue;
+                            }
+
+                            if (HasStartElement(reader, I.Display))
+                            {
+                                String culture;
+
+                                if (reader.TryRead(I.Apcop25, out mode))
+                                {
+                                    SetApcop25Mode(store, (DisplayModes)mode);
+                                }
+
+                                if (reader.TryRead(I.Edacs, out mode))
+                                {
+                                    SetEdacsMode(store, (EDACSDisplayModes)mode);
+                                }
+
+                                if (reader.TryRead(I.Motorola, out mode))
+                                {
+                                    SetMotorolaMode(store, (MotorolaDisplayModes)mode);
+                                }
+
+                                if (reader.TryRead(I.Mpt1327, out mode))
+                                {
+                                    SetMpt1327Mode(store, (DisplayModes)mode);
+                                }
+
+                                if (reader.TryRead(I.Ltr, out mode))
+                                {
+                                    SetLtrMode(store, (DisplayModes)mode);
+                                }
+
+                                if (reader.TryRead(I.Stamp, out mode))
+                                {
+                                    SetStamp(store, (StampModes)mode);
+                                }
+
+                                if (reader.TryRead(I.Culture, out culture))
+                                {
+                                    // CreateCulture throws on a name it cannot resolve. The catch
+                                    // then skips SetCulture, so an unknown culture name leaves the
+                                    // current culture unchanged instead of failing the whole load.
+                                    try
+                                    {
+                                        CreateCulture(culture, true);
+                                        SetCulture(GetTheme(store), culture);
+                                    }
+                                    catch (Exception)
+                                    {
+                                    }
+                                }
+
+                                ExpectStartElement(reader, I.DisplayElement);
+                                continue;
+                            }
+
+                            if (HasStartElement(reader, I.Trunking))
+                            {
+                                Boolean omniLink = false;
+
+                                if (reader.TryRead(I.Plan, out mode))
+                                {
+                                    SetMotorolaPlan(store, (MotorolaPlans)mode);
+                                }
+
+                                if (reader.TryRead(I.OmniLink, out omniLink, false))
+                                {
+                                    SetOmniLink(store, omniLink);
+                                }
+
+                                ExpectStartElement(reader, I.TrunkingElement);
+                                continue;
+                            }
+
+                            if (HasStartElement(reader, I.Service))
+                            {
+                                Boolean secure = false;
+                                String username;
+                                String soap;
+
+                                if (reader.TryRead(I.Username, out username))
+                                {
+                                    SetUsername(store, username);
+                                }
+
+                                reader.TryRead(I.Secure, out secure, false);
+
+                                if (reader.TryRead(I.Soap, out soap))
+                                {
+                                    SetSoap(store, soap);
+                                }
+
+                                ExpectStartElement(reader, I.ServiceElement);
+                                continue;
+                            }
+
+                            if (HasStartElement(reader, I.Web))
+                            {
+                                Boolean tags = false;
+                                String url;
+
+                                if (reader.TryRead(I.Url, out url))
+                                {
+                                    SetUrl(store, url);
+                                }
+
+                                if (reader.TryRead(I.Tags, out tags, false))
+                                {
+                                    SetTags(store, tags);
+                                }
+
+                                ExpectStartElement(reader, I.WebElement);
+                                continue;
+                            }
+
+                            break;
+                        }
+
+                        // Radios are read one after another until TryLoadRadio returns false.
+                        while (TryLoadRadio(reader, container, radio))
+                        {
+                        }
+
+                        // This second reset makes ReadStore start numbering at zero, whatever the
+                        // radio loading above changed.
+                        SetLogId(store, 0u);
+
+                        // Store entries are read the same way, until ReadStore returns false.
+                        while (ReadStore(reader, store))
+                        {
+                        }
+
+                        // The frame and info sections are read unconditionally and in this order,
+                        // directly after the stores.
+                        ReadFrame(reader, GetFrame(store));
+                        ReadInfo(reader, GetInfo(GetTheme(store)));
+
+                        if (HasStartElement(reader, I.CustomColors))
+                        {
+                            // An empty custom colours element has no content or end tag to read,
+                            // so only its start element is consumed.
+                            if (!IsEmptyElementNode(reader))
+                            {
+                                ExpectStartElement(reader, I.CustomColorsElement);
+                                // The colours are plain space-separated integers, not hex like the
+                                // theme sections.
+                                String[] values = SplitText(ReadContentText(reader), new char[] { ' ' });
+                                for (int i = 0; i < values.Length; i++)
+                                {
+                                    String text = values[i];
+                                    int color;
+                                    // Int32.TryParse uses the current culture. A token it cannot
+                                    // parse is still added, as 16777215, so the number of custom
+                                    // colours always matches the number of tokens.
+                                    if (!Int32.TryParse(text, out color))
+                                    {
+                                        color = 16777215;
+                                    }
+                                    // The colours are appended, so entries already in the list are
+                                    // kept ahead of the loaded ones.
+                                    GetCustomColors(GetTheme(store)).Add(color);
+                                }
+
+                                ReadEndElementNode(reader);
+                            }
+                            else
+                            {
+                                ExpectStartElement(reader, I.CustomColorsElement);
+                            }
+                        }
+
+                        // This closes the root element opened by the check at line 45.
+                        ReadEndElementNode(reader);
+                        return true;
+                    }
+                    finally
+                    {
+                        // The reader is disposed before the stream it reads from, because this
+                        // finally block is nested inside the stream's.
+                        if (reader != null)
+                        {
+                            DisposeResource(reader);
+                        }
+                    }
+                }
+                finally
+                {
+                    if (stream != null)
+                    {
+                        DisposeResource(stream);
+                    }
+                }
+            }
+            catch (IOException)
+            {
+            }
+            return false;
+        }
+    }
+}

@@ -1,0 +1,58 @@
+using DevAge.ComponentModel;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using UI;
+using Format;
+using Types;
+
+namespace Table
+{
+    /// <summary>
+    /// Rows list one wizard per site channel; no sort is applied and no close step detaches from
+    /// the site.
+    /// </summary>
+    public class Wizard : BoundList<Format.Wizard>
+    {
+        public Grid Grid;
+
+        private Types.Site Bind;
+
+        public Wizard(Types.Site site) : base(new List<Format.Wizard>())
+        {
+            Bind = site;
+
+            Bind.ChannelAdded += ChannelAdded;
+
+            foreach (var channel in site.Channels.Values)
+            {
+                // Existing channels reuse the add handler with an empty tag.
+                ChannelAdded(channel,"");
+            }
+
+            this.AllowNew = false;
+        }
+
+        void PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            this.RowChanged(sender as Format.Wizard);
+        }
+
+        void Removed(Format.Wizard user, string s)
+        {
+            user.Removed -= Removed;
+            this.RemoveAt(this.IndexOf(user));
+        }
+
+        void ChannelAdded(Types.Channel channel, string s)
+        {
+            var wiz = new Format.Wizard(channel);
+
+            // The row is appended without notifying the grid, so it shows only after a later
+            // refresh.
+            mList.Add(wiz);
+
+            wiz.Removed += Removed;
+        }
+    }
+}

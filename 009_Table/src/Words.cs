@@ -1,0 +1,68 @@
+using Format;
+using Types;
+using DevAge.ComponentModel;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System;
+using UI;
+
+namespace Table
+{
+    /// <summary>
+    /// Rows list the words of one color set, each wrapped so edits and removals reach the grid.
+    /// </summary>
+    public class Words : BoundList<Format.ColorWord>
+    {
+        public Words(Types.ColorSet bind) : base(new List<Format.ColorWord>())
+        {
+            Bind = bind;
+
+            foreach (var word in bind.Words)
+            {
+                bind_WordAdded(word, "");
+            }
+
+            // Subscribing after the loop means words added during it would be missed.
+            bind.WordAdded += bind_WordAdded;
+
+            this.AllowNew = false;
+        }
+
+        void Removed(Format.ColorWord flat, string s)
+        {
+            flat.Removed -= Removed;
+            flat.PropertyChanged -= PropertyChanged;
+
+            this.RemoveAt(this.IndexOf(flat));
+        }
+
+        void bind_WordAdded(Types.ColorWord word, string s)
+        {
+            var flat = new Format.ColorWord(word);
+
+            flat.Removed += Removed;
+            flat.PropertyChanged += PropertyChanged;
+
+            int i = mList.Count;
+            mList.Add(flat);
+
+            // The index taken before adding is the appended row's position.
+            this.RowAdded(i);
+        }
+
+        public Types.ColorSet Bind;
+
+        void PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            this.RowChanged(sender as Format.ColorWord);
+        }
+
+        public void Close()
+        {
+            // Clearing does not detach the items' own handlers, so they may still call back into
+            // this list.
+            Bind.WordAdded -= bind_WordAdded;
+            mList.Clear();
+        }
+    }
+}
