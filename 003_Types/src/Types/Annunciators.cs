@@ -14,6 +14,7 @@ namespace Types
 		[global::System.ComponentModel.Description("Blink")] Blink,
 		[global::System.ComponentModel.Description("Gong")] Gong,
 		[global::System.ComponentModel.Description("Ring")] Ring,
-		[global::System.ComponentModel.Description("Whoop")] Whoop
+		[global::System.ComponentModel.Description("Whoop")] Whoop,
+		[global::System.ComponentModel.Browsable(false)] None = Nothing
 	};
 }

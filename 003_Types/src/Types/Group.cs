@@ -19,6 +19,7 @@ namespace Types
         public Group(System x) : base(x) { Patches = new SynchronizedCollection<Patch>(); }
         public Group(uint x, Group y) : base(y.System)
         {
+            ID = x;
             Calls = y.Calls;
             Color = y.Color;
             Denials = y.Denials;
@@ -174,10 +175,10 @@ namespace Types
 
         public bool Drops(Group target)
         {
-            // At most one patch is deactivated per call. The method returns false when no patch is
-            // active.
+            // At most one patch is deactivated per call, the active one to target. The method
+            // returns false when there is none.
             foreach (Patch patch in Patches)
-                if (patch.Active)
+                if (patch.Active && patch.Subord == target)
                 {
                     patch.Active = false;
                     if (patch.Subord == target)

@@ -1,6 +1,6 @@
 namespace Types
 {
-    using System;
+    using global::System;
 
     /// <summary>
     /// One network event. Being a struct, it is copied on assignment, so changing a field of a copy

@@ -143,11 +143,11 @@ namespace Types
         {
             return handle.Set();
         }
-        internal static bool MoveNext(System.Collections.IEnumerator enumerator)
+        internal static bool MoveNext(global::System.Collections.IEnumerator enumerator)
         {
             return enumerator.MoveNext();
         }
-        internal static void Dispose(System.IDisposable disposable)
+        internal static void Dispose(global::System.IDisposable disposable)
         {
             disposable.Dispose();
         }

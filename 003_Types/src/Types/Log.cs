@@ -1,11 +1,11 @@
-using System.Threading;
+using global::System.Threading;
 
 namespace Types
 {
-    using System;
-    using System.IO;
-    using System.IO.Compression;
-    using System.Text;
+    using global::System;
+    using global::System.IO;
+    using global::System.IO.Compression;
+    using global::System.Text;
 
     public class Log
     {

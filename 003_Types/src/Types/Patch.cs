@@ -1,7 +1,7 @@
 namespace Types
 {
-    using System;
-    using System.Threading;
+    using global::System;
+    using global::System.Threading;
 
     public class Patch
     {

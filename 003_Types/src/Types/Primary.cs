@@ -299,8 +299,9 @@ namespace Types
                   // OpenRead must have succeeded, because the reader is used directly. A row whose
                   // seek or full 24-byte read fails is skipped without error, and true is returned
                   // regardless. The page check counts items already in history and runs after each
-                  // row, so a page of 0 or less still takes at most one row.
-                  set.Row = item;
+                  // row, so a page of 0 or less still takes at most one row. Rows are numbered from
+                  // 1, as Write numbers them, so index 0 is row 1.
+                  set.Row = item + 1;
                   history.Add(set);
                }
             }
@@ -541,9 +542,9 @@ namespace Types
          // Loop through the collection
          foreach (Descriptor row in rows)
          {
-            // Same rules as the Int64 overload. The row is multiplied by the record size, so row 5
-            // starts at byte 120.
-            Int64 pos = row.Row * 24;
+            // Same rules as the Int64 overload. Rows are numbered from 1, as Write numbers them,
+            // so row 5 starts at byte 96.
+            Int64 pos = (row.Row - 1) * 24;
 
             // Set the position at the archive
             if (Primary.SeekStream(reader, pos, SeekOrigin.Begin) == pos)

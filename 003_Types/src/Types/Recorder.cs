@@ -70,7 +70,7 @@ namespace Types
 
         public void Write(long correlation, byte[] cell)
         {
-            if (VFO.Record && VFO.Role != Roles.Voice)
+            if (VFO.Record && VFO.Role == Roles.Voice)
             {
                 Recording recorder;
                 if (recordings.TryGetValue(correlation, out recorder))

@@ -546,7 +546,7 @@ namespace Types
 
 								if (Systems.TryGetValue(protocol, out networks) && networks.Count > 0)
 								{
-									next = Enumerable.Last(networks.Keys);
+									next = Enumerable.Max(networks.Keys);
 								}
 
 								other = vfo.Radio.Store.system(protocol, ++next, true).site(site, true);
@@ -770,6 +770,8 @@ namespace Types
 					break;
 
 				default:
+
+					vfo.Current.Site.System.Dispatch(vfo, history);
 
 					return;
 			}
@@ -1782,7 +1784,7 @@ namespace Types
 					p.Right = y;
 
 					// Band-supported protocols match a local system by ID. Others match by SID,
-					// where the last match wins, or else get a new ID one above the last key.
+					// where the last nonzero match wins, or else get a new ID one above the highest key.
 					if (Band.Supports(y.Protocol))
 					{
 						bool exists = (system(y.Protocol, y.ID, false) != null);
@@ -1802,7 +1804,7 @@ namespace Types
 					{
 						foreach (System scarlet in systems.Values)
 						{
-							if (scarlet.SID == y.SID)
+							if (scarlet.SID == y.SID && y.SID != 0)
 							{
 								p.Left = scarlet;
 							}
@@ -1814,7 +1816,7 @@ namespace Types
 
 							if (systems.Keys.Count > 0)
 							{
-								next = Enumerable.Last(systems.Keys);
+								next = Enumerable.Max(systems.Keys);
 							}
 
 							p.Left = system(y.Protocol, next + 1, true);

@@ -61,14 +61,14 @@ namespace Types
             {
                 byte x = 0;
 
-                if (Data) x |= 1 << (int)Partition.data;
-                if (Denials) x |= 1 << (int)Partition.denials;
-                if (Group) x |= 1 << (int)Partition.group;
-                if (Joins) x |= 1 << (int)Partition.joins;
-                if (Pages) x |= 1 << (int)Partition.pages;
-                if (Patches) x |= 1 << (int)Partition.patches;
-                if (Secure) x |= 1 << (int)Partition.secure;
-                if (User) x |= 1 << (int)Partition.user;
+                if (Data) x |= 1 << (int)Partition.Data;
+                if (Denials) x |= 1 << (int)Partition.Denials;
+                if (Group) x |= 1 << (int)Partition.Group;
+                if (Joins) x |= 1 << (int)Partition.Joins;
+                if (Pages) x |= 1 << (int)Partition.Pages;
+                if (Patches) x |= 1 << (int)Partition.Patches;
+                if (Secure) x |= 1 << (int)Partition.Secure;
+                if (User) x |= 1 << (int)Partition.User;
 
                 return x;
             }

@@ -72,6 +72,19 @@ namespace Types
 		EmergencyAck,
 		GrantPatch,
 		ContinuePatch,
-		Load
+		Load,
+		Calls,
+		Hears,
+		Conferences,
+		ConferenceStarts,
+		ConferenceEnds,
+		Unjoins,
+		Ends,
+		IgnoreGroup,
+		IgnoreUser,
+		NegativeReply,
+		Provides,
+		Restores,
+		Uses
 	};
 }
