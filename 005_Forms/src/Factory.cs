@@ -101,9 +101,10 @@ namespace Forms
 
          FileInfo f1       = new FileInfo(ULink.BOOT);
          // Append mode keeps earlier log content across runs; FileShare.Read lets other processes
-         // read the log while it is open for writing.
+         // read the log while it is open for writing. Each line is flushed as it is written, so
+         // none is lost at exit.
          FileStream f2     = f1.Open(FileMode.Append, FileAccess.Write, FileShare.Read);
-         log               = new StreamWriter(f2);
+         log               = new StreamWriter(f2) { AutoFlush = true };
 
          systemForms       = new Dictionary<Types.System, frmSystem>();
          siteForms         = new Dictionary<Site, frmSite>();

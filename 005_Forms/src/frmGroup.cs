@@ -104,12 +104,19 @@ namespace Forms
             {
                 // System Menu
 
+                try
+                {
                 IntPtr hSysMenu = GetSystemMenu(Handle, false);
 
                 // Menu positions are by index (MF_BYPOSITION), so the separator and the Settings
                 // entry go in at slots 5 and 6 of the existing system menu.
                 InsertMenu(hSysMenu, 5, MF_BYPOSITION | MF_SEPARATOR, 0, string.Empty);
                 InsertMenu(hSysMenu, 6, MF_BYPOSITION | MF_STRING, SETTINGS, "Settings...");
+                }
+                catch (Exception x) when (x is DllNotFoundException || x is EntryPointNotFoundException)
+                {
+                    // No system menu where user32 is absent.
+                }
 
                 // Update Page
 

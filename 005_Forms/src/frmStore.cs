@@ -147,6 +147,8 @@ namespace Forms {
       _factory = factory;
       StartPosition = FormStartPosition.Manual;
       Bind = store;
+      // Made here, not in OnLoad, so that journal entries made while loading are kept.
+      _journal = new Table.Journal(Bind);
       Forms.Factory.StartPosition(this, Bind.Frame);
       SizeChanged += OnSizeChanged;
       LocationChanged += OnLocationChanged;
@@ -160,7 +162,6 @@ namespace Forms {
       propertyOptions.PropertySort = PropertySort.Categorized;
       propertyOptions.SelectedObject = _factory.Options;
       global::Controls.Theme.Apply(propertyOptions, Bind.Theme.Info);
-      _journal = new Table.Journal(Bind);
       global::Controls.Theme.Apply(gridJournal, Bind.uiJournal);
       gridJournal.ReadOnly = true;
       gridJournal.DataSource = _journal;
@@ -214,7 +215,11 @@ namespace Forms {
       d.dbcc_devicetype = DBT_DEVTYP_DEVICEINTERFACE;
       IntPtr devHandle = Marshal.AllocHGlobal(Marshal.SizeOf(d));
       Marshal.StructureToPtr(d, devHandle, false);
-      classNotification = RegisterDeviceNotification(Handle, devHandle, 0);
+      try {
+        classNotification = RegisterDeviceNotification(Handle, devHandle, 0);
+      } catch(Exception e) when(e is DllNotFoundException || e is EntryPointNotFoundException) {
+        // No device notifications where user32 is absent: Radios > Refresh rescans by hand.
+      }
       Marshal.FreeHGlobal(devHandle);
     }
     [SecurityPermissionAttribute(SecurityAction.LinkDemand, Flags=SecurityPermissionFlag.UnmanagedCode)]
@@ -405,7 +410,10 @@ namespace Forms {
       global::Controls.Theme.Save(gridArchive, Bind.uiArchive);
       global::Controls.Theme.Save(gridRadios, Bind.uiRadios);
       global::Controls.Theme.Save(gridVFOs, Bind.uiVFOs);
-      UnregisterDeviceNotification(classNotification);
+      try {
+        UnregisterDeviceNotification(classNotification);
+      } catch(Exception e) when(e is DllNotFoundException || e is EntryPointNotFoundException) {
+      }
     }
 
     public void Update(Format.Options options) {

@@ -130,6 +130,8 @@ namespace Forms
                     tab.TabPages.Remove(tabPage1);
             }
 
+            try
+            {
             // Get the system menu 
             IntPtr hSysMenu = GetSystemMenu(this.Handle, false);
 
@@ -140,6 +142,11 @@ namespace Forms
 
             // Insert the menu item
             InsertMenu(hSysMenu, 6, MF_BYPOSITION | MF_STRING, ABOUTBOX_ID, "&Help");
+            }
+            catch (Exception x) when (x is DllNotFoundException || x is EntryPointNotFoundException)
+            {
+                // No system menu where user32 is absent.
+            }
 
 
 

@@ -1,0 +1,58 @@
+using System;
+using System.Windows.Forms;
+using Types;
+
+namespace Forms
+{
+   /// <summary>
+   /// The start: joins the store, the radio container and the window factory, loads the saved
+   /// configuration and state, runs the main window with the housekeeping timer, and saves the
+   /// configuration at exit.
+   /// </summary>
+   static class Program
+   {
+      [STAThread]
+      static void Main()
+      {
+         Application.EnableVisualStyles();
+         Application.SetCompatibleTextRenderingDefault(false);
+
+         Store store             = new Store(Origins.Local);
+         RadioContainer radios   = new RadioContainer();
+         radios.Store            = store;
+         store.Container         = radios;
+         Factory factory         = new Factory(radios);
+         radios.Factory          = factory;
+
+         Start(store);
+
+         // Blink and Housekeeping have no other caller: the blink of alerting rows, the hourly
+         // autosave and the radios' upkeep run from this timer on the window's thread.
+         Timer timer             = new Timer() { Interval = 500 };
+         timer.Tick             += (sender, e) => Tick(factory, store);
+         timer.Start();
+
+         Application.Run(factory.Frame);
+
+         timer.Stop();
+         radios.SaveConfig(store);
+      }
+
+      /// <summary>
+      /// Loads the configuration (options, theme, radios, word lists) and the saved systems, then
+      /// looks for attached radios.
+      /// </summary>
+      internal static void Start(Store store)
+      {
+         store.Container.LoadConfig(store);
+         store.Container.LoadFolder(CurrentArchive(store), store);
+         store.Container.Refresh();
+      }
+
+      internal static void Tick(Factory factory, Store store)
+      {
+         if (store.Blink)  ((IFactory)factory).Blink();
+         store.Housekeeping();
+      }
+   }
+}
