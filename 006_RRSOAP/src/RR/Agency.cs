@@ -9,7 +9,7 @@ namespace RRSOAP.RR {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.SoapTypeAttribute(Namespace="http://api.radioreference.com/soap2")]
-    public class Agency : object, System.ComponentModel.INotifyPropertyChanged {
+    public partial class Agency : object, System.ComponentModel.INotifyPropertyChanged {
         
         private int aidField;
         

@@ -1,10 +1,6 @@
 namespace RRSOAP.RR {
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
-    [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(TypeName="agency", Namespace="http://api.radioreference.com/soap2")]
     public partial class Agency {
-        
-        private int aidField;
         
         private ushort countyidField;
         
@@ -21,16 +17,6 @@ namespace RRSOAP.RR {
         private byte rangeField;
         
         private string typeField;
-        
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public int aid {
-            get {
-                return this.aidField;
-            }
-            set {
-                this.aidField = value;
-            }
-        }
         
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public ushort countyid {
@@ -398,6 +384,8 @@ namespace RRSOAP.RR {
         
         private string descrField;
         
+        private string tagDescrField;
+        
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public int id {
             get {
@@ -415,6 +403,16 @@ namespace RRSOAP.RR {
             }
             set {
                 this.descrField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string tagDescr {
+            get {
+                return this.tagDescrField;
+            }
+            set {
+                this.tagDescrField = value;
             }
         }
     }
@@ -839,8 +837,6 @@ namespace RRSOAP.RR {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
-    [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(TypeName="StateInfo", Namespace="http://api.radioreference.com/soap2")]
     public partial class StateInfo {
         
@@ -849,8 +845,6 @@ namespace RRSOAP.RR {
         private short hasFreqsField;
         
         private short hasTrsField;
-        
-        private short stidField;
         
         private string nameField;
         
@@ -885,16 +879,6 @@ namespace RRSOAP.RR {
         }
         
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public short stid {
-            get {
-                return this.stidField;
-            }
-            set {
-                this.stidField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public string name {
             get {
                 return this.nameField;
@@ -905,8 +889,6 @@ namespace RRSOAP.RR {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
-    [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(TypeName="CountyInfo", Namespace="http://api.radioreference.com/soap2")]
     public partial class CountyInfo {
         
@@ -914,15 +896,7 @@ namespace RRSOAP.RR {
         
         private int hasTrsField;
         
-        private int ctidField;
-        
         private string nameField;
-        
-        private decimal latField;
-        
-        private decimal lonField;
-        
-        private int rangeField;
         
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public int hasFreqs {
@@ -945,52 +919,12 @@ namespace RRSOAP.RR {
         }
         
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public int ctid {
-            get {
-                return this.ctidField;
-            }
-            set {
-                this.ctidField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public string name {
             get {
                 return this.nameField;
             }
             set {
                 this.nameField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public decimal lat {
-            get {
-                return this.latField;
-            }
-            set {
-                this.latField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public decimal lon {
-            get {
-                return this.lonField;
-            }
-            set {
-                this.lonField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public int range {
-            get {
-                return this.rangeField;
-            }
-            set {
-                this.rangeField = value;
             }
         }
     }
@@ -1230,8 +1164,6 @@ namespace RRSOAP.RR {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
-    [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(TypeName="trsBandplanDef", Namespace="http://api.radioreference.com/soap2")]
     public partial class trsBandplanDef {
         
@@ -1260,26 +1192,12 @@ namespace RRSOAP.RR {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
-    [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(TypeName="TrsListDef", Namespace="http://api.radioreference.com/soap2")]
     public partial class TrsListDef {
-        
-        private int sidField;
         
         private string descrField;
         
         private string sysidField;
-        
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public int sid {
-            get {
-                return this.sidField;
-            }
-            set {
-                this.sidField = value;
-            }
-        }
         
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public string descr {
@@ -1302,40 +1220,10 @@ namespace RRSOAP.RR {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
-    [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(TypeName="TrsSite", Namespace="http://api.radioreference.com/soap2")]
     public partial class TrsSite {
         
-        private double latField;
-        
-        private double lonField;
-        
         private string nameField;
-        
-        private int rangeField;
-        
-        private int siteIdField;
-        
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public double lat {
-            get {
-                return this.latField;
-            }
-            set {
-                this.latField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public double lon {
-            get {
-                return this.lonField;
-            }
-            set {
-                this.lonField = value;
-            }
-        }
         
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public string name {
@@ -1344,26 +1232,6 @@ namespace RRSOAP.RR {
             }
             set {
                 this.nameField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public int range {
-            get {
-                return this.rangeField;
-            }
-            set {
-                this.rangeField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public int siteId {
-            get {
-                return this.siteIdField;
-            }
-            set {
-                this.siteIdField = value;
             }
         }
     }
@@ -1398,22 +1266,10 @@ namespace RRSOAP.RR {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
-    [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(TypeName="Talkgroup", Namespace="http://api.radioreference.com/soap2")]
     public partial class Talkgroup {
         
-        private ushort tgDecField;
-        
-        private string tgAlphaField;
-        
-        private ushort tgCidField;
-        
-        private string tgDescrField;
-        
         private int tgTagField;
-        
-        private string tgModeField;
         
         private string tgEncTypeField;
         
@@ -1422,62 +1278,12 @@ namespace RRSOAP.RR {
         private string tgAlphaTagField;
         
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public ushort tgDec {
-            get {
-                return this.tgDecField;
-            }
-            set {
-                this.tgDecField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string tgAlpha {
-            get {
-                return this.tgAlphaField;
-            }
-            set {
-                this.tgAlphaField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public ushort tgCid {
-            get {
-                return this.tgCidField;
-            }
-            set {
-                this.tgCidField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string tgDescr {
-            get {
-                return this.tgDescrField;
-            }
-            set {
-                this.tgDescrField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public int tgTag {
             get {
                 return this.tgTagField;
             }
             set {
                 this.tgTagField = value;
-            }
-        }
-        
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string tgMode {
-            get {
-                return this.tgModeField;
-            }
-            set {
-                this.tgModeField = value;
             }
         }
         
@@ -1614,24 +1420,10 @@ namespace RRSOAP.RR {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
-    [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(TypeName="trsSysidDef", Namespace="http://api.radioreference.com/soap2")]
     public partial class trsSysidDef {
         
-        private string sysidField;
-        
         private string sysidsField;
-        
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string sysid {
-            get {
-                return this.sysidField;
-            }
-            set {
-                this.sysidField = value;
-            }
-        }
         
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public string sysids {
@@ -1670,6 +1462,18 @@ namespace RRSOAP.RR {
         private ushort typeFlagsField;
         
         private trsVoiceDef[] voiceField;
+        
+        private int sTypeField;
+        
+        private int sFlavorField;
+        
+        private string sNameField;
+        
+        private trsSysidDef[] sysidField;
+        
+        private TrsFleetmap fleetmapField;
+        
+        private trsBandplanDef[] bandplanField;
         
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public int clientId {
@@ -1780,6 +1584,66 @@ namespace RRSOAP.RR {
             }
             set {
                 this.voiceField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public int sType {
+            get {
+                return this.sTypeField;
+            }
+            set {
+                this.sTypeField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public int sFlavor {
+            get {
+                return this.sFlavorField;
+            }
+            set {
+                this.sFlavorField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string sName {
+            get {
+                return this.sNameField;
+            }
+            set {
+                this.sNameField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute("sysid", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public trsSysidDef[] sysid {
+            get {
+                return this.sysidField;
+            }
+            set {
+                this.sysidField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public TrsFleetmap fleetmap {
+            get {
+                return this.fleetmapField;
+            }
+            set {
+                this.fleetmapField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute("bandplan", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public trsBandplanDef[] bandplan {
+            get {
+                return this.bandplanField;
+            }
+            set {
+                this.bandplanField = value;
             }
         }
     }
@@ -2114,6 +1978,12 @@ namespace RRSOAP.RR {
         
         private string modeField;
         
+        private int lcnField;
+        
+        private decimal freqField;
+        
+        private string useField;
+        
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public decimal input {
             get {
@@ -2264,6 +2134,36 @@ namespace RRSOAP.RR {
                 this.modeField = value;
             }
         }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public int lcn {
+            get {
+                return this.lcnField;
+            }
+            set {
+                this.lcnField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public decimal freq {
+            get {
+                return this.freqField;
+            }
+            set {
+                this.freqField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string use {
+            get {
+                return this.useField;
+            }
+            set {
+                this.useField = value;
+            }
+        }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1586.0")]
@@ -2288,6 +2188,8 @@ namespace RRSOAP.RR {
         private bool showAdsField;
         
         private string usernameField;
+        
+        private string subExpireDateField;
         
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=true)]
         public string corpUsername {
@@ -2376,6 +2278,16 @@ namespace RRSOAP.RR {
             }
             set {
                 this.usernameField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string subExpireDate {
+            get {
+                return this.subExpireDateField;
+            }
+            set {
+                this.subExpireDateField = value;
             }
         }
     }
@@ -2469,6 +2381,10 @@ namespace RRSOAP.RR {
         
         private string passwordField;
         
+        private string versionField;
+        
+        private string styleField;
+        
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public string appKey {
             get {
@@ -2496,6 +2412,26 @@ namespace RRSOAP.RR {
             }
             set {
                 this.passwordField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string version {
+            get {
+                return this.versionField;
+            }
+            set {
+                this.versionField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string style {
+            get {
+                return this.styleField;
+            }
+            set {
+                this.styleField = value;
             }
         }
     }

@@ -6,7 +6,7 @@ namespace RRSOAP.RR {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.SoapTypeAttribute(Namespace="http://api.radioreference.com/soap2")]
-    public class TrsSite : object, System.ComponentModel.INotifyPropertyChanged {
+    public partial class TrsSite : object, System.ComponentModel.INotifyPropertyChanged {
         
         private int siteIdField;
         
@@ -287,7 +287,7 @@ namespace RRSOAP.RR {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.SoapTypeAttribute(Namespace="http://api.radioreference.com/soap2")]
-    public class trsBandplanDef : object, System.ComponentModel.INotifyPropertyChanged {
+    public partial class trsBandplanDef : object, System.ComponentModel.INotifyPropertyChanged {
         
         private string baseField;
         
@@ -453,7 +453,7 @@ namespace RRSOAP.RR {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.SoapTypeAttribute(Namespace="http://api.radioreference.com/soap2")]
-    public class trsSysidDef : object, System.ComponentModel.INotifyPropertyChanged {
+    public partial class trsSysidDef : object, System.ComponentModel.INotifyPropertyChanged {
         
         private string sysidField;
         

@@ -9,7 +9,7 @@ namespace RRSOAP.RR {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.SoapTypeAttribute(Namespace="http://api.radioreference.com/soap2")]
-    public class StateInfo : object, System.ComponentModel.INotifyPropertyChanged {
+    public partial class StateInfo : object, System.ComponentModel.INotifyPropertyChanged {
         
         private int stidField;
         

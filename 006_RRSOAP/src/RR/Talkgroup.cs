@@ -10,7 +10,7 @@ namespace RRSOAP.RR {
     [global::System.Diagnostics.DebuggerStepThroughAttribute()]
     [global::System.ComponentModel.DesignerCategoryAttribute("code")]
     [global::System.Xml.Serialization.SoapTypeAttribute(Namespace="http://api.radioreference.com/soap2")]
-    public class Talkgroup : object, global::System.ComponentModel.INotifyPropertyChanged {
+    public partial class Talkgroup : object, global::System.ComponentModel.INotifyPropertyChanged {
         
         /// <summary>
         /// Each backing field is written only through its property setter, so any change a binding

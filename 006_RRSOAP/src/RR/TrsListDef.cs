@@ -9,7 +9,7 @@ namespace RRSOAP.RR {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.SoapTypeAttribute(Namespace="http://api.radioreference.com/soap2")]
-    public class TrsListDef : object, System.ComponentModel.INotifyPropertyChanged {
+    public partial class TrsListDef : object, System.ComponentModel.INotifyPropertyChanged {
         
         private int sidField;
         
