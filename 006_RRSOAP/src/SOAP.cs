@@ -22,14 +22,14 @@ namespace RRSOAP {
         /// go into a fresh store marked as coming from SOAP.
         /// </summary>
         public SOAP( Store store ) {
-            Store = new Store( Origins.SOAP );
+            Store = new Store( Origins.RRSOAP );
             Store.ModeAPCOP25 = store.ModeAPCOP25;
             Store.ModeEDACS = store.ModeEDACS;
             Store.ModeMotorola = store.ModeMotorola;
             Store.ModeMPT1327 = store.ModeMPT1327;
             Store.ModeLTR = store.ModeLTR;
             try {
-                EndpointAddress endpointAddress = new EndpointAddress( Store.SOAP );
+                EndpointAddress endpointAddress = new EndpointAddress( store.SOAP );
                 BasicHttpBinding basicHttpBinding = new BasicHttpBinding();
                 // The 4 MB limits allow for large talkgroup lists. A larger reply makes WCF raise
                 // an error.
@@ -38,7 +38,7 @@ namespace RRSOAP {
                 basicHttpBinding.MaxBufferPoolSize = 4194304L;
                 client = new RR.RRWsdlPortTypeClient( basicHttpBinding, endpointAddress );
             } catch ( Exception ex) {
-                Store.Container.Factory.Journal( "bad URL", ex );
+                store.Container.Factory.Journal( "bad URL", ex );
             }
             auth = new RR.authInfo();
             auth.password = store.Password;
@@ -56,9 +56,9 @@ namespace RRSOAP {
                     // Flavor values of 10 and above are treated as wide EDACS, and lower values as
                     // narrow.
                     if ( 10 <= trs.sFlavor )
-                        return Protocols.EDACS;
+                        return Protocols.EDACS96;
                     else
-                        return Protocols.EDACSNarrow;
+                        return Protocols.EDACS48;
                 case 3:
                     return Protocols.LTR;
                 case 4:
@@ -66,16 +66,16 @@ namespace RRSOAP {
                 case 8:
                 case 11:
                 case 12:
-                    return Protocols.P25;
+                    return Protocols.APCOP25;
                 case 5:
                 case 6:
                 case 7:
                 case 9:
                 case 10:
                 // Every type without a mapping, including unknown future values, falls back to
-                // NBFM.
+                // Nothing.
                 default:
-                    return Protocols.NBFM;
+                    return Protocols.Nothing;
             }
         }
 
@@ -104,12 +104,12 @@ namespace RRSOAP {
             Types.System system = null;
             try {
                 // start async calls
-                var getdetails = client.getTrsDetailsAsync( sid, auth );
-                var getsites = client.getTrsSitesAsync( sid, auth );
-                var gettalkgroups = client.getTrsTalkgroupsAsync( sid, 0, 0, 0, auth );
+                var getdetails = Task.Run( () => client.getTrsDetails( sid, auth ) );
+                var getsites = Task.Run( () => client.getTrsSites( sid, auth ) );
+                var gettalkgroups = Task.Run( () => client.getTrsTalkgroups( sid, 0, 0, 0, auth ) );
                 RR.Trs scan = await getdetails;
                 Protocols flavor = toScan( scan );
-                if ( scan.sysid != null ) {
+                if ( scan.sysid != null && scan.sysid.Length > 0 ) {
                     string fleet = string.Empty;
                     if ( flavor == Protocols.Motorola && scan.fleetmap != null ) {
                         var ranges = scan.fleetmap;
@@ -129,7 +129,7 @@ namespace RRSOAP {
                     foreach ( RR.trsSysidDef list3 in scan.sysid ) {
                         uint mask = 0;
                         uint.TryParse( list3.sysid, NumberStyles.HexNumber, null, out mask );
-                        if ( flavor == Protocols.P25 ) {
+                        if ( flavor == Protocols.APCOP25 ) {
                             uint wacn = 0;
                             uint.TryParse( list3.wacn, NumberStyles.HexNumber, null, out wacn );
                             // For P25 the identity packs the WACN above the 12-bit system id. WACN
@@ -166,17 +166,17 @@ namespace RRSOAP {
                         // byte: RFSS 1, site 5 gives 0x0105. Other protocols use the site number
                         // alone.
                         ushort key = (ushort)slist.siteNumber;
-                        if ( system.Protocol == Protocols.P25 ) {
+                        if ( system.Protocol == Protocols.APCOP25 ) {
                             key |= (ushort)( slist.rfss << 8 );
                         }
                         uint zone = (uint)slist.zoneNumber;
                         if ( zone != 0 ) {
-                            if ( system.Protocol != Protocols.P25 ) {
+                            if ( system.Protocol != Protocols.APCOP25 ) {
                                 // With create set to false, a zone with no stored system yields
                                 // null, and that site is skipped.
                                 owner = Store.system( system.Protocol, zone, false, 0 );
                             } else {
-                                foreach ( Types.System sys in Store.Systems[Protocols.P25].Values ) {
+                                foreach ( Types.System sys in Store.Systems[Protocols.APCOP25].Values ) {
                                     // P25 zone numbers are matched against the low 12 bits, the
                                     // sysid part of each stored P25 system ID. If several systems
                                     // match, the last one enumerated wins.
@@ -191,10 +191,10 @@ namespace RRSOAP {
                         }
                         // On Motorola and P25, a zone system that owns a site is tied to the
                         // primary system through Delegate.
-                        if ( owner != system && ( system.Protocol == Protocols.Motorola || system.Protocol == Protocols.P25 ) ) {
+                        if ( owner != system && ( system.Protocol == Protocols.Motorola || system.Protocol == Protocols.APCOP25 ) ) {
                             owner.Delegate = system;
                         }
-                        if ( system.Protocol == Protocols.Motorola || system.Protocol == Protocols.EDACS || system.Protocol == Protocols.EDACSNarrow ) {
+                        if ( system.Protocol == Protocols.Motorola || system.Protocol == Protocols.EDACS96 || system.Protocol == Protocols.EDACS48 ) {
                             // Motorola and EDACS site keys are reduced modulo 100, so site 105 and
                             // site 5 share a key. The key is reduced after the P25 widening and
                             // after the owner lookup.
@@ -250,7 +250,7 @@ namespace RRSOAP {
                                 // plan, and only for P25 systems whose WACN bits match this
                                 // pattern. It adds two fixed 6250 Hz plans, one for channels 0 to
                                 // 4095 and one for 4096 to 8191.
-                                if ( site.Bandplans.Count < 1 && system.Protocol == Protocols.P25 && ( system.ID & 0xFFF00000 ) == 0xBEE00000 ) {
+                                if ( site.Bandplans.Count < 1 && system.Protocol == Protocols.APCOP25 && ( system.ID & 0xFFF00000 ) == 0xBEE00000 ) {
                                     site.band( 0, 4095, 851006250L, 6250, 1, "Base" );
                                     site.band( 4096, 8191, 762006250L, 6250, 1, "Output" );
                                 }
@@ -329,7 +329,7 @@ namespace RRSOAP {
                 }
                 string message = string.Format( "{0} {1} {2} {3}", sid, system.Label, sitelist?.Length ?? 0, aliaslist?.Length ?? 0 );
                 journal( message );
-            } catch ( Exception ex ) {
+            } catch ( Exception ex ) when ( !( ex is CommunicationException ) ) {
                 callback( ex.Message );
                 throw;
             }
@@ -344,22 +344,22 @@ namespace RRSOAP {
             try {
                 CopyChannelGroups( sets );
                 // wait for the call to complete
-                await client.getUserDataAsync( auth );
+                await Task.Run( () => client.getUserData( auth ) );
                 string sysid = string.Empty;
-                if ( protocol == Protocols.P25 ) {
+                if ( protocol == Protocols.APCOP25 ) {
                     // For P25 only the low 12 bits, the sysid without the WACN, are used in the
                     // lookup.
                     long top = network & 4095L;
-                    sysid = top.ToString( "P25 sysid format" );
+                    sysid = top.ToString( "X3" );
                 } else {
-                    sysid = network.ToString( "sysid format" );
+                    sysid = network.ToString( "X" );
                 }
-                RR.TrsListDef[] tlist = await client.getTrsBySysidAsync( sysid, auth );
+                RR.TrsListDef[] tlist = await Task.Run( () => client.getTrsBySysid( sysid, auth ) );
                 if ( tlist != null ) {
                     List<Types.System> syslist = new List<Types.System>();
                     foreach ( RR.TrsListDef list in tlist ) {
                         Types.System system = null;
-                        RR.Trs scan = await client.getTrsDetailsAsync( list.sid, auth );
+                        RR.Trs scan = await Task.Run( () => client.getTrsDetails( list.sid, auth ) );
                         Protocols flavor = toScan( scan );
                         if ( protocol == flavor ) {
                             if ( scan.sysid == null ) {
@@ -371,7 +371,7 @@ namespace RRSOAP {
                                 foreach ( RR.trsSysidDef list3 in scan.sysid ) {
                                     uint mask = 0;
                                     uint.TryParse( list3.sysid, NumberStyles.HexNumber, null, out mask );
-                                    if ( protocol == Protocols.P25 ) {
+                                    if ( protocol == Protocols.APCOP25 ) {
                                         uint wacn = 0;
                                         uint.TryParse( list3.wacn, NumberStyles.HexNumber, null, out wacn );
                                         mask |= wacn << 12;
@@ -408,11 +408,11 @@ namespace RRSOAP {
         public async Task DownloadMetro( int mid, Action<string> journal, Action<string> callback ) {
             try {
                 List<int> metroSystems = new List<int>();
-                await client.getUserDataAsync( auth );
-                RR.County[] clist = await client.getMetroAreaInfoAsync( mid, auth );
+                await Task.Run( () => client.getUserData( auth ) );
+                RR.County[] clist = await Task.Run( () => client.getMetroAreaInfo( mid, auth ) );
                 if ( clist != null ) {
                     foreach ( RR.County c in clist ) {
-                        RR.CountyInfo cinfo = await client.getCountyInfoAsync( c.ctid, auth );
+                        RR.CountyInfo cinfo = await Task.Run( () => client.getCountyInfo( c.ctid, auth ) );
                         if ( cinfo.trsList != null ) {
                             foreach ( RR.TrsListDef ctrsd in cinfo.trsList ) {
                                 // A system listed under several counties of the metro is
@@ -440,8 +440,8 @@ namespace RRSOAP {
 
         public async Task DownloadCounty( int ctid, Action<string> journal, Action<string> callback ) {
             try {
-                await client.getUserDataAsync( auth );
-                RR.CountyInfo cinfo = await client.getCountyInfoAsync( ctid, auth );
+                await Task.Run( () => client.getUserData( auth ) );
+                RR.CountyInfo cinfo = await Task.Run( () => client.getCountyInfo( ctid, auth ) );
                 if ( cinfo.trsList != null ) {
                     foreach ( RR.TrsListDef ctrsd in cinfo.trsList ) {
                         await DownloadTrs( ctrsd.sid, journal, callback );
@@ -459,7 +459,7 @@ namespace RRSOAP {
         public async Task DownloadSystem( int sid, List<ColorSet> sets, Action<string> journal, Action<string> callback ) {
             try {
                 CopyChannelGroups( sets );
-                await client.getUserDataAsync( auth );
+                await Task.Run( () => client.getUserData( auth ) );
                 await DownloadTrs( sid, journal, callback );
             } catch( System.ServiceModel.EndpointNotFoundException ex ) {
                 callback( ex.Message );
@@ -475,7 +475,7 @@ namespace RRSOAP {
         /// </summary>
         public async Task CheckExpired( Action<string> callback ) {
             try {
-                RR.UserInfo info = await client.getUserDataAsync( auth );
+                RR.UserInfo info = await Task.Run( () => client.getUserData( auth ) );
                 callback?.Invoke( info.subExpireDate );
             } catch( System.ServiceModel.EndpointNotFoundException ex ) {
                 callback( ex.Message );
