@@ -322,9 +322,9 @@ internal class AttributeXmlWriter : XmlTextWriter
     #endregion
     #region Protocol
     /// <summary>
-    /// Output text differs from the member names, for example "5 Quick" and "POCSAG 512" contain
-    /// spaces. Any member not listed here falls through to an empty string, so the attribute is
-    /// written with no value.
+    /// Output text differs from the member names, for example "P25" and "EDACS 48". Any member
+    /// not listed here falls through to an empty string, so the attribute is written with no
+    /// value.
     /// </summary>
     private string ConvertProtocol(Types.Protocols value)
     {
@@ -332,32 +332,29 @@ internal class AttributeXmlWriter : XmlTextWriter
 
         switch (value)
         {
-            case Types.Protocols.None:
+            case Types.Protocols.Nothing:
                 text = "None";
                 break;
-            case Types.Protocols.FlashCode:
-                text = "Flash";
+            case Types.Protocols.APCOP25:
+                text = "P25";
                 break;
-            case Types.Protocols.GolayCode:
-                text = "Golay";
+            case Types.Protocols.EDACS48:
+                text = "EDACS 48";
                 break;
-            case Types.Protocols.GoldenSat:
-                text = "GoldenSat";
+            case Types.Protocols.EDACS96:
+                text = "EDACS 96";
                 break;
-            case Types.Protocols.PetroTel:
-                text = "PetroTel";
+            case Types.Protocols.LTR:
+                text = "LTR";
                 break;
-            case Types.Protocols.Quick5Code:
-                text = "5 Quick";
+            case Types.Protocols.Motorola:
+                text = "Motorola";
                 break;
-            case Types.Protocols.POCSAG512:
-                text = "POCSAG 512";
+            case Types.Protocols.MPT1327:
+                text = "MPT1327";
                 break;
-            case Types.Protocols.POCSAG1200:
-                text = "POCSAG 1200";
-                break;
-            case Types.Protocols.POCSAG2400:
-                text = "POCSAG 2400";
+            case Types.Protocols.Passport:
+                text = "Passport";
                 break;
         }
 

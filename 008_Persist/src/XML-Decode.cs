@@ -1,3 +1,4 @@
+using VfoSlot = Types.VFO;
 namespace Persist {
 public partial class XML {
    static bool ReadRadio( ElementReader reader, Types.Radio radio, float version ) {
@@ -14,57 +15,68 @@ public partial class XML {
       string vfoTag = Tag.VFO;
 
       // A file that wraps its slots in a VFOS element names each slot Receiver instead of VFO, so
-      // the element tag depends on which layout the file uses.
-      if( HasStartElement( reader, Tag.VFOS ) )
+      // the element tag depends on which layout the file uses. The wrapper is entered here and
+      // left after its last slot.
+      if( HasStartElement( reader, Tag.VFOS ) ) {
+         if( reader.IsEmptyElement ) {
+            reader.ReadStartElement( Tag.VFOS );
+            return false;
+         }
+         reader.ReadStartElement( Tag.VFOS );
+      }
+      if( HasStartElement( reader, Tag.Receiver ) )
          vfoTag = Tag.Receiver;
       // Returning false without consuming anything signals the caller that no further slot
       // follows.
-      if( !HasStartElement( reader, vfoTag ) )
+      if( !HasStartElement( reader, vfoTag ) ) {
+         if( reader.NodeType == System.Xml.XmlNodeType.EndElement && reader.LocalName == Tag.VFOS )
+            reader.ReadEndElement();
          return false;
+      }
 
       TryCreateVfo( radio, ref vfo );
-      if( reader.yr( Tag.Role, out value ) )
+      if( reader.TryReadAttribute( Tag.Role, out value ) )
          SetVfoRole( vfo, (Types.Roles) ( value ) );
-      if( reader.yr( Tag.Label, out text ) )
+      if( reader.TryReadAttribute( Tag.Label, out text ) )
          SetVfoLabel( vfo, text );
       // The attributes must be read before this call, because reading the start element moves the
       // reader past them.
       ExpectStartElement( reader, vfoTag );
 
       if( HasStartElement( reader, Tag.Settings ) ) {
-         if( reader.yr( Tag.Analog, out value ) )
+         if( reader.TryReadAttribute( Tag.Analog, out value ) )
             SetVfoAnalog( vfo, value != 0 );
-         if( reader.yr( Tag.P25P1, out value ) )
+         if( reader.TryReadAttribute( Tag.P25P1, out value ) )
             SetVfoP25P1( vfo, value != 0 );
-         if( reader.yr( Tag.ProVoice, out value ) )
+         if( reader.TryReadAttribute( Tag.ProVoice, out value ) )
             SetVfoProVoice( vfo, value != 0 );
-         if( reader.yr( Tag.Vselp, out value ) )
+         if( reader.TryReadAttribute( Tag.Vselp, out value ) )
             SetVfoVselp( vfo, value != 0 );
          // Files older than version 1.4 always load with a volume of 70 no matter what value they
          // hold; the stored value is used only from 1.4 on.
-         if( reader.yr( Tag.Volume, out number ) ) {
+         if( reader.TryReadAttribute( Tag.Volume, out number ) ) {
             if( version < 1.4f )
                number = 70;
             SetVfoVolume( vfo, number );
          }
-         if( reader.yr( Tag.Squelch, out number ) )
+         if( reader.TryReadAttribute( Tag.Squelch, out number ) )
             SetVfoSquelch( vfo, number );
-         if( reader.yr( Tag.Mute, out value ) )
+         if( reader.TryReadAttribute( Tag.Mute, out value ) )
             SetVfoMute( vfo, value != 0 );
-         if( reader.yr( Tag.Aft, out value ) )
+         if( reader.TryReadAttribute( Tag.Aft, out value ) )
             SetVfoAft( vfo, value != 0 );
-         if( reader.yr( Tag.Port, out port ) )
+         if( reader.TryReadAttribute( Tag.Port, out port ) )
             vfo.ListenAudio.Port = port;
-         if( reader.yr( Tag.Deemphasis, out value ) )
+         if( reader.TryReadAttribute( Tag.Deemphasis, out value ) )
             vfo.Deemphasis = value != 0;
-         if( reader.yr( Tag.Rank, out number ) )
+         if( reader.TryReadAttribute( Tag.Rank, out number ) )
             vfo.Tag.Rank = number;
          // A Calls value of zero is skipped, so the slot keeps whatever value it already had.
-         if( reader.yr( Tag.Calls, out value ) && value > 0 )
+         if( reader.TryReadAttribute( Tag.Calls, out value ) && value > 0 )
             vfo.Tag.Calls = (Types.Calls) ( value );
-         if( reader.yr( Tag.Site, out text ) )
+         if( reader.TryReadAttribute( Tag.Site, out text ) )
             vfo.Tag.Site = text;
-         if( reader.yr( Tag.Address, out text ) )
+         if( reader.TryReadAttribute( Tag.Address, out text ) )
             vfo.Tag.Address = text;
 
          // Settings may be written either self-closed or with an Options child, and both forms
@@ -79,33 +91,33 @@ public partial class XML {
       }
 
       if( reader.IsStartElement( Tag.Tuning ) ) {
-         if( reader.yr( Tag.APCOP25, out value ) )
+         if( reader.TryReadAttribute( Tag.APCOP25, out value ) )
             vfo.APCOP25 = value != 0;
-         if( reader.yr( Tag.EDACS48, out value ) )
+         if( reader.TryReadAttribute( Tag.EDACS48, out value ) )
             vfo.EDACS48 = value != 0;
-         if( reader.yr( Tag.EDACS96, out value ) )
+         if( reader.TryReadAttribute( Tag.EDACS96, out value ) )
             vfo.EDACS96 = value != 0;
-         if( reader.yr( Tag.Motorola, out value ) )
+         if( reader.TryReadAttribute( Tag.Motorola, out value ) )
             vfo.Motorola = value != 0;
-         if( reader.yr( Tag.MPT1327, out value ) )
+         if( reader.TryReadAttribute( Tag.MPT1327, out value ) )
             vfo.MPT1327 = value != 0;
-         if( reader.yr( Tag.LTR, out value ) )
+         if( reader.TryReadAttribute( Tag.LTR, out value ) )
             vfo.LTR = value != 0;
-         if( reader.yr( Tag.Logging, out value ) )
+         if( reader.TryReadAttribute( Tag.Logging, out value ) )
             vfo.Logging = value != 0;
-         if( reader.yr( Tag.Discover, out discover, false ) )
+         if( reader.TryReadAttribute( Tag.Discover, out discover, false ) )
             vfo.Discover = discover;
-         if( reader.yr( Tag.Chase, out chase, false ) )
+         if( reader.TryReadAttribute( Tag.Chase, out chase, false ) )
             vfo.Chase = chase;
-         if( reader.yr( Tag.Dwell, out dwell ) )
+         if( reader.TryReadAttribute( Tag.Dwell, out dwell ) )
             vfo.Dwell = dwell;
-         if( reader.yr( Tag.SiteRef, out siteRef, System.Globalization.NumberStyles.Integer ) )
+         if( reader.TryReadAttribute( Tag.SiteRef, out siteRef, System.Globalization.NumberStyles.Integer ) )
             vfo.SiteRef = siteRef;
-         if( reader.yr( Tag.ChanRef, out channelRef, System.Globalization.NumberStyles.Integer ) )
+         if( reader.TryReadAttribute( Tag.ChanRef, out channelRef, System.Globalization.NumberStyles.Integer ) )
             vfo.ChannelRef = channelRef;
-         if( reader.ys( Tag.Manual, out hertz, System.Globalization.NumberStyles.Integer ) )
+         if( reader.TryReadAttribute( Tag.Manual, out hertz, System.Globalization.NumberStyles.Integer ) )
             vfo.Manual.Hertz = hertz;
-         if( reader.yr( Tag.CTK, out voice, false ) )
+         if( reader.TryReadAttribute( Tag.CTK, out voice, false ) )
             vfo.Voice = voice;
          // The start tag is read only after its attributes, and no end tag is read here, so Tuning
          // is expected as an empty element.
@@ -198,7 +210,7 @@ public partial class XML {
    }
 
    static bool WriteColorSet( AttributeXmlWriter writer, Types.ColorSet colorSet ) {
-      WriteWhitespaceText( writer, "Port" );
+      WriteWhitespaceText( writer, Tag.Closing );
       BeginElement( writer, Tag.Setting );
       WriteAttribute( writer, Tag.Full, GetColorSetLabel( colorSet ) );
       // Only the low 24 bits of the color are kept, which drops any alpha byte; for example
@@ -214,8 +226,8 @@ public partial class XML {
    static bool WriteStore( AttributeXmlWriter writer, Types.Store store ) {
       WriteStartDocumentNode( writer );
 
-      WriteWhitespaceText( writer, "Port" );
-      BeginElement( writer, "Operator" );
+      WriteWhitespaceText( writer, Tag.Closing );
+      BeginElement( writer, "Words" );
       WriteAttribute( writer, "Misc", "Bank" );
 
       foreach( Types.ColorSet colorSet in GetStoreColorSets( store ) )
@@ -235,8 +247,8 @@ public partial class XML {
       if( HasStartElement( reader, Tag.Password ) ) {
          caseMatch = false;
          word = CreateColorWord( colorSet );
-         if( reader.yr( Tag.Input, out text ) ) SetColorWordText( word, text );
-         if( reader.yr( Tag.Dark, out caseMatch, false ) ) SetColorWordCaseMatch( word, caseMatch );
+         if( reader.TryReadAttribute( Tag.Input, out text ) ) SetColorWordText( word, text );
+         if( reader.TryReadAttribute( Tag.Dark, out caseMatch, false ) ) SetColorWordCaseMatch( word, caseMatch );
          GetColorSetWords( colorSet ).Add( word );
          // The element is consumed after its attributes are read, so the next call sees the
          // following sibling.

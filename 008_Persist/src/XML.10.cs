@@ -14,10 +14,10 @@ namespace Persist
                 int color = 0;
                 Types.ColorSet entry = CreateColorSet(store);
                 // The colour is stored as hexadecimal, for example CX="FF0000" gives 16711680.
-                if (reader.TryGetAttribute("CX", out color, NumberStyles.HexNumber))
+                if (reader.TryReadAttribute("CX", out color, NumberStyles.HexNumber))
                     SetColorSetColor(entry, color);
                 string label;
-                if (reader.TryGetAttribute("Original", out label))
+                if (reader.TryReadAttribute("Original", out label))
                     SetColorSetLabel(entry, label);
                 // An empty <Word/> has no end tag to consume, so only the start element is taken
                 // in that case.
@@ -96,17 +96,17 @@ namespace Persist
                 FileInfo filePath = CreateFileInfo("wordlist.wtl");
                 FileInfo backupPath = CreateFileInfo("wordlist.bak");
 
-                using (var outFile = OpenForWriting(filePath))
-                using (var writer = new AttributeXmlWriter(outFile, GetUtf8Encoding()))
-                    WriteStore(writer, store);
                 // The old backup is removed first because the rename that follows needs a free
                 // target name.
                 if (FileExists(backupPath))
                     DeleteEntry(backupPath);
-                // The new file is written under the list name first and only then renamed to the
-                // backup name, so after a successful save the written data sits in wordlist.bak
-                // and the previous backup is gone.
-                MoveFileTo(filePath, GetEntryName(backupPath));
+                // The previous list becomes the backup, and the new list is then written under the
+                // name LoadWords opens.
+                if (FileExists(filePath))
+                    MoveFileTo(CreateFileInfo(GetFullName(filePath)), GetEntryName(backupPath));
+                using (var outFile = OpenForWriting(CreateFileInfo(GetFullName(filePath))))
+                using (var writer = new AttributeXmlWriter(outFile, GetUtf8Encoding()))
+                    WriteStore(writer, store);
                 return(true);
             }
             catch (IOException)
@@ -148,7 +148,7 @@ namespace Persist
             if (HasStartElement(reader, "ColorSubstitutionTable"))
             {
                 int activeIndex = 0;
-                if (reader.TryGetAttribute("ActiveTableIndex", out activeIndex, NumberStyles.Integer))
+                if (reader.TryReadAttribute("ActiveTableIndex", out activeIndex, NumberStyles.Integer))
                     SetInfoSplit(info, activeIndex);
                 if (!IsEmptyElementNode(reader))
                 {
@@ -157,8 +157,8 @@ namespace Persist
                     {
                         string description;
                         bool value = false;
-                        reader.TryGetAttribute("Description", out description);
-                        reader.TryGetAttribute("TextColor", out value, false);
+                        reader.TryReadAttribute("Description", out description);
+                        reader.TryReadAttribute("TextColor", out value, false);
                         // A description that occurs twice, or is missing, is passed straight to
                         // Add; the result depends on the collection GetInfoExpand returns.
                         GetInfoExpand(info).Add(description, value);
@@ -206,9 +206,9 @@ namespace Persist
                 // The sort string is read from the UseGlobalSpellNumbering attribute and the
                 // ascending flag from UseColorsOnCorrect, matching the names WriteGrid uses, so
                 // both directions must change together.
-                if (reader.TryGetAttribute("UseGlobalSpellNumbering", out sort))
+                if (reader.TryReadAttribute("UseGlobalSpellNumbering", out sort))
                     SetGridSort(grid, sort);
-                if (reader.TryGetAttribute("UseColorsOnCorrect", out ascending, false))
+                if (reader.TryReadAttribute("UseColorsOnCorrect", out ascending, false))
                     SetGridAscending(grid, ascending);
                 if (IsEmptyElementNode(reader))
                 {
@@ -224,13 +224,13 @@ namespace Persist
                     var column = CreateColumn();
                     // The CX index is parsed but never used; columns keep the order they appear
                     // in, which matches the 1-based CX order WriteGrid emits.
-                    reader.TryGetAttribute("CX", out index, NumberStyles.Integer);
-                    if (reader.TryGetAttribute("QA", out hide, false))
+                    reader.TryReadAttribute("CX", out index, NumberStyles.Integer);
+                    if (reader.TryReadAttribute("QA", out hide, false))
                         SetColumnHide(column, hide);
-                    if (reader.TryGetAttribute("ClearTextBoxes", out width, NumberStyles.Integer))
+                    if (reader.TryReadAttribute("ClearTextBoxes", out width, NumberStyles.Integer))
                         SetColumnWidth(column, width);
                     string label;
-                    if (reader.TryGetAttribute("ColumnName", out label))
+                    if (reader.TryReadAttribute("ColumnName", out label))
                         SetColumnLabel(column, label);
                     // A null grid means the Name was not recognised; its columns are still read so
                     // the reader moves past the element, and then they are dropped.

@@ -1,3 +1,4 @@
+using VfoSlot = Types.VFO;
 using System;
 using System.Collections;
 using System.Collections.Concurrent;
@@ -32,34 +33,34 @@ namespace Persist
 			// IsStartElement first moves past whitespace and comments. If the reader is not on the
 			// expected element, this returns false, leaves the frame unchanged and does not
 			// consume the element.
-			if (HasStartElement(xml, Module.aw<string>(981253884u)))
+			if (HasStartElement(xml, Module.ay<string>(140635319u)))
 			{
-				if (xml.TryGetAttribute(Module.az<string>(2562353935u), out n, NumberStyles.Integer))
+				if (xml.TryReadAttribute(Module.ax<string>(862686319u), out n, NumberStyles.Integer))
 				{
 					SetFrameLeft(frame, n);
 				}
-				if (xml.TryGetAttribute(Module.az<string>(2822079883u), out n, NumberStyles.Integer))
+				if (xml.TryReadAttribute(Module.aw<string>(2848963389u), out n, NumberStyles.Integer))
 				{
 					SetFrameTop(frame, n);
 				}
-				if (xml.TryGetAttribute(Module.ax<string>(794513614u), out n, NumberStyles.Integer))
+				if (xml.TryReadAttribute(Module.ax<string>(794513614u), out n, NumberStyles.Integer))
 				{
 					SetFrameWide(frame, n);
 				}
-				if (xml.TryGetAttribute(Module.az<string>(2951942857u), out n, NumberStyles.Integer))
+				if (xml.TryReadAttribute(Module.ax<string>(2867806763u), out n, NumberStyles.Integer))
 				{
 					SetFrameHigh(frame, n);
 				}
 				// The boolean attribute is passed to SetFrameMinimized. When it is missing, the
 				// frame keeps its current state.
-				if (xml.TryGetAttribute(Module.ax<string>(1388037606u), out max, false))
+				if (xml.TryReadAttribute(Module.aw<string>(2252954534u), out max, false))
 				{
 					SetFrameMinimized(frame, max);
 				}
 				// Attributes must be read while the reader still sits on the start tag. Reading
 				// the start element advances past it, so it has to come after every
-				// TryGetAttribute.
-				ExpectStartElement(xml, Module.ax<string>(2081800244u));
+				// TryReadAttribute.
+				ExpectStartElement(xml, Module.ay<string>(140635319u));
 				return true;
 			}
 			return false;
@@ -183,6 +184,56 @@ namespace Persist
 		{
 			return WriteDocument(path, system);
 		}
+
+		/// <summary>This subroutine reads the systems of a saved state or an exported system.</summary>
+		/// <param name="path">The path of the file</param>
+		/// <param name="store">The Store the systems are read into</param>
+		/// <param name="option">Passed on to ReadStore for each system</param>
+		/// <returns>false when the file is missing, has no root element or is damaged; systems
+		/// read before the damage stay in the store, and none already there is removed</returns>
+		private static bool Load(String path, Store store, bool option)
+		{
+			try
+			{
+				using (FileStream stream = OpenForReading(CreateFileInfo(path)))
+				using (ElementReader reader = new ElementReader(stream))
+				{
+					float version = 0f;
+					long revId = 0L;
+					// Log ids read from the file that lie above the store's counter are moved to
+					// follow it once the file is read, and items without one are numbered.
+					uint mark = GetStoreLogId(store);
+					if (!HasStartElement(reader, Module.ba<string>(940905709u)))
+					{
+						return false;
+					}
+					reader.TryReadAttribute(Module.ay<string>(2306897744u), out version);
+					bool revised = reader.TryReadAttribute(Module.ax<string>(3168609582u), out revId, NumberStyles.Integer);
+					if (IsEmptyElementNode(reader))
+					{
+						ExpectStartElement(reader, Module.ba<string>(940905709u));
+					}
+					else
+					{
+						ExpectStartElement(reader, Module.ba<string>(940905709u));
+						while (ReadStore(reader, store, version, option))
+						{
+						}
+						ReadEndElementNode(reader);
+					}
+					RebalanceStore(store, mark);
+					if (revised)
+					{
+						SetRevId(store, revId);
+					}
+					AuditStore(store);
+					return true;
+				}
+			}
+			catch (IOException) { }
+			catch (XmlException) { }
+			return false;
+		}
 		#endregion
 
 		#region Accessors
@@ -252,7 +303,10 @@ namespace Persist
 
 		internal static void WriteWhitespaceText(XmlWriter writer, string text)
 		{
-			writer.WriteWhitespace(text);
+			// Layout text that is not white space (a hidden string's stand-in placeholder) is
+			// left out, because WriteWhitespace throws on it.
+			if (string.IsNullOrWhiteSpace(text))
+				writer.WriteWhitespace(text);
 		}
 
 		internal static Store GetStore(Types.System system)

@@ -1,3 +1,4 @@
+using VfoSlot = Types.VFO;
 using System;
 using System.IO;
 using System.Collections.Generic;

@@ -65,7 +65,7 @@ namespace Persist
 					WriteWhitespaceText(writer, Module.az<string>(1141857784u));
 					BeginElement(writer, Module.ay<string>(217760855u));
 					writer.SetAttribute(Module.ay<string>(697891790u), GetScopeFore(GetTheme(store)), Module.ba<string>(3696483682u));
-					writer.SetAttribute(Module.aw<string>(842173410u), GetScopeBack(GetTheme(store)), Module.az<string>(4249080006u));
+					writer.SetAttribute(Module.ba<string>(2065767558u), GetScopeBack(GetTheme(store)), Module.az<string>(4249080006u));
 					EndElement(writer);
 
 					WriteWhitespaceText(writer, Module.ay<string>(2566495899u));
@@ -77,9 +77,9 @@ namespace Persist
 
 					WriteWhitespaceText(writer, Module.ay<string>(2566495899u));
 					BeginElement(writer, Module.ba<string>(1812995067u));
-					writer.SetAttribute(Module.ba<string>(2364358096u), GetToolFore(GetTheme(store)), Module.ay<string>(529278641u));
+					writer.SetAttribute(Module.aw<string>(994777488u), GetToolFore(GetTheme(store)), Module.ay<string>(529278641u));
 					writer.SetAttribute(Module.aw<string>(2063006034u), GetToolOver(GetTheme(store)), Module.az<string>(4249080006u));
-					writer.SetAttribute(Module.az<string>(213838658u), GetToolBack(GetTheme(store)), Module.ay<string>(529278641u));
+					writer.SetAttribute(Module.ba<string>(2065767558u), GetToolBack(GetTheme(store)), Module.ay<string>(529278641u));
 					EndElement(writer);
 
 					WriteWhitespaceText(writer, Module.ax<string>(2498918120u));
@@ -110,19 +110,19 @@ namespace Persist
 					// Hang time is stored as a count of seconds, and fractional seconds are kept.
 					writer.SetAttribute(Module.az<string>(1122879476u), GetHangTime(store).TotalSeconds, Module.ay<string>(178695480u));
 					writer.WriteEndElement();
-					writer.WriteWhitespace(Module.az<string>(1141857784u));
+					WriteWhitespaceText(writer, Module.az<string>(1141857784u));
 					writer.WriteStartElement(Module.az<string>(2736677497u));
 					writer.WriteAttributeString(Module.ba<string>(3053175266u), store.Username);
 					writer.WriteAttributeString(Module.ba<string>(90333556u), store.SOAP);
 					writer.WriteEndElement();
-					writer.WriteWhitespace(Module.ax<string>(2498918120u));
+					WriteWhitespaceText(writer, Module.ax<string>(2498918120u));
 					writer.WriteStartElement(Module.ay<string>(2696043673u));
 					writer.WriteAttributeString(Module.az<string>(4100238724u), store.URL);
 					writer.WriteAttributeString(Module.az<string>(2152294114u), store.Work);
 					writer.SetAttribute(Module.ba<string>(2455994190u), store.Tags);
 					writer.WriteEndElement();
 
-					writer.WriteWhitespace(Module.ba<string>(458115104u));
+					WriteWhitespaceText(writer, Module.ba<string>(458115104u));
 					// Each radio is written directly under the root, before the grid layouts.
 					foreach (Radio radio in store.Radios.Values)
 					{
@@ -135,8 +135,12 @@ namespace Persist
 					WriteGrid(writer, Module.aw<string>(1990084896u), store.uiJournal);
 					WriteFrame(writer, store.Frame);
 					WriteInfo(writer, store.Theme.Info);
-					// The empty element written last comes after every other child of the root.
-					writer.WriteElementString(Module.ax<string>(2202156124u), string.Empty);
+					// The custom colours come last, after every other child of the root, as plain
+					// space-separated integers; with none the element stays empty.
+					writer.WriteStartElement(Module.ax<string>(2202156124u));
+					if (GetCustomColors(GetTheme(store)).Count > 0)
+						writer.WriteString(string.Join(" ", GetCustomColors(GetTheme(store))));
+					writer.WriteEndElement();
 					writer.WriteEndElement();
 					writer.WriteEndDocument();
 					return true;
@@ -160,8 +164,8 @@ namespace Persist
 				using (AttributeXmlWriter writer = new AttributeXmlWriter(buffer, GetUtf8Encoding()))
 				{
 					WriteStartDocumentNode(writer);
-					BeginElement(writer, Module.aw<string>(4010398479u));
-					WriteAttribute(writer, Module.aw<string>(4134187643u), Module.ax<string>(4171169804u));
+					BeginElement(writer, Module.ba<string>(940905709u));
+					WriteAttribute(writer, Module.ay<string>(2306897744u), Module.ax<string>(4171169804u));
 					writer.SetAttribute(Module.ba<string>(2157712945u), (long)GetStoreLogId(store), Module.az<string>(1271720758u));
 					writer.SetAttribute(Module.ax<string>(3168609582u), GetRevId(store), Module.ay<string>(1385701249u));
 					WriteAttribute(writer, Module.ax<string>(3990722865u), Module.az<string>(983527348u));
@@ -195,19 +199,12 @@ namespace Persist
 		}
 
 		/// <summary>
-		/// State -1 marks the state machine as not started. Start runs it synchronously up to its
-		/// first await, and the returned task completes when the write finishes.
+		/// Runs synchronously up to the first await in Webster, and the returned task completes
+		/// when the write finishes.
 		/// </summary>
-		static Task StartWriteAsync(MemoryBuffer payload, string path)
+		static async Task StartWriteAsync(MemoryBuffer payload, string path)
 		{
-			SaveStateMachine machine = default(SaveStateMachine);
-			machine.payload = payload;
-			machine.path = path;
-			machine.builder = AsyncTaskMethodBuilder.Create();
-			machine.state = -1;
-			AsyncTaskMethodBuilder builder = machine.builder;
-			builder.Start(ref machine);
-			return machine.builder.Task;
+			await Webster(path, payload);
 		}
 
 		/// <summary>

@@ -25,31 +25,31 @@ namespace Persist {
 
             // Each attribute is optional; a missing one leaves the group's current value
             // untouched, so a group already populated keeps its settings.
-            if (reader.TryReadAttribute(Module.az<string>(1011994810u), out label)) {
+            if (reader.TryReadAttribute(Module.ax<string>(1496357898u), out label)) {
                 SetLabel(group, label);
             }
 
-            if (reader.TryReadAttribute(Module.ax<string>(3020228584u), out tag)) {
+            if (reader.TryReadAttribute(Module.az<string>(1699266296u), out tag)) {
                 SetTag(group, tag);
             }
 
-            if (reader.TryReadAttribute(Module.ba<string>(1446141398u), out use)) {
+            if (reader.TryReadAttribute(Module.az<string>(2088855218u), out use)) {
                 SetUse(group, use);
             }
 
-            if (reader.TryReadAttribute(Module.az<string>(1958992244u), out color, NumberStyles.HexNumber)) {
+            if (reader.TryReadAttribute(Module.ay<string>(1022766439u), out color, NumberStyles.HexNumber)) {
                 SetColor(group, color);
             }
 
             // Rank may be set twice: the later attribute read overrides this one when both are
             // present.
-            if (reader.TryReadAttribute(Module.aw<string>(427583547u), out rank)) {
+            if (reader.TryReadAttribute(Module.az<string>(1244745887u), out rank)) {
                 SetRank(group, rank);
             }
 
             // The super group is looked up or created in the same address system by id, so a
             // parent that appears later in the file is linked to the same object.
-            if (reader.TryReadAttribute(Module.ax<string>(2518948473u), out superGroupId, NumberStyles.Integer)) {
+            if (reader.TryReadAttribute(Module.az<string>(1634334809u), out superGroupId, NumberStyles.Integer)) {
                 SetSuperGroup(group, GetOrCreateGroup(GetAddressSystem(group), superGroupId, true));
             }
 
@@ -66,7 +66,7 @@ namespace Persist {
                 SetFirstSeen(group, seen);
             }
 
-            if (reader.TryReadAttribute(Module.az<string>(3275107701u), out seen)) {
+            if (reader.TryReadAttribute(Module.ba<string>(2295476379u), out seen)) {
                 SetLastSeen(group, seen);
             }
 
@@ -76,11 +76,11 @@ namespace Persist {
             }
 
             // Flags default to false when the attribute is absent or unparsable.
-            if (reader.TryReadAttribute(Module.az<string>(2803101575u), out hide, false)) {
+            if (reader.TryReadAttribute(Module.ax<string>(4090961511u), out hide, false)) {
                 SetHide(group, hide);
             }
 
-            if (reader.TryReadAttribute(Module.ba<string>(4179274287u), out lockout, false)) {
+            if (reader.TryReadAttribute(Module.ay<string>(3436275370u), out lockout, false)) {
                 SetLockout(group, lockout);
             }
 
@@ -95,23 +95,23 @@ namespace Persist {
                 }
             }
 
-            if (reader.TryReadAttribute(Module.ay<string>(1879189047u), out annunciator)) {
+            if (reader.TryReadAttribute(Module.aw<string>(2295293052u), out annunciator)) {
                 SetJoins(group, annunciator);
             }
 
-            if (reader.TryReadAttribute(Module.ax<string>(582000734u), out annunciator)) {
+            if (reader.TryReadAttribute(Module.aw<string>(2142688974u), out annunciator)) {
                 SetCalls(group, annunciator);
             }
 
-            if (reader.TryReadAttribute(Module.aw<string>(2193557000u), out annunciator)) {
+            if (reader.TryReadAttribute(Module.ax<string>(3874407808u), out annunciator)) {
                 SetPatched(group, annunciator);
             }
 
-            if (reader.TryReadAttribute(Module.az<string>(2543375627u), out annunciator)) {
+            if (reader.TryReadAttribute(Module.aw<string>(4213870583u), out annunciator)) {
                 SetEmergencies(group, annunciator);
             }
 
-            if (reader.TryReadAttribute(Module.aw<string>(3566993702u), out annunciator)) {
+            if (reader.TryReadAttribute(Module.ay<string>(490715873u), out annunciator)) {
                 SetDenials(group, annunciator);
             }
 
@@ -121,8 +121,8 @@ namespace Persist {
 
             // Notes live in a child element rather than an attribute; the end element is consumed
             // only when a notes string was read.
-            ExpectStartElement(reader, Module.ay<string>(2047802196u));
-            if (TryReadString(reader, Module.ay<string>(101067337u), out notes)) {
+            ExpectStartElement(reader, Module.aw<string>(1343208015u));
+            if (TryReadString(reader, Module.az<string>(2690724318u), out notes)) {
                 SetNotes(group, notes);
                 ReadEndElementNode(reader);
             }
@@ -137,10 +137,10 @@ namespace Persist {
             Group group;
 
             // Returns false when the next element is not a group, which ends the caller's loop.
-            if (HasStartElement(reader, Module.ba<string>(619251501u))) {
+            if (HasStartElement(reader, Module.aw<string>(1343208015u))) {
                 // A group without an id attribute is filed under id 0.
                 groupId = 0u;
-                reader.TryReadAttribute(Module.ax<string>(890798318u), out groupId, NumberStyles.Integer);
+                reader.TryReadAttribute(Module.az<string>(3248132830u), out groupId, NumberStyles.Integer);
                 group = GetOrCreateGroup(system, groupId, true);
                 ReadGroupFields(reader, version, group);
                 return true;
@@ -220,23 +220,23 @@ namespace Persist {
                 writer.SetAttribute(Module.ba<string>(963350793u), (int)GetMask(group), Module.az<string>(1271720758u));
             }
 
-            if (GetJoins(group) != Annunciators.None) {
+            if (GetJoins(group) != Annunciators.Nothing) {
                 writer.SetAttribute(Module.aw<string>(2295293052u), GetJoins(group));
             }
 
-            if (GetCalls(group) != Annunciators.None) {
+            if (GetCalls(group) != Annunciators.Nothing) {
                 writer.SetAttribute(Module.aw<string>(2142688974u), GetCalls(group));
             }
 
-            if (GetPatched(group) != Annunciators.None) {
+            if (GetPatched(group) != Annunciators.Nothing) {
                 writer.SetAttribute(Module.ax<string>(3874407808u), GetPatched(group));
             }
 
-            if (GetDenials(group) != Annunciators.None) {
+            if (GetDenials(group) != Annunciators.Nothing) {
                 writer.SetAttribute(Module.ay<string>(490715873u), GetDenials(group));
             }
 
-            if (GetEmergencies(group) != Annunciators.None) {
+            if (GetEmergencies(group) != Annunciators.Nothing) {
                 writer.SetAttribute(Module.aw<string>(4213870583u), GetEmergencies(group));
             }
 
@@ -272,7 +272,7 @@ namespace Persist {
             Types.System system;
 
             // Returns false when the next element is not a peer, ending the caller's loop.
-            if (HasStartElement(reader, Module.ba<string>(2617439880u))) {
+            if (HasStartElement(reader, Module.aw<string>(3414389624u))) {
 
                 // A peer without a site id is skipped entirely, but its element is still consumed
                 // below.
@@ -285,32 +285,32 @@ namespace Persist {
 
                     // Which flags apply depends on the protocol of the owning system; P25 uses
                     // validity and failure flags, DMR and Connect Plus use a time slot.
-                    if (GetProtocol(GetSystem(site)) == Protocols.P25) {
-                        if (reader.TryReadAttribute(Module.ba<string>(22070425u), out valid, false)) {
+                    if (GetProtocol(GetSystem(site)) == Protocols.APCOP25) {
+                        if (reader.TryReadAttribute(Module.az<string>(446589735u), out valid, false)) {
                             SetValid(peer, valid);
                         }
 
-                        if (reader.TryReadAttribute(Module.aw<string>(3058313442u), out failure, false)) {
+                        if (reader.TryReadAttribute(Module.az<string>(771247170u), out failure, false)) {
                             SetFailure(peer, failure);
                         }
 
-                        if (reader.TryReadAttribute(Module.az<string>(641384196u), out conventional, false)) {
+                        if (reader.TryReadAttribute(Module.ax<string>(2178084948u), out conventional, false)) {
                             SetConventional(peer, conventional);
                         }
                     }
                     else if (GetProtocol(GetSystem(site)) == Protocols.DMR || GetProtocol(GetSystem(site)) == Protocols.ConnectPlus) {
-                        if (reader.TryReadAttribute(Module.az<string>(4157173648u), out slot)) {
+                        if (reader.TryReadAttribute(Module.aw<string>(3007445416u), out slot)) {
                             SetSlot(peer, slot);
                         }
                     }
 
-                    if (reader.TryReadAttribute(Module.ax<string>(586041557u), out lastSeen)) {
+                    if (reader.TryReadAttribute(Module.az<string>(3275107701u), out lastSeen)) {
                         SetPeerLastSeen(peer, lastSeen);
                     }
 
                     //Neighbour may belong to another system
                     system = GetSystem(site);
-                    if (reader.TryReadAttribute(Module.ay<string>(3708727781u), out systemId, NumberStyles.HexNumber)) {
+                    if (reader.TryReadAttribute(Module.az<string>(251795274u), out systemId, NumberStyles.HexNumber)) {
                         // A neighbour in an unseen system creates that system in the same store
                         // and protocol.
                         system = GetOrCreateSystem(GetStore(GetSystem(site)), GetProtocol(GetSystem(site)), systemId, true, 0u);
@@ -321,7 +321,7 @@ namespace Persist {
                     SetPeerNeighbor(peer, CreateSite(system));
                     SetSiteId(GetPeerNeighbor(peer), siteId);
 
-                    if (reader.TryReadAttribute(Module.aw<string>(2207964457u), out logId, NumberStyles.HexNumber)) {
+                    if (reader.TryReadAttribute(Module.ay<string>(1515751630u), out logId, NumberStyles.HexNumber)) {
                         SetSiteLogId(GetPeerNeighbor(peer), logId);
                     }
 
@@ -354,7 +354,7 @@ namespace Persist {
 
             writer.SetAttribute(Module.az<string>(3275107701u), GetPeerLastSeen(peer));
 
-            if (GetProtocol(GetSystem(GetPeerSite(peer))) == Protocols.P25) {
+            if (GetProtocol(GetSystem(GetPeerSite(peer))) == Protocols.APCOP25) {
                 // Active and valid are always written for P25; failure and conventional only when
                 // true, since the reader defaults them to false.
                 writer.SetAttribute(Module.az<string>(3377995804u), GetPeerActive(peer));

@@ -27,18 +27,18 @@ namespace Persist
             Types.Channel control;
 
             //Only process site elements.
-            if (HasStartElement(reader, Module.aw<string>(2469950242u)))
+            if (HasStartElement(reader, Module.ay<string>(4149793341u)))
             {
                 //Extract the site identity.
-                reader.yr(Module.ax<string>(890798318u), out id, System.Globalization.NumberStyles.Integer);
+                reader.TryReadAttribute(Module.ay<string>(918927177u), out id, System.Globalization.NumberStyles.Integer);
                 // The replace flag may be stored under either of two attribute names. The second
                 // name is read only when the first is absent or unreadable.
-                if (!reader.yr(Module.az<string>(502032068u), out replace, false))
-                    reader.yr(Module.ba<string>(1400014058u), out replace, false);
+                if (!reader.TryReadAttribute(Module.az<string>(502032068u), out replace, false))
+                    reader.TryReadAttribute(Module.ba<string>(1698604596u), out replace, false);
 
                 //Reuse the stored log identifier or allocate a new one.
-                if (GetOrigins(GetStore(system)) == Types.Origins.File &&
-                    reader.yr(Module.az<string>(687337375u), out logId, System.Globalization.NumberStyles.HexNumber) &&
+                if (GetOrigins(GetStore(system)) == Types.Origins.Local &&
+                    reader.TryReadAttribute(Module.ay<string>(1437620880u), out logId, System.Globalization.NumberStyles.HexNumber) &&
                     logId > 0u)
                     site = GetOrCreateRadioSite(system, id, logId, !replace);
                 else
@@ -72,35 +72,35 @@ namespace Persist
                 GetSites(system)[GetSiteId(site)] = site;
 
                 //Extract the site attributes.
-                if (reader.yr(Module.ay<string>(3747290549u), out label))
+                if (reader.TryReadAttribute(Module.aw<string>(231757098u), out label))
                     SetLabel(site, label);
-                if (reader.yr(Module.az<string>(2050898602u), out seen))
+                if (reader.TryReadAttribute(Module.ax<string>(2065810714u), out seen))
                     SetFirstSeen(site, seen);
-                if (reader.yr(Module.az<string>(3275107701u), out seen))
+                if (reader.TryReadAttribute(Module.ba<string>(2295476379u), out seen))
                     SetLastSeen(site, seen);
-                if (reader.yr(Module.ay<string>(3020918322u), out sid, System.Globalization.NumberStyles.Integer))
+                if (reader.TryReadAttribute(Module.ba<string>(435360727u), out sid, System.Globalization.NumberStyles.Integer))
                     SetSiteSid(site, sid);
-                if (reader.yr(Module.az<string>(47511659u), out access, System.Globalization.NumberStyles.HexNumber))
+                if (reader.TryReadAttribute(Module.az<string>(47511659u), out access, System.Globalization.NumberStyles.HexNumber))
                     SetSiteAccess(site, access);
-                if (reader.yr(Module.ay<string>(3942114817u), out shuffle, false))
+                if (reader.TryReadAttribute(Module.ax<string>(4283444038u), out shuffle, false))
                     SetShuffle(site, shuffle);
-                if (reader.yr(Module.ba<string>(1468895775u), out annunciators))
+                if (reader.TryReadAttribute(Module.ba<string>(3880683749u), out annunciators))
                     SetSiteEmergencies(site, annunciators);
-                if (reader.yr(Module.ax<string>(774483261u), out annunciators))
+                if (reader.TryReadAttribute(Module.az<string>(1095904605u), out annunciators))
                     SetSiteFailsoft(site, annunciators);
-                if (reader.yr(Module.az<string>(901110144u), out annunciators))
+                if (reader.TryReadAttribute(Module.ax<string>(3565610224u), out annunciators))
                     SetSiteLogins(site, annunciators);
                 // The tag is reset before reading so that a failed read leaves it empty rather
                 // than holding a stale value.
                 tag = string.Empty;
-                if (reader.yr(Module.aw<string>(2803973312u), out tag))
+                if (reader.TryReadAttribute(Module.aw<string>(2803973312u), out tag))
                     SetTag(site, tag);
                 // The control LCN is only held here. It can be resolved only after the channels
                 // have been read further down.
-                reader.yr(Module.ax<string>(3569651047u), out controlLcn, System.Globalization.NumberStyles.HexNumber);
+                reader.TryReadAttribute(Module.ba<string>(3191247993u), out controlLcn, System.Globalization.NumberStyles.HexNumber);
                 // A missing split attribute falls back to 193, so a site never keeps a split from
                 // an earlier read.
-                if (reader.yr(Module.az<string>(1225767579u), out split, System.Globalization.NumberStyles.Integer))
+                if (reader.TryReadAttribute(Module.ba<string>(1170305237u), out split, System.Globalization.NumberStyles.Integer))
                     SetSiteSplit(site, split);
                 else
                     SetSiteSplit(site, 193);
@@ -111,20 +111,22 @@ namespace Persist
                 {
                     // An empty site element ends here. Properties, channels, the control channel,
                     // notes, frame and info are all left untouched.
-                    ExpectStartElement(reader, Module.ax<string>(1424144370u));
+                    ExpectStartElement(reader, Module.ay<string>(4149793341u));
                     return true;
                 }
                 // From here on, the read order must match the order WriteSiteRecord emits
                 // children. Each child is only recognised when it is the current start element.
-                ExpectStartElement(reader, Module.ba<string>(3030730182u));
+                ExpectStartElement(reader, Module.ay<string>(4149793341u));
 
                 #region Elements
 
                 ReadProperties(reader, GetSitePersist(site));
-                while (HasStartElement(reader, Module.ba<string>(4018137890u)))
-                    ReadSite(reader, site);
-                while (HasStartElement(reader, Module.az<string>(1531446706u)))
-                    ReadChannel(reader, version, site);
+                while (ReadSite(reader, site))
+                {
+                }
+                while (ReadChannel(reader, version, site))
+                {
+                }
 
                 //Resolve the control channel.
                 control = null;
@@ -133,9 +135,10 @@ namespace Persist
                 if (GetChannels(site).TryGetValue(controlLcn, out control))
                     SetSiteControl(site, control);
 
-                while (HasStartElement(reader, Module.ax<string>(4183205392u)))
-                    ReadSiteFields(reader, version, site);
-                if (TryReadString(reader, Module.ba<string>(2662948634u), out notes))
+                while (ReadSiteFields(reader, version, site))
+                {
+                }
+                if (TryReadString(reader, Module.ay<string>(101067337u), out notes))
                     SetNotes(site, notes);
                 // The loop runs until ReadSite2 reports nothing more to consume. Its body is
                 // intentionally empty.
@@ -173,7 +176,7 @@ namespace Persist
             writer.SetAttribute(Module.ay<string>(918927177u), (int)GetSiteId(site), Module.az<string>(1271720758u));
             // The log identifier, split and span are written only for File origins. On read, the
             // stored log identifier is reused only when the store's origins are File.
-            if (origins == Types.Origins.File)
+            if (origins == Types.Origins.Local)
                 writer.SetAttribute(Module.ay<string>(1437620880u), (long)GetSiteLogId(site), Module.ax<string>(654214262u));
             writer.SetAttribute(Module.ba<string>(435360727u), (long)GetSiteSid(site), Module.ba<string>(1790240690u));
             // The replace flag is written as 1 when a different site already holds this id in the
@@ -192,7 +195,7 @@ namespace Persist
             if (GetSiteAccess(site) < 4096)
                 writer.SetAttribute(Module.az<string>(47511659u), (int)GetSiteAccess(site), Module.ax<string>(654214262u));
             // Shuffle is only meaningful for EDACS systems and is omitted for other protocols.
-            if (GetProtocol(GetSystem(site)) == Types.Protocols.EDACS)
+            if (GetProtocol(GetSystem(site)) == Types.Protocols.EDACS96)
                 writer.SetAttribute(Module.ax<string>(4283444038u), GetSiteShuffle(site));
             // Zero annunciator settings are omitted. On reading, an absent attribute leaves the
             // site's value unchanged.
@@ -206,13 +209,13 @@ namespace Persist
                 WriteAttribute(writer, Module.aw<string>(2803973312u), GetTag(site));
             if (GetSiteControl(site) != null)
                 writer.SetAttribute(Module.ba<string>(3191247993u), (int)GetLcn(GetSiteControl(site)), Module.ay<string>(529278641u));
-            if (origins == Types.Origins.File)
+            if (origins == Types.Origins.Local)
             {
                 writer.SetAttribute(Module.ba<string>(1170305237u), GetSiteSplit(site), Module.ay<string>(1385701249u));
                 WriteSpan(writer, GetSiteSpan(site));
             }
             WriteWhitespaceText(writer, Module.az<string>(1141857784u));
-            if (origins == Types.Origins.File)
+            if (origins == Types.Origins.Local)
                 WriteProperties(writer, GetSitePersist(site));
 
             // Save bands.
@@ -244,7 +247,7 @@ namespace Persist
             }
 
             // Save layout data.
-            if (origins == Types.Origins.File)
+            if (origins == Types.Origins.Local)
             {
                 // The grids, frame and info are written only in full File saves. The frame and
                 // info must stay last to match the read order.

@@ -12,51 +12,51 @@ namespace Persist
 		private static bool ReadSpan(ElementReader reader, Types.Span span)
 		{
 			bool value = false;
-			if (reader.yr(Module.aw<string>(362308064u), out value, false))
+			if (reader.TryReadAttribute(Module.ba<string>(940596416u), out value, false))
 			{
 				SetSpanJoins(span, value);
 			}
-			if (reader.yr(Module.az<string>(3683674931u), out value, false))
+			if (reader.TryReadAttribute(Module.ay<string>(2657480905u), out value, false))
 			{
 				SetSpanGroup(span, value);
 			}
-			if (reader.yr(Module.ax<string>(1151453550u), out value, false))
+			if (reader.TryReadAttribute(Module.ax<string>(1151453550u), out value, false))
 			{
 				SetSpanGroup(span, value);
 			}
-			if (reader.yr(Module.ay<string>(3033772578u), out value, false))
+			if (reader.TryReadAttribute(Module.ba<string>(2341603719u), out value, false))
 			{
 				SetSpanUser(span, value);
 			}
-			if (reader.yr(Module.ba<string>(343415340u), out value, false))
+			if (reader.TryReadAttribute(Module.ax<string>(2154013772u), out value, false))
 			{
 				SetSpanData(span, value);
 			}
-			if (reader.yr(Module.ax<string>(934899847u), out value, false))
+			if (reader.TryReadAttribute(Module.az<string>(167885479u), out value, false))
 			{
 				SetSpanSecure(span, value);
 			}
-			if (reader.yr(Module.az<string>(427611427u), out value, false))
+			if (reader.TryReadAttribute(Module.ax<string>(2940020291u), out value, false))
 			{
 				SetSpanDenials(span, value);
 			}
-			if (reader.yr(Module.aw<string>(1873941387u), out value, false))
+			if (reader.TryReadAttribute(Module.ay<string>(3137611840u), out value, false))
 			{
 				SetSpanPages(span, value);
 			}
-			if (reader.yr(Module.az<string>(4268058314u), out value, false))
+			if (reader.TryReadAttribute(Module.aw<string>(3894254970u), out value, false))
 			{
 				SetSpanPatches(span, value);
 			}
-			if (reader.yr(Module.ba<string>(2111894898u), out value, false))
+			if (reader.TryReadAttribute(Module.az<string>(1411072886u), out value, false))
 			{
 				SetSpanHide(span, value);
 			}
-			if (reader.yr(Module.ax<string>(217066033u), out value, false))
+			if (reader.TryReadAttribute(Module.ax<string>(217066033u), out value, false))
 			{
 				SetSpanScroll(span, value);
 			}
-			if (reader.yr(Module.ba<string>(3811492739u), out value, false))
+			if (reader.TryReadAttribute(Module.ba<string>(3811492739u), out value, false))
 			{
 				SetSpanAscending(span, value);
 			}
@@ -71,10 +71,10 @@ namespace Persist
 		{
 			var grid = default(UI.Grid);
 			var name = default(string);
-			if (HasStartElement(reader, Module.ay<string>(1320927362u)))
+			if (HasStartElement(reader, "Columns"))
 			{
 				grid = null;
-				name = GetAttributeValue(reader, Module.aw<string>(3363521598u));
+				name = GetAttributeValue(reader, "Name");
 				if (AreStringsEqual(name, Module.ba<string>(550060491u)))
 				{
 					grid = GetSystemSiteGrid(system);
@@ -115,27 +115,27 @@ namespace Persist
 		{
 			var grid = default(UI.Grid);
 			var name = default(string);
-			if (HasStartElement(reader, Module.aw<string>(2942169933u)))
+			if (HasStartElement(reader, "Columns"))
 			{
 				grid = null;
-				name = GetAttributeValue(reader, Module.ay<string>(918927177u));
-				if (AreStringsEqual(name, Module.ay<string>(503570129u)))
+				name = GetAttributeValue(reader, "Name");
+				if (AreStringsEqual(name, Module.az<string>(2589328806u)))
 				{
 					grid = GetSiteBandplanGrid(site);
 				}
-				else if (AreStringsEqual(name, Module.ba<string>(3535965871u)))
+				else if (AreStringsEqual(name, Module.ay<string>(879861802u)))
 				{
 					grid = GetSiteCallGrid(site);
 				}
-				else if (AreStringsEqual(name, Module.ay<string>(3617742775u)))
+				else if (AreStringsEqual(name, Module.ba<string>(1537777492u)))
 				{
 					grid = GetSiteChannelGrid(site);
 				}
-				else if (AreStringsEqual(name, Module.ay<string>(555489760u)))
+				else if (AreStringsEqual(name, Module.ba<string>(573124161u)))
 				{
 					grid = GetSiteHistoryGrid(site);
 				}
-				else if (AreStringsEqual(name, Module.aw<string>(2433489673u)))
+				else if (AreStringsEqual(name, Module.ba<string>(2938784795u)))
 				{
 					grid = GetSitePeerGrid(site);
 				}
@@ -180,10 +180,10 @@ namespace Persist
 					}
 					// Advances past the empty element only after every attribute has been read,
 					// since the attribute cursor belongs to that element.
-					ExpectStartElement(reader, Module.ax<string>(2859811998u));
+					ExpectStartElement(reader, Module.aw<string>(514912142u));
 					return true;
 				}
-				ExpectStartElement(reader, Module.ba<string>(917532746u));
+				ExpectStartElement(reader, Module.aw<string>(514912142u));
 				while (HasStartElement(reader, Module.ay<string>(815590522u)))
 				{
 					label = GetAttributeValue(reader, Module.ba<string>(4247846711u));

@@ -24,63 +24,59 @@ namespace Persist
 			uint systemId = 0u;
 			int sid = 0;
 			uint logId = 0u;
-			// Protocols.icncp is kept when the protocol attribute is absent or matches none of the
-			// names below.
-			Protocols protocol = Protocols.icncp;
+			// Protocols.Nothing is kept when the protocol attribute is absent or matches none of
+			// the names below, which are the names AttributeXmlWriter writes.
+			Protocols protocol = Protocols.Nothing;
 
-			string value = GetAttributeValue(reader, "protocol");
-			if (AreStringsEqual(value, "ltn"))
+			string value = GetAttributeValue(reader, "build");
+			if (AreStringsEqual(value, "P25"))
 			{
-				protocol = Protocols.ajp15;
+				protocol = Protocols.APCOP25;
 			}
-			else if (AreStringsEqual(value, "ltp"))
+			else if (AreStringsEqual(value, "EDACS 48"))
 			{
-				protocol = Protocols.named_pipe;
+				protocol = Protocols.EDACS48;
 			}
-			else if (AreStringsEqual(value, "net_pipe"))
+			else if (AreStringsEqual(value, "EDACS 96"))
 			{
-				protocol = Protocols.net_pipe;
+				protocol = Protocols.EDACS96;
 			}
-			else if (AreStringsEqual(value, "ssl"))
+			else if (AreStringsEqual(value, "LTR"))
 			{
-				protocol = Protocols.soap;
+				protocol = Protocols.LTR;
 			}
-			else if (AreStringsEqual(value, "tcp"))
+			else if (AreStringsEqual(value, "Motorola"))
 			{
-				protocol = Protocols.tcp;
+				protocol = Protocols.Motorola;
 			}
-			else if (AreStringsEqual(value, "named_pipe"))
+			else if (AreStringsEqual(value, "MPT1327"))
 			{
-				protocol = Protocols.exec;
+				protocol = Protocols.MPT1327;
 			}
-			else if (AreStringsEqual(value, "tcp"))
+			else if (AreStringsEqual(value, "Passport"))
 			{
-				protocol = Protocols.soap_send;
-			}
-			else if (AreStringsEqual(value, "net_pipe"))
-			{
-				protocol = Protocols.ajp15;
+				protocol = Protocols.Passport;
 			}
 
 			// The worker_id attribute is hex. If it is absent, systemId stays 0 and that id is
 			// used to look up or create the system.
 			reader.TryReadAttribute("worker_id", out systemId, NumberStyles.HexNumber);
-			// The log id is read only for a store whose origin is Origins.Null. WriteSystem
+			// The log id is read only for a store whose origin is Origins.Local. WriteSystem
 			// likewise writes the log id only for that origin.
-			if (GetOrigins(store) == Origins.Null)
+			if (GetOrigins(store) == Origins.Local)
 			{
-				reader.TryReadAttribute("worker", out logId, NumberStyles.HexNumber);
+				reader.TryReadAttribute("siteTimeoutSec", out logId, NumberStyles.HexNumber);
 			}
 
 			System system = GetOrCreateSystem(store, protocol, systemId, true, logId);
 
-			if (reader.TryReadAttribute("worker_workgroup", out label))
+			if (reader.TryReadAttribute("persons", out label))
 			{
 				SetLabel(system, label);
 			}
 
 			DateTime timestamp;
-			if (reader.TryReadAttribute("master_timestamp", out timestamp))
+			if (reader.TryReadAttribute("generator", out timestamp))
 			{
 				SetFirstSeen(system, timestamp);
 			}
@@ -90,19 +86,19 @@ namespace Persist
 				SetLastSeen(system, timestamp);
 			}
 
-			if (reader.TryReadAttribute("worker_port", out sid, NumberStyles.Integer))
+			if (reader.TryReadAttribute("minimumSiteTimeoutCount", out sid, NumberStyles.Integer))
 			{
 				SetSystemSid(system, sid);
 			}
 
 			// This reuses systemId for the delegate's id. The delegate gets the same protocol as
 			// this system and a log id of 0.
-			if (reader.TryReadAttribute("master", out systemId, NumberStyles.HexNumber))
+			if (reader.TryReadAttribute("minimumSiteTimeoutSec", out systemId, NumberStyles.HexNumber))
 			{
 				SetSystemDelegate(system, GetOrCreateSystem(store, GetProtocol(system), systemId, true, 0u));
 			}
 
-			if (GetProtocol(system) == Protocols.tcp)
+			if (GetProtocol(system) == Protocols.Motorola)
 			{
 				string address;
 				if (reader.TryReadAttribute("address", out address))
@@ -134,9 +130,9 @@ namespace Persist
 				}
 			}
 
-			if (GetProtocol(system) == Protocols.named_pipe || GetProtocol(system) == Protocols.net_pipe)
+			if (GetProtocol(system) == Protocols.EDACS48 || GetProtocol(system) == Protocols.EDACS96)
 			{
-				// For the two pipe protocols, the store value is raised to the highest system id
+				// For the two EDACS protocols, the store value is raised to the highest system id
 				// seen. It is never lowered.
 				if (GetStoreEdacs(store) < (long)GetSystemId(system))
 				{
@@ -146,28 +142,25 @@ namespace Persist
 
 			// The property block must come first, because the loops below read the child elements
 			// in a fixed order.
-			ExpectStartElement(reader, "worker_prop");
+			ExpectStartElement(reader, "system");
 			ReadProperties(reader, GetSystemPersist(system));
 			// A "url" property is dropped after loading, so it does not stay on the system.
 			GetSystemPersist(system).TryRemove("url", out _);
 
-			while (HasStartElement(reader, "srvc"))
+			while (ReadSystemRecord(reader, version, system))
 			{
-				ReadSystemRecord(reader, version, system);
 			}
 
-			while (HasStartElement(reader, "dtr"))
+			while (ReadSystemFields(reader, version, system))
 			{
-				ReadSystemFields(reader, version, system);
 			}
 
-			while (HasStartElement(reader, "xslt"))
+			while (ReadUserRecords(reader, version, system))
 			{
-				ReadUserRecords(reader, version, system);
 			}
 
 			// This prototype block is optional and is read only if a map element is present.
-			if (HasStartElement(reader, "map"))
+			if (HasStartElement(reader, "worker_propDTD"))
 			{
 				ExpectStartElement(reader, "worker_propDTD");
 				ReadSystemGroup(reader, version, system);
@@ -203,22 +196,22 @@ namespace Persist
 			// An empty dictionary writes no element and returns false.
 			if (properties.Count > 0)
 			{
-				BeginElement(writer, "properties");
+				BeginElement(writer, Module.aw<string>(514912142u));
 				var sorted = new List<Property>(properties.Values);
 				// The properties are sorted so that the output order does not depend on dictionary
 				// order.
 				sorted.Sort(new Comparison<Property>(Property.Compare));
 				foreach (Property property in sorted)
 				{
-					BeginElement(writer, "property");
-					WriteAttribute(writer, "label", property.Label);
-					WriteAttribute(writer, "id", property.Value);
+					BeginElement(writer, Module.ay<string>(815590522u));
+					WriteAttribute(writer, Module.ba<string>(4247846711u), property.Label);
+					WriteAttribute(writer, Module.aw<string>(2586093751u), property.Value);
 					EndElement(writer);
-					WriteWhitespaceText(writer, "properties");
+					WriteWhitespaceText(writer, "\r\n");
 				}
 
 				EndElement(writer);
-				WriteWhitespaceText(writer, "properties");
+				WriteWhitespaceText(writer, "\r\n");
 				return true;
 			}
 
@@ -233,7 +226,7 @@ namespace Persist
 			BeginElement(writer, "system");
 			writer.SetAttribute("build", GetProtocol(system));
 			writer.SetAttribute("worker_id", (long)GetSystemId(system), "X4");
-			if (origin == Origins.Null)
+			if (origin == Origins.Local)
 			{
 				writer.SetAttribute("siteTimeoutSec", (long)GetSystemLogId(system), "X4");
 			}
@@ -265,12 +258,12 @@ namespace Persist
 				writer.SetAttribute("minimumSiteTimeoutSec", (long)GetSystemId(GetSystemDelegate(system)), "X4");
 			}
 
-			if (GetProtocol(system) == Protocols.tcp)
+			if (GetProtocol(system) == Protocols.Motorola)
 			{
 				WriteAttribute(writer, "address", GetSystemFleet(system));
 			}
 
-			if (origin == Origins.Null)
+			if (origin == Origins.Local)
 			{
 				WriteProperties(writer, GetSystemPersist(system));
 			}
@@ -299,14 +292,14 @@ namespace Persist
 			}
 
 			// The prototype group and user, and later the frame and info, are written only for
-			// Origins.Null.
-			if (origin == Origins.Null)
+			// Origins.Local.
+			if (origin == Origins.Local)
 			{
 				BeginElement(writer, "worker_propDTD");
 				WriteGroupFields(writer, GetProtoGroup(system), origin);
 				WriteUserRecord(writer, GetSystemProtoUser(system), origin);
 				EndElement(writer);
-				WriteWhitespaceText(writer, "xslt_basePath");
+				WriteWhitespaceText(writer, "\r\n");
 			}
 
 			if (!IsNullOrEmptyText(GetNotes(system)))
@@ -314,20 +307,20 @@ namespace Persist
 				WriteElementText(writer, "mmdb", GetNotes(system));
 			}
 
-			WriteGrid(writer, "refresh_time", GetSystemChannelGrid(system));
-			WriteGrid(writer, "latest_time", GetSystemGroupGrid(system));
-			WriteGrid(writer, "earliest_time", GetSystemSiteGrid(system));
-			WriteGrid(writer, "context_pathBase", GetSystemUserGrid(system));
-			WriteGrid(writer, "oldest_timestamp", GetSystemPatchGrid(system));
-			WriteGrid(writer, "xslt_basePath", GetSystemPeerGrid(system));
-			if (origin == Origins.Null)
+			WriteGrid(writer, Module.ba<string>(1537777492u), GetSystemChannelGrid(system));
+			WriteGrid(writer, Module.aw<string>(2789565855u), GetSystemGroupGrid(system));
+			WriteGrid(writer, Module.ba<string>(550060491u), GetSystemSiteGrid(system));
+			WriteGrid(writer, Module.ba<string>(2846839408u), GetSystemUserGrid(system));
+			WriteGrid(writer, Module.az<string>(2329602858u), GetSystemPatchGrid(system));
+			WriteGrid(writer, Module.az<string>(3553811957u), GetSystemPeerGrid(system));
+			if (origin == Origins.Local)
 			{
 				WriteFrame(writer, GetSystemFrame(system));
 				WriteInfo(writer, GetSystemInfo(system));
 			}
 
 			EndElement(writer);
-			WriteWhitespaceText(writer, "properties");
+			WriteWhitespaceText(writer, "\r\n");
 			return true;
 		}
 	}

@@ -31,7 +31,7 @@ namespace Persist
 						WriteAttribute(writer, Module.ax<string>(3990722865u), Module.ax<string>(2486882532u));
 						// Must run between BeginElement and EndElement so the system content nests
 						// inside the root element written above.
-						WriteSystem(writer, system, Origins.XML);
+						WriteSystem(writer, system, Origins.Import);
 						EndElement(writer);
 						WriteEndDocumentNode(writer);
 					}
@@ -53,38 +53,38 @@ namespace Persist
 			uint groupId = 0u;
 			uint siteLogId = 0u;
 			string label;
-			if (reader.TryGetAttribute(Module.az<string>(1011994810u), out label))
+			if (reader.TryReadAttribute(Module.aw<string>(231757098u), out label))
 			{
 				SetLabel(user, label);
 			}
 			string tag;
-			if (reader.TryGetAttribute(Module.aw<string>(2803973312u), out tag))
+			if (reader.TryReadAttribute(Module.az<string>(1699266296u), out tag))
 			{
 				SetTag(user, tag);
 			}
 			string use;
-			if (reader.TryGetAttribute(Module.aw<string>(2651369234u), out use))
+			if (reader.TryReadAttribute(Module.ax<string>(1732941954u), out use))
 			{
 				SetUse(user, use);
 			}
 			int color = 0;
 			byte value = 0;
-			if (reader.TryGetAttribute(Module.ay<string>(1022766439u), out color, NumberStyles.HexNumber))
+			if (reader.TryReadAttribute(Module.ba<string>(114015812u), out color, NumberStyles.HexNumber))
 			{
 				SetColor(user, color);
 			}
 			short rank = 0;
-			if (reader.TryGetAttribute(Module.ax<string>(3806235103u), out rank))
+			if (reader.TryReadAttribute(Module.aw<string>(427583547u), out rank))
 			{
 				SetRank(user, rank);
 			}
-			if (reader.TryGetAttribute(Module.ax<string>(4110991864u), out groupId, NumberStyles.Integer))
+			if (reader.TryReadAttribute(Module.ba<string>(803451568u), out groupId, NumberStyles.Integer))
 			{
 				// An unknown group id creates the group rather than dropping the link.
 				SetUserGroup(user, GetOrCreateGroup(GetAddressSystem(user), groupId, true));
 			}
 			long hits;
-			if (reader.TryGetAttribute(Module.az<string>(1856104141u), out hits, NumberStyles.Integer))
+			if (reader.TryReadAttribute(Module.ax<string>(561970381u), out hits, NumberStyles.Integer))
 			{
 				SetHits(user, hits);
 			}
@@ -93,21 +93,21 @@ namespace Persist
 				SetHits(user, 0L);
 			}
 			DateTime time;
-			if (reader.TryGetAttribute(Module.ax<string>(2065810714u), out time))
+			if (reader.TryReadAttribute(Module.az<string>(2050898602u), out time))
 			{
 				SetFirstSeen(user, time);
 			}
-			if (reader.TryGetAttribute(Module.ay<string>(2410737006u), out time))
+			if (reader.TryReadAttribute(Module.ay<string>(2410737006u), out time))
 			{
 				SetLastSeen(user, time);
 			}
 			bool hide = false;
-			if (reader.TryGetAttribute(Module.ay<string>(2683692024u), out hide, false))
+			if (reader.TryReadAttribute(Module.aw<string>(224111443u), out hide, false))
 			{
 				SetHide(user, hide);
 			}
 			bool lockout = false;
-			if (reader.TryGetAttribute(Module.az<string>(3192690497u), out lockout, false))
+			if (reader.TryReadAttribute(Module.az<string>(3192690497u), out lockout, false))
 			{
 				SetLockout(user, lockout);
 			}
@@ -115,19 +115,19 @@ namespace Persist
 			// whatever the user already holds.
 			if (version >= 1.4f)
 			{
-				if (reader.TryGetAttribute(Module.ay<string>(2138284595u), out value))
+				if (reader.TryReadAttribute(Module.aw<string>(791305384u), out value))
 				{
 					SetService(user, (Services) value);
 				}
 				ushort mask = 0;
-				if (reader.TryGetAttribute(Module.az<string>(3145244727u), out mask, NumberStyles.Integer))
+				if (reader.TryReadAttribute(Module.ba<string>(963350793u), out mask, NumberStyles.Integer))
 				{
 					SetMask(user, mask);
 				}
 			}
 			// value is reused here, so it must be overwritten by this read or the else branch; it
 			// never carries the service byte into the status.
-			if (reader.TryGetAttribute(Module.ay<string>(1139962564u), out value))
+			if (reader.TryReadAttribute(Module.az<string>(3620236035u), out value))
 			{
 				SetUserStatus(user, (Statuses) value);
 			}
@@ -136,28 +136,28 @@ namespace Persist
 				SetUserStatus(user, 0);
 			}
 			Annunciators flags = 0;
-			if (reader.TryGetAttribute(Module.az<string>(2997896036u), out flags))
+			if (reader.TryReadAttribute(Module.ba<string>(2181085908u), out flags))
 			{
 				SetJoins(user, flags);
 			}
-			if (reader.TryGetAttribute(Module.ay<string>(3488195001u), out flags))
+			if (reader.TryReadAttribute(Module.az<string>(2348581166u), out flags))
 			{
 				SetCalls(user, flags);
 			}
-			if (reader.TryGetAttribute(Module.ax<string>(1103311198u), out flags))
+			if (reader.TryReadAttribute(Module.aw<string>(4084203470u), out flags))
 			{
 				SetUserLogins(user, flags);
 			}
-			if (reader.TryGetAttribute(Module.ba<string>(3880683749u), out flags))
+			if (reader.TryReadAttribute(Module.az<string>(2543375627u), out flags))
 			{
 				SetEmergencies(user, flags);
 			}
-			if (reader.TryGetAttribute(Module.ax<string>(3609711753u), out flags))
+			if (reader.TryReadAttribute(Module.ax<string>(3609711753u), out flags))
 			{
 				SetUserMessages(user, flags);
 			}
 			// A site id with no matching site in the user's address system is ignored silently.
-			if (reader.TryGetAttribute(Module.az<string>(3507858778u), out siteLogId, NumberStyles.Integer))
+			if (reader.TryReadAttribute(Module.ba<string>(2318849342u), out siteLogId, NumberStyles.Integer))
 			{
 				Types.Site site = null;
 				if (GetSitesByLogId(GetAddressSystem(user)).TryGetValue(siteLogId, out site))
@@ -167,9 +167,9 @@ namespace Persist
 			}
 			// The notes child is read after all attributes, since attributes belong to the start
 			// element and must be consumed before moving into children.
-			ExpectStartElement(reader, Module.az<string>(2516400756u));
+			ExpectStartElement(reader, Module.ax<string>(1251692196u));
 			string notes;
-			if (TryReadString(reader, Module.ax<string>(369487854u), out notes))
+			if (TryReadString(reader, Module.ba<string>(2662948634u), out notes))
 			{
 				SetNotes(user, notes);
 				// The end element is consumed only when notes were present.
@@ -185,7 +185,7 @@ namespace Persist
 				uint id = 0u;
 				// A missing id leaves id at zero, so the record is applied to the user found or
 				// created for id zero.
-				reader.TryGetAttribute(Module.aw<string>(3363521598u), out id, NumberStyles.Integer);
+				reader.TryReadAttribute(Module.ax<string>(890798318u), out id, NumberStyles.Integer);
 				Types.User user = FindUser(system, id, true);
 				ReadUserRecord(reader, version, user);
 				return true;

@@ -65,30 +65,30 @@ namespace Persist
                         // The radio value read here is passed to every TryLoadRadio call below.
                         // The value it holds when the attribute is absent is whatever TryRead
                         // assigns to its out parameter.
-                        reader.TryRead(I.Radio, out radio);
+                        reader.TryReadAttribute(I.Radio, out radio);
                         // The log id is reset before the options are read. It is reset again at
                         // line 317, so the store entries always start from zero whatever the steps
                         // in between leave behind.
                         SetLogId(store, 0u);
 
-                        if (reader.TryRead(I.Upgrade, out value, NumberStyles.Integer))
+                        if (reader.TryReadAttribute(I.Upgrade, out value, NumberStyles.Integer))
                         {
                             SetUpgrade(store, value);
                         }
 
-                        if (reader.TryRead(I.Mute, out flag, false))
+                        if (reader.TryReadAttribute(I.Mute, out flag, false))
                         {
                             SetMute(store, flag);
                         }
 
-                        if (reader.TryRead(I.AutoSave, out flag, false))
+                        if (reader.TryReadAttribute(I.AutoSave, out flag, false))
                         {
                             SetAutoSave(store, flag);
                         }
 
                         // Unlike the other options, Keep is reset to 0 when the attribute is
                         // absent rather than keeping its previous value.
-                        if (reader.TryRead(I.Keep, out value, NumberStyles.Integer))
+                        if (reader.TryReadAttribute(I.Keep, out value, NumberStyles.Integer))
                         {
                             SetKeep(store, value);
                         }
@@ -97,17 +97,17 @@ namespace Persist
                             SetKeep(store, 0);
                         }
 
-                        if (reader.TryRead(I.Fade, out value, NumberStyles.Integer))
+                        if (reader.TryReadAttribute(I.Fade, out value, NumberStyles.Integer))
                         {
                             SetFade(store, value);
                         }
 
-                        if (reader.TryRead(I.Blink, out flag, false))
+                        if (reader.TryReadAttribute(I.Blink, out flag, false))
                         {
                             SetBlink(store, flag);
                         }
 
-                        if (reader.TryRead(I.Audible, out flag, false))
+                        if (reader.TryReadAttribute(I.Audible, out flag, false))
                         {
                             SetAudible(store, flag);
                         }
@@ -130,17 +130,17 @@ namespace Persist
                                 Byte style = 0;
                                 String family;
 
-                                if (reader.TryRead(I.FontFamily, out family))
+                                if (reader.TryReadAttribute(I.FontFamily, out family))
                                 {
                                     SetFontFamily(GetTheme(store), family);
                                 }
 
-                                if (reader.TryRead(I.FontSize, out size))
+                                if (reader.TryReadAttribute(I.FontSize, out size))
                                 {
                                     SetFontSize(GetTheme(store), size);
                                 }
 
-                                if (reader.TryRead(I.FontStyle, out style))
+                                if (reader.TryReadAttribute(I.FontStyle, out style))
                                 {
                                     SetFontStyle(GetTheme(store), style);
                                 }
@@ -218,7 +218,7 @@ namespace Persist
                             if (HasStartElement(reader, I.HangTime))
                             {
                                 Double seconds = 0d;
-                                if (reader.TryRead(I.Seconds, out seconds))
+                                if (reader.TryReadAttribute(I.Seconds, out seconds))
                                 {
                                     // The value is a count of seconds and may be fractional, for
                                     // example 2.5 gives a hang time of 2.5 seconds.
@@ -233,37 +233,37 @@ namespace Persist
                             {
                                 String culture;
 
-                                if (reader.TryRead(I.Apcop25, out mode))
+                                if (reader.TryReadAttribute(I.Apcop25, out mode))
                                 {
                                     SetApcop25Mode(store, (DisplayModes)mode);
                                 }
 
-                                if (reader.TryRead(I.Edacs, out mode))
+                                if (reader.TryReadAttribute(I.Edacs, out mode))
                                 {
                                     SetEdacsMode(store, (EDACSDisplayModes)mode);
                                 }
 
-                                if (reader.TryRead(I.Motorola, out mode))
+                                if (reader.TryReadAttribute(I.Motorola, out mode))
                                 {
                                     SetMotorolaMode(store, (MotorolaDisplayModes)mode);
                                 }
 
-                                if (reader.TryRead(I.Mpt1327, out mode))
+                                if (reader.TryReadAttribute(I.Mpt1327, out mode))
                                 {
                                     SetMpt1327Mode(store, (DisplayModes)mode);
                                 }
 
-                                if (reader.TryRead(I.Ltr, out mode))
+                                if (reader.TryReadAttribute(I.Ltr, out mode))
                                 {
                                     SetLtrMode(store, (DisplayModes)mode);
                                 }
 
-                                if (reader.TryRead(I.Stamp, out mode))
+                                if (reader.TryReadAttribute(I.Stamp, out mode))
                                 {
                                     SetStamp(store, (StampModes)mode);
                                 }
 
-                                if (reader.TryRead(I.Culture, out culture))
+                                if (reader.TryReadAttribute(I.Culture, out culture))
                                 {
                                     // CreateCulture throws on a name it cannot resolve. The catch
                                     // then skips SetCulture, so an unknown culture name leaves the
@@ -286,12 +286,12 @@ namespace Persist
                             {
                                 Boolean omniLink = false;
 
-                                if (reader.TryRead(I.Plan, out mode))
+                                if (reader.TryReadAttribute(I.Plan, out mode))
                                 {
                                     SetMotorolaPlan(store, (MotorolaPlans)mode);
                                 }
 
-                                if (reader.TryRead(I.OmniLink, out omniLink, false))
+                                if (reader.TryReadAttribute(I.OmniLink, out omniLink, false))
                                 {
                                     SetOmniLink(store, omniLink);
                                 }
@@ -306,14 +306,14 @@ namespace Persist
                                 String username;
                                 String soap;
 
-                                if (reader.TryRead(I.Username, out username))
+                                if (reader.TryReadAttribute(I.Username, out username))
                                 {
                                     SetUsername(store, username);
                                 }
 
-                                reader.TryRead(I.Secure, out secure, false);
+                                reader.TryReadAttribute(I.Secure, out secure, false);
 
-                                if (reader.TryRead(I.Soap, out soap))
+                                if (reader.TryReadAttribute(I.Soap, out soap))
                                 {
                                     SetSoap(store, soap);
                                 }
@@ -327,12 +327,12 @@ namespace Persist
                                 Boolean tags = false;
                                 String url;
 
-                                if (reader.TryRead(I.Url, out url))
+                                if (reader.TryReadAttribute(I.Url, out url))
                                 {
                                     SetUrl(store, url);
                                 }
 
-                                if (reader.TryRead(I.Tags, out tags, false))
+                                if (reader.TryReadAttribute(I.Tags, out tags, false))
                                 {
                                     SetTags(store, tags);
                                 }
