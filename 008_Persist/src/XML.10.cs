@@ -206,9 +206,9 @@ namespace Persist
                 // The sort string is read from the UseGlobalSpellNumbering attribute and the
                 // ascending flag from UseColorsOnCorrect, matching the names WriteGrid uses, so
                 // both directions must change together.
-                if (reader.TryReadAttribute("UseGlobalSpellNumbering", out sort))
+                if (reader.TryReadAttribute("UseGlobalSpellNumbering", out sort) && grid != null)
                     SetGridSort(grid, sort);
-                if (reader.TryReadAttribute("UseColorsOnCorrect", out ascending, false))
+                if (reader.TryReadAttribute("UseColorsOnCorrect", out ascending, false) && grid != null)
                     SetGridAscending(grid, ascending);
                 if (IsEmptyElementNode(reader))
                 {
@@ -250,6 +250,18 @@ namespace Persist
             {
                 UI.Grid grid;
                 string name = GetAttributeValue(reader, "Name");
+                // The names WriteStoreFile writes come first; the plain names below stay readable.
+                if (AreStringsEqual(name, Module.ax<string>(1335941312u)))
+                    grid = GetStoreVfoGrid(store);
+                else if (AreStringsEqual(name, Module.ba<string>(2295167086u)))
+                    grid = GetStoreSystemGrid(store);
+                else if (AreStringsEqual(name, Module.ba<string>(3903747419u)))
+                    grid = GetStoreArchiveGrid(store);
+                else if (AreStringsEqual(name, Module.aw<string>(1990084896u)))
+                    grid = GetStoreJournalGrid(store);
+                else if (AreStringsEqual(name, Module.aw<string>(2746343484u)))
+                    grid = GetStoreRadioGrid(store);
+                else
                 switch (name)
                 {
                     // Both spellings map to the same grid so files with either casing load into

@@ -142,8 +142,11 @@ namespace Persist
 						current.MoveTo(copy.Name);
 					}
 
-					// After this move the temporary path no longer exists until the next save.
-					info.MoveTo(Module.aw<string>(2151218482u));
+					// After this move the temporary path no longer exists until the next save. The
+					// file becomes the current one that LoadConfig reads. Mono's MoveTo trusts the
+					// Exists state cached before the write, so it is refreshed first.
+					info.Refresh();
+					info.MoveTo(Module.ax<string>(3393158050u));
 					return true;
 				}
 			}
@@ -220,6 +223,12 @@ namespace Persist
 						{
 						}
 						ReadEndElementNode(reader);
+					}
+					// A reader that met the damage inside a site, whose end is read without
+					// failing, is left in the error state: the file is refused.
+					if (reader.ReadState == ReadState.Error)
+					{
+						return false;
 					}
 					RebalanceStore(store, mark);
 					if (revised)
@@ -321,7 +330,9 @@ namespace Persist
 
 		internal static Channel GetChannel(Site site, ushort lcn, uint logId)
 		{
-			return site.channel(lcn, logId);
+			// Without a log id the channel is looked up by LCN alone; Site.channel(lcn, 0) would
+			// give a detached channel that the site never holds.
+			return logId == 0u ? site.channel(lcn) : site.channel(lcn, logId);
 		}
 
 		internal static void SetLabel(Basic basic, string value)

@@ -278,6 +278,8 @@ namespace Persist
 			{
 				index = 0;
 				directory = CreateDirectoryInfo(Module.aw<string>(3349114141u));
+				// The state folder is made on the first save; Crunch can't list a missing one.
+				directory.Create();
 				if (Crunch(store, directory, out index))
 				{
 					file = CreateFileInfo(ConcatText(GetFullName(directory), Module.az<string>(326215915u)));

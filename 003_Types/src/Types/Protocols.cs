@@ -17,6 +17,8 @@ namespace Types
 		LTR,
 		Motorola,
 		MPT1327,
-		Passport
+		Passport,
+		DMR,
+		ConnectPlus
 	};
 }
