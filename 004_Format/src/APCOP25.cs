@@ -13,12 +13,12 @@ namespace Format
 
 		#region properties
 
-		protected override System.Globalization.NumberStyles style
+		protected override global::System.Globalization.NumberStyles style
 		{
 			get
 			{
-				// Hex entry and display only in AreaSM mode; every other mode parses decimal.
-				return (this.Store.ModeAPCOP25 == DisplayModes.AreaSM) ?
+				// Hex entry and display only in Hexadecimal mode; every other mode parses decimal.
+				return (this.Store.ModeAPCOP25 == DisplayModes.Hexadecimal) ?
 					NumberStyles.HexNumber : NumberStyles.Number;
 			}
 		}
@@ -57,7 +57,7 @@ namespace Format
 
 		string IFormat.LCN(ushort lcn)
 		{
-			if (this.Store.ModeAPCOP25 == DisplayModes.AreaSM)
+			if (this.Store.ModeAPCOP25 == DisplayModes.Hexadecimal)
 				return String.Format("{0:X}-{1:X}", lcn >> 12, lcn & 0xfff);
 
 			return String.Format("{0}-{1}", lcn >> 12, lcn & 0xfff);
@@ -89,16 +89,16 @@ namespace Format
 
 		string IFormat.Site(ushort site)
 		{
-			if (this.Store.ModeAPCOP25 == DisplayModes.AreaSM)
-				return String.Format("{0}-{1:X}", site >> 8, site & 0x00ff);
+			if (this.Store.ModeAPCOP25 == DisplayModes.Hexadecimal)
+				return String.Format("{0:X}-{1:X}", site >> 8, site & 0x00ff);
 
 			return String.Format("{0}-{1}", site >> 8, site & 0x00ff);
 		}
 
 		string IFormat.System(uint network)
 		{
-			// Always shown decimal, unlike the hex parse below.
-			return String.Format("{0}-{1}", network >> 12, network & 0xfff);
+			// Always shown hex, as the parse below reads it.
+			return String.Format("{0:X}-{1:X}", network >> 12, network & 0xfff);
 		}
 
 		bool IFormat.System(string text, out uint value)
@@ -141,7 +141,7 @@ namespace Format
 		}
 		string IFormat.User(uint value)
 		{
-			return value.ToString(this.Store.ModeAPCOP25 == DisplayModes.Decimal ? "X4" : "X5");
+			return value.ToString(this.Store.ModeAPCOP25 == DisplayModes.Decimal ? "00000" : "X5");
 		}
 
 		string IFormat.Access(ushort access)
@@ -152,7 +152,7 @@ namespace Format
 			return access.ToString("X4");
 		}
 
-		string IFormat.Type(Channel channel)
+		string IFormat.Type(Types.Channel channel)
 		{
 			if (!channel.Active)
 				return string.Empty;
@@ -160,7 +160,7 @@ namespace Format
 			return this.Type(channel.Service, channel.Type);
 		}
 
-		string IFormat.Type(History history)
+		string IFormat.Type(Types.History history)
 		{
 			// Blocked entries always get a type; otherwise only the listed verbs do.
 			if (history.Verb != Verbs.Blocked)
@@ -169,7 +169,7 @@ namespace Format
 					history.Verb != Verbs.Standby &&
 					history.Verb != Verbs.Emergency &&
 					history.Verb != Verbs.Cleared &&
-					history.Verb != Verbs.Regroup)
+					history.Verb != Verbs.Regroups)
 					return string.Empty;
 			}
 			return this.Type(history.Service, history.Type);

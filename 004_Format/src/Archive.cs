@@ -5,7 +5,6 @@ using DevAge.Text.FixedLength;
 using IO = System.IO;
 using Style = DevAge.Drawing.ContentAlignment;
 
-using Types = global::Types;
 
 namespace Format {
 	public class Archive {

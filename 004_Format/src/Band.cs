@@ -3,7 +3,6 @@ using System.ComponentModel;
 using DevAge.Text.FixedLength;
 using Style = DevAge.Drawing.ContentAlignment;
 
-using Types = global::Types;
 
 namespace Format {
 	public class Band :

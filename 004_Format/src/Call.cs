@@ -1,6 +1,6 @@
 namespace Format {
-	using System;
-	using System.ComponentModel;
+	using global::System;
+	using global::System.ComponentModel;
 	using DevAge.Drawing;
 	using DevAge.Text.FixedLength;
 	using Types;
@@ -20,14 +20,14 @@ namespace Format {
 
 		#endregion
 
-		private Channel bind;
-		private Channel over;
+		private Types.Channel bind;
+		private Types.Channel over;
 		private IFormat format;
 
 		#region accessors
 
 		[Browsable(false)]
-		public Channel Bind {
+		public Types.Channel Bind {
 			// Handlers move from the old channel to the new one, so a row never listens to a
 			// channel it no longer shows; assigning the same channel again is a no-op.
 			set {
@@ -55,7 +55,7 @@ namespace Format {
 		}
 
 		[Browsable(false)]
-		public Channel Over {
+		public Types.Channel Over {
 			set {
 				if (over != value) {
 					if (over != null) {
@@ -79,7 +79,7 @@ namespace Format {
 		/// Over takes the row only while its own Active flag is set; otherwise every column falls
 		/// back to Bind, so Bind must be non-null while the row is shown.
 		/// </summary>
-		private Channel Active { get { return Over != null && Over.Active ? Over : Bind; } }
+		private Types.Channel Active { get { return Over != null && Over.Active ? Over : Bind; } }
 
 		[Width(56), Category("Calls"),
 		 DisplayName("LCN"),
@@ -127,7 +127,7 @@ namespace Format {
 			get {
 				// Empty unless the channel is active and has a source; a user source is formatted
 				// as a user, anything else as a port.
-				return Active.Source != null ? Active.Active ? Active.Source is User
+				return Active.Source != null ? Active.Active ? Active.Source is Types.User
 					? Format.User(Active.Source.ID) : Format.Port(Active.Source.ID)
 					: string.Empty : string.Empty;
 			}
@@ -154,11 +154,11 @@ namespace Format {
 					if (Active.Active) {
 						Bind.Site.System.Store.Container.Factory.Target(Active, out target);
 
-						if (target is User) {
+						if (target is Types.User) {
 							return Format.User(target.ID);
 						}
 
-						if (target is Group) {
+						if (target is Types.Group) {
 							return Format.Group(target.ID);
 						}
 
@@ -217,7 +217,7 @@ namespace Format {
 
 		#region .ctor()
 
-		public Call(Channel channel) {
+		public Call(Types.Channel channel) {
 			Format = Factory.Format(channel.Site.System.Protocol, channel.Site.System.Store);
 			Bind = channel;
 		}
@@ -226,7 +226,7 @@ namespace Format {
 
 		#region methods
 
-		private void OnChannelChanged(Channel channel, string name) {
+		private void OnChannelChanged(Types.Channel channel, string name) {
 			// The original property name is always forwarded first, whether or not it also touches
 			// the derived columns.
 			var handler = PropertyChanged;
@@ -298,7 +298,7 @@ namespace Format {
 			Changed?.Invoke(this, name);
 		}
 
-		private void OnChannelRemoved(Channel channel, string name) {
+		private void OnChannelRemoved(Types.Channel channel, string name) {
 			// Unhooks the sender first so no further events from a channel being removed reach
 			// this row, whichever slot it held.
 			channel.Changed = channel.Changed - OnChannelChanged;
@@ -364,7 +364,7 @@ namespace Format {
 
 					// A blinking party has its text drawn in the background colour, hiding it for
 					// this paint; all three of these store flags must be on.
-					var blink = target.System.Store.Blink && target.Calls != Annunciators.None && target.System.Store.Dark;
+					var blink = target.System.Store.Blink && target.Calls != Annunciators.Nothing && target.System.Store.Dark;
 
 					fore = blink ? back : target.Color;
 				}
@@ -374,16 +374,16 @@ namespace Format {
 					// A followed channel is coloured by the followed channel's role; the alternate
 					// colour is used only when nothing is followed and the channel is a control
 					// channel.
-					fore = Active.Follow.Role == Roles.Control ? theme.ControlColor : theme.VoiceColor;
+					fore = Active.Follow.Role == Roles.Signal ? theme.ControlColor : theme.VoiceColor;
 				} else if (Active.Control) {
 					fore = theme.AlternateColor;
 				}
 			} else if (column == Module.bf<string>(856702916u) || column == Module.be<string>(2532073737u) ||
 			           column == Module.bb<string>(923527452u)) {
 				if (Active.Active && Active.Source != null) {
-					if (Active.Source is User) {
-						var user = Active.Source as User;
-						var blink = user.System.Store.Blink && user.Calls != Annunciators.None && user.System.Store.Dark;
+					if (Active.Source is Types.User) {
+						var user = Active.Source as Types.User;
+						var blink = user.System.Store.Blink && user.Calls != Annunciators.Nothing && user.System.Store.Dark;
 
 						fore = blink ? back : user.Color;
 					} else {
@@ -398,24 +398,24 @@ namespace Format {
 		/// <summary>
 		/// Any column without a dedicated comparison sorts with the default channel comparison.
 		/// </summary>
-		public static Comparison<Channel> Choose(string column) {
+		public static Comparison<Types.Channel> Choose(string column) {
 			if (column == Module.bf<string>(2632092163u)) {
-				return Channel.CompareHertz;
+				return Types.Channel.CompareHertz;
 			}
 
 			if (column == Module.bf<string>(644077544u)) {
-				return Channel.CompareSource;
+				return Types.Channel.CompareSource;
 			}
 
 			if (column == Module.bf<string>(2638477446u)) {
-				return Channel.CompareLabel;
+				return Types.Channel.CompareLabel;
 			}
 
 			if (column == Module.bd<string>(2274590433u)) {
-				return Channel.CompareTarget;
+				return Types.Channel.CompareTarget;
 			}
 
-			return Channel.Compare;
+			return Types.Channel.Compare;
 		}
 
 		#endregion

@@ -43,7 +43,7 @@ namespace Format {
       public bool GetColors(string column, out int fore, out int back) {
          Types.Theme theme = Bind.Site.System.Store.Theme;
 
-         if(Bind.Follow != null && Bind.Follow.Role == Types.Roles.Tracking) {
+         if(Bind.Follow != null && Bind.Follow.Role == Types.Roles.Signal) {
             fore = theme.ControlColor;
             back = theme.DataBack;
          } else {

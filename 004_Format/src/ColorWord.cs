@@ -16,9 +16,9 @@ namespace Format {
     /// <summary>Changed notification</summary>
     public event PropertyChangedEventHandler PropertyChanged;
     /// <summary>Field Changed</summary>
-    public System.Action<ColorWord, string> Changed;
+    public global::System.Action<ColorWord, string> Changed;
     /// <summary>Field Removed</summary>
-    public System.Action<ColorWord, string> Removed;
+    public global::System.Action<ColorWord, string> Removed;
     /// <summary>New Words</summary>
     /// <param name="as">Words to bind</param>
     public ColorWord(Types.ColorWord @as) {

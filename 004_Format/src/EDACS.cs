@@ -6,11 +6,11 @@ namespace Format
 {
     public class EDACS : Formatter, IFormat
     {
-        protected override System.Globalization.NumberStyles style
+        protected override global::System.Globalization.NumberStyles style
         {
             get
             {
-                return Store.ModeEDACS == EDACSDisplayModes.Hex ? System.Globalization.NumberStyles.HexNumber : System.Globalization.NumberStyles.Number;
+                return Store.ModeEDACS == EDACSDisplayModes.Hexadecimal ? global::System.Globalization.NumberStyles.HexNumber : global::System.Globalization.NumberStyles.Number;
             }
         }
 
@@ -26,7 +26,7 @@ namespace Format
         /// </summary>
         bool IFormat.Group(string group, out uint value)
         {
-            if (Store.ModeEDACS == EDACSDisplayModes.CustomerSpecific)
+            if (Store.ModeEDACS == EDACSDisplayModes.AFS)
             {
                 Int32 bank; Int32 space;
                 Char digit;
@@ -107,13 +107,13 @@ namespace Format
         {
             switch (Store.ModeEDACS)
             {
-                case EDACSDisplayModes.CustomerSpecific:
+                case EDACSDisplayModes.AFS:
                     {
                         // Unpacks the same bit fields. For example, 1234 gives 9, 10 and 2, shown
                         // as "19-6A-2".
                         return String.Format("1{0:X1}-6{1:X1}-{2:D1}", group >> 7 & 0xf, group >> 3 & 0xf, group & 0x7);
                     }
-                case EDACSDisplayModes.Hex:
+                case EDACSDisplayModes.Hexadecimal:
                     {
                         return group.ToString("X4");
                     }
@@ -130,7 +130,7 @@ namespace Format
         string IFormat.User(uint user)
         {
             // Unit IDs ignore the customer-specific layout and show as plain decimal.
-            return user.ToString(Store.ModeEDACS == EDACSDisplayModes.Hex ? "X4" : "D4");
+            return user.ToString(Store.ModeEDACS == EDACSDisplayModes.Hexadecimal ? "X4" : "D4");
         }
         /// <summary>
         /// Access codes name an alias or password slot. Codes past the table end show as empty.
@@ -143,7 +143,7 @@ namespace Format
             }
             return string.Empty;
         }
-        string IFormat.Type(Channel channel)
+        string IFormat.Type(Types.Channel channel)
         {
             if (!channel.Active)
             {
@@ -152,7 +152,7 @@ namespace Format
             // The channel's target count decides whether the type is marked "Multiple".
             return Type(channel.Service, channel.Type, channel.Targets.Count);
         }
-        string IFormat.Type(History history)
+        string IFormat.Type(Types.History history)
         {
             if (history.Verb != Verbs.Vote && history.Verb != Verbs.Aloha && history.Verb != Verbs.Clear && history.Verb != Verbs.Emergency && history.Verb != Verbs.Data && history.Verb != Verbs.Page)
             {

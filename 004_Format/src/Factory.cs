@@ -177,7 +177,7 @@ namespace Format
             {
                 switch (GetRadioType(data))
                 {
-                    case Types.RadioTypes.Realtek:
+                    case Types.RadioTypes.RTL2832U:
                         return new Realtek(data);
                     case Types.RadioTypes.AirSpy:
                         return new AirSpy(data);

@@ -115,7 +115,7 @@ namespace Format
 		{
 			double tmp = 0;
 
-			if (double.TryParse(text.ToString(), System.Globalization.NumberStyles.AllowDecimalPoint, this.culture, out tmp))
+			if (double.TryParse(text.ToString(), global::System.Globalization.NumberStyles.AllowDecimalPoint, this.culture, out tmp))
 			{
 				// Zero is accepted so a blank frequency can be entered; any other value must lie
 				// within 136 to 940 before scaling.
@@ -128,9 +128,9 @@ namespace Format
 					}
 				}
 				tmp *= 1e6;
-				// The cast is to int, so the stored value must fit in that range: 940 becomes
-				// 940000000.
-				value = (int)tmp;
+				// Rounded to whole hertz, then cast to int, so the stored value must fit in that
+				// range: 940 becomes 940000000.
+				value = (int)Math.Round(tmp);
 				return true;
 			}
 			value = 0;
@@ -157,7 +157,7 @@ namespace Format
 		}
 		string IFormat.Site(ushort value)
 		{
-			return value.ToString(this.style == NumberStyles.HexNumber ? "X3" : "X4");
+			return value.ToString(this.style == NumberStyles.HexNumber ? "X3" : "0000");
 		}
 
 		string IFormat.System(uint value)
@@ -200,7 +200,7 @@ namespace Format
 
 			// Relative, shortened stamps are only used when the stamp mode is local; other modes
 			// show the general format.
-			if (Store.Stamp != StampModes.Local)
+			if (Store.Stamp != StampModes.Terse)
 			{
 				return value.ToString("G");
 			}
@@ -235,12 +235,12 @@ namespace Format
 			return value.ToShortTimeString();
 		}
 
-		string IFormat.Type(Channel channel)
+		string IFormat.Type(Types.Channel channel)
 		{
 			return channel.Type.ToString();
 		}
 
-		string IFormat.Type(History history)
+		string IFormat.Type(Types.History history)
 		{
 			return history.Type.ToString();
 		}

@@ -1,9 +1,9 @@
 namespace Format
 {
-   using System.ComponentModel;
+   using global::System.ComponentModel;
    using DevAge.Drawing;
-   using System;
-   using System.Linq;
+   using global::System;
+   using global::System.Linq;
    using DevAge.Text.FixedLength;
 
    /// <summary>

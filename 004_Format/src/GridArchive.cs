@@ -1,5 +1,3 @@
-using Types = global::Types;
-using UI = global::UI;
 
 namespace Format {
     public class GridArchive :

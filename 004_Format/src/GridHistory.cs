@@ -1,6 +1,6 @@
 namespace Format
 {
-	public class GridHistory : UI.Grid
+	public class GridHistory : Grid
 	{
 		public GridHistory(UI.Grid c) : base(typeof(Format.History),c)
 		{			
@@ -8,9 +8,6 @@ namespace Format
 			// over from c keeps its own visibility.
 			if (c.Columns.Count == 0) {
 				Columns["Stamp"].Hide         = true;
-				Columns["ID"].Hide            = true;
-				Columns["Comment"].Hide       = true;
-				Columns["Message"].Hide       = true;
 			}
 		}
 	}

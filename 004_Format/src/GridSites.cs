@@ -8,7 +8,7 @@ namespace Format
         /// <summary>
         /// Passes Site as the row type so the base grid builds its rows and columns from Site.
         /// </summary>
-        public GridSites(Grid grid)
+        public GridSites(UI.Grid grid)
             : base(typeof(Site), grid)
         {
         }

@@ -8,7 +8,7 @@ namespace Format {
 		private Grid history;
 		private bool updating;
 		/// <summary>The group.</summary>
-		[System.ComponentModel.Browsable(false)]
+		[global::System.ComponentModel.Browsable(false)]
 		public Types.Group Bind {
 			get {
 				return bound;
@@ -36,7 +36,7 @@ namespace Format {
 			}
 		}
 		/// <summary>An UI.Grid with the history bound to this group object.</summary>
-		[System.ComponentModel.Browsable(false)]
+		[global::System.ComponentModel.Browsable(false)]
 		public Grid uiHistory {
 			get {
 				return history;
@@ -89,19 +89,19 @@ namespace Format {
 		/// <summary>Choose a group comparison.</summary>
 		/// <param name="column" type="string">the column to sort by.</param>
 		/// <returns type="Comparison<Types.Group>">the delegate.</returns>
-		public static System.Comparison<Types.Group> Choose(string column) {
+		public static global::System.Comparison<Types.Group> Choose(string column) {
 			// Only exact string matches select a comparison; any other column, including null,
 			// sorts with the default Compare.
-			if (column == Module.bd<string>(4179574500u)) return new System.Comparison<Types.Group>(Types.Group.CompareUse);
-			if (column == Module.bb<string>(2889846143u)) return new System.Comparison<Types.Group>(Types.Group.CompareTag);
-			if (column == Module.bc<string>(2877543198u)) return new System.Comparison<Types.Group>(Types.Group.CompareFirst);
-			if (column == Module.be<string>(3057545115u)) return new System.Comparison<Types.Group>(Types.Group.CompareHits);
-			if (column == Module.bd<string>(3991895299u)) return new System.Comparison<Types.Group>(Types.Group.CompareLast);
-			if (column == Module.bf<string>(4214011887u)) return new System.Comparison<Types.Group>(Types.Group.CompareColor);
-			if (column == Module.bf<string>(2638477446u)) return new System.Comparison<Types.Group>(Types.Group.CompareLabel);
-			if (column == Module.be<string>(4113619804u)) return new System.Comparison<Types.Group>(Types.Group.CompareRank);
-			if (column == Module.bd<string>(3636998469u)) return new System.Comparison<Types.Group>(Types.Group.CompareSuper);
-			return new System.Comparison<Types.Group>(Types.Group.Compare);
+			if (column == Module.bd<string>(4179574500u)) return new global::System.Comparison<Types.Group>(Types.Group.CompareUse);
+			if (column == Module.bb<string>(2889846143u)) return new global::System.Comparison<Types.Group>(Types.Group.CompareTag);
+			if (column == Module.bc<string>(2877543198u)) return new global::System.Comparison<Types.Group>(Types.Group.CompareFirst);
+			if (column == Module.be<string>(3057545115u)) return new global::System.Comparison<Types.Group>(Types.Group.CompareHits);
+			if (column == Module.bd<string>(3991895299u)) return new global::System.Comparison<Types.Group>(Types.Group.CompareLast);
+			if (column == Module.bf<string>(4214011887u)) return new global::System.Comparison<Types.Group>(Types.Group.CompareColor);
+			if (column == Module.bf<string>(2638477446u)) return new global::System.Comparison<Types.Group>(Types.Group.CompareLabel);
+			if (column == Module.be<string>(4113619804u)) return new global::System.Comparison<Types.Group>(Types.Group.CompareRank);
+			if (column == Module.bd<string>(3636998469u)) return new global::System.Comparison<Types.Group>(Types.Group.CompareSuper);
+			return new global::System.Comparison<Types.Group>(Types.Group.Compare);
 		}
 		/// <summary>Changes the ID that this Group is mapped to.</summary>
 		/// <param name="inValue" type="string">the new ID.</param>

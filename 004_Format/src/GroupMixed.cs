@@ -6,7 +6,6 @@ using System.Drawing;
 
 using System.ComponentModel;
 
-using UI.Properties;
 
 using DevAge.Drawing;
 

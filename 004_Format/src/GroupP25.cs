@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms.VisualStyles;
 using DevAge.Text;
+using FixedLength = DevAge.Text.FixedLength;
 using DevAge.Text.FixedLength;
 using SourceGrid.Cells.Editors;
 namespace Format {

@@ -101,13 +101,13 @@ namespace Format
     public string Super { get { return (Bind.Super != null) ? ((string.IsNullOrEmpty(Bind.Super.Label)) ? Format.Group(Bind.Super.ID) : Bind.Super.Label) : string.Empty; } }
     [PropertyOrder(14), Category("Stats"), Description("Number of talk groups patched to this talk group"), DisplayName("Patches"), Width((int)56), ReadOnly(true), Alignment(ContentAlignment.MiddleRight)]
     public int Patches { get { return Bind.Patches.Count; } }
-    public GroupAnalog(Group tg, bool isNew = false, bool isChanged = false) : base(tg, isNew, isChanged)
+    public GroupAnalog(Types.Group tg, bool isNew = false, bool isChanged = false) : base(tg, isNew, isChanged)
     {
       Bind.Changed += Changed_Delegate;
       Bind.Removed += Removed_Delegate;
     }
-    public System.Action<GroupAnalog, string> Changed, Removed;
-    private void Changed_Delegate(Group group, string property)
+    public global::System.Action<GroupAnalog, string> Changed, Removed;
+    private void Changed_Delegate(Types.Group group, string property)
     {
       // Copying the event to a local before the null check keeps a handler that unsubscribes on
       // another thread from leaving a null delegate to be invoked. The grid hears of the change
@@ -117,7 +117,7 @@ namespace Format
       var changed_action = Changed;
       if (changed_action != null) { changed_action(this, property); }
     }
-    private void Removed_Delegate(Group group, string property)
+    private void Removed_Delegate(Types.Group group, string property)
     {
       // The host is told of the removal while Bind is still set, so its handler can still read
       // this row; Dissolve runs after and clears Bind and both callbacks.

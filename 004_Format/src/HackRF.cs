@@ -8,7 +8,6 @@ using DevAge.Drawing;
 using DevAge.ComponentModel;
 using DevAge.Text.FixedLength;
 
-using Tools;
 using Types;
 
 namespace Format

@@ -1,4 +1,5 @@
 using DevAge.Text;
+using FixedLength = DevAge.Text.FixedLength;
 using DevAge.Drawing;
 using System;
 using System.ComponentModel;
@@ -134,7 +135,7 @@ namespace Format
 		{
 			// A radio is formatted with the null protocol and its own store rather than a
 			// system's.
-			_format  = Factory.Format (Types.Protocols.Null, radio.Store);
+			_format  = Factory.Format (Types.Protocols.Nothing, radio.Store);
 			_object  = radio; 
 			Comment = comment;
 			_class   = Categories.Radio;
@@ -143,7 +144,7 @@ namespace Format
 		public Journal(Types.VFO vfo,string comment)
 		{
 			// A VFO uses its radio's store, matching how radio entries are formatted.
-			_format  = Factory.Format (Types.Protocols.Null, vfo.Radio.Store);
+			_format  = Factory.Format (Types.Protocols.Nothing, vfo.Radio.Store);
 			_object  = vfo; 
 			Comment = comment;
 			_class   = Categories.VFO;
@@ -151,16 +152,16 @@ namespace Format
 		}
 		public Journal(object obj,string comment)
 		{
-			// The object overload always passes Protocols.Null, even for sites, channels, groups
+			// The object overload always passes Protocols.Nothing, even for sites, channels, groups
 			// and users, whose typed constructors use the system's protocol instead. Any other
 			// type, including null, becomes Application with no format, so ID returns an empty
 			// string and never touches _format.
-			if      (obj is Types.Radio  ) { _class = Categories.Radio   ; _format  = Factory.Format (Types.Protocols.Null, (obj as Types.Radio).Store); }
-			else if (obj is Types.VFO    ) { _class = Categories.VFO     ; _format  = Factory.Format (Types.Protocols.Null, (obj as Types.VFO).Radio.Store); }
-			else if (obj is Types.Site   ) { _class = Categories.Site    ; _format  = Factory.Format (Types.Protocols.Null, (obj as Types.Site).System.Store); }
-			else if (obj is Types.Channel) { _class = Categories.Channel ; _format  = Factory.Format (Types.Protocols.Null, (obj as Types.Channel).Site.System.Store); }
-			else if (obj is Types.Group  ) { _class = Categories.Group   ; _format  = Factory.Format (Types.Protocols.Null, (obj as Types.Group).System.Store); }
-			else if (obj is Types.User   ) { _class = Categories.User    ; _format  = Factory.Format (Types.Protocols.Null, (obj as Types.User).System.Store); }
+			if      (obj is Types.Radio  ) { _class = Categories.Radio   ; _format  = Factory.Format (Types.Protocols.Nothing, (obj as Types.Radio).Store); }
+			else if (obj is Types.VFO    ) { _class = Categories.VFO     ; _format  = Factory.Format (Types.Protocols.Nothing, (obj as Types.VFO).Radio.Store); }
+			else if (obj is Types.Site   ) { _class = Categories.Site    ; _format  = Factory.Format (Types.Protocols.Nothing, (obj as Types.Site).System.Store); }
+			else if (obj is Types.Channel) { _class = Categories.Channel ; _format  = Factory.Format (Types.Protocols.Nothing, (obj as Types.Channel).Site.System.Store); }
+			else if (obj is Types.Group  ) { _class = Categories.Group   ; _format  = Factory.Format (Types.Protocols.Nothing, (obj as Types.Group).System.Store); }
+			else if (obj is Types.User   ) { _class = Categories.User    ; _format  = Factory.Format (Types.Protocols.Nothing, (obj as Types.User).System.Store); }
 			else { _class = Categories.Application; _format = null; }
 			_object = obj; 
 			Comment = comment;

@@ -3,12 +3,12 @@ namespace Format {
 	public class LTR : Formatter, IFormat {
 
 		/// <summary>NumberStyles to interpret a string in a specific DisplayMode.</summary>
-		protected override System.Globalization.NumberStyles style {
+		protected override global::System.Globalization.NumberStyles style {
 			get {
 				// Hex mode parses digits A-F without a prefix; any other mode uses Number, which
 				// accepts sign and thousands separators but no hex letters.
-				if (Store.ModeLTR == Types.DisplayModes.HEX) return System.Globalization.NumberStyles.HexNumber;
-				else                                         return System.Globalization.NumberStyles.Number;
+				if (Store.ModeLTR == Types.DisplayModes.Hexadecimal) return global::System.Globalization.NumberStyles.HexNumber;
+				else                                         return global::System.Globalization.NumberStyles.Number;
 			}
 		}
 
@@ -38,7 +38,7 @@ namespace Format {
 		string IFormat.Type(Types.History history) {
 			// Only these six verbs carry a service and type worth showing; every other verb yields
 			// empty text rather than a converted value.
-			if (history.Verb != Types.Verbs.NOTHING    &&
+			if (history.Verb != Types.Verbs.Null    &&
 				history.Verb != Types.Verbs.RECEIVE    &&
 				history.Verb != Types.Verbs.DATA_IN    &&
 				history.Verb != Types.Verbs.DATA_OUT   &&

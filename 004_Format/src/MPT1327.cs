@@ -8,11 +8,11 @@ namespace Format
         /// <summary>
         /// Only the Hex mode parses typed text as hex. Every other display mode parses decimal.
         /// </summary>
-        protected override System.Globalization.NumberStyles style
+        protected override global::System.Globalization.NumberStyles style
         {
             get
             {
-                return Store.ModeMPT1327 == DisplayModes.Hex ? System.Globalization.NumberStyles.HexNumber : System.Globalization.NumberStyles.Number;
+                return Store.ModeMPT1327 == DisplayModes.Hexadecimal ? global::System.Globalization.NumberStyles.HexNumber : global::System.Globalization.NumberStyles.Number;
             }
         }
 
@@ -24,7 +24,7 @@ namespace Format
         /// <summary>
         /// Idle channels show no type. Active ones go through the shared lookup below.
         /// </summary>
-        string IFormat.Type(Channel channel)
+        string IFormat.Type(Types.Channel channel)
         {
             if (!channel.Active)
             {
@@ -36,7 +36,7 @@ namespace Format
         /// Uses the same verb filter as the other formats. Only call-like history entries reach the
         /// lookup.
         /// </summary>
-        string IFormat.Type(History history)
+        string IFormat.Type(Types.History history)
         {
             if (history.Verb != Verbs.Vote && history.Verb != Verbs.Aloha && history.Verb != Verbs.Clear && history.Verb != Verbs.Emergency && history.Verb != Verbs.Data && history.Verb != Verbs.Page)
             {

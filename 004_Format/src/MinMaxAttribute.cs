@@ -4,7 +4,7 @@ namespace Format {
 	/// <summary>
 	/// Min max attribute.
 	/// </summary>
-	[AttributeUsage(System.AttributeTargets.Property, AllowMultiple = false)]
+	[AttributeUsage(global::System.AttributeTargets.Property, AllowMultiple = false)]
 	public class MinMaxAttribute : Attribute {
 		private decimal min;
 		/// <summary>

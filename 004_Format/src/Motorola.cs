@@ -5,13 +5,13 @@ namespace Format
 {
     public class Motorola : Formatter, IFormat
     {
-        protected override System.Globalization.NumberStyles style
+        protected override global::System.Globalization.NumberStyles style
         {
             get
             {
                 // The hex modes parse typed text as hex. Every other mode parses it as a plain
                 // decimal number.
-                return (Store.ModeMotorola == MotorolaDisplayModes.Hex || Store.ModeMotorola == MotorolaDisplayModes.MDC4kHex) ? System.Globalization.NumberStyles.HexNumber : System.Globalization.NumberStyles.Number;
+                return (Store.ModeMotorola == MotorolaDisplayModes.Hexadecimal || Store.ModeMotorola == MotorolaDisplayModes.ModernHexadecimal) ? global::System.Globalization.NumberStyles.HexNumber : global::System.Globalization.NumberStyles.Number;
             }
         }
 
@@ -31,22 +31,22 @@ namespace Format
                 switch (this.Store.ModeMotorola)
                 {
                     case MotorolaDisplayModes.Decimal:
-                    case MotorolaDisplayModes.Hex:
+                    case MotorolaDisplayModes.Hexadecimal:
                         {
                             // In plain modes the typed value is already in stored form. The mask
                             // only clears the low four bits and anything above 16 bits.
                             value &= 0xfff0;
                             break;
                         }
-                    case MotorolaDisplayModes.MDC4kDec:
-                    case MotorolaDisplayModes.MDC4kHex:
+                    case MotorolaDisplayModes.ModernDecimal:
+                    case MotorolaDisplayModes.ModernHexadecimal:
                         {
                             // MDC modes show the group without its low four bits. Shifting left
                             // restores the stored form, so typed 5 becomes 80.
                             value <<= 4;
                             break;
                         }
-                    case MotorolaDisplayModes.MDC64kDec:
+                    case MotorolaDisplayModes.Motorola:
                         {
                             // Removes the 800000 display offset before shifting. For example,
                             // "800123" becomes 123 << 4 = 1968. Typed values of 800000 or less are
@@ -73,23 +73,23 @@ namespace Format
                     {
                         return group.ToString("D4");
                     }
-                case MotorolaDisplayModes.MDC4kDec:
+                case MotorolaDisplayModes.ModernDecimal:
                     {
                         user = (group >> 4);
                         return user.ToString("D5");
                     }
-                case MotorolaDisplayModes.MDC64kDec:
+                case MotorolaDisplayModes.Motorola:
                     {
                         // Adds the same 800000 offset the parse removes, so 1968 shows as
                         // "800123".
                         user = (group >> 4) + 800000;
                         return user.ToString("D6");
                     }
-                case MotorolaDisplayModes.Hex:
+                case MotorolaDisplayModes.Hexadecimal:
                     {
                         return group.ToString("X4");
                     }
-                case MotorolaDisplayModes.MDC4kHex:
+                case MotorolaDisplayModes.ModernHexadecimal:
                     {
                         user = (group >> 4);
                         return user.ToString("X4");
@@ -110,18 +110,18 @@ namespace Format
                 switch (this.Store.ModeMotorola)
                 {
                     case MotorolaDisplayModes.Decimal:
-                    case MotorolaDisplayModes.Hex:
+                    case MotorolaDisplayModes.Hexadecimal:
                         {
                             value &= 0xffff;
                             break;
                         }
-                    case MotorolaDisplayModes.MDC4kDec:
-                    case MotorolaDisplayModes.MDC4kHex:
+                    case MotorolaDisplayModes.ModernDecimal:
+                    case MotorolaDisplayModes.ModernHexadecimal:
                         {
                             value &= 0xffff;
                             break;
                         }
-                    case MotorolaDisplayModes.MDC64kDec:
+                    case MotorolaDisplayModes.Motorola:
                         {
                             // Removes the 700000 display offset before masking. Values of 700000
                             // or less are kept as typed.
@@ -143,18 +143,18 @@ namespace Format
             switch (this.Store.ModeMotorola)
             {
                 case MotorolaDisplayModes.Decimal:
-                case MotorolaDisplayModes.MDC4kDec:
+                case MotorolaDisplayModes.ModernDecimal:
                     {
                         return user.ToString("D5");
                     }
-                case MotorolaDisplayModes.MDC64kDec:
+                case MotorolaDisplayModes.Motorola:
                     {
                         // Adds the offset removed on parse, so unit 123 shows as "700123".
                         group = user + 700000;
                         return group.ToString("D6");
                     }
-                case MotorolaDisplayModes.Hex:
-                case MotorolaDisplayModes.MDC4kHex:
+                case MotorolaDisplayModes.Hexadecimal:
+                case MotorolaDisplayModes.ModernHexadecimal:
                     {
                         return user.ToString("X4");
                     }
@@ -179,7 +179,7 @@ namespace Format
         /// <summary>
         /// Idle channels show no type.
         /// </summary>
-        string IFormat.Type(Channel channel)
+        string IFormat.Type(Types.Channel channel)
         {
             if (!channel.Active)
             {
@@ -190,7 +190,7 @@ namespace Format
         /// <summary>
         /// Only call-like history entries name a type. Every other verb shows empty.
         /// </summary>
-        string IFormat.Type(History history)
+        string IFormat.Type(Types.History history)
         {
             if (history.Verb != Verbs.Vote && history.Verb != Verbs.Aloha && history.Verb != Verbs.Clear && history.Verb != Verbs.Emergency && history.Verb != Verbs.Data && history.Verb != Verbs.Page)
             {
@@ -208,8 +208,9 @@ namespace Format
             {
                 return "RTMS";
             }
-            // Only the low five bits of the type pick a name.
-            return ChannelNames[type & 0x1f];
+            // Only the low five bits of the type pick a name; a code past the table end shows as
+            // empty.
+            return (type & 0x1f) < ChannelNames.Length ? ChannelNames[type & 0x1f] : String.Empty;
         }
         private static string[] ChannelNames = { "Unknown Format or Size", "Binary Format Format", "ACOM Bin Format or Size", "RTMS Bin Format or Size", "Advanced Messaging", "UTF-8 Advanced Messaging", "Low Speed Data", "Low Speed With ARQ", "Speech Trunking Beginning", "Status Request", "Status Transfer", "Status Update - Set/Reset Condition", "Status Acknowledgement - Set/Reset Condition", "Status Response", "Message Acknowledgement", "Message Forward", "Status Emergency - Set/Reset Condition", "Status Emergency Test - Set/Reset Condition", "Status Emergency Acknowledgement", "Status Emergency Test Acknowledgement", "Speech Call Set-up", "Repeater BSY/AVAIL", "Unit Echo/Hints Select", "Channel Unavailable", "Unknown Format or Size", "Unknown Format or Size", "Speech Trunking Ending", "ACOM/RTMS Continuation", "High Speed Data", "H.Speed Data Continuation", "Extended Group Address" };
         #endregion

@@ -19,7 +19,7 @@ namespace Format
 			plans = new Dictionary<MotorolaPlans, string>();
 			plans[MotorolaPlans.all] = "All Zones/Plans";
 			// The none value is labelled "Zone 1".
-			plans[MotorolaPlans.none] = "Zone 1";
+			plans[MotorolaPlans.None] = "Zone 1";
 			plans[MotorolaPlans.a] = "Plan A";
 			plans[MotorolaPlans.b] = "Plan B";
 			plans[MotorolaPlans.ab] = "Plans A and B";
@@ -66,7 +66,7 @@ namespace Format
 
 				// Unmatched text becomes none, which differs from the "All Zones/Plans" default
 				// used by ConvertTo.
-				match = MotorolaPlans.none;
+				match = MotorolaPlans.None;
 			}
 
 			catch (Exception) { return base.ConvertFrom(context, culture, value); }

@@ -5,7 +5,7 @@ namespace Format {
 
 		/// <summary>Creates the driving type with binding.</summary>
 		/// <param name="inBind" type="Store">to operate with.</param>
-		public Nothing(Types.Store inBind) : base(Types.Protocols.NONE, inBind) {
+		public Nothing(Types.Store inBind) : base(Types.Protocols.Nothing, inBind) {
 
 		}
 
@@ -27,7 +27,7 @@ namespace Format {
 		/// <returns type="string">formatted type.</returns>
 		string IFormat.Type(Types.History history) {
 			// Only these six verbs pass on to conversion; all others give empty text.
-			if (history.Verb != Types.Verbs.NOTHING    &&
+			if (history.Verb != Types.Verbs.Null    &&
 				history.Verb != Types.Verbs.RECEIVE    &&
 				history.Verb != Types.Verbs.DATA_IN    &&
 				history.Verb != Types.Verbs.DATA_OUT   &&

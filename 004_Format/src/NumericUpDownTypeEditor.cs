@@ -53,7 +53,7 @@ namespace Format
 
 						NumericUpDown nud = new NumericUpDown()
 						{
-							Size = new System.Drawing.Size(60, 120),
+							Size = new global::System.Drawing.Size(60, 120),
 							Minimum = minMax.Min,
 							Maximum = minMax.Max,
 							Increment = minMax.Increment,

@@ -10,7 +10,6 @@ namespace Format
 	using UI;
 	using DevAge.Text.FixedLength;
 
-	using Service;
 	using Types;
 
 	// ----------------------------------------------------

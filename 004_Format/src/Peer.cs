@@ -3,7 +3,6 @@ using System.ComponentModel;
 
 namespace Format
 {
-	using Service;
 	using Types;
 
 	// ----------------------------------------------------

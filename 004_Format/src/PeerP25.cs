@@ -41,7 +41,7 @@ namespace Format {
     [DisplayName("Control")]
     [Alignment(ContentAlignment.MiddleRight)]
     public string Control {
-      get { Channel ch;
+      get { Types.Channel ch;
         // Falls back to showing the logical channel number when the neighbor has no channel entry
         // for the LCN or its frequency is zero or negative.
         return Bind.Neighbor.Channels.TryGetValue(Bind.LCN, out ch) 

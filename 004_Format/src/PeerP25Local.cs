@@ -60,7 +60,7 @@ namespace Format {
     [DisplayName("Control")]
     [Alignment(ContentAlignment.MiddleRight)]
     public string Control {
-      get { Channel ch;
+      get { Types.Channel ch;
             // Shows the frequency only when the remote site lists the control LCN with a positive
             // Hertz value, otherwise the bare LCN.
             return Bind.Neighbor.Channels.TryGetValue(Bind.LCN, out ch) 

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using System.ServiceModel;
 using System.Windows.Forms;
-using UI = System.Windows.Forms;
 
 namespace Format
 {
@@ -102,6 +101,3 @@ namespace Format
         string Type(Types.History history);
     }
 }
-
-/// <summary>Indelible Attribute</summary>
-internal class IndelibleAttribute : Attribute { public IndelibleAttribute (string message) { } }

@@ -9,7 +9,6 @@ using DevAge.ComponentModel.Validator;
 using DevAge.ComponentModel;
 using DevAge.Text;
 
-using Tools;
 using Types;
 using System.Windows.Forms.VisualStyles;
 using DevAge.Windows.Forms;

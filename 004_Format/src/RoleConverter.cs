@@ -17,9 +17,9 @@ namespace Format
 		public RoleConverter()
 		{
 			roles = new Dictionary<Roles, string>();
-			roles[Roles.transmit] = "Transmit Only";
-			roles[Roles.exchange] = "Receive/Transmit";
-			roles[Roles.receive] = "Receive Only";
+			roles[Roles.Voice] = "Transmit Only";
+			roles[Roles.Both] = "Receive/Transmit";
+			roles[Roles.Signal] = "Receive Only";
 		}
 
 		public override bool GetStandardValuesSupported(ITypeDescriptorContext context)
@@ -63,7 +63,7 @@ namespace Format
 				}
 
 				// Text that matches no label falls back to receive rather than failing.
-				match = Roles.receive;
+				match = Roles.Signal;
 			}
 
 			catch (Exception) { return base.ConvertFrom(context, culture, value); }
@@ -79,7 +79,7 @@ namespace Format
 			{
 				// Non-Roles input is shown as the receive label; a Roles value with no label
 				// yields null, because TryGetValue clears str.
-				string str = roles[Roles.receive];
+				string str = roles[Roles.Signal];
 
 				if (value is Roles)
 				{

@@ -1,8 +1,7 @@
 namespace Format
 {
-	using System.ComponentModel;
+	using global::System.ComponentModel;
 
-	using Factory = Format.CE.Factory;
 	using Types;
 
 	/// <summary>
@@ -250,7 +249,7 @@ namespace Format
 
 						// Only a control-role VFO retunes immediately; other roles just record the
 						// frequency.
-						if (this.Bind.Role == Roles.Control)
+						if (this.Bind.Role == Roles.Signal)
 						{
 							this.Bind.Control(this.Bind.Manual);
 						}

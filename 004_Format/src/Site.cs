@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Collections.Generic;
 using System.Drawing;
 using DevAge.Text;
+using FixedLength = DevAge.Text.FixedLength;
 
 namespace Format {
 

@@ -13,11 +13,11 @@ namespace Format
     /// </summary>
     public class SiteInfo : DynamicObject, INotifyPropertyChanged, ICustomTypeDescriptor
     {
-        private Site _bind;
+        private Types.Site _bind;
         private event PropertyChangedEventHandler _propertyChanged;
-        private Site Bind { get => _bind; set => _bind = value; }
+        private Types.Site Bind { get => _bind; set => _bind = value; }
 
-        public SiteInfo(Site bind) => Bind = bind;
+        public SiteInfo(Types.Site bind) => Bind = bind;
 
         public override bool TryGetMember(GetMemberBinder binder, out object result)
         {
@@ -65,7 +65,7 @@ namespace Format
 
                     var combine = (PropertyChangedEventHandler)Delegate.Combine(assumed, value);
 
-                    handler = System.Threading.Interlocked.CompareExchange(ref _propertyChanged, combine, assumed);
+                    handler = global::System.Threading.Interlocked.CompareExchange(ref _propertyChanged, combine, assumed);
 
                 } while (handler != assumed);
             }
@@ -80,7 +80,7 @@ namespace Format
 
                     var remove = (PropertyChangedEventHandler)Delegate.Remove(assumed, value);
 
-                    handler = System.Threading.Interlocked.CompareExchange(ref _propertyChanged, remove, assumed);
+                    handler = global::System.Threading.Interlocked.CompareExchange(ref _propertyChanged, remove, assumed);
 
                 } while (handler != assumed);
             }
@@ -139,14 +139,14 @@ namespace Format
 
     internal class PropertyDescriptorApp : PropertyDescriptor
     {
-        readonly Site Bind;
+        readonly Types.Site Bind;
         readonly Type type;
 
         /// <summary>
         /// The passed attributes are dropped below; only the protocol category and the given
         /// description are kept.
         /// </summary>
-        public PropertyDescriptorApp(Site bind, string name, Type type, string test, Attribute[] attrs) : base(name, attrs)
+        public PropertyDescriptorApp(Types.Site bind, string name, Type type, string test, Attribute[] attrs) : base(name, attrs)
         {
             Bind = bind;
             this.type = type;
@@ -178,7 +178,7 @@ namespace Format
 
         public override bool ShouldSerializeValue(object component) => false;
 
-        public override Type ComponentType => typeof(Site);
+        public override Type ComponentType => typeof(Types.Site);
 
         public override bool IsReadOnly => false;
 

@@ -2,7 +2,7 @@ using System.Drawing;
 
 namespace Format
 {
-    using System.ComponentModel;
+    using global::System.ComponentModel;
     using Types;
 
     /// <summary>
@@ -25,7 +25,7 @@ namespace Format
 
         private PropertyChangedEventHandler propertyChanged;
 
-        private VFO vfo;
+        private Types.VFO vfo;
 
         private string health = string.Empty;
         private string protocol = string.Empty;
@@ -46,7 +46,7 @@ namespace Format
         /// Binding to target for Property Grid
         /// </summary>
         [Browsable(false)]
-        public VFO Bind
+        public Types.VFO Bind
         {
             get
             {
@@ -86,7 +86,7 @@ namespace Format
         {
             get
             {
-                return Label.Hertz(Bind.Current.Hertz);
+                return Bind.Current == null ? string.Empty : Label.Hertz(Bind.Current.Hertz);
             }
         }
 
@@ -106,7 +106,7 @@ namespace Format
                 }
 
                 // Non-remote channels show the system. Remote channels show the calling source.
-                if (Bind.Role != Roles.Remote)
+                if (Bind.Role != Roles.Voice)
                 {
                     if (Bind.Current == null || Bind.Current.Site == null || Bind.Current.Site.System == null)
                     {
@@ -160,7 +160,7 @@ namespace Format
         {
             get
             {
-                if (Bind.Role == Roles.Remote)
+                if (Bind.Role == Roles.Voice)
                 {
                     if (Bind.Current == null || Bind.Current.Targets.Count == 0)
                     {
@@ -189,12 +189,12 @@ namespace Format
 
                     // Only users and groups have a formatted form. Any other address type shows
                     // empty.
-                    if (tgt is User)
+                    if (tgt is Types.User)
                     {
                         return Label.User(tgt.ID);
                     }
 
-                    if (tgt is Group)
+                    if (tgt is Types.Group)
                     {
                         return Label.Group(tgt.ID);
                     }
@@ -230,7 +230,7 @@ namespace Format
                     return "Parked";
                 }
 
-                if (Bind.Current.Rank == 0)
+                if (Bind.Current == null || Bind.Current.Rank == 0)
                 {
                     return "N/A";
                 }
@@ -286,7 +286,7 @@ namespace Format
         {
             get
             {
-                if (Bind.Role == Roles.Agent)
+                if (Bind.Role == Roles.Signal)
                 {
                     // The protocol is shown only for an agent that is not discovering and has
                     // positive health.
@@ -309,7 +309,7 @@ namespace Format
         {
             get
             {
-                if (Bind.Role != Roles.Agent)
+                if (Bind.Role != Roles.Signal)
                 {
                     return string.Empty;
                 }
@@ -328,7 +328,7 @@ namespace Format
         {
             get
             {
-                if (Bind.Role != Roles.Agent)
+                if (Bind.Role != Roles.Signal)
                 {
                     return 0;
                 }
@@ -370,7 +370,7 @@ namespace Format
 
         #endregion
 
-        public Summary(VFO bind, bool init = false)
+        public Summary(Types.VFO bind, bool init = false)
         {
             this.Bind = bind;
 
@@ -409,7 +409,7 @@ namespace Format
 
         #region Events
 
-        void Changed(VFO bind, string hash)
+        void Changed(Types.VFO bind, string hash)
         {
             // With no subscribers, nothing is compared and the caches stay as they were. The first
             // change after someone subscribes then reports every value that differs from the old
@@ -484,7 +484,7 @@ namespace Format
         /// <summary>
         /// The channel is gone, so detach from its events.
         /// </summary>
-        void Removed(VFO sender, string hash)
+        void Removed(Types.VFO sender, string hash)
         {
             Dissolve();
         }

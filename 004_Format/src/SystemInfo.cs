@@ -91,7 +91,7 @@ namespace Format
         /// Exposes one Persist entry to the property grid; it reads and writes the bound system
         /// directly, ignoring the component argument.
         /// </summary>
-        class PersistDescriptor : System.ComponentModel.PropertyDescriptor
+        class PersistDescriptor : global::System.ComponentModel.PropertyDescriptor
         {
             public PersistDescriptor(Types.System Bind, string name, Type type, string description, Attribute[] attrs) :
                 base(name, attrs)

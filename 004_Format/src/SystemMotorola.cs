@@ -53,7 +53,7 @@ namespace Format
                         {
                             // A control VFO matches when its current site's system is this one or
                             // delegates to it.
-                            if ((v.Role == Roles.Control) && (v.Current != null) && (v.Current.Site != null) && (v.Current.Site.System != null) && ((v.Current.Site.System == Bind) || (v.Current.Site.System.Delegate == Bind)))
+                            if ((v.Role == Roles.Signal) && (v.Current != null) && (v.Current.Site != null) && (v.Current.Site.System != null) && ((v.Current.Site.System == Bind) || (v.Current.Site.System.Delegate == Bind)))
                             {
                                 v.SetMotorolaFleet(Bind.Fleet);
                             }

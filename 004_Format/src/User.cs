@@ -14,20 +14,20 @@ namespace Format
         Types.User bind;
         bool grid;
         IFormat format;
-        UI.Grid history;
+        Grid history;
         bool locked;
 
         /// <summary>
         /// 获取绑定对象
         /// </summary>
-        [System.ComponentModel.Browsable(false)]
+        [global::System.ComponentModel.Browsable(false)]
         public Types.User Bind { get => bind; set => bind = value; }
         // 控件改写
         protected bool Grid { get => grid; set => grid = value; }
         // 读取格式
         protected IFormat Format { get => format; set => format = value; }
         // 管理列表
-        [System.ComponentModel.Browsable(false)] public UI.Grid uiHistory { get => history; private set => history = value; }
+        [global::System.ComponentModel.Browsable(false)] public Grid uiHistory { get => history; private set => history = value; }
 
         /// <summary>
         /// 格式构造

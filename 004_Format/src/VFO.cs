@@ -1,6 +1,6 @@
 namespace Format
 {
-	using System.ComponentModel;
+	using global::System.ComponentModel;
 
 	using Types;
 

@@ -11,12 +11,12 @@ public class VFOFlat : INotifyPropertyChanged
 {
 	private event PropertyChangedEventHandler? _PropertyChanged;
 
-	private VFO _Bind;
+	private Types.VFO _Bind;
 
 	public Action<VFOFlat, string>? Removed;
 
 	[Browsable(false)]
-	public VFO Bind
+	public Types.VFO Bind
 	{
 		get
 		{
@@ -71,10 +71,10 @@ public class VFOFlat : INotifyPropertyChanged
 	{
 		get
 		{
-			Channel current = _Bind.Current;
+			Types.Channel current = _Bind.Current;
 			if (current != null)
 			{
-				return Factory.Format(Protocols.Analog, _Bind.Radio.Store).Hertz(current.Hertz);
+				return Factory.Format(Protocols.Nothing, _Bind.Radio.Store).Hertz(current.Hertz);
 			}
 			return string.Empty;
 		}
@@ -95,14 +95,14 @@ public class VFOFlat : INotifyPropertyChanged
 			{
 				return string.Empty;
 			}
-			if (Role == Roles.Source)
+			if (Role == Roles.Signal)
 			{
 				Protocols protocol = _Bind.Protocol;
 				return protocol.ToString();
 			}
-			if (Role == Roles.Target)
+			if (Role == Roles.Voice)
 			{
-				Channel current = _Bind.Current;
+				Types.Channel current = _Bind.Current;
 				if (current != null && current.Active)
 				{
 					Services pServices = current.Service;
@@ -176,7 +176,7 @@ public class VFOFlat : INotifyPropertyChanged
 	{
 		get
 		{
-			if (Role == Roles.Source)
+			if (Role == Roles.Signal)
 			{
 				Types.System pSystem = null;
 				Types.Site pSite;
@@ -198,7 +198,7 @@ public class VFOFlat : INotifyPropertyChanged
 				}
 				return Factory.Format(pSystem.Protocol, _Bind.Radio.Store).System(pSystem.ID);
 			}
-			if (Role == Roles.Target)
+			if (Role == Roles.Voice)
 			{
 				if (_Bind.Current == null || _Bind.Current.Source == null)
 				{
@@ -207,7 +207,7 @@ public class VFOFlat : INotifyPropertyChanged
 				Address source = _Bind.Current.Source;
 				// Sources that are not a User, or a User with no label, are shown as the formatted
 				// ID for the source's protocol.
-				User user = source as User;
+				Types.User user = source as Types.User;
 				string pName = user?.Label;
 				if (string.IsNullOrEmpty(pName))
 				{
@@ -227,7 +227,7 @@ public class VFOFlat : INotifyPropertyChanged
 	{
 		get
 		{
-			if (Role == Roles.Source)
+			if (Role == Roles.Signal)
 			{
 				Types.Site site = _Bind.Current?.Site;
 				if (site == null && !_Bind.Discover && _Bind.SiteRef != 0)
@@ -244,7 +244,7 @@ public class VFOFlat : INotifyPropertyChanged
 				}
 				return Factory.Format(site.System.Protocol, _Bind.Radio.Store).Site(site.ID);
 			}
-			if (Role == Roles.Target)
+			if (Role == Roles.Voice)
 			{
 				if (_Bind.Current == null)
 				{
@@ -261,7 +261,7 @@ public class VFOFlat : INotifyPropertyChanged
 						return address.Label;
 					}
 					IFormat format = Factory.Format(address.System.Protocol, _Bind.Radio.Store);
-					if (address is Group)
+					if (address is Types.Group)
 					{
 						return format.Group(address.ID);
 					}
@@ -282,13 +282,13 @@ public class VFOFlat : INotifyPropertyChanged
 	/// Subscribes to the VFO's Changed and Removed; these stay hooked until Dissolve runs, so the
 	/// VFO keeps this row alive until then.
 	/// </summary>
-	public VFOFlat(VFO bind)
+	public VFOFlat(Types.VFO bind)
 	{
 		Bind = bind;
-		VFO bind2 = Bind;
-		bind2.Changed = (Action<VFO, string>)Delegate.Combine(bind2.Changed, new Action<VFO, string>(onChanged));
-		VFO bind3 = Bind;
-		bind3.Removed = (Action<VFO, string>)Delegate.Combine(bind3.Removed, new Action<VFO, string>(onRemoved));
+		Types.VFO bind2 = Bind;
+		bind2.Changed = (Action<Types.VFO, string>)Delegate.Combine(bind2.Changed, new Action<Types.VFO, string>(onChanged));
+		Types.VFO bind3 = Bind;
+		bind3.Removed = (Action<Types.VFO, string>)Delegate.Combine(bind3.Removed, new Action<Types.VFO, string>(onRemoved));
 	}
 
 	event PropertyChangedEventHandler INotifyPropertyChanged.PropertyChanged
@@ -314,12 +314,12 @@ public class VFOFlat : INotifyPropertyChanged
 		{
 			return;
 		}
-		VFO bind = _Bind;
+		Types.VFO bind = _Bind;
 		// Delegate.Remove matches on target and method, so this new delegate removes the one added
 		// in the constructor even though it is a different instance.
-		bind.Changed = (Action<VFO, string>)Delegate.Remove(bind.Changed, new Action<VFO, string>(onChanged));
-		VFO bind2 = _Bind;
-		bind2.Removed = (Action<VFO, string>)Delegate.Remove(bind2.Removed, new Action<VFO, string>(onRemoved));
+		bind.Changed = (Action<Types.VFO, string>)Delegate.Remove(bind.Changed, new Action<Types.VFO, string>(onChanged));
+		Types.VFO bind2 = _Bind;
+		bind2.Removed = (Action<Types.VFO, string>)Delegate.Remove(bind2.Removed, new Action<Types.VFO, string>(onRemoved));
 		Removed = null;
 		_Bind = null;
 	}
@@ -328,7 +328,7 @@ public class VFOFlat : INotifyPropertyChanged
 	/// The column name from the VFO is passed through as the property name, so VFO notices must use
 	/// this class's property names to refresh the right cell.
 	/// </summary>
-	private void onChanged(VFO vfo, string column)
+	private void onChanged(Types.VFO vfo, string column)
 	{
 		_PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(column));
 		// A "Bind" notice means the slot was reassigned, so the columns that follow from it are
@@ -346,7 +346,7 @@ public class VFOFlat : INotifyPropertyChanged
 	/// Listeners are told before Dissolve runs, so they still see a bound row and can look it up by
 	/// its VFO; after the call, Removed is null and no later notice can reach them.
 	/// </summary>
-	private void onRemoved(VFO bind, string column)
+	private void onRemoved(Types.VFO bind, string column)
 	{
 		Action<VFOFlat, string>? removed = Removed;
 		if (removed != null)
@@ -360,7 +360,7 @@ public class VFOFlat : INotifyPropertyChanged
 	/// Maps a column name to a VFO comparison; unknown columns, including the computed ones such as
 	/// Protocol or RSSI, fall back to sorting by label.
 	/// </summary>
-	public static Comparison<VFO> Choose(string column)
+	public static Comparison<Types.VFO> Choose(string column)
 	{
 		if (!(column == "Label"))
 		{
@@ -370,14 +370,14 @@ public class VFOFlat : INotifyPropertyChanged
 				{
 					if (!(column == "Status"))
 					{
-						return VFO.CompareLabel;
+						return Types.VFO.CompareLabel;
 					}
-					return VFO.CompareStatus;
+					return Types.VFO.CompareStatus;
 				}
-				return VFO.CompareCurrent;
+				return Types.VFO.CompareCurrent;
 			}
-			return VFO.CompareRole;
+			return Types.VFO.CompareRole;
 		}
-		return VFO.CompareLabel;
+		return Types.VFO.CompareLabel;
 	}
 }

@@ -23,19 +23,19 @@ namespace Format
             /// never be edited.
             /// </summary>
             public static Presets Instance { get; } = new Presets();
-            public System system;
-            public Site standard;
-            public Site splinter;
-            public Site rebanded;
-            public Site australia;
-            public Site redDeer;
-            public Site nineThirtyFive;
+            public Types.System system;
+            public Types.Site standard;
+            public Types.Site splinter;
+            public Types.Site rebanded;
+            public Types.Site australia;
+            public Types.Site redDeer;
+            public Types.Site nineThirtyFive;
             public Presets()
             {
                 // Set the protocol after the system and sites exist; all preset sites share this
                 // one System.
-                system = new System(null, 1);
-                standard = new Site(system);
+                system = new Types.System(null, 1);
+                standard = new Types.Site(system);
                 // With base 851012500 and spacing 25000, LCN 2 would give 851062500 if Eval is
                 // base plus offset times spacing.
                 standard.band(0, 719, 851012500L, 25000, 1, "[STD]");
@@ -46,14 +46,14 @@ namespace Format
                 standard.band(958, 958, 868975000L, 25000, 1, "[S]");
                 standard.band(961, 1022, 867425000L, 25000, 1, "[C-]");
                 system.Protocol = Protocols.Motorola;
-                splinter = new Site(system);
+                splinter = new Types.Site(system);
                 splinter.band(0, 599, 851000000L, 25000, 1, "[STD]");
                 splinter.band(600, 719, 866012500L, 25000, 1, "[S-]");
                 splinter.band(720, 759, 866000000L, 25000, 1, "[STD]");
                 splinter.band(815, 831, 867000000L, 25000, 1, "[S-]");
                 splinter.band(958, 958, 868975000L, 25000, 1, "[S]");
                 splinter.band(961, 1022, 867425000L, 25000, 1, "[S]");
-                rebanded = new Site(system);
+                rebanded = new Types.Site(system);
                 rebanded.band(0, 439, 851012500L, 25000, 1, "[STD]");
                 rebanded.band(440, 559, 851025000L, 25000, 1, "[R]");
                 rebanded.band(560, 719, 865012500L, 25000, 1, "[R]");
@@ -61,11 +61,11 @@ namespace Format
                 rebanded.band(815, 831, 867000000L, 25000, 1, "[R^]");
                 rebanded.band(958, 958, 868975000L, 25000, 1, "[R]");
                 rebanded.band(961, 1022, 867425000L, 25000, 1, "[R-]");
-                australia = new Site(system);
+                australia = new Types.Site(system);
                 australia.band(0, 759, 851012500L, 25000, 1, "[S]");
-                redDeer = new Site(system);
+                redDeer = new Types.Site(system);
                 redDeer.band(0, 759, 851000000L, 25000, 1, "[STD]");
-                nineThirtyFive = new Site(system);
+                nineThirtyFive = new Types.Site(system);
                 // Spacing here is 12500, half that of the other presets.
                 nineThirtyFive.band(0, 759, 935012500L, 12500, 1, "[STD]");
             }
@@ -79,9 +79,9 @@ namespace Format
         private static int red = 16711680;
         private static int green = 65280;
         private static int yellow = 16776960;
-        private Channel bind;
+        private Types.Channel bind;
         [Browsable(false)]
-        public Channel Bind
+        public Types.Channel Bind
         {
             get { return bind; }
             set { bind = value; }
@@ -237,21 +237,21 @@ namespace Format
             }
         }
 
-        public Wizard(Channel ch)
+        public Wizard(Types.Channel ch)
         {
             Bind = ch;
             // The channel keeps these handlers after the row is dropped, so a row that is never
             // released keeps forwarding events.
-            Bind.Changed += new Action<Channel, string>(this.Bind_Changed);
-            Bind.Removed += new Action<Channel, string>(this.Bind_Removed);
+            Bind.Changed += new Action<Types.Channel, string>(this.Bind_Changed);
+            Bind.Removed += new Action<Types.Channel, string>(this.Bind_Removed);
             // The format follows the channel's system protocol and store when the row is made; a
             // later protocol change is not picked up.
             Format = Factory.Format(ch.Site.System.Protocol, ch.Site.System.Store);
         }
 
-        private void Bind_Changed(Channel ch, string m) => Changed?.Invoke(this, m);
+        private void Bind_Changed(Types.Channel ch, string m) => Changed?.Invoke(this, m);
 
-        private void Bind_Removed(Channel ch, string m) => Removed?.Invoke(this, m);
+        private void Bind_Removed(Types.Channel ch, string m) => Removed?.Invoke(this, m);
 
         /// <summary>
         /// Always returns true; fore and back start as the theme colours and only fore is changed.
@@ -264,7 +264,7 @@ namespace Format
             // A channel with no frequency, zero or below, keeps the theme colours in every column.
             if (hz > 0)
             {
-                Site site = null;
+                Types.Site site = null;
                 switch (column)
                 {
                     case "Mhz":
@@ -312,15 +312,15 @@ namespace Format
         }
 
         #region Sorting
-        private static int CompareChannel(Wizard a, Wizard b) => Channel.Compare(a.Bind, b.Bind);
+        private static int CompareChannel(Wizard a, Wizard b) => Types.Channel.Compare(a.Bind, b.Bind);
 
-        private static int CompareHertz(Wizard a, Wizard b) => Channel.CompareHertz(a.Bind, b.Bind);
+        private static int CompareHertz(Wizard a, Wizard b) => Types.Channel.CompareHertz(a.Bind, b.Bind);
 
         /// <summary>
         /// The return of Eval is ignored, so the sort relies on whatever Eval leaves in the out
         /// value for an LCN with no band; ties fall back to channel order.
         /// </summary>
-        private static int CompareSite(Wizard a, Wizard b, Site site)
+        private static int CompareSite(Wizard a, Wizard b, Types.Site site)
         {
             site.Eval(a.Bind.LCN, out var ahz);
             site.Eval(b.Bind.LCN, out var bhz);
@@ -364,11 +364,11 @@ namespace Format
         /// Replaces every band of the site with copies of the preset's bands, then recalculates
         /// unconfirmed channels.
         /// </summary>
-        private static void Apply(Site site, Site preset)
+        private static void Apply(Types.Site site, Types.Site preset)
         {
             // A copy of the list is taken because removing a band may change site.Bandplans during
             // the loop.
-            var bands = new List<Band>(site.Bandplans);
+            var bands = new List<Types.Band>(site.Bandplans);
             foreach (var b0 in bands)
                 b0.Remove("Site wizard apply.");
             foreach (var band in preset.Bandplans)
@@ -387,16 +387,16 @@ namespace Format
             }
         }
 
-        public static void ApplyStandard(Site site) => Apply(site, Presets.Instance.standard);
+        public static void ApplyStandard(Types.Site site) => Apply(site, Presets.Instance.standard);
 
-        public static void ApplySplinter(Site site) => Apply(site, Presets.Instance.splinter);
+        public static void ApplySplinter(Types.Site site) => Apply(site, Presets.Instance.splinter);
 
-        public static void ApplyRebanded(Site site) => Apply(site, Presets.Instance.rebanded);
+        public static void ApplyRebanded(Types.Site site) => Apply(site, Presets.Instance.rebanded);
 
-        public static void ApplyAustralia(Site site) => Apply(site, Presets.Instance.australia);
+        public static void ApplyAustralia(Types.Site site) => Apply(site, Presets.Instance.australia);
 
-        public static void ApplyRedDeer(Site site) => Apply(site, Presets.Instance.redDeer);
+        public static void ApplyRedDeer(Types.Site site) => Apply(site, Presets.Instance.redDeer);
 
-        public static void Apply935(Site site) => Apply(site, Presets.Instance.nineThirtyFive);
+        public static void Apply935(Types.Site site) => Apply(site, Presets.Instance.nineThirtyFive);
     }
 }

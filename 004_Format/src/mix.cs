@@ -133,7 +133,7 @@ namespace Format
 		[Category("Info")]
 		[DisplayName("Color")]
 		[Description("RGB Color Value")]
-		public System.Drawing.Color Color
+		public global::System.Drawing.Color Color
 		{
 			get
 			{
