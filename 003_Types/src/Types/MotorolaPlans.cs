@@ -11,6 +11,10 @@ namespace Types
 		/// Pinned at 127; plans added before it number on from 5, and the byte base caps values at
 		/// 255.
 		/// </summary>
+		[global::System.ComponentModel.Description("All Zones/Plans")] all,
+		[global::System.ComponentModel.Description("Plan A")] a,
+		[global::System.ComponentModel.Description("Plan B")] b,
+		[global::System.ComponentModel.Description("Plans A and B")] ab,
 		[global::System.ComponentModel.Description("None")] None = 127,
 	}
 }

@@ -8,6 +8,11 @@ namespace Types
 {
 	public class Past
 	{
+		/// <summary>
+		/// Suffix of the history data files, as Primary opens them.
+		/// </summary>
+		public const string Content = "{8F1A4C71-85B4-407C-ADF6-50F9239AA664}";
+
 		public DirectoryInfo Folder { get => folder; set => folder = value; }
 
 		public bool Logging { get => logging; set => logging = value; }

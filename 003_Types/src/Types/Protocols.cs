@@ -17,6 +17,10 @@ namespace Types
 		LTR,
 		Motorola,
 		MPT1327,
-		Passport
+		Passport,
+		NOAA,
+		TPS,
+		DMR,
+		OmniLink
 	};
 }

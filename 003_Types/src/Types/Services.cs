@@ -19,6 +19,11 @@ namespace Types
 		P25X2,
 		ProVoice,
 		VSELP,
-		Data
+		Data,
+		Talk,
+		RTMSStatus,
+		Private,
+		General,
+		Global
 	};
 }

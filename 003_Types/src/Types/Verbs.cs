@@ -85,6 +85,19 @@ namespace Types
 		NegativeReply,
 		Provides,
 		Restores,
-		Uses
+		Uses,
+		Vote,
+		Aloha,
+		Clear,
+		Data,
+		Blocked,
+		Invalid,
+		Standby,
+		Cleared,
+		RECEIVE,
+		DATA_IN,
+		DATA_OUT,
+		SEND,
+		SEND_NO_ACK
 	};
 }
