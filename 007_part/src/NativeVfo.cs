@@ -312,6 +312,19 @@ internal class NativeVfo : Types.VFO
 		: base(radio)
 	{
 		native = block;
+		// The base constructor ran these setters before the block existed, so their values reach
+		// the block only now.
+		Role = GetRole();
+		Motorola = GetMotorola();
+		APCOP25 = GetAPCOP25();
+		EDACS48 = GetEDACS48();
+		EDACS96 = GetEDACS96();
+		MPT1327 = GetMPT1327();
+		Mute = GetMute();
+		Deemphasis = GetDeemphasis();
+		AFT = GetAFT();
+		Squelch = GetSquelch();
+		Volume = GetVolume();
 		// MinValue makes pause compare earlier than any real time.
 		pause = System.DateTime.MinValue;
 		// Three sample fields share one empty array, while samples3 and samples4 stay null.
@@ -351,6 +364,18 @@ internal class NativeVfo : Types.VFO
 		}
 		// Nulling the pointer makes a repeated Remove skip the native calls.
 		native = null;
+	}
+
+	/// <summary>
+	/// Called for each VFO when its radio stops: the scope fed from this VFO stops with it.
+	/// </summary>
+	internal void aiv()
+	{
+		Types.AudioSink sink = GetOscilloscope();
+		if (sink != null)
+		{
+			StopSink(sink);
+		}
 	}
 
 	/// <summary>
@@ -487,7 +512,7 @@ internal class NativeVfo : Types.VFO
 		return system.Fleet;
 	}
 
-	internal bool Listen(Types.Channel channel)
+	public override bool Listen(Types.Channel channel)
 	{
 		return base.Listen(channel);
 	}

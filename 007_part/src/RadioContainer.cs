@@ -22,23 +22,23 @@ class RadioContainer : IContainer
 
 	public virtual Store Store { get => _store; set => _store = value; }
 
-	public virtual List<string> Names { get => _names; }
+	public virtual List<string> AudioInputs { get => _names; }
 
-	public virtual List<string> Labels { get => _labels; }
+	public virtual List<string> AudioOutputs { get => _labels; }
 
-	public virtual Action<List<Types.Group.Pair>> GroupHandler { get => _groupHandler; set => _groupHandler = value; }
+	public virtual Action<List<Types.Group.Pair>> Groups { get => _groupHandler; set => _groupHandler = value; }
 
-	public virtual Action<List<Types.User.Pair>> UserHandler { get => _userHandler; set => _userHandler = value; }
+	public virtual Action<List<Types.User.Pair>> Users { get => _userHandler; set => _userHandler = value; }
 	
-	public virtual Action<List<Types.Site.Pair>> SiteHandler { get => _siteHandler; set => _siteHandler = value; }
+	public virtual Action<List<Types.Site.Pair>> Sites { get => _siteHandler; set => _siteHandler = value; }
 
-	public virtual Action<List<Types.Channel.Pair>> ChannelHandler { get => _channelHandler; set => _channelHandler = value; }
+	public virtual Action<List<Types.Channel.Pair>> Channels { get => _channelHandler; set => _channelHandler = value; }
 
 	/// <summary>
 	/// Radios are keyed by logid widened to long. A duplicate id returns false, passes back the
-	/// existing radio through ref and applies no defaults.
+	/// existing radio through out and applies no defaults.
 	/// </summary>
-	public virtual bool Create(RadioTypes type, uint logid, ref Radio radio)
+	public virtual bool Create(RadioTypes type, uint logid, out Radio radio)
 	{
 		long id = logid;
 		if (RadiosOf(Store).TryGetValue(id, out radio))
@@ -46,13 +46,13 @@ class RadioContainer : IContainer
 			return false;
 		}
 
-		// The radio is registered before its defaults are set. Both the stored entry and the ref
+		// The radio is registered before its defaults are set. Both the stored entry and the out
 		// radio are the same object, so both get the defaults.
 		var receiver = new RadioReceiver(this, (int)logid, type);
 		radio = receiver;
 		RadiosOf(Store).Add(id, receiver);
 
-		if (type == RadioTypes.rtlsdr)
+		if (type == RadioTypes.RTL2832U)
 		{
 			SampleRatesOf(radio).Add(960000);
 			SampleRatesOf(radio).Add(1200000);
@@ -64,7 +64,7 @@ class RadioContainer : IContainer
 			SetMixer(radio, 8);
 			SetAgc(radio, false);
 		}
-		else if (type == RadioTypes.airspy)
+		else if (type == RadioTypes.AirSpy)
 		{
 			SampleRatesOf(radio).Add(2500000);
 			SampleRatesOf(radio).Add(3000000);
@@ -74,7 +74,7 @@ class RadioContainer : IContainer
 			SetVga(radio, 8);
 			SetMixer(radio, 8);
 		}
-		else if (type == RadioTypes.hackrf)
+		else if (type == RadioTypes.HackRF)
 		{
 			SampleRatesOf(radio).Add(2400000);
 			SampleRatesOf(radio).Add(8000000);
@@ -124,6 +124,25 @@ class RadioContainer : IContainer
 	public virtual Task SaveFolder(Store store)
 	{
 		return WriteFolder(store);
+	}
+
+	/// <summary>
+	/// Asks the native half for the attached devices and creates a radio, with its type's defaults,
+	/// for each device whose log id has none yet. Each device's port and model go to its radio.
+	/// </summary>
+	public virtual void Refresh()
+	{
+		foreach (Module1.Device device in Module1.Devices())
+		{
+			Radio radio;
+			bool created = Create(device.Type, device.LogID, out radio);
+			radio.Port = device.Port;
+			radio.Model = device.Port.description;
+			if (created)
+			{
+				Store.RadioAdded?.Invoke(radio, "Refresh");
+			}
+		}
 	}
 
 	internal static Dictionary<long, Radio> RadiosOf(Store store)

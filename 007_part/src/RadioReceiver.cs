@@ -7,7 +7,6 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Runtime;
 using System.Linq;
-using Forms;
 using Types;
 
 /// <summary>
@@ -21,6 +20,16 @@ internal class RadioReceiver : Types.Radio, IDisposable
     private unsafe NativeBlock2832* nativeBlock;
 
     #endregion Private Fields
+
+    #region Constructors
+
+    public unsafe RadioReceiver(RadioContainer container, int logid, RadioTypes type)
+        : base(container, type, (uint)logid)
+    {
+        nativeBlock = (NativeBlock2832*)Module1.Allocate(2832);
+    }
+
+    #endregion Constructors
 
     #region Private Methods
 
@@ -213,7 +222,7 @@ internal class RadioReceiver : Types.Radio, IDisposable
 
     #region Public Methods
 
-    public override unsafe void Deactivate()
+    public override unsafe void Stop()
     {
         if (IsActive(this))
         {
@@ -249,7 +258,7 @@ internal class RadioReceiver : Types.Radio, IDisposable
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    public override bool TryTune(byte count)
+    public override bool setVFOs(byte count)
     {
         Types.VFO vfo = null;
 
@@ -272,13 +281,24 @@ internal class RadioReceiver : Types.Radio, IDisposable
             // The VFO is reset on each pass. A false result stops growth early, so the method can
             // return false with fewer VFOs than requested.
             vfo = null;
-            if (!__nfb063304eab4156efbbec1c7(ref vfo))
+            if (!CreateVFO(out vfo))
             {
                 break;
             }
         }
         // The result reports whether the requested count was actually reached.
         return count == GetVfos(this).Count;
+    }
+
+    /// <summary>
+    /// Each VFO gets its own native VFO object, which it frees on Remove.
+    /// </summary>
+    public override unsafe bool CreateVFO(out Types.VFO vfo)
+    {
+        vfo = new NativeVfo(this, (NativeBlock2192*)Module1.Allocate(2192));
+        GetVfos(this).Add(vfo);
+        fireAdded(vfo, "Create");
+        return true;
     }
 
     #endregion Public Methods
@@ -301,7 +321,7 @@ internal class RadioReceiver : Types.Radio, IDisposable
 
     #region Public Methods
 
-    public sealed override void Dispose()
+    public void Dispose()
     {
         DisposeCore(true);
         // The finalizer is suppressed only after DisposeCore has run.
