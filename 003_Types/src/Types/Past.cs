@@ -1280,7 +1280,7 @@ namespace Types
 			{
 				user.View.Remove(false);
 			}
-			system.Primary.Remove(false);
+			GetPrimary(system).Remove(false);
 			// The system's Delegate is added after its zones. A zone whose directory does not
 			// exist is skipped, including its site and channel views.
 			foreach (System zone in new List<System>(system.Zones) { system.Delegate })
