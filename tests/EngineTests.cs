@@ -6,9 +6,17 @@ using Types;
 using Xunit;
 
 /// <summary>
+/// Runs alone: leaving a placebo site removes its archive, and with the hidden-string stand-in
+/// every store's archive paths are the same relative names, so other tests' archives would go too.
+/// </summary>
+[CollectionDefinition("Engine", DisableParallelization = true)]
+public class EngineCollection { }
+
+/// <summary>
 /// 007_part: the radio container, its radios and VFOs over the native half's stand-in, joined
 /// to a Store as the program joins them.
 /// </summary>
+[Collection("Engine")]
 public class EngineTests : IDisposable
 {
 	readonly string work = Path.Combine(Path.GetTempPath(), "engine-" + Guid.NewGuid().ToString("N"));
