@@ -6,38 +6,39 @@ using Types;
 using Xunit;
 
 /// <summary>
-/// Runs alone: leaving a placebo site removes its archive, and with the hidden-string stand-in
-/// every store's archive paths are the same relative names, so other tests' archives would go too.
-/// </summary>
-[CollectionDefinition("Engine", DisableParallelization = true)]
-public class EngineCollection { }
-
-/// <summary>
 /// 007_part: the radio container, its radios and VFOs over the native half's stand-in, joined
 /// to a Store as the program joins them.
 /// </summary>
-[Collection("Engine")]
 public class EngineTests : IDisposable
 {
 	readonly string work = Path.Combine(Path.GetTempPath(), "engine-" + Guid.NewGuid().ToString("N"));
 	readonly Store store;
 	readonly RadioContainer container;
-	readonly Journaling journal = new Journaling();
+	readonly string previous = Environment.CurrentDirectory;
 
+	/// <summary>
+	/// The configuration is named relative to the working folder, so each test has its own.
+	/// </summary>
 	public EngineTests()
 	{
 		Directory.CreateDirectory(work);
-		store = new Store(Origins.Local);
-		store.Work = work;
-		container = new RadioContainer();
-		container.Store = store;
-		store.Container = container;
-		container.Factory = journal;
-		journal.Container = container;
+		Environment.CurrentDirectory = work;
+		store = Joined(out container);
+	}
+
+	Store Joined(out RadioContainer radios)
+	{
+		var joined = new Store(Origins.Local);
+		radios = new RadioContainer();
+		radios.Store = joined;
+		joined.Container = radios;
+		radios.Factory = new Tests.Host();
+		return joined;
 	}
 
 	public void Dispose()
 	{
+		Environment.CurrentDirectory = previous;
 		try { Directory.Delete(work, true); } catch (IOException) { }
 	}
 
@@ -144,6 +145,31 @@ public class EngineTests : IDisposable
 	}
 
 	[Fact]
+	public void The_saved_configuration_recreates_the_radios_and_their_vfos()
+	{
+		container.Refresh();
+		Radio radio = store.Radios.Values.Single(r => r.Type == RadioTypes.AirSpy);
+		radio.Rate = 6000000;
+		radio.setVFOs(2);
+		radio.VFOs[0].Role = Roles.Signal;
+		Assert.True(container.SaveConfig(store));
+
+		RadioContainer again;
+		Store loaded = Joined(out again);
+		Assert.True(again.LoadConfig(loaded));
+		Radio copy = loaded.Radios[radio.LogID];
+		Assert.IsType<RadioReceiver>(copy);
+		Assert.Equal(RadioTypes.AirSpy, copy.Type);
+		Assert.Equal(6000000, copy.Rate);
+		Assert.Equal(2, copy.VFOs.Count);
+		Assert.Equal((sbyte)Roles.Signal, Held(copy.VFOs[0], "Role"));
+
+		again.Refresh();
+		Assert.Equal(3, loaded.Radios.Count);
+		Assert.Same(copy, loaded.Radios[radio.LogID]);
+	}
+
+	[Fact]
 	public void A_decoded_message_on_a_started_radio_updates_the_store()
 	{
 		container.Refresh();
@@ -159,48 +185,6 @@ public class EngineTests : IDisposable
 
 		vfo.Dispatch(new History(DateTime.Now, Verbs.System, 0, 0, 0x123, 0, Services.Analog));
 		Assert.True(store.Systems[Protocols.APCOP25].ContainsKey(0x123));
-	}
-
-	/// <summary>
-	/// The program's factory is a window; this one only keeps the journal.
-	/// </summary>
-	class Journaling : IFactory
-	{
-		public readonly List<string> Lines = new List<string>();
-		public IContainer Container { get; set; }
-		public Theme Theme { get; set; }
-		public void Activate(Types.System system, string tab) { }
-		public void Activate(List<Types.System> systems, string tab) { }
-		public void Activate(Site site, string tab) { }
-		public void Activate(List<Site> sites, string tab) { }
-		public void Activate(Group group, string tab) { }
-		public void Activate(List<Group> groups, string tab) { }
-		public void Activate(User user, string tab) { }
-		public void Activate(List<User> users, string tab) { }
-		public void Activate(Address address, string tab) { }
-		public void Activate(Channel channel, string tab) { }
-		public void Activate(List<Channel> channels, string tab) { }
-		public void Activate(Radio radio) { }
-		public void Activate(VFO vfo) { }
-		public void Close(Site site, string reason) { }
-		public void Close(Types.System system) { }
-		public void Close() { }
-		public void PreConsolidate(Types.System source) { }
-		public void PreDelegate(Types.System source) { }
-		public void Issue(object source, Annunciators ring) { }
-		public void Blink() { }
-		public bool Target(Channel channel, out Address target) { target = null; return false; }
-		public void Trace(string comment) { Lines.Add(comment); }
-		public void Journal(string comment) { Lines.Add(comment); }
-		public void Journal(object owner, string comment) { Lines.Add(comment); }
-		public void Journal(Radio radio, string comment) { Lines.Add(comment); }
-		public void Journal(VFO vfo, string comment) { Lines.Add(comment); }
-		public void Journal(Group group, string comment) { Lines.Add(comment); }
-		public void Journal(User user, string comment) { Lines.Add(comment); }
-		public void Journal(Channel channel, string comment) { Lines.Add(comment); }
-		public void Journal(Site site, string comment) { Lines.Add(comment); }
-		public void Journal(Types.System system, string comment) { Lines.Add(comment); }
-		public void Journal(string comment, Exception ex) { Lines.Add(comment); }
 	}
 
 	class Scope : AudioSink
