@@ -152,6 +152,7 @@ public class EngineTests : IDisposable
 		radio.Rate = 6000000;
 		radio.setVFOs(2);
 		radio.VFOs[0].Role = Roles.Signal;
+		radio.VFOs[0].Mute = true;
 		Assert.True(container.SaveConfig(store));
 
 		RadioContainer again;
@@ -163,6 +164,7 @@ public class EngineTests : IDisposable
 		Assert.Equal(6000000, copy.Rate);
 		Assert.Equal(2, copy.VFOs.Count);
 		Assert.Equal((sbyte)Roles.Signal, Held(copy.VFOs[0], "Role"));
+		Assert.True(copy.VFOs[0].Mute);
 
 		again.Refresh();
 		Assert.Equal(3, loaded.Radios.Count);

@@ -43,10 +43,19 @@ namespace Persist
 			return false;
 		}
 
+		/// <summary>
+		/// Also reads a flag the writer wrote as T or F, as 1 or 0: the VFO settings are read as
+		/// bytes.
+		/// </summary>
 		public bool TryReadAttribute(string name, out byte value)
 		{
 			value = 0;
 			string text = GetAttribute(name);
+			if (text == "T" || text == "F")
+			{
+				value = (byte)(text == "T" ? 1 : 0);
+				return true;
+			}
 			return text != null && byte.TryParse(text, NumberStyles.Integer, CultureInfo.CurrentCulture, out value);
 		}
 
