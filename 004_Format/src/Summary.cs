@@ -86,7 +86,7 @@ namespace Format
         {
             get
             {
-                return Bind.Current == null ? string.Empty : Label.Hertz(Bind.Current.Hertz);
+                return Label.Hertz(Bind.Current.Hertz);
             }
         }
 
@@ -230,7 +230,7 @@ namespace Format
                     return "Parked";
                 }
 
-                if (Bind.Current == null || Bind.Current.Rank == 0)
+                if (Bind.Current.Rank == 0)
                 {
                     return "N/A";
                 }
