@@ -41,7 +41,6 @@ namespace Table
     }
     void Delete (Format.Archive data, string depth)
     {
-      data.PropertyChanged -= Update;
       RemoveAt (IndexOf (data));
     }
     public void Close ()
@@ -79,8 +78,8 @@ namespace Table
   }
   public class Band : BoundList<Format.Band>
   {
-    Site site;
-    public Band (Site ui)
+    Types.Site site;
+    public Band (Types.Site ui)
       : base (new List<Format.Band> ())
     {
       site = ui;

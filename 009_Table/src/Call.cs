@@ -12,9 +12,9 @@ namespace Table {
 	public class Call : DevAge.ComponentModel.BoundList<Format.Call> {
 		private Types.Site site;
 
-		public Call(Types.Site site) : base(new System.Collections.Generic.List<Format.Call>()) {
+		public Call(Types.Site site) : base(new global::System.Collections.Generic.List<Format.Call>()) {
 			this.site = site;
-			site.ChannelAdded += new System.Action<Types.Channel, string>(ChannelAdded);
+			site.ChannelAdded += new global::System.Action<Types.Channel, string>(ChannelAdded);
 			foreach (Types.Channel channel in site.Channels.Values) ChannelAdded(channel, "Create");
 
 			this.AllowNew = false;
@@ -36,7 +36,7 @@ namespace Table {
 			call.PropertyChanged += CallChanged;
 		}
 
-		private void CallChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e) {
+		private void CallChanged(object sender, global::System.ComponentModel.PropertyChangedEventArgs e) {
 			this.RowChanged(sender as Format.Call);
 		}
 
@@ -65,14 +65,14 @@ namespace Table {
 		/// Compares by each sort column in turn; the first column that differs decides, and unknown
 		/// columns count as equal.
 		/// </summary>
-		public override void ApplySort(System.ComponentModel.ListSortDescriptionCollection sorts) {
-			(this.mList as System.Collections.Generic.List<Format.Call>).Sort(delegate (Format.Call g1, Format.Call g2) {
+		public override void ApplySort(global::System.ComponentModel.ListSortDescriptionCollection sorts) {
+			(this.mList as global::System.Collections.Generic.List<Format.Call>).Sort(delegate (Format.Call g1, Format.Call g2) {
 				int result = 0;
 				//start loop
-				foreach (System.ComponentModel.ListSortDescription lsd in sorts) {
-					System.Comparison<Types.Channel> choice = Format.Call.Choose(lsd.PropertyDescriptor.Name);
+				foreach (global::System.ComponentModel.ListSortDescription lsd in sorts) {
+					global::System.Comparison<Types.Channel> choice = Format.Call.Choose(lsd.PropertyDescriptor.Name);
 
-					if (choice != null && lsd.SortDirection == System.ComponentModel.ListSortDirection.Descending) result = choice(g2.Bind, g1.Bind);
+					if (choice != null && lsd.SortDirection == global::System.ComponentModel.ListSortDirection.Descending) result = choice(g2.Bind, g1.Bind);
 					else if (choice != null) result = choice(g1.Bind, g2.Bind);
 
 					if (result != 0) {
@@ -84,7 +84,7 @@ namespace Table {
 				return result;
 			});
 			// A Reset makes the grid redraw every row after the in-place reorder.
-			OnListChanged(new System.ComponentModel.ListChangedEventArgs(System.ComponentModel.ListChangedType.Reset, -1));
+			OnListChanged(new global::System.ComponentModel.ListChangedEventArgs(global::System.ComponentModel.ListChangedType.Reset, -1));
 		}
 	}
 }

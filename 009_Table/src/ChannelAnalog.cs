@@ -11,9 +11,9 @@ namespace Table {
 		private Types.Site site;
 		private Types.System system;
 
-		public ChannelAnalog(Types.Site site) : base(new System.Collections.Generic.List<Format.ChannelAnalog>()) {
+		public ChannelAnalog(Types.Site site) : base(new global::System.Collections.Generic.List<Format.ChannelAnalog>()) {
 			this.site = site;
-			site.ChannelAdded += new System.Action<Types.Channel, string>(ChannelAdded);
+			site.ChannelAdded += new global::System.Action<Types.Channel, string>(ChannelAdded);
 			// Initial rows are added silently, before any grid is bound, so no RowAdded is raised
 			// here.
 			foreach (var channel in site.Channels.Values) {
@@ -29,9 +29,9 @@ namespace Table {
 			base.ApplySort(site.uiChannels.Sort, site.uiChannels.Ascending);
 		}
 
-		public ChannelAnalog(Types.System system) : base(new System.Collections.Generic.List<Format.ChannelAnalog>()) {
+		public ChannelAnalog(Types.System system) : base(new global::System.Collections.Generic.List<Format.ChannelAnalog>()) {
 			this.system = system;
-			system.ChannelAdded += new System.Action<Types.Channel, string>(ChannelAdded);
+			system.ChannelAdded += new global::System.Action<Types.Channel, string>(ChannelAdded);
 			foreach (var channel in system.Channels.Values) {
 				Format.ChannelAnalog format = new Format.ChannelAnalog(channel, false, false) as Format.ChannelAnalog;
 				format.Removed += ChannelRemoved;
@@ -59,7 +59,7 @@ namespace Table {
 			format.PropertyChanged += ChannelChanged;
 		}
 
-		private void ChannelChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e) {
+		private void ChannelChanged(object sender, global::System.ComponentModel.PropertyChangedEventArgs e) {
 			this.RowChanged(sender as Format.ChannelAnalog);
 		}
 
@@ -88,16 +88,16 @@ namespace Table {
 
 
 
-		public override void ApplySort(System.ComponentModel.ListSortDescriptionCollection sorts) {
-			(this.mList as System.Collections.Generic.List<Format.ChannelAnalog>).Sort(delegate (Format.ChannelAnalog c1, Format.ChannelAnalog c2) {
+		public override void ApplySort(global::System.ComponentModel.ListSortDescriptionCollection sorts) {
+			(this.mList as global::System.Collections.Generic.List<Format.ChannelAnalog>).Sort(delegate (Format.ChannelAnalog c1, Format.ChannelAnalog c2) {
 				int result = 0;
 				//start loop
-				foreach (System.ComponentModel.ListSortDescription lsd in sorts) {
+				foreach (global::System.ComponentModel.ListSortDescription lsd in sorts) {
 					// Columns are compared in sort order and the first difference wins; a column
 					// Choose does not map leaves the result at zero.
-					System.Comparison<Types.Channel> choice = Format.Channel.Choose(lsd.PropertyDescriptor.Name);
+					global::System.Comparison<Types.Channel> choice = Format.Channel.Choose(lsd.PropertyDescriptor.Name);
 
-					if (choice != null && lsd.SortDirection == System.ComponentModel.ListSortDirection.Descending) result = choice(c2.Bind, c1.Bind);
+					if (choice != null && lsd.SortDirection == global::System.ComponentModel.ListSortDirection.Descending) result = choice(c2.Bind, c1.Bind);
 					else if (choice != null) result = choice(c1.Bind, c2.Bind);
 
 					if (result != 0) {
@@ -109,7 +109,7 @@ namespace Table {
 				return result;
 			});
 			// The grid is reset because Sort reorders rows without per-row notices.
-			OnListChanged(new System.ComponentModel.ListChangedEventArgs(System.ComponentModel.ListChangedType.Reset, -1));
+			OnListChanged(new global::System.ComponentModel.ListChangedEventArgs(global::System.ComponentModel.ListChangedType.Reset, -1));
 		}
 	}
 }

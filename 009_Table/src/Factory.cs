@@ -14,11 +14,10 @@ namespace Table
         {
             switch (bind.Protocol)
             {
-                case Types.Protocols.Analog: return new GroupAnalog(bind);
-                case Types.Protocols.Mixed: return new GroupMixed(bind);
-                // Hybrid systems share the mixed layout.
-                case Types.Protocols.Hybrid: return new GroupMixed(bind);
-                case Types.Protocols.Project25: return new GroupP25(bind);
+                case Types.Protocols.EDACS96: return new GroupMixed(bind);
+                // Motorola systems share the mixed layout.
+                case Types.Protocols.Motorola: return new GroupMixed(bind);
+                case Types.Protocols.APCOP25: return new GroupP25(bind);
             }
             // An unlisted protocol falls back to the analog layout.
             return new GroupAnalog(bind);
@@ -28,10 +27,9 @@ namespace Table
         {
             switch (bind.Protocol)
             {
-                case Types.Protocols.Analog: return new ChannelAnalog(bind);
-                case Types.Protocols.Mixed: return new ChannelMixed(bind);
-                case Types.Protocols.Hybrid: return new ChannelMixed(bind);
-                case Types.Protocols.Project25: return new ChannelP25(bind);
+                case Types.Protocols.EDACS96: return new ChannelMixed(bind);
+                case Types.Protocols.Motorola: return new ChannelMixed(bind);
+                case Types.Protocols.APCOP25: return new ChannelP25(bind);
             }
             return new ChannelAnalog(bind);
         }
@@ -43,10 +41,9 @@ namespace Table
         {
             switch (bind.System.Protocol)
             {
-                case Types.Protocols.Analog: return new ChannelAnalog(bind);
-                case Types.Protocols.Mixed: return new ChannelMixed(bind);
-                case Types.Protocols.Hybrid: return new ChannelMixed(bind);
-                case Types.Protocols.Project25: return new ChannelP25(bind);
+                case Types.Protocols.EDACS96: return new ChannelMixed(bind);
+                case Types.Protocols.Motorola: return new ChannelMixed(bind);
+                case Types.Protocols.APCOP25: return new ChannelP25(bind);
             }
             return new ChannelAnalog(bind);
         }

@@ -1,6 +1,6 @@
 namespace Table
 {
-    using System;
+    using global::System;
 
     /// <summary>
     /// Grid-bindable list of the P25 wrappers for one system's groups; rows follow the system's
@@ -14,7 +14,7 @@ namespace Table
         /// Subscribes to GroupAdded before wrapping the existing groups, then applies the system's
         /// saved sort so the first view matches it.
         /// </summary>
-        public GroupP25(Types.System Bind) : base(new System.Collections.Generic.List<Format.GroupP25>())
+        public GroupP25(Types.System Bind) : base(new global::System.Collections.Generic.List<Format.GroupP25>())
         {
             {
                 this.Bind = Bind;
@@ -49,7 +49,7 @@ namespace Table
             this.RowAdded(iRow);
         }
 
-        void Changed(object _, System.ComponentModel.PropertyChangedEventArgs __)
+        void Changed(object _, global::System.ComponentModel.PropertyChangedEventArgs __)
         {
             this.RowChanged(_ as Format.GroupP25);
         }
@@ -76,14 +76,14 @@ namespace Table
             this.mList.Clear();
         }
 
-        public override void ApplySort(System.ComponentModel.ListSortDescriptionCollection sorts)
+        public override void ApplySort(global::System.ComponentModel.ListSortDescriptionCollection sorts)
         {
-            (this.mList as System.Collections.Generic.List<Format.GroupP25>).Sort((p, n) =>
+            (this.mList as global::System.Collections.Generic.List<Format.GroupP25>).Sort((p, n) =>
             {
                 int rs = 0;
                 // Sort keys apply in order; a later key only breaks ties left by earlier ones, and
                 // unknown columns are skipped.
-                foreach (System.ComponentModel.ListSortDescription sort in sorts)
+                foreach (global::System.ComponentModel.ListSortDescription sort in sorts)
                 {
                     var compare = Format.Group.Choose(sort.PropertyDescriptor.Name);
 
@@ -93,7 +93,7 @@ namespace Table
                     }
 
                     // Descending swaps the operands instead of negating the result.
-                    rs = sort.SortDirection == System.ComponentModel.ListSortDirection.Ascending
+                    rs = sort.SortDirection == global::System.ComponentModel.ListSortDirection.Ascending
                         ? compare(p.Bind, n.Bind)
                         : compare(n.Bind, p.Bind);
                     if (rs != 0)
@@ -106,7 +106,7 @@ namespace Table
             });
 
             // A Reset tells bound grids to redraw every row after the in-place sort.
-            OnListChanged(new System.ComponentModel.ListChangedEventArgs(System.ComponentModel.ListChangedType.Reset, -1));
+            OnListChanged(new global::System.ComponentModel.ListChangedEventArgs(global::System.ComponentModel.ListChangedType.Reset, -1));
         }
     }
 }

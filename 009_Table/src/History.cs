@@ -163,7 +163,7 @@ namespace Table
 
       public int Count => (int)view.Count(span);
 
-      public object EditedObject => throw new NotSupportedException();
+      public object EditedObject => editedRecord;
 
       #pragma warning disable 67
       public event ItemDeletedEventHandler ItemDeleted;
@@ -317,6 +317,10 @@ namespace Table
             foreach (var pair in records)
                if (ReferenceEquals(candidate, pair.Value))
                   return (int)pair.Key;
+
+            foreach (var pair in added)
+               if (ReferenceEquals(candidate, pair.Value))
+                  return (int)pair.Key;
          }
 
          return -1;
@@ -324,6 +328,8 @@ namespace Table
 
       public void RemoveAt(int row)
       {
+         records.Remove(row);
+         added.Remove(row);
          var eventArgs = new ListChangedEventArgs(ListChangedType.ItemDeleted, row);
          ListChanged?.Invoke(this, eventArgs);
       }

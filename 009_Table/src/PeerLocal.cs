@@ -9,7 +9,7 @@ namespace Table
 		Types.System mSystem;
 
 		public PeerLocal(Types.System aSystem)
-			: base(new System.Collections.Generic.List<Format.PeerLocal>())
+			: base(new global::System.Collections.Generic.List<Format.PeerLocal>())
 		{
 			mSystem = aSystem;
 			// Subscribed before filling, so a peer added during construction still raises a row.
@@ -58,19 +58,19 @@ namespace Table
 			RemoveAt(IndexOf(aFormat));
 		}
 
-		public override void ApplySort(System.ComponentModel.ListSortDescriptionCollection sorts)
+		public override void ApplySort(global::System.ComponentModel.ListSortDescriptionCollection sorts)
 		{
-			(mList as System.Collections.Generic.List<Format.PeerLocal>).Sort((a, b) => 
+			(mList as global::System.Collections.Generic.List<Format.PeerLocal>).Sort((a, b) => 
 				{
 					// Columns are compared in order; the first nonzero result decides and unknown
 					// columns are skipped.
-					foreach (System.ComponentModel.ListSortDescription vSort in sorts)
+					foreach (global::System.ComponentModel.ListSortDescription vSort in sorts)
 					{
-						System.Comparison<Types.Peer> vComparison = Format.Peer.Choose(vSort.PropertyDescriptor.Name);
+						global::System.Comparison<Types.Peer> vComparison = Format.Peer.Choose(vSort.PropertyDescriptor.Name);
 						if (vComparison != null)
 						{
 							int vCompare;
-							if (vSort.SortDirection != System.ComponentModel.ListSortDirection.Ascending)
+							if (vSort.SortDirection != global::System.ComponentModel.ListSortDirection.Ascending)
 								vCompare = vComparison(b.Bind, a.Bind);
 							else
 								vCompare = vComparison(a.Bind, b.Bind);
@@ -83,7 +83,7 @@ namespace Table
 					return 0;
 				}
 			);
-			OnListChanged(new System.ComponentModel.ListChangedEventArgs(System.ComponentModel.ListChangedType.Reset, -1));
+			OnListChanged(new global::System.ComponentModel.ListChangedEventArgs(global::System.ComponentModel.ListChangedType.Reset, -1));
 		}
 
 		public void Close()

@@ -9,7 +9,7 @@ namespace Table
 		Types.Site mSite;
 
 		public PeerP25(Types.Site aSite)
-			: base(new System.Collections.Generic.List<Format.PeerP25>())
+			: base(new global::System.Collections.Generic.List<Format.PeerP25>())
 		{
 			mSite = aSite;
 			aSite.PeerAdded += Add;
@@ -52,20 +52,20 @@ namespace Table
 			RemoveAt(IndexOf(aFormat));
 		}
 
-		public override void ApplySort(System.ComponentModel.ListSortDescriptionCollection sorts)
+		public override void ApplySort(global::System.ComponentModel.ListSortDescriptionCollection sorts)
 		{
-			(mList as System.Collections.Generic.List<Format.PeerP25>).Sort((a, b) => 
+			(mList as global::System.Collections.Generic.List<Format.PeerP25>).Sort((a, b) => 
 				{
-					foreach (System.ComponentModel.ListSortDescription vSort in sorts)
+					foreach (global::System.ComponentModel.ListSortDescription vSort in sorts)
 					{
 						// A null comparison means the column is not sortable and is ignored.
-						System.Comparison<Types.Peer> vComparison = Format.Peer.Choose(vSort.PropertyDescriptor.Name);
+						global::System.Comparison<Types.Peer> vComparison = Format.Peer.Choose(vSort.PropertyDescriptor.Name);
 						if (vComparison != null)
 						{
 							int vCompare;
 							// Descending swaps the arguments rather than negating, so the
 							// comparison is simply reversed.
-							if (vSort.SortDirection != System.ComponentModel.ListSortDirection.Ascending)
+							if (vSort.SortDirection != global::System.ComponentModel.ListSortDirection.Ascending)
 								vCompare = vComparison(b.Bind, a.Bind);
 							else
 								vCompare = vComparison(a.Bind, b.Bind);
@@ -77,7 +77,7 @@ namespace Table
 				}
 			);
 			// Reset makes bound grids redraw every row after the in-place sort.
-			OnListChanged(new System.ComponentModel.ListChangedEventArgs(System.ComponentModel.ListChangedType.Reset, -1));
+			OnListChanged(new global::System.ComponentModel.ListChangedEventArgs(global::System.ComponentModel.ListChangedType.Reset, -1));
 		}
 
 		public void Close()

@@ -106,7 +106,7 @@ namespace Table
             );
 
             // A Reset makes the grid redraw every row after reordering.
-            this.OnListChanged(new System.ComponentModel.ListChangedEventArgs(System.ComponentModel.ListChangedType.Reset, -1));
+            this.OnListChanged(new global::System.ComponentModel.ListChangedEventArgs(global::System.ComponentModel.ListChangedType.Reset, -1));
         }
     }
 }

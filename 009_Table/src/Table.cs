@@ -159,7 +159,7 @@ namespace Table
 
              Template.Removed = (Action<Format.Radio,string>)Delegate.Combine( Template.Removed, new Action<Format.Radio,string>( OnRadioRemoved ) );
 
-             Template.PropertyChanged += new PropertyChangedEventHandler( OnRadioChanged );
+             ( ( INotifyPropertyChanged )Template ).PropertyChanged += new PropertyChangedEventHandler( OnRadioChanged );
 
              mList.Add( Template );
             }
@@ -188,7 +188,7 @@ namespace Table
          {
           Template.Removed = (Action<Format.Radio,string>)Delegate.Remove( Template.Removed, new Action<Format.Radio,string>( OnRadioRemoved ) );
 
-          Template.PropertyChanged -= new PropertyChangedEventHandler( OnRadioChanged );
+          ( ( INotifyPropertyChanged )Template ).PropertyChanged -= new PropertyChangedEventHandler( OnRadioChanged );
 
              {
               base.RemoveAt( IndexOf( Template ) ); // Can return -1
@@ -201,11 +201,14 @@ namespace Table
 
           Template.Removed = (Action<Format.Radio,string>)Delegate.Combine( Template.Removed, new Action<Format.Radio,string>( OnRadioRemoved ) );
 
-          Template.PropertyChanged += new PropertyChangedEventHandler( OnRadioChanged );
+          ( ( INotifyPropertyChanged )Template ).PropertyChanged += new PropertyChangedEventHandler( OnRadioChanged );
 
-          // Unlike OnPeerAdded, this raises no RowAdded, so the row appears in the grid only when
-          // something later triggers a refresh or reset.
+          // As in OnPeerAdded, the new row's index is the count before the Add.
+          int Index = mList.Count;
+
           mList.Add( Template );
+
+          base.RowAdded( Index );
          }
 
        public void Close()

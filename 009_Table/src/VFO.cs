@@ -41,7 +41,7 @@ namespace Table
 
             flat.Removed += Removed;
 
-            flat.PropertyChanged += PropertyChanged;
+            ((INotifyPropertyChanged)flat).PropertyChanged += PropertyChanged;
 
             // Unlike the other lists, the row is announced by item rather than by index.
             this.RowAdded(flat);
@@ -56,7 +56,7 @@ namespace Table
         {
             vfo.Removed -= Removed;
 
-            vfo.PropertyChanged -= PropertyChanged;
+            ((INotifyPropertyChanged)vfo).PropertyChanged -= PropertyChanged;
             this.RemoveAt(this.IndexOf(vfo));
         }
 
@@ -78,7 +78,7 @@ namespace Table
             {
                 // Only the change handler is detached here; removal handlers are left to the item
                 // being dissolved.
-                vfo.PropertyChanged -= PropertyChanged;
+                ((INotifyPropertyChanged)vfo).PropertyChanged -= PropertyChanged;
                 vfo.Dissolve();
             }
             mList.Clear();

@@ -14,7 +14,7 @@ namespace Table
     /// </summary>
     public class Wizard : BoundList<Format.Wizard>
     {
-        public Grid Grid;
+        public UI.Grid Grid;
 
         private Types.Site Bind;
 
@@ -48,9 +48,10 @@ namespace Table
         {
             var wiz = new Format.Wizard(channel);
 
-            // The row is appended without notifying the grid, so it shows only after a later
-            // refresh.
+            // The index taken before adding is the appended row's position.
+            int i = mList.Count;
             mList.Add(wiz);
+            this.RowAdded(i);
 
             wiz.Removed += Removed;
         }

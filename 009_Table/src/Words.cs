@@ -17,13 +17,13 @@ namespace Table
         {
             Bind = bind;
 
+            // Subscribing before the loop means words added during it are not missed.
+            bind.WordAdded += bind_WordAdded;
+
             foreach (var word in bind.Words)
             {
                 bind_WordAdded(word, "");
             }
-
-            // Subscribing after the loop means words added during it would be missed.
-            bind.WordAdded += bind_WordAdded;
 
             this.AllowNew = false;
         }

@@ -80,40 +80,36 @@ namespace Controls
             {
                 verb = history.Bind.Verb;
                 switch (verb) {
-                  case Types.Verbs.JoinG:
-                  case Types.Verbs.LeaveG:
-                  case Types.Verbs.CreateG:
-                  case Types.Verbs.DeleteG:
-                  case Types.Verbs.GrantG:
-                  case Types.Verbs.RevokeG:
-                  case Types.Verbs.DenyG:
-                  case Types.Verbs.InviteG:
-                  case Types.Verbs.BanG:
-                  case Types.Verbs.LinkG:
-                  case Types.Verbs.AllowG:
-                  case Types.Verbs.UnblockG:
-                  case Types.Verbs.TransferG:
-                  case Types.Verbs.MergeG:
+                  case Types.Verbs.GrantGroup:
+                  case Types.Verbs.GrantPatch:
+                  case Types.Verbs.ContinueGroup:
+                  case Types.Verbs.ContinuePatch:
+                  case Types.Verbs.Adds:
+                  case Types.Verbs.Drops:
+                  case Types.Verbs.Joins:
+                  case Types.Verbs.JoinSite:
+                  case Types.Verbs.Regroups:
+                  case Types.Verbs.MessageGroup:
+                  case Types.Verbs.BusyGroup:
+                  case Types.Verbs.DenyGroup:
+                  case Types.Verbs.EmergencyGroup:
                     // An unknown target id does nothing rather than opening an empty view.
                     if (!system.Groups.TryGetValue(history.Bind.Target, out group)) return;
                     Container.Factory.Activate(group, global::Text.Data6);
                     return;
-                  case Types.Verbs.JoinU:
-                  case Types.Verbs.LeaveU:
-                  case Types.Verbs.InviteU:
-                  case Types.Verbs.KickU:
-                  case Types.Verbs.BanU:
-                  case Types.Verbs.PromoteU:
-                  case Types.Verbs.DemoteU:
-                  case Types.Verbs.LinkU:
-                  case Types.Verbs.AllowU:
-                  case Types.Verbs.BlockU:
-                  case Types.Verbs.UnblockU:
-                  case Types.Verbs.FollowU:
-                  case Types.Verbs.UnfollowU:
-                  case Types.Verbs.MessageU:
-                  case Types.Verbs.ClaimU:
-                  case Types.Verbs.TransferU:
+                  case Types.Verbs.GrantUser:
+                  case Types.Verbs.ContinueUser:
+                  case Types.Verbs.MessageUser:
+                  case Types.Verbs.BusyUser:
+                  case Types.Verbs.DenyUser:
+                  case Types.Verbs.Monitor:
+                  case Types.Verbs.Page:
+                  case Types.Verbs.PageAck:
+                  case Types.Verbs.EmergencyAck:
+                  case Types.Verbs.Wipe:
+                  case Types.Verbs.Cancel:
+                  case Types.Verbs.Checking:
+                  case Types.Verbs.Checked:
                     if (!system.Users.TryGetValue(history.Bind.Target, out user)) return;
                     Container.Factory.Activate(user, global::Text.Data46);
                     return;
@@ -124,35 +120,34 @@ namespace Controls
             {
                 verb = history.Bind.Verb;
                 switch (verb) {
-                  case Types.Verbs.JoinG:
-                  case Types.Verbs.JoinU:
-                  case Types.Verbs.GrantG:
-                  case Types.Verbs.RevokeG:
-                  case Types.Verbs.DenyG:
-                  case Types.Verbs.GrantP:
-                  case Types.Verbs.RevokeP:
-                  case Types.Verbs.InviteU:
-                  case Types.Verbs.InviteG:
-                  case Types.Verbs.KickU:
-                  case Types.Verbs.BanU:
-                  case Types.Verbs.BanG:
-                  case Types.Verbs.PromoteU:
-                  case Types.Verbs.DemoteU:
-                  case Types.Verbs.LinkG:
-                  case Types.Verbs.LinkU:
-                  case Types.Verbs.AllowU:
-                  case Types.Verbs.AllowG:
-                  case Types.Verbs.BlockU:
-                  case Types.Verbs.UnblockU:
-                  case Types.Verbs.UnblockG:
-                  case Types.Verbs.ClaimU:
-                  case Types.Verbs.TransferU:
-                  case Types.Verbs.TransferG:
+                  case Types.Verbs.GrantGroup:
+                  case Types.Verbs.GrantPatch:
+                  case Types.Verbs.GrantUser:
+                  case Types.Verbs.Joins:
+                  case Types.Verbs.JoinSite:
+                  case Types.Verbs.Regroups:
+                  case Types.Verbs.MessageGroup:
+                  case Types.Verbs.BusyGroup:
+                  case Types.Verbs.DenyGroup:
+                  case Types.Verbs.EmergencyGroup:
+                  case Types.Verbs.Login:
+                  case Types.Verbs.Logout:
+                  case Types.Verbs.Busy:
+                  case Types.Verbs.Deny:
+                  case Types.Verbs.Emergency:
+                  case Types.Verbs.MessageUser:
+                  case Types.Verbs.BusyUser:
+                  case Types.Verbs.DenyUser:
+                  case Types.Verbs.Monitor:
+                  case Types.Verbs.Page:
+                  case Types.Verbs.PageAck:
+                  case Types.Verbs.EmergencyAck:
+                  case Types.Verbs.Upload:
                     if (!system.Users.TryGetValue(history.Bind.Source, out user)) return;
                     Container.Factory.Activate(user, global::Text.Data12);
                     return;
-                  case Types.Verbs.CreateG:
-                  case Types.Verbs.DeleteG:
+                  case Types.Verbs.Adds:
+                  case Types.Verbs.Drops:
                     if (!system.Groups.TryGetValue(history.Bind.Source, out group)) return;
                     Container.Factory.Activate(group, global::Text.Data19);
                     return;
@@ -445,7 +440,9 @@ namespace Controls
             index = gs.VScrollBar.Maximum;
             gs.VScrollBar.Value = index;
 
-            // Combine adds this painter and keeps any painter already attached.
+            // Combine adds this painter and keeps any painter already attached; the one added by an
+            // earlier bind is removed first, so each cell is painted once.
+            gs.CellPainting = (Action<CellContext>)Delegate.Remove(gs.CellPainting, new Action<CellContext>(hj));
             gs.CellPainting = (Action<CellContext>)Delegate.Combine(gs.CellPainting, new Action<CellContext>(hj));
             foreach (DataGridColumn column in gs.Columns)
             {

@@ -85,7 +85,7 @@ namespace Controls
     private byte index;
 
     private Options options;
-    private Theme theme;
+    private Types.Theme theme;
 
     private object mutex=new object();
     private PointF[] points = new PointF[1], old = new PointF[1];
@@ -103,7 +103,7 @@ namespace Controls
 
     private float top, level;
 
-    private IContainer components;
+    private System.ComponentModel.IContainer components;
 
     public Scope()
     {

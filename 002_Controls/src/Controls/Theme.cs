@@ -146,7 +146,7 @@ public class Theme {
         // A stored split narrower than the width argument is not reused; the panel then falls back
         // to its own width times Info.SplitRatio, e.g. a 400-pixel panel with a ratio of 0.5 gives
         // 200.
-        object arg = (info.Split >= width ? info.Split : proper.Width * Info.SplitRatio);
+        object arg = (info.Split >= width ? info.Split : (int)(proper.Width * Info.SplitRatio));
         mMoveSplit.Invoke(gridview, new Object[] { arg });
       }
     }

@@ -5,6 +5,10 @@ namespace UI
 	/// </summary>
 	public class Info
 	{
+		/// <summary>
+		/// Share of the width the label column takes when no wider split was saved.
+		/// </summary>
+		public const double SplitRatio = 0.5;
 		private int split;
 		/// <summary>
 		/// Never replaced; callers edit this dictionary in place.

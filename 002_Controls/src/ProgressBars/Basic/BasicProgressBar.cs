@@ -361,11 +361,14 @@ namespace ProgressBars.Basic
 
         /// <summary>
         /// Bar fills from the minimum up to the value, while Line draws only a marker at the value.
+        /// Centered fills from the middle toward the value: left or down below it, right or up
+        /// above it.
         /// </summary>
         public enum DrawStyle : int
         {
             Bar,
             Line,
+            Centered,
         }
 
         /// <summary>
@@ -401,8 +404,8 @@ namespace ProgressBars.Basic
                         // a ratio of 0.25.
                         ratio /= maximum - minimum;
                         // At the minimum nothing is drawn, so the line style shows no marker on
-                        // the bottom or left edge.
-                        if (value != minimum)
+                        // the bottom or left edge; Centered still fills from the middle.
+                        if (value != minimum || style == DrawStyle.Centered)
                         {
                             if (orientation == Orientation.Vertical)
                             {
@@ -412,6 +415,15 @@ namespace ProgressBars.Basic
                                     {
                                         //Draw the progress bar rectangle.
                                         pe.Graphics.FillRectangle(brush, 0, Height - (int)(Height * ratio), Width, Height);
+                                    }
+                                }
+                                else if (style == DrawStyle.Centered)
+                                {
+                                    using (SolidBrush brush = new SolidBrush(ForeColor))
+                                    {
+                                        //Draw from the middle to the value.
+                                        int middle = Height / 2, end = Height - (int)(Height * ratio);
+                                        pe.Graphics.FillRectangle(brush, 0, Math.Min(middle, end), Width, Math.Abs(end - middle));
                                     }
                                 }
                                 else
@@ -433,6 +445,15 @@ namespace ProgressBars.Basic
                                     {
                                         //Draw the progress bar rectangle.
                                         pe.Graphics.FillRectangle(brush, 0, 0, (int)(Width * ratio), Height);
+                                    }
+                                }
+                                else if (style == DrawStyle.Centered)
+                                {
+                                    using (SolidBrush brush = new SolidBrush(ForeColor))
+                                    {
+                                        //Draw from the middle to the value.
+                                        int middle = Width / 2, end = (int)(Width * ratio);
+                                        pe.Graphics.FillRectangle(brush, Math.Min(middle, end), 0, Math.Abs(end - middle), Height);
                                     }
                                 }
                                 else
