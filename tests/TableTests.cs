@@ -120,7 +120,8 @@ namespace Tests
 			Assert.Equal(6, history.Count);
 			Assert.True(history.Refresh(0, 2));
 			Pump(() => history.IndexOf(row(1)) == 1);
-			Assert.Equal(201, row(1).Bind.LCN);
+			var first = row(1);
+			Assert.Equal(201, first.Bind.LCN);
 
 			// Row 4 lies past the loaded page: it is served blank while the page around it loads,
 			// then reported changed.
@@ -128,7 +129,7 @@ namespace Tests
 			Pump(() => changed == 4);
 			Assert.Equal(4, changed);
 			Assert.Equal(Verbs.GrantUser, row(4).Bind.Verb);
-			Assert.Equal(-1, history.IndexOf(row(0)));
+			Assert.Equal(-1, history.IndexOf(first));
 			Assert.Null(history.EditedObject);
 
 			bool cleared = false;
