@@ -79,8 +79,24 @@ namespace Tests
 		}
 	}
 
-	public class TypesTests
+	public class TypesTests : IDisposable
 	{
+		readonly string previous = Environment.CurrentDirectory;
+
+		/// <summary>
+		/// The history's file names come from hidden strings and are relative to the working
+		/// folder, so each test runs in a folder of its own.
+		/// </summary>
+		public TypesTests()
+		{
+			Environment.CurrentDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "types-" + Guid.NewGuid().ToString("N"))).FullName;
+		}
+
+		public void Dispose()
+		{
+			Environment.CurrentDirectory = previous;
+		}
+
 		static History Heard(Verbs verb, ushort lcn, uint source, uint target)
 		{
 			return new History { Verb = verb, LCN = lcn, Source = source, Target = target, Stamp = DateTime.Now, Service = Services.P25P1 };
@@ -172,6 +188,28 @@ namespace Tests
 
 			span.Group = false;
 			Assert.Equal(0, group.View.Count(span));
+		}
+
+		[Fact]
+		public void ReindexRebuildsTheViewsFromTheHistoryOnce()
+		{
+			var store = Host.NewStore(new Host());
+			store.Context = new SynchronizationContext();
+			Types.System system;
+			VFO vfo = Tuned(store, out system);
+			for (uint i = 0; i < 3; i++)
+				vfo.Dispatch(Heard(Verbs.GrantGroup, 200, 1000 + i, 77));
+			Group group = system.Groups[77];
+			Site site = system.Sites[1];
+			Until(() => site.View.Count(site.Span) == 3);
+
+			var done = new ManualResetEvent(false);
+			store.Past.Reindex(system, text => { }, s => done.Set());
+			Assert.True(done.WaitOne(10000));
+
+			Assert.Equal(3, group.View.Count(group.Span));
+			Assert.Equal(3, site.View.Count(site.Span));
+			Assert.Equal(3, group.Hits);
 		}
 
 		[Fact]

@@ -634,10 +634,10 @@ namespace Types
 						store.Container.Factory.Issue(target, annunciators);
 						break;
 					}
-				// Release gathers only the site view and raises only the site announcement below.
+				// Release gathers only the site view, added below, and raises only the site
+				// announcement.
 				case Verbs.Release:
 					{
-						views.Add(Touch(work.Primary, site));
 						break;
 					}
 				case Verbs.Adds:
@@ -791,8 +791,9 @@ namespace Types
 						return;
 					}
 			}
-			// Every verb that reaches this point raises a site announcement and is queued, even
-			// when only one view was gathered.
+			// Every verb that reaches this point is also written to the site view, as on replay,
+			// raises a site announcement and is queued.
+			views.Add(Touch(work.Primary, site));
 			work.Views = views.ToArray();
 			annunciators = site.Announce(work.Recent);
 			store.Container.Factory.Issue(site, annunciators);
@@ -1072,9 +1073,8 @@ namespace Types
 			Primary primary = GetPrimary(system);
 			string progress = null;
 			string status = null;
-			// Reindex is set before opening. Clearing it, as ReplayBlock does on failure, cancels
-			// the rebuild between blocks.
-			primary.Reindex = true;
+			// Reindex is set once the history is open, since OpenRead refuses while it is set.
+			// Clearing it, as ReplayBlock does on failure, cancels the rebuild between blocks.
 			if (!primary.OpenRead())
 			{
 				// When the history cannot be opened, nothing is deleted or reset, but complete is
@@ -1083,6 +1083,7 @@ namespace Types
 				store.Context.Post(_ => complete(system), null);
 				return;
 			}
+			primary.Reindex = true;
 			store.Context.Post(_ => motion(Module.cg<string>(1192750321u)), null);
 			// Views are closed and dropped from the LRU before their index files are deleted
 			// below.
@@ -1093,6 +1094,7 @@ namespace Types
 			primary.LRU.Clear();
 			store.Context.Post(_ => motion(Module.ce<string>(3292868126u)), null);
 			DirectoryInfo root = new DirectoryInfo(RootPath(system));
+			root.Create();
 			// Root files whose names pass the 4-digit hex check are deleted. A failed delete is
 			// journaled and the rebuild goes on.
 			foreach (FileInfo file in root.EnumerateFiles(Module.ce<string>(1346635874u)))
@@ -1167,27 +1169,31 @@ namespace Types
 				}
 			}
 			store.Context.Post(_ => motion(Module.cd<string>(3341061756u)), null);
-			// Counts restart from zero and Last falls back to First, so that replay rebuilds them
-			// from the stored entries alone.
+			// Counts restart from zero and Last falls back to First, and the views are emptied, so
+			// that replay rebuilds them from the stored entries alone.
 			foreach (Group group in system.Groups.Values)
 			{
 				group.Last = group.First;
 				group.Hits = 0L;
+				group.View?.Remove(false);
 			}
 			foreach (User user in system.Users.Values)
 			{
 				user.Last = user.First;
 				user.Hits = 0L;
+				user.View?.Remove(false);
 			}
 			foreach (Site site in system.Sites.Values)
 			{
 				site.Last = site.First;
 				site.Hits = 0L;
 				site.Peers.Clear();
+				site.View?.Remove(false);
 				foreach (Channel channel in site.Channels.Values)
 				{
 					channel.Last = channel.First;
 					channel.Hits = 0L;
+					channel.View?.Remove(false);
 				}
 			}
 			system.Last = system.First;
@@ -1198,10 +1204,12 @@ namespace Types
 				{
 					site.Last = site.First;
 					site.Hits = 0L;
+					site.View?.Remove(false);
 					foreach (Channel channel in site.Channels.Values)
 					{
 						channel.Last = channel.First;
 						channel.Hits = 0L;
+						channel.View?.Remove(false);
 					}
 				}
 			}
