@@ -19,6 +19,9 @@ namespace Types
 		MPT1327,
 		Passport,
 		DMR,
-		ConnectPlus
+		ConnectPlus,
+		NOAA,
+		TPS,
+		OmniLink
 	};
 }
