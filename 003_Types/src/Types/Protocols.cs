@@ -18,9 +18,10 @@ namespace Types
 		Motorola,
 		MPT1327,
 		Passport,
+		DMR,
+		ConnectPlus,
 		NOAA,
 		TPS,
-		DMR,
 		OmniLink
 	};
 }
