@@ -6,12 +6,13 @@ using System.Windows.Forms;
 namespace Forms
 {
     /// <summary>
-    /// Dialog that picks a system of another protocol to link with the given one (SmartX); the
-    /// caller reads Choice and Backup after OK.
+    /// Dialog that picks a system of another protocol to link with the given one (SmartX): the
+    /// given system becomes a zone of the chosen one. The caller applies Choice to the system and
+    /// reads Backup after OK.
     /// </summary>
     public class frmSmartX : Form
     {
-        public Types.System Choice { get; private set; }
+        public Action<Types.System> Choice { get; private set; }
         public bool Backup { get; private set; }
 
         public frmSmartX(Types.System system)
@@ -54,7 +55,14 @@ namespace Forms
             // With nothing chosen the dialog stays open.
             if (this.cmbSystems.SelectedItem is item selected)
             {
-                this.Choice = selected.was;
+                Types.System target = selected.was;
+
+                // As frmDelegate: the group and user windows of the old delegate close first.
+                this.Choice = zone =>
+                {
+                    zone.Store.Container.Factory.PreDelegate(zone);
+                    target.Delegation(zone);
+                };
                 this.Backup = this.chkBackup.Checked;
                 DialogResult = DialogResult.OK;
             }
