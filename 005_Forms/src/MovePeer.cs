@@ -3,6 +3,8 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Types;
+using Site = Types.Site;
+using IContainer = System.ComponentModel.IContainer;
 
 namespace Forms {
 	public class MovePeer : Form {

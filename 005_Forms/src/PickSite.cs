@@ -7,6 +7,8 @@ using System.Linq;
 using System.Windows.Forms;
 using Format;
 using Types;
+using VFO = Types.VFO;
+using Channel = Types.Channel;
 namespace Forms
 {
     public class PickSite : Form

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using Format;
 using Types;
 using Controls;
+using IContainer = System.ComponentModel.IContainer;
 
 namespace Forms
 {
