@@ -3,8 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 using Controls;		using SourceGrid;		using Table;		using Format;
-using Message;		using Types;
-using static Controls.Generate;				using static Message.ID;
+using Types;		using Theme = Controls.Theme;
 using static System.StringComparison;		using static System.Windows.Forms.MessageBoxButtons;
 
 namespace Forms {
@@ -30,8 +29,8 @@ void frmSystem_Closed(object sender, FormClosedEventArgs e) {
 		Bind.Frame.Wide					= Size.Width;
 		Bind.Frame.High					= Size.Height;
 		Bind.Frame.Top					= Location.Y;
-		Bind.Frame.Left					= Factory.Frame.Dock(this).X;
-		Factory.Frame.Save("write");
+		Bind.Frame.Left					= Location.X;
+		cku.Frame.Save();
 
 		// Data sources are cleared before the tables are closed, so the grids no longer point at
 		// them.
@@ -80,22 +79,22 @@ void frmSystem_PropertyChanged(Format.System m, string name) {
 ///	<summary>	Display new options on all objects						</summary>
 ///	<param name="options">		Profile Program options												</param>
 public void Update(Format.Options options) {
-	Theme.Update(  clc												,   options);
-	Theme.Update(  clb												,   options);
-	Theme.Update(  crf												,   options);
+	Theme.Apply(  clc												,   options);
+	Theme.Apply(  clb												,   options);
+	Theme.Apply(  crf												,   options);
 
-	Theme.Update(  cle												,   options);
-	Theme.Update(  ckx												,   options);
-	Theme.Update(  clg												,   options);
-	Theme.Update(  cqj												,   options);
-	Theme.Update(  csc												,   options);
-	Theme.Update(  ckz												,   options);
+	Theme.Apply(  cle												,   options);
+	Theme.Apply(  ckx												,   options);
+	Theme.Apply(  clg												,   options);
+	Theme.Apply(  cqj												,   options);
+	Theme.Apply(  csc												,   options);
+	Theme.Apply(  ckz												,   options);
 
 }
 
 ///	<summary>	Selects the tab on the frame and updates it						</summary>
 void frmSystem_Selected(object sender, System.EventArgs e) {
-	cku.Frame.SetTab(Property.Text(KID.CHANGES));
+	cku.Frame.SetTab("Journal");
 	cku.Frame.Update();
 }
 
@@ -111,7 +110,7 @@ private List<Types.Channel> ConversionChannel() {
 	for (int i=0;i<rows.Length;i++) {
 		// The cast throws InvalidCastException if a selected row is not a Format.Channel.
 		var row						 =							(Format.Channel)rows[i];
-		list						.Add(SharedSystem.ChannelFrom(row));
+		list						.Add(row.Bind);
 	}
 	return list;
 }
@@ -123,7 +122,7 @@ private List<Types.Site> ConversionSite() {
 
 	for (int i=0;i<rows.Length;i++) {
 		var row						 =							(Format.Site)rows[i];
-		list							.Add(SharedSystem.SiteFrom(row));
+		list							.Add(row.Bind);
 	}
 	return list;
 }
@@ -135,7 +134,7 @@ private List<Types.User> ConversionUsers() {
 
 	for (int i=0;i<rows.Length;i++) {
 		var row						 =							(Format.User)rows[i];
-		list							.Add(SharedSystem.UserFrom(row));
+		list							.Add(row.Bind);
 	}
 	return list;
 }
@@ -147,7 +146,7 @@ private List<Types.Group> ConversionGroup() {
 
 	for (int i=0;i<rows.Length;i++) {
 		var row						 =							(Format.Group)rows[i];
-		list							.Add(SharedSystem.GroupFrom(row));
+		list							.Add(row.Bind);
 	}
 	return list;
 }
@@ -156,26 +155,26 @@ void frmSystem_RowOpen(object m, System.EventArgs e) {
 	// An empty selection does nothing. One row is opened for editing, and several rows are
 	// committed together.
 	var go							 =							   ConversionChannel();
-	if	  (go.Count == 1	) Factory.Apply(go[0], Message.ChannelProgramming);
-	else if (go.Count >	0	) Factory.Commit(go, KID.CHANNELS);
+	if	  (go.Count == 1	) Factory.Activate(go[0], string.Empty);
+	else if (go.Count >	0	) Factory.Activate(go, string.Empty);
 }
 
 void frmSystem_uses(object m, System.EventArgs e) {
 	var go							 =							   ConversionUsers();
-	if	  (go.Count == 1) Factory.Apply(go[0], Message.RecordOpenRow);
-	else if (go.Count >	0)	Factory.Commit(go, KID.USERS);
+	if	  (go.Count == 1) Factory.Activate(go[0], string.Empty);
+	else if (go.Count >	0)	Factory.Activate(go, string.Empty);
 }
 
 void frmSystem_OpenSite(object m, System.EventArgs e) {
 	var go							 =							   ConversionSite();
-	if	(go.Count	  == 1) Factory.Apply(go[0], Message.ChannelProgramming);
-	else if (go.Count >	0)	Factory.Commit(go, KID.SITES);
+	if	(go.Count	  == 1) Factory.Activate(go[0], string.Empty);
+	else if (go.Count >	0)	Factory.Activate(go, string.Empty);
 }
 
 void frmSystem_OpenGroup(object m, System.EventArgs e) {
 	var go							 =							   ConversionGroup();
-	if	(go.Count	  == 1) Factory.Apply(go[0], Message.RecordOpenRow);
-	else if (go.Count >	0)	Factory.Commit(go, KID.GROUPS);
+	if	(go.Count	  == 1) Factory.Activate(go[0], string.Empty);
+	else if (go.Count >	0)	Factory.Activate(go, string.Empty);
 }
 
 void frmSystem_AddRow(object m, System.EventArgs e) {
@@ -184,45 +183,45 @@ void frmSystem_AddRow(object m, System.EventArgs e) {
 	// A single row is added at once. Several rows need Yes or OK from the dialog, and any other
 	// answer adds nothing.
 	if (yes.Count	  == 1) {
-		Entry.ChannelFrom(yes[0], Message.GenerateUnique);
+		Unique(yes[0]);
 		return;
 	}	else if (yes.Count >  1) {
-		var dialog					 =							   Question.ShowDialog(Property.Text(KID.ADD_UNIQUE_CHANNELS, yes.Count), Property.Text(KID.UNIQUE));
+		var dialog					 =							   MessageBox.Show(string.Format("{0} channels will be added under new numbers.\nContinue?", yes.Count), "Add Channels", OKCancel);
 		if (dialog != DialogResult.Yes & dialog != DialogResult.OK)
 			return; }
 
 	foreach	(var Channel		 in			yes)
-		Entry.ChannelFrom(Channel, Message.GenerateUnique);
+		Unique(Channel);
 }
 
 void frmSystem_AddGroup(object m, System.EventArgs e) {
 	var yes							 =							   ConversionGroup();
 
 	if (yes.Count	  == 1) {
-		Entry.GroupListFrom(yes[0], Message.GenerateUnique);
+		Unique(yes[0]);
 		return;
 	}	else if (yes.Count >  1) {
-		var dialog					 =							   Question.ShowDialog(Property.Text(KID.ADD_UNIQUE_GROUPS, yes.Count), Property.Text(KID.UNIQUE));
+		var dialog					 =							   MessageBox.Show(string.Format("{0} groups will be added under new numbers.\nContinue?", yes.Count), "Add Groups", OKCancel);
 		if (dialog != DialogResult.Yes & dialog != DialogResult.OK)
 			return; }
 
 	foreach	(var Group			 in			yes)
-		Entry.GroupListFrom(Group, Message.GenerateUnique);
+		Unique(Group);
 }
 
 void frmSystem_AddUser(object m, System.EventArgs e) {
 	var yes							 =							   ConversionUsers();
 
 	if (yes.Count	  == 1) {
-		Entry.UserFrom(yes[0], Message.GenerateUnique);
+		Unique(yes[0]);
 		return;
 	}	else if (yes.Count >  1) {
-		var dialog					 =							   Question.ShowDialog(Property.Text(KID.ADD_UNIQUE_USERS, yes.Count), Property.Text(KID.USERS));
+		var dialog					 =							   MessageBox.Show(string.Format("{0} users will be added under new numbers.\nContinue?", yes.Count), "Add Users", OKCancel);
 		if (dialog != DialogResult.Yes & dialog != DialogResult.OK)
 			return; }
 
 	foreach	(var User			 in			yes)
-		Entry.UserFrom(User, Message.GenerateUnique);
+		Unique(User);
 }
 
 ///	<summary>	Adds a new Talk Group under the first free key after the selected one						</summary>
@@ -232,7 +231,7 @@ void frmSystem_NewGroup(object m, System.EventArgs e) {
 	// is taken as the start instead, and the loop steps past every key in use. With keys 1, 2 and
 	// 5 and key 2 selected, the new group gets key 3.
 	uint boot						 =							Bind.Groups.Keys.LastOrDefault() + 1;
-	if (go.Count >= 1)				boot					 =	go[0].Key;
+	if (go.Count >= 1)				boot					 =	go[0].ID;
 	while (Bind.Groups.ContainsKey(boot))		boot++;
 
 	// The count is read before NewGroup appends, so it is the data index of the new row; adding
@@ -252,7 +251,7 @@ void frmSystem_NewUser(object m, System.EventArgs e) {
 	// Same key search as for groups: start after the last key, or at the selected user's key, then
 	// step past keys in use.
 	uint boot						 =							Bind.Users.Keys.LastOrDefault() + 1;
-	if (go.Count >= 1)				boot					 =	go[0].Key;
+	if (go.Count >= 1)				boot					 =	go[0].ID;
 	while (Bind.Users.ContainsKey(boot))		boot++;
 
 	// Captured before NewUser appends, so that adding FixedRows gives the grid row of the new
@@ -270,8 +269,8 @@ void frmSystem_CopyGroup(object m, System.EventArgs e) {
 	var yes							 =							   ConversionGroup();
 	if (yes.Count > 0) {
 		// A single group is copied without asking. For several groups, only Cancel stops the copy.
-		if (yes.Count > 1 && Question.Show(Property.Text(KID.ADD_GROUP_LIST, yes.Count)
-						, Property.Text(KID.AFFIRM_CLOSURE), MessageBoxButtons.OKCancel)
+		if (yes.Count > 1 && MessageBox.Show(string.Format("{0} groups will be copied to the end of the list.\nContinue?", yes.Count)
+						, "Copy Groups", MessageBoxButtons.OKCancel)
 				== DialogResult.Cancel	) return;
 
 		// The pre-increment in the loop gives the first copy the last key plus 1, and each further
@@ -281,6 +280,26 @@ void frmSystem_CopyGroup(object m, System.EventArgs e) {
 			Bind.CopyGroup(++boot, row);
 		ckz.Refresh();
 	}
+}
+///	<summary>	Adds a copy of the channel at the first free number from its own						</summary>
+Types.Channel Unique(Types.Channel x) {
+	ushort lcn						 =							x.LCN;
+	while (x.Site.Channels.ContainsKey(lcn))	lcn++;
+	return x.Site.clone(lcn, x);
+}
+
+///	<summary>	Adds a copy of the group at the first free key from its own						</summary>
+Types.Group Unique(Types.Group x) {
+	uint id							 =							x.ID;
+	while (Bind.Groups.ContainsKey(id))		id++;
+	return Bind.CopyGroup(id, x);
+}
+
+///	<summary>	Adds a copy of the user at the first free key from its own						</summary>
+Types.User Unique(Types.User x) {
+	uint id							 =							x.ID;
+	while (Bind.Users.ContainsKey(id))		id++;
+	return Bind.CopyUser(id, x);
 }
 #endregion Rows
 }

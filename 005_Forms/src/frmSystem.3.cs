@@ -1,13 +1,13 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using System.Linq;
+using Controls;
+using Format;
+using Persist;
 namespace Forms {
-	using System;
-	using System.Collections.Generic;
-	using System.Drawing;
-	using System.IO;
-	using System.Windows.Forms;
-	using System.Linq;
-	using Controls;
-	using Format;
-	using Persist;
 	public partial class frmSystem : Form {
 		void cuh(object sender, EventArgs e) {
 			List<Types.User> users = ctv();
@@ -16,7 +16,7 @@ namespace Forms {
 			}
 			// Only a multi-user add asks for confirmation; a single user is added straight away.
 			if ( users.Count > 1 ) {
-				if ( czz(cyh("{0} channels will be added.\nContinue?", users.Count), "Add Channels", MessageBoxButtons.OKCancel) == DialogResult.Cancel ) {
+				if ( czz(cyh("{0} users will be added.\nContinue?", users.Count), "Add Users", MessageBoxButtons.OKCancel) == DialogResult.Cancel ) {
 					return;
 				}
 			}
@@ -184,7 +184,7 @@ namespace Forms {
 			day(dialog, dax(Environment.SpecialFolder.DesktopDirectory));
 			dba(dialog, ".icf");
 			if ( dbb(dialog, cku.Frame) == DialogResult.OK ) {
-				Types.Store store = dbc(Types.Origins.File);
+				Types.Store store = dbc(Types.Origins.Import);
 				if ( dbe(dbd(dialog), store) ) {
 					dbf(cwq(Bind), store);
 					dbg(store);
@@ -233,7 +233,7 @@ namespace Forms {
 					continue;
 				}
 				foreach ( Types.VFO vfo in dbs(radio) ) {
-					if ( dbt(vfo) != Types.Roles.Selected ) {
+					if ( dbt(vfo) != Types.Roles.Signal ) {
 						continue;
 					}
 					Types.Channel channel = dbu(vfo);
@@ -281,6 +281,102 @@ namespace Forms {
 			}
 			czq(czp(clg));
 			cvs(clg);
+		}
+		List<Types.Channel> ctt() { return ConversionChannel(); }
+		List<Types.Site> ctu() { return ConversionSite(); }
+		List<Types.User> ctv() { return ConversionUsers(); }
+		Types.Protocols cwo(Types.System system) { return system.Protocol; }
+		Types.Store cwq(Types.System system) { return system.Store; }
+		IFormat cwr(Types.Protocols protocol, Types.Store store) { return Format.Factory.Format(protocol, store); }
+		uint cws(Types.System system) { return system.ID; }
+		string cwt(IFormat format, uint id) { return format.System(id); }
+		string cwu(Types.Basic basic) { return basic.Label; }
+		Types.IContainer cya(Types.Store store) { return store.Container; }
+		Types.IFactory cyb(Types.IContainer container) { return container.Factory; }
+		TabControl.TabPageCollection cyf(TabControl tabs) { return tabs.TabPages; }
+		string cyh(string format, object arg) { return string.Format(format, arg); }
+		void cyn(Form form) { form.Show(); }
+		bool cyu(string left, string right) { return left == right; }
+		void czh(Types.IFactory factory, Types.System system, string comment) { factory.Journal(system, comment); }
+		DialogResult czm(string text, string caption) { return MessageBox.Show(text, caption); }
+		DevAge.ComponentModel.IBoundList czp(SourceGrid.DataGrid grid) { return grid.DataSource; }
+		int czq(DevAge.ComponentModel.IBoundList list) { return list.Count; }
+		int czs(SourceGrid.DataGrid grid) { return grid.FixedRows; }
+		SourceGrid.Selection.IGridSelection czt(SourceGrid.DataGrid grid) { return grid.Selection; }
+		void czu(SourceGrid.Selection.IGridSelection selection, bool focus) { selection.ResetSelection(focus); }
+		void czv(SourceGrid.Selection.IGridSelection selection, int row, bool select) { selection.SelectRow(row, select); }
+		void czx(Types.IFactory factory, Types.System system, string tab) { factory.Activate(system, tab); }
+		DialogResult czz(string text, string caption, MessageBoxButtons buttons) { return MessageBox.Show(text, caption, buttons); }
+		System.Collections.Concurrent.ConcurrentDictionary<uint, Types.User> dab(Types.System system) { return system.Users; }
+		Types.User dae(Types.System system, uint id, Types.User user) { return system.CopyUser(id, user); }
+		ushort daf(Types.Site site) { return site.ID; }
+		string dag(IFormat format, ushort id) { return format.Site(id); }
+		string dah(string format, object[] args) { return string.Format(format, args); }
+		void dai(Types.Site site, string reason) { site.fireChanged(reason); }
+		DialogResult daj(Form form, IWin32Window owner) { return form.ShowDialog(owner); }
+		DialogResult dak(Form form) { return form.ShowDialog(); }
+		TabPage dal(TabControl tabs) { return tabs.SelectedTab; }
+		string dam(TabPage page) { return page?.Text ?? string.Empty; }
+		void dan(Types.IFactory factory, Types.System system, string tab) { factory.Activate(system, tab); }
+		Types.System dao(Types.System system) { return system.Delegate; }
+		Types.System dap(Types.System system) { return system; }
+		System.Collections.Concurrent.ConcurrentDictionary<ushort, Types.Site> daq(Types.System system) { return system.Sites; }
+		/// <summary>	Adds a copy of the site under id and a new LogID, as the copying System constructor does.	</summary>
+		Types.Site dar(Types.System system, ushort id, Types.Site copy) {
+			Types.Site site = new Types.Site(system, copy) { ID = id, LogID = ++system.Store.LogID };
+			system.SitesByLogID[site.LogID] = site;
+			system.Sites.TryAdd(id, site);
+			system.SiteAdded?.Invoke(site, "New");
+			return site;
+		}
+		Types.Site das(Types.System system, ushort id, bool add) { return system.site(id, add); }
+		int dat(Types.System system) { return system.SID; }
+		OpenFileDialog dau() { return new OpenFileDialog(); }
+		void dav(FileDialog dialog, string title) { dialog.Title = title; }
+		void daw(FileDialog dialog, string filter) { dialog.Filter = filter; }
+		string dax(Environment.SpecialFolder folder) { return Environment.GetFolderPath(folder); }
+		void day(FileDialog dialog, string folder) { dialog.InitialDirectory = folder; }
+		void daz(FileDialog dialog, bool restore) { dialog.RestoreDirectory = restore; }
+		void dba(FileDialog dialog, string extension) { dialog.DefaultExt = extension; }
+		DialogResult dbb(CommonDialog dialog, IWin32Window owner) { return dialog.ShowDialog(owner); }
+		Types.Store dbc(Types.Origins origin) { return new Types.Store(origin); }
+		string dbd(FileDialog dialog) { return dialog.FileName; }
+		bool dbe(string path, Types.Store store) { return XML.Import(path, store); }
+		void dbf(Types.Store store, Types.Store source) { store.Merge(source); }
+		void dbg(Types.Store store) { store.Clear(); }
+		void dbi(TabControl tabs, TabPage page) { tabs.SelectedTab = page; }
+		void dbk(Form form) { form.Close(); }
+		string dbl(string path, Types.System system) { return Excel.Export(path, system); }
+		void dbm(string format, string path) { Factory.Journal(Bind, string.Format(format, path)); }
+		string dbn(string path, Types.System system) { return PDF.Export(path, system); }
+		string dbo(string path, Types.System system) { return XML.Export(path, system); }
+		string dbp(string folder, string path) { return Path.Combine(folder, path); }
+		Dictionary<long, Types.Radio> dbq(Types.Store store) { return store.Radios; }
+		bool dbr(Types.Radio radio) { return radio.Active; }
+		IList<Types.VFO> dbs(Types.Radio radio) { return radio.VFOs; }
+		Types.Roles dbt(Types.VFO vfo) { return vfo.Role; }
+		Types.Channel dbu(Types.VFO vfo) { return vfo.Current; }
+		Types.Site dbv(Types.Channel channel) { return channel.Site; }
+		Types.System dbw(Types.Site site) { return site.System; }
+		Types.System dbx(Types.System system) { return system.Delegate; }
+		void dby(Types.Radio radio) { radio.Stop(); radio.Start(); }
+		void dbz(Types.Past past, Types.System system) { past.GetPrimary(system).Close(); }
+		void dca(Form form, bool top) { form.TopMost = top; }
+		Types.Site dcb(Types.Channel channel) { return channel.Site; }
+		System.Collections.Concurrent.ConcurrentDictionary<ushort, Types.Channel> dcc(Types.Site site) { return site.Channels; }
+		Types.Channel dcd(Types.Site site, ushort lcn, Types.Channel channel) { return site.clone(lcn, channel); }
+		/// <summary>	Texts of the prompts, the journal and the import dialog.	</summary>
+		static class Ds {
+			internal static class Log {
+				internal const string reSite = "Edit site {0} ({1}) of {2} system {3} ({4})?";
+				internal const string reMetadata = "Metadata";
+				internal const string reCwd = "Exported to Excel: {0}";
+				internal const string reBackup = "Exported to PDF: {0}";
+				internal const string reUndo = "Exported to XML: {0}";
+			}
+			internal static class Restore {
+				internal const string reFilter = "XML files (*.icf;*.xml)|*.icf;*.xml|All files (*.*)|*.*";
+			}
 		}
 	}
 }

@@ -108,7 +108,8 @@ namespace Forms
         {
             object[] selection = this.cza(this.cqj);
             int index;
-            Types.Patch patch = null, target;
+            Types.Patch patch = null;
+            Types.Group target;
             List<Types.Patch> patches = new List<Types.Patch>();
             // All selected patches are converted first, and only then removed, so the removal loop
             // does not read a selection it is changing.
@@ -277,7 +278,7 @@ namespace Forms
         private void cvw(SourceGrid.CellContext context)
         {
             int alpha = -16777216;
-            int row = context.Position.Row - this.ckx.FixedRows;
+            int row = context.Position.Row - this.cqj.FixedRows;
             Format.Patch patch;
             string propertyName;
             int foreColor = 0;
@@ -313,5 +314,32 @@ namespace Forms
             }
             base.Dispose(disposing);
         }
+
+        private SourceGrid.Position cyk(SourceGrid.DataGrid grid) { return grid.MouseCellPosition; }
+        private object[] cza(SourceGrid.DataGrid grid) { return grid.SelectedDataRows; }
+        private Types.Peer dce(Format.Peer peer) { return peer.Bind; }
+        private void dcf(Types.Peer peer, string reason) { peer.Remove(reason); }
+        private void czj(IFactory factory, Types.Site site, string tab) { factory.Activate(site, tab); }
+        private Types.Site dcg(Types.Peer peer) { return peer.Site; }
+        private void czk(IFactory factory, List<Types.Site> sites, string tab) { factory.Activate(sites, tab); }
+        private Types.Patch dch(Format.Patch patch) { return patch.Bind; }
+        private Types.Group dci(Types.Patch patch) { return patch.Super; }
+        private SynchronizedCollection<Types.Patch> dcj(Types.Group group) { return group.Patches; }
+        private Types.Group dck(Types.Patch patch) { return patch.Subord; }
+        private void dcl(Types.Group group, Types.Group super) { group.Super = super; }
+        private void dcm(Types.Patch patch, string reason) { patch.Remove(reason); }
+        /// <summary>
+        /// Runs on the system what the SmartX dialog chose.
+        /// </summary>
+        private void dcn(Action<Types.System> choice, Types.System system) { choice(system); }
+        private void cyv(SourceGrid.DataGrid grid) { grid.Refresh(); }
+        private System.Collections.Concurrent.ConcurrentDictionary<uint, Types.Group> czn(Types.System system) { return system.Groups; }
+        private void dco(Types.Basic basic, long hits) { basic.Hits = hits; }
+        private ScrollBar dcp(SourceGrid.DataGrid grid) { return grid.VScrollBar; }
+        private int dcq(SourceGrid.DataGrid grid) { return grid.VisibleRows; }
+        private void dcr(ScrollBar bar, int maximum) { bar.Maximum = maximum; }
+        private int dcs(ScrollBar bar) { return bar.Maximum; }
+        private void dct(ScrollBar bar, int value) { bar.Value = value; }
+        private void cwn(System.ComponentModel.IContainer components) { components.Dispose(); }
     }
 }

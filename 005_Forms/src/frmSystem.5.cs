@@ -13,6 +13,218 @@ namespace Forms
 {
 	public partial class frmSystem : System.Windows.Forms.Form
 	{
+		// The layout below is built under its own names; each of them stands for the field that
+		// frmSystem.cs declares, so InitializeComponent creates the declared fields.
+		private System.Windows.Forms.TabControl tbcMain { get => tabControl1; set => tabControl1 = value; }
+		private System.Windows.Forms.TabPage tbpTable1 { get => tabPage1; set => tabPage1 = value; }
+		private System.Windows.Forms.TabPage tbpTable2 { get => tabPage2; set => tabPage2 = value; }
+		private System.Windows.Forms.TabPage tbpSystem { get => tabPage3; set => tabPage3 = value; }
+		private System.Windows.Forms.TabPage tbpTable3 { get => tabPage4; set => tabPage4 = value; }
+		private System.Windows.Forms.TabPage tbpTable4 { get => tabPage5; set => tabPage5 = value; }
+		private System.Windows.Forms.TabPage tbpData { get => tabPage6; set => tabPage6 = value; }
+		private System.Windows.Forms.TabPage tbpDesign { get => tabPage7; set => tabPage7 = value; }
+		private System.Windows.Forms.TabPage tbpOutput { get => tabPage8; set => tabPage8 = value; }
+		private System.Windows.Forms.ToolStrip tbrTable1 { get => toolStrip1; set => toolStrip1 = value; }
+		private System.Windows.Forms.ToolStrip tbrTable2 { get => toolStrip2; set => toolStrip2 = value; }
+		private System.Windows.Forms.ToolStrip tbrTable3 { get => toolStrip3; set => toolStrip3 = value; }
+		private System.Windows.Forms.ToolStrip tbrTable4 { get => toolStrip4; set => toolStrip4 = value; }
+		private System.Windows.Forms.ToolStrip tbrSystem { get => toolStrip5; set => toolStrip5 = value; }
+		private System.Windows.Forms.ToolStrip tbrData { get => toolStrip6; set => toolStrip6 = value; }
+		private System.Windows.Forms.ToolStrip tbrOutput { get => toolStrip7; set => toolStrip7 = value; }
+		private System.Windows.Forms.ToolStrip tbrDesign { get => toolStrip8; set => toolStrip8 = value; }
+		private SourceGrid.DataGrid sgrTable1 { get => dataGrid1; set => dataGrid1 = value; }
+		private SourceGrid.DataGrid sgrTable2 { get => dataGrid2; set => dataGrid2 = value; }
+		private SourceGrid.DataGrid sgrTable3 { get => dataGrid3; set => dataGrid3 = value; }
+		private SourceGrid.DataGrid sgrTable4 { get => dataGrid4; set => dataGrid4 = value; }
+		private SourceGrid.DataGrid sgrData { get => dataGrid5; set => dataGrid5 = value; }
+		private SourceGrid.DataGrid sgrOutput { get => dataGrid6; set => dataGrid6 = value; }
+		private System.Windows.Forms.PropertyGrid pgrSystem { get => propertyGrid1; set => propertyGrid1 = value; }
+		private System.Windows.Forms.PropertyGrid pgrDesign { get => propertyGrid2; set => propertyGrid2 = value; }
+		private System.Windows.Forms.ToolStripLabel lblTable1 { get => toolStripLabel1; set => toolStripLabel1 = value; }
+		private System.Windows.Forms.ToolStripLabel lblTable2 { get => toolStripLabel2; set => toolStripLabel2 = value; }
+		private System.Windows.Forms.ToolStripLabel lblTable3 { get => toolStripLabel3; set => toolStripLabel3 = value; }
+		private System.Windows.Forms.ToolStripLabel lblTable4 { get => toolStripLabel4; set => toolStripLabel4 = value; }
+		private System.Windows.Forms.ToolStripLabel lblSystem { get => toolStripLabel5; set => toolStripLabel5 = value; }
+		private System.Windows.Forms.ToolStripLabel lblData { get => toolStripLabel6; set => toolStripLabel6 = value; }
+		private System.Windows.Forms.ToolStripLabel lblOutput { get => toolStripLabel7; set => toolStripLabel7 = value; }
+		private System.Windows.Forms.ToolStripLabel lblDesign { get => toolStripLabel8; set => toolStripLabel8 = value; }
+		private System.Windows.Forms.ToolStripSeparator ToolStripSeparator1 { get => toolStripSeparator17; set => toolStripSeparator17 = value; }
+		private System.Windows.Forms.ToolStripSeparator ToolStripSeparator2 { get => toolStripSeparator18; set => toolStripSeparator18 = value; }
+		private System.Windows.Forms.ToolStripSeparator ToolStripSeparator3 { get => toolStripSeparator19; set => toolStripSeparator19 = value; }
+		private System.Windows.Forms.ToolStripSeparator ToolStripSeparator4 { get => toolStripSeparator20; set => toolStripSeparator20 = value; }
+		private System.Windows.Forms.ToolStripSeparator ToolStripSeparator5 { get => toolStripSeparator1; set => toolStripSeparator1 = value; }
+		private System.Windows.Forms.ToolStripSeparator ToolStripSeparator6 { get => toolStripSeparator2; set => toolStripSeparator2 = value; }
+		private System.Windows.Forms.ToolStripSeparator ToolStripSeparator7 { get => toolStripSeparator3; set => toolStripSeparator3 = value; }
+		private System.Windows.Forms.ToolStripSeparator ToolStripSeparator8 { get => toolStripSeparator4; set => toolStripSeparator4 = value; }
+		private System.Windows.Forms.ToolStripSeparator ToolStripSeparator9 { get => toolStripSeparator5; set => toolStripSeparator5 = value; }
+		private System.Windows.Forms.ToolStripSeparator ToolStripSeparator10 { get => toolStripSeparator6; set => toolStripSeparator6 = value; }
+		private System.Windows.Forms.ToolStripSeparator ToolStripSeparator11 { get => toolStripSeparator7; set => toolStripSeparator7 = value; }
+		private System.Windows.Forms.ToolStripSeparator ToolStripSeparator12 { get => toolStripSeparator8; set => toolStripSeparator8 = value; }
+		private System.Windows.Forms.ToolStripSeparator ToolStripSeparator13 { get => toolStripSeparator9; set => toolStripSeparator9 = value; }
+		private System.Windows.Forms.ToolStripSeparator ToolStripSeparator14 { get => toolStripSeparator10; set => toolStripSeparator10 = value; }
+		private System.Windows.Forms.ToolStripSeparator ToolStripSeparator15 { get => toolStripSeparator11; set => toolStripSeparator11 = value; }
+		private System.Windows.Forms.ToolStripSeparator ToolStripSeparator16 { get => toolStripSeparator12; set => toolStripSeparator12 = value; }
+		private System.Windows.Forms.ToolStripSeparator ToolStripSeparator17 { get => toolStripSeparator13; set => toolStripSeparator13 = value; }
+		private System.Windows.Forms.ToolStripSeparator ToolStripSeparator18 { get => toolStripSeparator14; set => toolStripSeparator14 = value; }
+		private System.Windows.Forms.ToolStripSeparator ToolStripSeparator19 { get => toolStripSeparator15; set => toolStripSeparator15 = value; }
+		private System.Windows.Forms.ToolStripSeparator ToolStripSeparator20 { get => toolStripSeparator16; set => toolStripSeparator16 = value; }
+		private System.Windows.Forms.ToolStripSeparator ToolStripSeparator21 { get => toolStripSeparator21; set => toolStripSeparator21 = value; }
+		private System.Windows.Forms.ToolStripSeparator ToolStripSeparator22 { get => toolStripSeparator22; set => toolStripSeparator22 = value; }
+		private System.Windows.Forms.ToolStripSeparator ToolStripSeparator23 { get => toolStripSeparator23; set => toolStripSeparator23 = value; }
+		private System.Windows.Forms.ToolStripSeparator ToolStripSeparator24 { get => toolStripSeparator24; set => toolStripSeparator24 = value; }
+		private System.Windows.Forms.ToolStripSeparator ToolStripSeparator25 { get => toolStripSeparator25; set => toolStripSeparator25 = value; }
+		private System.Windows.Forms.ToolStripDropDownButton ddbDataProperties { get => toolStripDropDownButton1; set => toolStripDropDownButton1 = value; }
+		private System.Windows.Forms.ToolStripMenuItem mnuDataReserveTableConfiguration { get => toolStripMenuItem1; set => toolStripMenuItem1 = value; }
+		private System.Windows.Forms.ToolStripMenuItem mnuDataReserveTransactionConfiguration { get => toolStripMenuItem2; set => toolStripMenuItem2 = value; }
+		private System.Windows.Forms.ToolStripMenuItem mnuDataResetEntireData { get => toolStripMenuItem3; set => toolStripMenuItem3 = value; }
+		private System.Windows.Forms.ToolStripDropDownButton ddbTable1Properties { get => toolStripDropDownButton2; set => toolStripDropDownButton2 = value; }
+		private System.Windows.Forms.ToolStripMenuItem mnuTable1ReserveTableConfiguration { get => toolStripMenuItem4; set => toolStripMenuItem4 = value; }
+		private System.Windows.Forms.ToolStripMenuItem mnuTable1ReserveTransactionConfiguration { get => toolStripMenuItem5; set => toolStripMenuItem5 = value; }
+		private System.Windows.Forms.ToolStripMenuItem mnuTable1ResetEntireData { get => toolStripMenuItem6; set => toolStripMenuItem6 = value; }
+		private System.Windows.Forms.ToolStripDropDownButton ddbTable2Properties { get => toolStripDropDownButton3; set => toolStripDropDownButton3 = value; }
+		private System.Windows.Forms.ToolStripMenuItem mnuTable2ReserveTableConfiguration { get => toolStripMenuItem7; set => toolStripMenuItem7 = value; }
+		private System.Windows.Forms.ToolStripMenuItem mnuTable2ReserveTransactionConfiguration { get => toolStripMenuItem8; set => toolStripMenuItem8 = value; }
+		private System.Windows.Forms.ToolStripMenuItem mnuTable2ResetEntireData { get => toolStripMenuItem9; set => toolStripMenuItem9 = value; }
+		private System.Windows.Forms.ToolStripDropDownButton ddbTable3Properties { get => toolStripDropDownButton4; set => toolStripDropDownButton4 = value; }
+		private System.Windows.Forms.ToolStripMenuItem mnuTable3ReserveTableConfiguration { get => toolStripMenuItem10; set => toolStripMenuItem10 = value; }
+		private System.Windows.Forms.ToolStripMenuItem mnuTable3ReserveTransactionConfiguration { get => toolStripMenuItem11; set => toolStripMenuItem11 = value; }
+		private System.Windows.Forms.ToolStripMenuItem mnuTable3ResetEntireData { get => toolStripMenuItem12; set => toolStripMenuItem12 = value; }
+		private System.Windows.Forms.ToolStripDropDownButton ddbTable4Properties { get => toolStripDropDownButton5; set => toolStripDropDownButton5 = value; }
+		private System.Windows.Forms.ToolStripMenuItem mnuTable4ReserveTableConfiguration { get => toolStripMenuItem13; set => toolStripMenuItem13 = value; }
+		private System.Windows.Forms.ToolStripMenuItem mnuTable4ReserveTransactionConfiguration { get => toolStripMenuItem14; set => toolStripMenuItem14 = value; }
+		private System.Windows.Forms.ToolStripMenuItem mnuTable4ResetEntireData { get => toolStripMenuItem15; set => toolStripMenuItem15 = value; }
+		private System.Windows.Forms.ToolStripDropDownButton ddbSystemProperties { get => toolStripDropDownButton6; set => toolStripDropDownButton6 = value; }
+		private System.Windows.Forms.ToolStripMenuItem mnuSystemReserveTableConfiguration { get => toolStripMenuItem16; set => toolStripMenuItem16 = value; }
+		private System.Windows.Forms.ToolStripMenuItem mnuSystemReserveTransactionConfiguration { get => toolStripMenuItem17; set => toolStripMenuItem17 = value; }
+		private System.Windows.Forms.ToolStripMenuItem mnuSystemResetEntireData { get => toolStripMenuItem18; set => toolStripMenuItem18 = value; }
+		private System.Windows.Forms.ToolStripDropDownButton ddbSystemOptions { get => toolStripDropDownButton7; set => toolStripDropDownButton7 = value; }
+		private System.Windows.Forms.ToolStripMenuItem mnuSystemOption1 { get => toolStripMenuItem19; set => toolStripMenuItem19 = value; }
+		private System.Windows.Forms.ToolStripMenuItem mnuSystemOption2 { get => toolStripMenuItem20; set => toolStripMenuItem20 = value; }
+		private System.Windows.Forms.ToolStripDropDownButton ddbOutputProperties { get => toolStripDropDownButton8; set => toolStripDropDownButton8 = value; }
+		private System.Windows.Forms.ToolStripMenuItem mnuOutputReserveTableConfiguration { get => toolStripMenuItem21; set => toolStripMenuItem21 = value; }
+		private System.Windows.Forms.ToolStripMenuItem mnuOutputReserveTransactionConfiguration { get => toolStripMenuItem22; set => toolStripMenuItem22 = value; }
+		private System.Windows.Forms.ToolStripMenuItem mnuOutputResetEntireData { get => toolStripMenuItem23; set => toolStripMenuItem23 = value; }
+		private System.Windows.Forms.ToolStripDropDownButton ddbDesignProperties { get => toolStripDropDownButton9; set => toolStripDropDownButton9 = value; }
+		private System.Windows.Forms.ToolStripMenuItem mnuDesignReserveTableConfiguration { get => toolStripMenuItem24; set => toolStripMenuItem24 = value; }
+		private System.Windows.Forms.ToolStripMenuItem mnuDesignReserveTransactionConfiguration { get => toolStripMenuItem25; set => toolStripMenuItem25 = value; }
+		private System.Windows.Forms.ToolStripMenuItem mnuDesignResetEntireData { get => toolStripMenuItem26; set => toolStripMenuItem26 = value; }
+		private System.Windows.Forms.ToolStripButton btnSystemNew { get => toolStripButton1; set => toolStripButton1 = value; }
+		private System.Windows.Forms.ToolStripButton btnSystemOpen { get => toolStripButton2; set => toolStripButton2 = value; }
+		private System.Windows.Forms.ToolStripButton btnSystemSave { get => toolStripButton3; set => toolStripButton3 = value; }
+		private System.Windows.Forms.ToolStripButton btnSystemRefresh { get => toolStripButton4; set => toolStripButton4 = value; }
+		private System.Windows.Forms.ToolStripButton btnSystemCut { get => toolStripButton5; set => toolStripButton5 = value; }
+		private System.Windows.Forms.ToolStripButton btnSystemCopy { get => toolStripButton6; set => toolStripButton6 = value; }
+		private System.Windows.Forms.ToolStripButton btnSystemPaste { get => toolStripButton7; set => toolStripButton7 = value; }
+		private System.Windows.Forms.ToolStripButton btnSystemDelete { get => toolStripButton8; set => toolStripButton8 = value; }
+		private System.Windows.Forms.ToolStripButton btnSystemAddRow { get => toolStripButton9; set => toolStripButton9 = value; }
+		private System.Windows.Forms.ToolStripButton btnSystemDeleteRow { get => toolStripButton10; set => toolStripButton10 = value; }
+		private System.Windows.Forms.ToolStripButton btnSystemClear { get => toolStripButton11; set => toolStripButton11 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable1New { get => toolStripButton12; set => toolStripButton12 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable1Open { get => toolStripButton13; set => toolStripButton13 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable1Save { get => toolStripButton14; set => toolStripButton14 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable1Refresh { get => toolStripButton15; set => toolStripButton15 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable1Cut { get => toolStripButton16; set => toolStripButton16 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable1Copy { get => toolStripButton17; set => toolStripButton17 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable1Paste { get => toolStripButton18; set => toolStripButton18 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable1Delete { get => toolStripButton19; set => toolStripButton19 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable1Subtotal { get => toolStripButton20; set => toolStripButton20 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable1SortByRows { get => toolStripButton21; set => toolStripButton21 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable1SortByColumns { get => toolStripButton22; set => toolStripButton22 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable1Transpose { get => toolStripButton23; set => toolStripButton23 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable1SpreadSheet { get => toolStripButton24; set => toolStripButton24 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable1AddRow { get => toolStripButton25; set => toolStripButton25 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable1DeleteRow { get => toolStripButton26; set => toolStripButton26 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable1Clear { get => toolStripButton27; set => toolStripButton27 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable1InsertRow { get => toolStripButton28; set => toolStripButton28 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable2New { get => toolStripButton29; set => toolStripButton29 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable2Open { get => toolStripButton30; set => toolStripButton30 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable2Save { get => toolStripButton31; set => toolStripButton31 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable2Refresh { get => toolStripButton32; set => toolStripButton32 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable2Cut { get => toolStripButton33; set => toolStripButton33 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable2Copy { get => toolStripButton34; set => toolStripButton34 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable2Paste { get => toolStripButton35; set => toolStripButton35 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable2Delete { get => toolStripButton36; set => toolStripButton36 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable2Subtotal { get => toolStripButton37; set => toolStripButton37 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable2SortByRows { get => toolStripButton38; set => toolStripButton38 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable2SortByColumns { get => toolStripButton39; set => toolStripButton39 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable2Transpose { get => toolStripButton40; set => toolStripButton40 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable2SpreadSheet { get => toolStripButton41; set => toolStripButton41 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable2AddRow { get => toolStripButton42; set => toolStripButton42 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable2DeleteRow { get => toolStripButton43; set => toolStripButton43 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable2Clear { get => toolStripButton44; set => toolStripButton44 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable2InsertRow { get => toolStripButton45; set => toolStripButton45 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable3New { get => toolStripButton46; set => toolStripButton46 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable3Open { get => toolStripButton47; set => toolStripButton47 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable3Save { get => toolStripButton48; set => toolStripButton48 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable3Refresh { get => toolStripButton49; set => toolStripButton49 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable3Cut { get => toolStripButton50; set => toolStripButton50 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable3Copy { get => toolStripButton51; set => toolStripButton51 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable3Paste { get => toolStripButton52; set => toolStripButton52 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable3Delete { get => toolStripButton53; set => toolStripButton53 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable3Subtotal { get => toolStripButton54; set => toolStripButton54 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable3SortByRows { get => toolStripButton55; set => toolStripButton55 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable3SortByColumns { get => toolStripButton56; set => toolStripButton56 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable3Transpose { get => toolStripButton57; set => toolStripButton57 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable3SpreadSheet { get => toolStripButton58; set => toolStripButton58 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable3AddRow { get => toolStripButton59; set => toolStripButton59 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable3DeleteRow { get => toolStripButton60; set => toolStripButton60 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable3Clear { get => toolStripButton61; set => toolStripButton61 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable3InsertRow { get => toolStripButton62; set => toolStripButton62 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable4New { get => toolStripButton63; set => toolStripButton63 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable4Open { get => toolStripButton64; set => toolStripButton64 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable4Save { get => toolStripButton65; set => toolStripButton65 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable4Refresh { get => toolStripButton66; set => toolStripButton66 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable4Cut { get => toolStripButton67; set => toolStripButton67 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable4Copy { get => toolStripButton68; set => toolStripButton68 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable4Paste { get => toolStripButton69; set => toolStripButton69 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable4Delete { get => toolStripButton70; set => toolStripButton70 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable4Subtotal { get => toolStripButton71; set => toolStripButton71 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable4SortByRows { get => toolStripButton72; set => toolStripButton72 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable4SortByColumns { get => toolStripButton73; set => toolStripButton73 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable4Transpose { get => toolStripButton74; set => toolStripButton74 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable4SpreadSheet { get => toolStripButton75; set => toolStripButton75 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable4AddRow { get => toolStripButton76; set => toolStripButton76 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable4DeleteRow { get => toolStripButton77; set => toolStripButton77 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable4Clear { get => toolStripButton78; set => toolStripButton78 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable4InsertRow { get => toolStripButton79; set => toolStripButton79 = value; }
+		private System.Windows.Forms.ToolStripButton btnDataFileNew { get => toolStripButton80; set => toolStripButton80 = value; }
+		private System.Windows.Forms.ToolStripButton btnDataFileOpen { get => toolStripButton81; set => toolStripButton81 = value; }
+		private System.Windows.Forms.ToolStripButton btnDataSave { get => toolStripButton82; set => toolStripButton82 = value; }
+		private System.Windows.Forms.ToolStripButton btnDataRefresh { get => toolStripButton83; set => toolStripButton83 = value; }
+		private System.Windows.Forms.ToolStripButton btnDataCut { get => toolStripButton84; set => toolStripButton84 = value; }
+		private System.Windows.Forms.ToolStripButton btnDataCopy { get => toolStripButton85; set => toolStripButton85 = value; }
+		private System.Windows.Forms.ToolStripButton btnDataPaste { get => toolStripButton86; set => toolStripButton86 = value; }
+		private System.Windows.Forms.ToolStripButton btnDataDelete { get => toolStripButton87; set => toolStripButton87 = value; }
+		private System.Windows.Forms.ToolStripButton btnDataSortByColumns { get => toolStripButton88; set => toolStripButton88 = value; }
+		private System.Windows.Forms.ToolStripButton btnDataTranspose { get => toolStripButton89; set => toolStripButton89 = value; }
+		private System.Windows.Forms.ToolStripButton btnDataAddRow { get => toolStripButton90; set => toolStripButton90 = value; }
+		private System.Windows.Forms.ToolStripButton btnDataDeleteRow { get => toolStripButton91; set => toolStripButton91 = value; }
+		private System.Windows.Forms.ToolStripButton btnDataClear { get => toolStripButton92; set => toolStripButton92 = value; }
+		private System.Windows.Forms.ToolStripButton btnOutputFileNew { get => toolStripButton93; set => toolStripButton93 = value; }
+		private System.Windows.Forms.ToolStripButton btnOutputFileOpen { get => toolStripButton94; set => toolStripButton94 = value; }
+		private System.Windows.Forms.ToolStripButton btnOutputSave { get => toolStripButton95; set => toolStripButton95 = value; }
+		private System.Windows.Forms.ToolStripButton btnOutputRefresh { get => toolStripButton96; set => toolStripButton96 = value; }
+		private System.Windows.Forms.ToolStripButton btnOutputCut { get => toolStripButton97; set => toolStripButton97 = value; }
+		private System.Windows.Forms.ToolStripButton btnOutputCopy { get => toolStripButton98; set => toolStripButton98 = value; }
+		private System.Windows.Forms.ToolStripButton btnOutputPaste { get => toolStripButton99; set => toolStripButton99 = value; }
+		private System.Windows.Forms.ToolStripButton btnOutputDelete { get => toolStripButton100; set => toolStripButton100 = value; }
+		private System.Windows.Forms.ToolStripButton btnOutputSortByColumns { get => toolStripButton101; set => toolStripButton101 = value; }
+		private System.Windows.Forms.ToolStripButton btnOutputTranspose { get => toolStripButton102; set => toolStripButton102 = value; }
+		private System.Windows.Forms.ToolStripButton btnOutputAddRow { get => toolStripButton103; set => toolStripButton103 = value; }
+		private System.Windows.Forms.ToolStripButton btnOutputDeleteRow { get => toolStripButton104; set => toolStripButton104 = value; }
+		private System.Windows.Forms.ToolStripButton btnOutputClear { get => toolStripButton105; set => toolStripButton105 = value; }
+		private System.Windows.Forms.ToolStripButton btnDesignFileNew { get => toolStripButton106; set => toolStripButton106 = value; }
+		private System.Windows.Forms.ToolStripButton btnDesignFileOpen { get => toolStripButton107; set => toolStripButton107 = value; }
+		private System.Windows.Forms.ToolStripButton btnDesignSave { get => toolStripButton108; set => toolStripButton108 = value; }
+		private System.Windows.Forms.ToolStripButton btnDesignRefresh { get => toolStripButton109; set => toolStripButton109 = value; }
+		private System.Windows.Forms.ToolStripButton btnDesignCut { get => toolStripButton110; set => toolStripButton110 = value; }
+		private System.Windows.Forms.ToolStripButton btnDesignCopy { get => toolStripButton111; set => toolStripButton111 = value; }
+		private System.Windows.Forms.ToolStripButton btnDesignPaste { get => toolStripButton112; set => toolStripButton112 = value; }
+		private System.Windows.Forms.ToolStripButton btnDesignDelete { get => toolStripButton113; set => toolStripButton113 = value; }
+		private System.Windows.Forms.ToolStripButton btnDesignAddRow { get => toolStripButton114; set => toolStripButton114 = value; }
+		private System.Windows.Forms.ToolStripButton btnDesignDeleteRow { get => toolStripButton115; set => toolStripButton115 = value; }
+		private System.Windows.Forms.ToolStripButton btnDesignClear { get => toolStripButton116; set => toolStripButton116 = value; }
+
 		/// <summary>
 		/// Layout is suspended while pages and toolbars are built; tab order follows the
 		/// Controls.Add sequence, not TabIndex.
@@ -75,7 +287,7 @@ namespace Forms
 			this.btnTable1DeleteRow = new System.Windows.Forms.ToolStripButton();
 			this.btnTable1Clear = new System.Windows.Forms.ToolStripButton();
 			this.btnTable1InsertRow = new System.Windows.Forms.ToolStripButton();
-			this.sgrTable1 = new SourceGrid.Grid();
+			this.sgrTable1 = new SourceGrid.DataGrid();
 			this.tbpTable2 = new System.Windows.Forms.TabPage();
 			this.tbrTable2 = new System.Windows.Forms.ToolStrip();
 			this.btnTable2New = new System.Windows.Forms.ToolStripButton();
@@ -104,7 +316,7 @@ namespace Forms
 			this.btnTable2DeleteRow = new System.Windows.Forms.ToolStripButton();
 			this.btnTable2Clear = new System.Windows.Forms.ToolStripButton();
 			this.btnTable2InsertRow = new System.Windows.Forms.ToolStripButton();
-			this.sgrTable2 = new SourceGrid.Grid();
+			this.sgrTable2 = new SourceGrid.DataGrid();
 			this.tbpTable3 = new System.Windows.Forms.TabPage();
 			this.tbrTable3 = new System.Windows.Forms.ToolStrip();
 			this.btnTable3New = new System.Windows.Forms.ToolStripButton();
@@ -133,7 +345,7 @@ namespace Forms
 			this.btnTable3DeleteRow = new System.Windows.Forms.ToolStripButton();
 			this.btnTable3Clear = new System.Windows.Forms.ToolStripButton();
 			this.btnTable3InsertRow = new System.Windows.Forms.ToolStripButton();
-			this.sgrTable3 = new SourceGrid.Grid();
+			this.sgrTable3 = new SourceGrid.DataGrid();
 			this.tbpTable4 = new System.Windows.Forms.TabPage();
 			this.tbrTable4 = new System.Windows.Forms.ToolStrip();
 			this.btnTable4New = new System.Windows.Forms.ToolStripButton();
@@ -162,7 +374,7 @@ namespace Forms
 			this.btnTable4DeleteRow = new System.Windows.Forms.ToolStripButton();
 			this.btnTable4Clear = new System.Windows.Forms.ToolStripButton();
 			this.btnTable4InsertRow = new System.Windows.Forms.ToolStripButton();
-			this.sgrTable4 = new SourceGrid.Grid();
+			this.sgrTable4 = new SourceGrid.DataGrid();
 			this.tbpData = new System.Windows.Forms.TabPage();
 			this.tbrData = new System.Windows.Forms.ToolStrip();
 			this.btnDataFileNew = new System.Windows.Forms.ToolStripButton();
@@ -187,7 +399,7 @@ namespace Forms
 			this.ToolStripSeparator22 = new System.Windows.Forms.ToolStripSeparator();
 			this.ToolStripSeparator23 = new System.Windows.Forms.ToolStripSeparator();
 			this.ToolStripSeparator24 = new System.Windows.Forms.ToolStripSeparator();
-			this.sgrData = new SourceGrid.Grid();
+			this.sgrData = new SourceGrid.DataGrid();
 			this.tbpOutput = new System.Windows.Forms.TabPage();
 			this.tbrOutput = new System.Windows.Forms.ToolStrip();
 			this.btnOutputFileNew = new System.Windows.Forms.ToolStripButton();
@@ -208,7 +420,7 @@ namespace Forms
 			this.btnOutputAddRow = new System.Windows.Forms.ToolStripButton();
 			this.btnOutputDeleteRow = new System.Windows.Forms.ToolStripButton();
 			this.btnOutputClear = new System.Windows.Forms.ToolStripButton();
-			this.sgrOutput = new SourceGrid.Grid();
+			this.sgrOutput = new SourceGrid.DataGrid();
 			this.tbpDesign = new System.Windows.Forms.TabPage();
 			this.tbrDesign = new System.Windows.Forms.ToolStrip();
 			this.btnDesignFileNew = new System.Windows.Forms.ToolStripButton();
@@ -317,8 +529,8 @@ namespace Forms
 			this.btnSystemNew.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnSystemNew.Name = "btnSystemNew";
 			this.btnSystemNew.Size = new System.Drawing.Size(23, 22);
-			this.btnSystemNew.Text = "ExCtrl+N";
-			this.btnSystemNew.Click += new System.EventHandler(btnNew_Click);
+			this.btnSystemNew.Text = "Download from RadioReference";
+			this.btnSystemNew.Click += new System.EventHandler(cuk);
 			//
 			//btnSystemOpen
 			//
@@ -327,8 +539,8 @@ namespace Forms
 			this.btnSystemOpen.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnSystemOpen.Name = "btnSystemOpen";
 			this.btnSystemOpen.Size = new System.Drawing.Size(23, 22);
-			this.btnSystemOpen.Text = "ExCtrl+O";
-			this.btnSystemOpen.Click += new System.EventHandler(btnOpen_Click);
+			this.btnSystemOpen.Text = "Import an XML file";
+			this.btnSystemOpen.Click += new System.EventHandler(cva);
 			//
 			//ToolStripSeparator1
 			//
@@ -342,8 +554,8 @@ namespace Forms
 			this.btnSystemSave.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnSystemSave.Name = "btnSystemSave";
 			this.btnSystemSave.Size = new System.Drawing.Size(23, 22);
-			this.btnSystemSave.Text = "ExCtrl+S";
-			this.btnSystemSave.Click += new System.EventHandler(btnSave_Click);
+			this.btnSystemSave.Text = "Export XML";
+			this.btnSystemSave.Click += new System.EventHandler(cve);
 			//
 			//btnSystemRefresh
 			//
@@ -352,8 +564,8 @@ namespace Forms
 			this.btnSystemRefresh.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnSystemRefresh.Name = "btnSystemRefresh";
 			this.btnSystemRefresh.Size = new System.Drawing.Size(23, 22);
-			this.btnSystemRefresh.Text = "ExF5";
-			this.btnSystemRefresh.Click += new System.EventHandler(btnRefresh_Click);
+			this.btnSystemRefresh.Text = "Browse on RadioReference";
+			this.btnSystemRefresh.Click += new System.EventHandler(cuz);
 			//
 			//ddbSystemProperties
 			//
@@ -366,29 +578,29 @@ namespace Forms
 			this.ddbSystemProperties.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.ddbSystemProperties.Name = "ddbSystemProperties";
 			this.ddbSystemProperties.Size = new System.Drawing.Size(29, 22);
-			this.ddbSystemProperties.Text = "ExAlt+Enter";
+			this.ddbSystemProperties.Text = "Export";
 			//
 			//mnuSystemReserveTableConfiguration
 			//
 			this.mnuSystemReserveTableConfiguration.Name = "mnuSystemReserveTableConfiguration";
 			this.mnuSystemReserveTableConfiguration.Size = new System.Drawing.Size(100, 22);
-			this.mnuSystemReserveTableConfiguration.Text = "_aCtrl+F5";
-			this.mnuSystemReserveTableConfiguration.Click += new System.EventHandler(mnuReserveTableConfiguration_Click);
+			this.mnuSystemReserveTableConfiguration.Text = "Export Excel";
+			this.mnuSystemReserveTableConfiguration.Click += new System.EventHandler(cvc);
 			//
 			//mnuSystemReserveTransactionConfiguration
 			//
 			this.mnuSystemReserveTransactionConfiguration.Enabled = false;
 			this.mnuSystemReserveTransactionConfiguration.Name = "mnuSystemReserveTransactionConfiguration";
 			this.mnuSystemReserveTransactionConfiguration.Size = new System.Drawing.Size(100, 22);
-			this.mnuSystemReserveTransactionConfiguration.Text = "_aShift+F5";
-			this.mnuSystemReserveTransactionConfiguration.Click += new System.EventHandler(mnuReserveTransactionConfiguration_Click);
+			this.mnuSystemReserveTransactionConfiguration.Text = "Reset";
+			this.mnuSystemReserveTransactionConfiguration.Click += new System.EventHandler(cuu);
 			//
 			//mnuSystemResetEntireData
 			//
 			this.mnuSystemResetEntireData.Name = "mnuSystemResetEntireData";
 			this.mnuSystemResetEntireData.Size = new System.Drawing.Size(100, 22);
-			this.mnuSystemResetEntireData.Text = "_aCtrl+Del";
-			this.mnuSystemResetEntireData.Click += new System.EventHandler(mnuResetEntireData_Click);
+			this.mnuSystemResetEntireData.Text = "Export PDF";
+			this.mnuSystemResetEntireData.Click += new System.EventHandler(cvd);
 			//
 			//ToolStripSeparator2
 			//
@@ -402,8 +614,8 @@ namespace Forms
 			this.btnSystemCut.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnSystemCut.Name = "btnSystemCut";
 			this.btnSystemCut.Size = new System.Drawing.Size(23, 22);
-			this.btnSystemCut.Text = "ExCtrl+Del";
-			this.btnSystemCut.Click += new System.EventHandler(btnCut_Click);
+			this.btnSystemCut.Text = "Consolidate into another system";
+			this.btnSystemCut.Click += new System.EventHandler(cun);
 			//
 			//btnSystemCopy
 			//
@@ -412,8 +624,8 @@ namespace Forms
 			this.btnSystemCopy.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnSystemCopy.Name = "btnSystemCopy";
 			this.btnSystemCopy.Size = new System.Drawing.Size(23, 22);
-			this.btnSystemCopy.Text = "ExCtrl+C";
-			this.btnSystemCopy.Click += new System.EventHandler(btnCopy_Click);
+			this.btnSystemCopy.Text = "Delegate";
+			this.btnSystemCopy.Click += new System.EventHandler(cum);
 			//
 			//ToolStripSeparator3
 			//
@@ -427,8 +639,8 @@ namespace Forms
 			this.btnSystemPaste.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnSystemPaste.Name = "btnSystemPaste";
 			this.btnSystemPaste.Size = new System.Drawing.Size(23, 22);
-			this.btnSystemPaste.Text = "ExCtrl+V";
-			this.btnSystemPaste.Click += new System.EventHandler(btnPaste_Click);
+			this.btnSystemPaste.Text = "SmartX";
+			this.btnSystemPaste.Click += new System.EventHandler(cvn);
 			//
 			//ToolStripSeparator4
 			//
@@ -442,8 +654,8 @@ namespace Forms
 			this.btnSystemDelete.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnSystemDelete.Name = "btnSystemDelete";
 			this.btnSystemDelete.Size = new System.Drawing.Size(23, 22);
-			this.btnSystemDelete.Text = "ExDel";
-			this.btnSystemDelete.Click += new System.EventHandler(btnDelete_Click);
+			this.btnSystemDelete.Text = "Reindex history";
+			this.btnSystemDelete.Click += new System.EventHandler(cvh);
 			//
 			//lblSystem
 			//
@@ -458,8 +670,8 @@ namespace Forms
 			this.btnSystemAddRow.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnSystemAddRow.Name = "btnSystemAddRow";
 			this.btnSystemAddRow.Size = new System.Drawing.Size(23, 22);
-			this.btnSystemAddRow.Text = "ExInsert";
-			this.btnSystemAddRow.Click += new System.EventHandler(btnAddRow_Click);
+			this.btnSystemAddRow.Text = "Update offsets";
+			this.btnSystemAddRow.Click += new System.EventHandler(cvg);
 			//
 			//btnSystemDeleteRow
 			//
@@ -468,8 +680,8 @@ namespace Forms
 			this.btnSystemDeleteRow.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnSystemDeleteRow.Name = "btnSystemDeleteRow";
 			this.btnSystemDeleteRow.Size = new System.Drawing.Size(23, 22);
-			this.btnSystemDeleteRow.Text = "_aCtrl+Shift+-";
-			this.btnSystemDeleteRow.Click += new System.EventHandler(btnDeleteRow_Click);
+			this.btnSystemDeleteRow.Text = "Journal metadata";
+			this.btnSystemDeleteRow.Click += new System.EventHandler(cup);
 			//
 			//ddbSystemOptions
 			//
@@ -481,23 +693,23 @@ namespace Forms
 			this.ddbSystemOptions.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.ddbSystemOptions.Name = "ddbSystemOptions";
 			this.ddbSystemOptions.Size = new System.Drawing.Size(29, 22);
-			this.ddbSystemOptions.Text = "ÝT(A)...";
+			this.ddbSystemOptions.Text = "Options";
 			//
 			//mnuSystemOption1
 			//
 			this.mnuSystemOption1.Image = (System.Drawing.Image)Resources.btnOptions;
 			this.mnuSystemOption1.Name = "mnuSystemOption1";
 			this.mnuSystemOption1.Size = new System.Drawing.Size(156, 22);
-			this.mnuSystemOption1.Text = "option1";
-			this.mnuSystemOption1.Click += new System.EventHandler(mnuSystemOption1_Click);
+			this.mnuSystemOption1.Text = "Color words";
+			this.mnuSystemOption1.Click += new System.EventHandler(cuj);
 			//
 			//mnuSystemOption2
 			//
 			this.mnuSystemOption2.Image = (System.Drawing.Image)Resources.btnOptions;
 			this.mnuSystemOption2.Name = "mnuSystemOption2";
 			this.mnuSystemOption2.Size = new System.Drawing.Size(156, 22);
-			this.mnuSystemOption2.Text = "option2";
-			this.mnuSystemOption2.Click += new System.EventHandler(mnuSystemOption2_Click);
+			this.mnuSystemOption2.Text = "About";
+			this.mnuSystemOption2.Click += new System.EventHandler(cuv);
 			//
 			//btnSystemClear
 			//
@@ -506,9 +718,9 @@ namespace Forms
 			this.btnSystemClear.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnSystemClear.Name = "btnSystemClear";
 			this.btnSystemClear.Size = new System.Drawing.Size(23, 22);
-			this.btnSystemClear.Text = "_aShift+Del";
-			this.btnSystemClear.ToolTipText = "N(A)";
-			this.btnSystemClear.Click += new System.EventHandler(btnClear_Click);
+			this.btnSystemClear.Text = "Show the journal";
+			this.btnSystemClear.ToolTipText = "Show the journal";
+			this.btnSystemClear.Click += new System.EventHandler(frmSystem_Selected);
 			//
 			//pgrSystem
 			//
@@ -531,7 +743,7 @@ namespace Forms
 			this.tbpTable1.Name = "tbpTable1";
 			this.tbpTable1.Size = new System.Drawing.Size(776, 535);
 			this.tbpTable1.TabIndex = 1;
-			this.tbpTable1.Text = "table1";
+			this.tbpTable1.Text = "Users";
 			this.tbpTable1.UseVisualStyleBackColor = true;
 			//
 			//tbrTable1
@@ -573,8 +785,8 @@ namespace Forms
 			this.btnTable1New.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable1New.Name = "btnTable1New";
 			this.btnTable1New.Size = new System.Drawing.Size(23, 22);
-			this.btnTable1New.Text = "ExCtrl+N";
-			this.btnTable1New.Click += new System.EventHandler(btnNew_Click);
+			this.btnTable1New.Text = "Show or hide the users";
+			this.btnTable1New.Click += new System.EventHandler(cur);
 			//
 			//btnTable1Open
 			//
@@ -583,8 +795,8 @@ namespace Forms
 			this.btnTable1Open.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable1Open.Name = "btnTable1Open";
 			this.btnTable1Open.Size = new System.Drawing.Size(23, 22);
-			this.btnTable1Open.Text = "ExCtrl+O";
-			this.btnTable1Open.Click += new System.EventHandler(btnOpen_Click);
+			this.btnTable1Open.Text = "Import an XML file";
+			this.btnTable1Open.Click += new System.EventHandler(cva);
 			//
 			//ToolStripSeparator5
 			//
@@ -598,8 +810,8 @@ namespace Forms
 			this.btnTable1Save.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable1Save.Name = "btnTable1Save";
 			this.btnTable1Save.Size = new System.Drawing.Size(23, 22);
-			this.btnTable1Save.Text = "ExCtrl+S";
-			this.btnTable1Save.Click += new System.EventHandler(btnSave_Click);
+			this.btnTable1Save.Text = "Export XML";
+			this.btnTable1Save.Click += new System.EventHandler(cve);
 			//
 			//btnTable1Refresh
 			//
@@ -608,8 +820,8 @@ namespace Forms
 			this.btnTable1Refresh.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable1Refresh.Name = "btnTable1Refresh";
 			this.btnTable1Refresh.Size = new System.Drawing.Size(23, 22);
-			this.btnTable1Refresh.Text = "ExF5";
-			this.btnTable1Refresh.Click += new System.EventHandler(btnRefresh_Click);
+			this.btnTable1Refresh.Text = "Browse on RadioReference";
+			this.btnTable1Refresh.Click += new System.EventHandler(cuz);
 			//
 			//ddbTable1Properties
 			//
@@ -622,29 +834,29 @@ namespace Forms
 			this.ddbTable1Properties.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.ddbTable1Properties.Name = "ddbTable1Properties";
 			this.ddbTable1Properties.Size = new System.Drawing.Size(29, 22);
-			this.ddbTable1Properties.Text = "ExAlt+Enter";
+			this.ddbTable1Properties.Text = "Export";
 			//
 			//mnuTable1ReserveTableConfiguration
 			//
 			this.mnuTable1ReserveTableConfiguration.Name = "mnuTable1ReserveTableConfiguration";
 			this.mnuTable1ReserveTableConfiguration.Size = new System.Drawing.Size(100, 22);
-			this.mnuTable1ReserveTableConfiguration.Text = "_aCtrl+F5";
-			this.mnuTable1ReserveTableConfiguration.Click += new System.EventHandler(mnuReserveTableConfiguration_Click);
+			this.mnuTable1ReserveTableConfiguration.Text = "Export Excel";
+			this.mnuTable1ReserveTableConfiguration.Click += new System.EventHandler(cvc);
 			//
 			//mnuTable1ReserveTransactionConfiguration
 			//
 			this.mnuTable1ReserveTransactionConfiguration.Enabled = false;
 			this.mnuTable1ReserveTransactionConfiguration.Name = "mnuTable1ReserveTransactionConfiguration";
 			this.mnuTable1ReserveTransactionConfiguration.Size = new System.Drawing.Size(100, 22);
-			this.mnuTable1ReserveTransactionConfiguration.Text = "_aShift+F5";
-			this.mnuTable1ReserveTransactionConfiguration.Click += new System.EventHandler(mnuReserveTransactionConfiguration_Click);
+			this.mnuTable1ReserveTransactionConfiguration.Text = "Reset";
+			this.mnuTable1ReserveTransactionConfiguration.Click += new System.EventHandler(cuu);
 			//
 			//mnuTable1ResetEntireData
 			//
 			this.mnuTable1ResetEntireData.Name = "mnuTable1ResetEntireData";
 			this.mnuTable1ResetEntireData.Size = new System.Drawing.Size(100, 22);
-			this.mnuTable1ResetEntireData.Text = "_aCtrl+Del";
-			this.mnuTable1ResetEntireData.Click += new System.EventHandler(mnuResetEntireData_Click);
+			this.mnuTable1ResetEntireData.Text = "Export PDF";
+			this.mnuTable1ResetEntireData.Click += new System.EventHandler(cvd);
 			//
 			//ToolStripSeparator6
 			//
@@ -658,8 +870,8 @@ namespace Forms
 			this.btnTable1Cut.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable1Cut.Name = "btnTable1Cut";
 			this.btnTable1Cut.Size = new System.Drawing.Size(23, 22);
-			this.btnTable1Cut.Text = "ExCtrl+Del";
-			this.btnTable1Cut.Click += new System.EventHandler(btnCut_Click);
+			this.btnTable1Cut.Text = "Consolidate into another system";
+			this.btnTable1Cut.Click += new System.EventHandler(cun);
 			//
 			//btnTable1Copy
 			//
@@ -668,8 +880,8 @@ namespace Forms
 			this.btnTable1Copy.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable1Copy.Name = "btnTable1Copy";
 			this.btnTable1Copy.Size = new System.Drawing.Size(23, 22);
-			this.btnTable1Copy.Text = "ExCtrl+C";
-			this.btnTable1Copy.Click += new System.EventHandler(btnCopy_Click);
+			this.btnTable1Copy.Text = "Delegate";
+			this.btnTable1Copy.Click += new System.EventHandler(cum);
 			//
 			//ToolStripSeparator7
 			//
@@ -683,8 +895,8 @@ namespace Forms
 			this.btnTable1Paste.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable1Paste.Name = "btnTable1Paste";
 			this.btnTable1Paste.Size = new System.Drawing.Size(23, 22);
-			this.btnTable1Paste.Text = "ExCtrl+V";
-			this.btnTable1Paste.Click += new System.EventHandler(btnPaste_Click);
+			this.btnTable1Paste.Text = "SmartX";
+			this.btnTable1Paste.Click += new System.EventHandler(cvn);
 			//
 			//btnTable1Delete
 			//
@@ -693,14 +905,14 @@ namespace Forms
 			this.btnTable1Delete.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable1Delete.Name = "btnTable1Delete";
 			this.btnTable1Delete.Size = new System.Drawing.Size(23, 22);
-			this.btnTable1Delete.Text = "ExDel";
-			this.btnTable1Delete.Click += new System.EventHandler(btnDelete_Click);
+			this.btnTable1Delete.Text = "Reindex history";
+			this.btnTable1Delete.Click += new System.EventHandler(cvh);
 			//
 			//lblTable1
 			//
 			this.lblTable1.Name = "lblTable1";
 			this.lblTable1.Size = new System.Drawing.Size(51, 22);
-			this.lblTable1.Text = "table1";
+			this.lblTable1.Text = "Users";
 			//
 			//btnTable1Subtotal
 			//
@@ -709,8 +921,8 @@ namespace Forms
 			this.btnTable1Subtotal.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable1Subtotal.Name = "btnTable1Subtotal";
 			this.btnTable1Subtotal.Size = new System.Drawing.Size(23, 22);
-			this.btnTable1Subtotal.Text = "_aF7";
-			this.btnTable1Subtotal.Click += new System.EventHandler(btnTable1Subtotal_Click);
+			this.btnTable1Subtotal.Text = "Download from RadioReference";
+			this.btnTable1Subtotal.Click += new System.EventHandler(cuk);
 			//
 			//btnTable1SortByRows
 			//
@@ -719,8 +931,8 @@ namespace Forms
 			this.btnTable1SortByRows.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable1SortByRows.Name = "btnTable1SortByRows";
 			this.btnTable1SortByRows.Size = new System.Drawing.Size(23, 22);
-			this.btnTable1SortByRows.Text = "_aF8";
-			this.btnTable1SortByRows.Click += new System.EventHandler(btnTable1SortByRows_Click);
+			this.btnTable1SortByRows.Text = "New user";
+			this.btnTable1SortByRows.Click += new System.EventHandler(frmSystem_NewUser);
 			//
 			//btnTable1SortByColumns
 			//
@@ -729,8 +941,8 @@ namespace Forms
 			this.btnTable1SortByColumns.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable1SortByColumns.Name = "btnTable1SortByColumns";
 			this.btnTable1SortByColumns.Size = new System.Drawing.Size(23, 22);
-			this.btnTable1SortByColumns.Text = "_aF9";
-			this.btnTable1SortByColumns.Click += new System.EventHandler(btnTable1SortByColumns_Click);
+			this.btnTable1SortByColumns.Text = "Duplicate users under new numbers";
+			this.btnTable1SortByColumns.Click += new System.EventHandler(frmSystem_AddUser);
 			//
 			//btnTable1Transpose
 			//
@@ -739,8 +951,8 @@ namespace Forms
 			this.btnTable1Transpose.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable1Transpose.Name = "btnTable1Transpose";
 			this.btnTable1Transpose.Size = new System.Drawing.Size(23, 22);
-			this.btnTable1Transpose.Text = "_aShift+Num *";
-			this.btnTable1Transpose.Click += new System.EventHandler(btnTable1Transpose_Click);
+			this.btnTable1Transpose.Text = "Copy users to the end";
+			this.btnTable1Transpose.Click += new System.EventHandler(cuh);
 			//
 			//btnTable1SpreadSheet
 			//
@@ -749,7 +961,8 @@ namespace Forms
 			this.btnTable1SpreadSheet.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable1SpreadSheet.Name = "btnTable1SpreadSheet";
 			this.btnTable1SpreadSheet.Size = new System.Drawing.Size(23, 22);
-			this.btnTable1SpreadSheet.Text = "_aShift+F2";
+			this.btnTable1SpreadSheet.Text = "Open users";
+			this.btnTable1SpreadSheet.Click += new System.EventHandler(frmSystem_uses);
 			//
 			//ToolStripSeparator8
 			//
@@ -763,8 +976,8 @@ namespace Forms
 			this.btnTable1AddRow.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable1AddRow.Name = "btnTable1AddRow";
 			this.btnTable1AddRow.Size = new System.Drawing.Size(23, 22);
-			this.btnTable1AddRow.Text = "ExInsert";
-			this.btnTable1AddRow.Click += new System.EventHandler(btnAddRow_Click);
+			this.btnTable1AddRow.Text = "Reset user hit counters";
+			this.btnTable1AddRow.Click += new System.EventHandler(cvq);
 			//
 			//btnTable1DeleteRow
 			//
@@ -773,8 +986,8 @@ namespace Forms
 			this.btnTable1DeleteRow.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable1DeleteRow.Name = "btnTable1DeleteRow";
 			this.btnTable1DeleteRow.Size = new System.Drawing.Size(23, 22);
-			this.btnTable1DeleteRow.Text = "_aCtrl+Shift+-";
-			this.btnTable1DeleteRow.Click += new System.EventHandler(btnDeleteRow_Click);
+			this.btnTable1DeleteRow.Text = "Update offsets";
+			this.btnTable1DeleteRow.Click += new System.EventHandler(cvg);
 			//
 			//btnTable1Clear
 			//
@@ -783,9 +996,9 @@ namespace Forms
 			this.btnTable1Clear.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable1Clear.Name = "btnTable1Clear";
 			this.btnTable1Clear.Size = new System.Drawing.Size(23, 22);
-			this.btnTable1Clear.Text = "_aShift+Del";
-			this.btnTable1Clear.ToolTipText = "N(A)";
-			this.btnTable1Clear.Click += new System.EventHandler(btnClear_Click);
+			this.btnTable1Clear.Text = "Show the journal";
+			this.btnTable1Clear.ToolTipText = "Show the journal";
+			this.btnTable1Clear.Click += new System.EventHandler(frmSystem_Selected);
 			//
 			//btnTable1InsertRow
 			//
@@ -794,9 +1007,9 @@ namespace Forms
 			this.btnTable1InsertRow.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable1InsertRow.Name = "btnTable1InsertRow";
 			this.btnTable1InsertRow.Size = new System.Drawing.Size(23, 22);
-			this.btnTable1InsertRow.Text = "_aF2";
-			this.btnTable1InsertRow.ToolTipText = "sI(F)";
-			this.btnTable1InsertRow.Click += new System.EventHandler(btnTable1InsertRow_Click);
+			this.btnTable1InsertRow.Text = "Journal metadata";
+			this.btnTable1InsertRow.ToolTipText = "Journal metadata";
+			this.btnTable1InsertRow.Click += new System.EventHandler(cup);
 			//
 			//sgrTable1
 			//
@@ -817,7 +1030,7 @@ namespace Forms
 			this.tbpTable2.Name = "tbpTable2";
 			this.tbpTable2.Size = new System.Drawing.Size(776, 535);
 			this.tbpTable2.TabIndex = 2;
-			this.tbpTable2.Text = "table2";
+			this.tbpTable2.Text = "Groups";
 			this.tbpTable2.UseVisualStyleBackColor = true;
 			//
 			//tbrTable2
@@ -859,8 +1072,8 @@ namespace Forms
 			this.btnTable2New.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable2New.Name = "btnTable2New";
 			this.btnTable2New.Size = new System.Drawing.Size(23, 22);
-			this.btnTable2New.Text = "ExCtrl+N";
-			this.btnTable2New.Click += new System.EventHandler(btnNew_Click);
+			this.btnTable2New.Text = "Download from RadioReference";
+			this.btnTable2New.Click += new System.EventHandler(cuk);
 			//
 			//btnTable2Open
 			//
@@ -869,8 +1082,8 @@ namespace Forms
 			this.btnTable2Open.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable2Open.Name = "btnTable2Open";
 			this.btnTable2Open.Size = new System.Drawing.Size(23, 22);
-			this.btnTable2Open.Text = "ExCtrl+O";
-			this.btnTable2Open.Click += new System.EventHandler(btnOpen_Click);
+			this.btnTable2Open.Text = "Import an XML file";
+			this.btnTable2Open.Click += new System.EventHandler(cva);
 			//
 			//ToolStripSeparator9
 			//
@@ -884,8 +1097,8 @@ namespace Forms
 			this.btnTable2Save.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable2Save.Name = "btnTable2Save";
 			this.btnTable2Save.Size = new System.Drawing.Size(23, 22);
-			this.btnTable2Save.Text = "ExCtrl+S";
-			this.btnTable2Save.Click += new System.EventHandler(btnSave_Click);
+			this.btnTable2Save.Text = "Export XML";
+			this.btnTable2Save.Click += new System.EventHandler(cve);
 			//
 			//btnTable2Refresh
 			//
@@ -894,8 +1107,8 @@ namespace Forms
 			this.btnTable2Refresh.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable2Refresh.Name = "btnTable2Refresh";
 			this.btnTable2Refresh.Size = new System.Drawing.Size(23, 22);
-			this.btnTable2Refresh.Text = "ExF5";
-			this.btnTable2Refresh.Click += new System.EventHandler(btnRefresh_Click);
+			this.btnTable2Refresh.Text = "Browse on RadioReference";
+			this.btnTable2Refresh.Click += new System.EventHandler(cuz);
 			//
 			//ddbTable2Properties
 			//
@@ -908,29 +1121,29 @@ namespace Forms
 			this.ddbTable2Properties.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.ddbTable2Properties.Name = "ddbTable2Properties";
 			this.ddbTable2Properties.Size = new System.Drawing.Size(29, 22);
-			this.ddbTable2Properties.Text = "ExAlt+Enter";
+			this.ddbTable2Properties.Text = "Export";
 			//
 			//mnuTable2ReserveTableConfiguration
 			//
 			this.mnuTable2ReserveTableConfiguration.Name = "mnuTable2ReserveTableConfiguration";
 			this.mnuTable2ReserveTableConfiguration.Size = new System.Drawing.Size(100, 22);
-			this.mnuTable2ReserveTableConfiguration.Text = "_aCtrl+F5";
-			this.mnuTable2ReserveTableConfiguration.Click += new System.EventHandler(mnuReserveTableConfiguration_Click);
+			this.mnuTable2ReserveTableConfiguration.Text = "Export Excel";
+			this.mnuTable2ReserveTableConfiguration.Click += new System.EventHandler(cvc);
 			//
 			//mnuTable2ReserveTransactionConfiguration
 			//
 			this.mnuTable2ReserveTransactionConfiguration.Enabled = false;
 			this.mnuTable2ReserveTransactionConfiguration.Name = "mnuTable2ReserveTransactionConfiguration";
 			this.mnuTable2ReserveTransactionConfiguration.Size = new System.Drawing.Size(100, 22);
-			this.mnuTable2ReserveTransactionConfiguration.Text = "_aShift+F5";
-			this.mnuTable2ReserveTransactionConfiguration.Click += new System.EventHandler(mnuReserveTransactionConfiguration_Click);
+			this.mnuTable2ReserveTransactionConfiguration.Text = "Reset";
+			this.mnuTable2ReserveTransactionConfiguration.Click += new System.EventHandler(cuu);
 			//
 			//mnuTable2ResetEntireData
 			//
 			this.mnuTable2ResetEntireData.Name = "mnuTable2ResetEntireData";
 			this.mnuTable2ResetEntireData.Size = new System.Drawing.Size(100, 22);
-			this.mnuTable2ResetEntireData.Text = "_aCtrl+Del";
-			this.mnuTable2ResetEntireData.Click += new System.EventHandler(mnuResetEntireData_Click);
+			this.mnuTable2ResetEntireData.Text = "Export PDF";
+			this.mnuTable2ResetEntireData.Click += new System.EventHandler(cvd);
 			//
 			//ToolStripSeparator10
 			//
@@ -944,8 +1157,8 @@ namespace Forms
 			this.btnTable2Cut.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable2Cut.Name = "btnTable2Cut";
 			this.btnTable2Cut.Size = new System.Drawing.Size(23, 22);
-			this.btnTable2Cut.Text = "ExCtrl+Del";
-			this.btnTable2Cut.Click += new System.EventHandler(btnCut_Click);
+			this.btnTable2Cut.Text = "Consolidate into another system";
+			this.btnTable2Cut.Click += new System.EventHandler(cun);
 			//
 			//btnTable2Copy
 			//
@@ -954,8 +1167,8 @@ namespace Forms
 			this.btnTable2Copy.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable2Copy.Name = "btnTable2Copy";
 			this.btnTable2Copy.Size = new System.Drawing.Size(23, 22);
-			this.btnTable2Copy.Text = "ExCtrl+C";
-			this.btnTable2Copy.Click += new System.EventHandler(btnCopy_Click);
+			this.btnTable2Copy.Text = "Delegate";
+			this.btnTable2Copy.Click += new System.EventHandler(cum);
 			//
 			//ToolStripSeparator11
 			//
@@ -969,8 +1182,8 @@ namespace Forms
 			this.btnTable2Paste.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable2Paste.Name = "btnTable2Paste";
 			this.btnTable2Paste.Size = new System.Drawing.Size(23, 22);
-			this.btnTable2Paste.Text = "ExCtrl+V";
-			this.btnTable2Paste.Click += new System.EventHandler(btnPaste_Click);
+			this.btnTable2Paste.Text = "SmartX";
+			this.btnTable2Paste.Click += new System.EventHandler(cvn);
 			//
 			//btnTable2Delete
 			//
@@ -979,14 +1192,14 @@ namespace Forms
 			this.btnTable2Delete.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable2Delete.Name = "btnTable2Delete";
 			this.btnTable2Delete.Size = new System.Drawing.Size(23, 22);
-			this.btnTable2Delete.Text = "ExDel";
-			this.btnTable2Delete.Click += new System.EventHandler(btnDelete_Click);
+			this.btnTable2Delete.Text = "Reindex history";
+			this.btnTable2Delete.Click += new System.EventHandler(cvh);
 			//
 			//lblTable2
 			//
 			this.lblTable2.Name = "lblTable2";
 			this.lblTable2.Size = new System.Drawing.Size(26, 22);
-			this.lblTable2.Text = "table2";
+			this.lblTable2.Text = "Groups";
 			//
 			//btnTable2Subtotal
 			//
@@ -995,8 +1208,8 @@ namespace Forms
 			this.btnTable2Subtotal.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable2Subtotal.Name = "btnTable2Subtotal";
 			this.btnTable2Subtotal.Size = new System.Drawing.Size(23, 22);
-			this.btnTable2Subtotal.Text = "_aF7";
-			this.btnTable2Subtotal.Click += new System.EventHandler(btnTable2Subtotal_Click);
+			this.btnTable2Subtotal.Text = "Show or hide the groups";
+			this.btnTable2Subtotal.Click += new System.EventHandler(cus);
 			//
 			//btnTable2SortByRows
 			//
@@ -1005,8 +1218,8 @@ namespace Forms
 			this.btnTable2SortByRows.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable2SortByRows.Name = "btnTable2SortByRows";
 			this.btnTable2SortByRows.Size = new System.Drawing.Size(23, 22);
-			this.btnTable2SortByRows.Text = "_aF8";
-			this.btnTable2SortByRows.Click += new System.EventHandler(btnTable2SortByRows_Click);
+			this.btnTable2SortByRows.Text = "New group";
+			this.btnTable2SortByRows.Click += new System.EventHandler(frmSystem_NewGroup);
 			//
 			//btnTable2SortByColumns
 			//
@@ -1015,8 +1228,8 @@ namespace Forms
 			this.btnTable2SortByColumns.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable2SortByColumns.Name = "btnTable2SortByColumns";
 			this.btnTable2SortByColumns.Size = new System.Drawing.Size(23, 22);
-			this.btnTable2SortByColumns.Text = "_aF9";
-			this.btnTable2SortByColumns.Click += new System.EventHandler(btnTable2SortByColumns_Click);
+			this.btnTable2SortByColumns.Text = "Duplicate groups under new numbers";
+			this.btnTable2SortByColumns.Click += new System.EventHandler(frmSystem_AddGroup);
 			//
 			//btnTable2Transpose
 			//
@@ -1025,8 +1238,8 @@ namespace Forms
 			this.btnTable2Transpose.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable2Transpose.Name = "btnTable2Transpose";
 			this.btnTable2Transpose.Size = new System.Drawing.Size(23, 22);
-			this.btnTable2Transpose.Text = "_aShift+Num *";
-			this.btnTable2Transpose.Click += new System.EventHandler(btnTable2Transpose_Click);
+			this.btnTable2Transpose.Text = "Copy groups to the end";
+			this.btnTable2Transpose.Click += new System.EventHandler(frmSystem_CopyGroup);
 			//
 			//btnTable2SpreadSheet
 			//
@@ -1035,8 +1248,8 @@ namespace Forms
 			this.btnTable2SpreadSheet.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable2SpreadSheet.Name = "btnTable2SpreadSheet";
 			this.btnTable2SpreadSheet.Size = new System.Drawing.Size(23, 22);
-			this.btnTable2SpreadSheet.Text = "_aShift+F2";
-			this.btnTable2SpreadSheet.Click += new System.EventHandler(btnTable2SpreadSheet_Click);
+			this.btnTable2SpreadSheet.Text = "Open groups";
+			this.btnTable2SpreadSheet.Click += new System.EventHandler(frmSystem_OpenGroup);
 			//
 			//ToolStripSeparator12
 			//
@@ -1050,8 +1263,8 @@ namespace Forms
 			this.btnTable2AddRow.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable2AddRow.Name = "btnTable2AddRow";
 			this.btnTable2AddRow.Size = new System.Drawing.Size(23, 22);
-			this.btnTable2AddRow.Text = "ExInsert";
-			this.btnTable2AddRow.Click += new System.EventHandler(btnAddRow_Click);
+			this.btnTable2AddRow.Text = "Reset group hit counters";
+			this.btnTable2AddRow.Click += new System.EventHandler(cvp);
 			//
 			//btnTable2DeleteRow
 			//
@@ -1060,8 +1273,8 @@ namespace Forms
 			this.btnTable2DeleteRow.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable2DeleteRow.Name = "btnTable2DeleteRow";
 			this.btnTable2DeleteRow.Size = new System.Drawing.Size(23, 22);
-			this.btnTable2DeleteRow.Text = "_aCtrl+Shift+-";
-			this.btnTable2DeleteRow.Click += new System.EventHandler(btnDeleteRow_Click);
+			this.btnTable2DeleteRow.Text = "Update offsets";
+			this.btnTable2DeleteRow.Click += new System.EventHandler(cvg);
 			//
 			//btnTable2Clear
 			//
@@ -1070,9 +1283,9 @@ namespace Forms
 			this.btnTable2Clear.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable2Clear.Name = "btnTable2Clear";
 			this.btnTable2Clear.Size = new System.Drawing.Size(23, 22);
-			this.btnTable2Clear.Text = "_aShift+Del";
-			this.btnTable2Clear.ToolTipText = "N(A)";
-			this.btnTable2Clear.Click += new System.EventHandler(btnClear_Click);
+			this.btnTable2Clear.Text = "Show the journal";
+			this.btnTable2Clear.ToolTipText = "Show the journal";
+			this.btnTable2Clear.Click += new System.EventHandler(frmSystem_Selected);
 			//
 			//btnTable2InsertRow
 			//
@@ -1081,9 +1294,9 @@ namespace Forms
 			this.btnTable2InsertRow.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable2InsertRow.Name = "btnTable2InsertRow";
 			this.btnTable2InsertRow.Size = new System.Drawing.Size(23, 22);
-			this.btnTable2InsertRow.Text = "_aF2";
-			this.btnTable2InsertRow.ToolTipText = "sI(F)";
-			this.btnTable2InsertRow.Click += new System.EventHandler(btnTable2InsertRow_Click);
+			this.btnTable2InsertRow.Text = "Journal metadata";
+			this.btnTable2InsertRow.ToolTipText = "Journal metadata";
+			this.btnTable2InsertRow.Click += new System.EventHandler(cup);
 			//
 			//sgrTable2
 			//
@@ -1104,7 +1317,7 @@ namespace Forms
 			this.tbpTable3.Name = "tbpTable3";
 			this.tbpTable3.Size = new System.Drawing.Size(776, 535);
 			this.tbpTable3.TabIndex = 4;
-			this.tbpTable3.Text = "table3";
+			this.tbpTable3.Text = "Sites";
 			this.tbpTable3.UseVisualStyleBackColor = true;
 			//
 			//tbrTable3
@@ -1146,8 +1359,8 @@ namespace Forms
 			this.btnTable3New.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable3New.Name = "btnTable3New";
 			this.btnTable3New.Size = new System.Drawing.Size(23, 22);
-			this.btnTable3New.Text = "ExCtrl+N";
-			this.btnTable3New.Click += new System.EventHandler(btnNew_Click);
+			this.btnTable3New.Text = "Download from RadioReference";
+			this.btnTable3New.Click += new System.EventHandler(cuk);
 			//
 			//btnTable3Open
 			//
@@ -1156,8 +1369,8 @@ namespace Forms
 			this.btnTable3Open.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable3Open.Name = "btnTable3Open";
 			this.btnTable3Open.Size = new System.Drawing.Size(23, 22);
-			this.btnTable3Open.Text = "ExCtrl+O";
-			this.btnTable3Open.Click += new System.EventHandler(btnOpen_Click);
+			this.btnTable3Open.Text = "Import an XML file";
+			this.btnTable3Open.Click += new System.EventHandler(cva);
 			//
 			//ToolStripSeparator13
 			//
@@ -1171,8 +1384,8 @@ namespace Forms
 			this.btnTable3Save.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable3Save.Name = "btnTable3Save";
 			this.btnTable3Save.Size = new System.Drawing.Size(23, 22);
-			this.btnTable3Save.Text = "ExCtrl+S";
-			this.btnTable3Save.Click += new System.EventHandler(btnSave_Click);
+			this.btnTable3Save.Text = "Export XML";
+			this.btnTable3Save.Click += new System.EventHandler(cve);
 			//
 			//btnTable3Refresh
 			//
@@ -1181,8 +1394,8 @@ namespace Forms
 			this.btnTable3Refresh.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable3Refresh.Name = "btnTable3Refresh";
 			this.btnTable3Refresh.Size = new System.Drawing.Size(23, 22);
-			this.btnTable3Refresh.Text = "ExF5";
-			this.btnTable3Refresh.Click += new System.EventHandler(btnRefresh_Click);
+			this.btnTable3Refresh.Text = "Browse on RadioReference";
+			this.btnTable3Refresh.Click += new System.EventHandler(cuz);
 			//
 			//ddbTable3Properties
 			//
@@ -1195,29 +1408,29 @@ namespace Forms
 			this.ddbTable3Properties.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.ddbTable3Properties.Name = "ddbTable3Properties";
 			this.ddbTable3Properties.Size = new System.Drawing.Size(29, 22);
-			this.ddbTable3Properties.Text = "ExAlt+Enter";
+			this.ddbTable3Properties.Text = "Export";
 			//
 			//mnuTable3ReserveTableConfiguration
 			//
 			this.mnuTable3ReserveTableConfiguration.Name = "mnuTable3ReserveTableConfiguration";
 			this.mnuTable3ReserveTableConfiguration.Size = new System.Drawing.Size(100, 22);
-			this.mnuTable3ReserveTableConfiguration.Text = "_aCtrl+F5";
-			this.mnuTable3ReserveTableConfiguration.Click += new System.EventHandler(mnuReserveTableConfiguration_Click);
+			this.mnuTable3ReserveTableConfiguration.Text = "Export Excel";
+			this.mnuTable3ReserveTableConfiguration.Click += new System.EventHandler(cvc);
 			//
 			//mnuTable3ReserveTransactionConfiguration
 			//
 			this.mnuTable3ReserveTransactionConfiguration.Enabled = false;
 			this.mnuTable3ReserveTransactionConfiguration.Name = "mnuTable3ReserveTransactionConfiguration";
 			this.mnuTable3ReserveTransactionConfiguration.Size = new System.Drawing.Size(100, 22);
-			this.mnuTable3ReserveTransactionConfiguration.Text = "_aShift+F5";
-			this.mnuTable3ReserveTransactionConfiguration.Click += new System.EventHandler(mnuReserveTransactionConfiguration_Click);
+			this.mnuTable3ReserveTransactionConfiguration.Text = "Reset";
+			this.mnuTable3ReserveTransactionConfiguration.Click += new System.EventHandler(cuu);
 			//
 			//mnuTable3ResetEntireData
 			//
 			this.mnuTable3ResetEntireData.Name = "mnuTable3ResetEntireData";
 			this.mnuTable3ResetEntireData.Size = new System.Drawing.Size(100, 22);
-			this.mnuTable3ResetEntireData.Text = "_aCtrl+Del";
-			this.mnuTable3ResetEntireData.Click += new System.EventHandler(mnuResetEntireData_Click);
+			this.mnuTable3ResetEntireData.Text = "Export PDF";
+			this.mnuTable3ResetEntireData.Click += new System.EventHandler(cvd);
 			//
 			//ToolStripSeparator14
 			//
@@ -1231,8 +1444,8 @@ namespace Forms
 			this.btnTable3Cut.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable3Cut.Name = "btnTable3Cut";
 			this.btnTable3Cut.Size = new System.Drawing.Size(23, 22);
-			this.btnTable3Cut.Text = "ExCtrl+Del";
-			this.btnTable3Cut.Click += new System.EventHandler(btnCut_Click);
+			this.btnTable3Cut.Text = "Consolidate into another system";
+			this.btnTable3Cut.Click += new System.EventHandler(cun);
 			//
 			//btnTable3Copy
 			//
@@ -1241,8 +1454,8 @@ namespace Forms
 			this.btnTable3Copy.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable3Copy.Name = "btnTable3Copy";
 			this.btnTable3Copy.Size = new System.Drawing.Size(23, 22);
-			this.btnTable3Copy.Text = "ExCtrl+C";
-			this.btnTable3Copy.Click += new System.EventHandler(btnCopy_Click);
+			this.btnTable3Copy.Text = "Delegate";
+			this.btnTable3Copy.Click += new System.EventHandler(cum);
 			//
 			//ToolStripSeparator15
 			//
@@ -1256,8 +1469,8 @@ namespace Forms
 			this.btnTable3Paste.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable3Paste.Name = "btnTable3Paste";
 			this.btnTable3Paste.Size = new System.Drawing.Size(23, 22);
-			this.btnTable3Paste.Text = "ExCtrl+V";
-			this.btnTable3Paste.Click += new System.EventHandler(btnPaste_Click);
+			this.btnTable3Paste.Text = "SmartX";
+			this.btnTable3Paste.Click += new System.EventHandler(cvn);
 			//
 			//btnTable3Delete
 			//
@@ -1266,14 +1479,14 @@ namespace Forms
 			this.btnTable3Delete.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable3Delete.Name = "btnTable3Delete";
 			this.btnTable3Delete.Size = new System.Drawing.Size(23, 22);
-			this.btnTable3Delete.Text = "ExDel";
-			this.btnTable3Delete.Click += new System.EventHandler(btnDelete_Click);
+			this.btnTable3Delete.Text = "Reindex history";
+			this.btnTable3Delete.Click += new System.EventHandler(cvh);
 			//
 			//lblTable3
 			//
 			this.lblTable3.Name = "lblTable3";
 			this.lblTable3.Size = new System.Drawing.Size(37, 22);
-			this.lblTable3.Text = "table3";
+			this.lblTable3.Text = "Sites";
 			//
 			//btnTable3Subtotal
 			//
@@ -1282,8 +1495,8 @@ namespace Forms
 			this.btnTable3Subtotal.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable3Subtotal.Name = "btnTable3Subtotal";
 			this.btnTable3Subtotal.Size = new System.Drawing.Size(23, 22);
-			this.btnTable3Subtotal.Text = "_aF7";
-			this.btnTable3Subtotal.Click += new System.EventHandler(btnTable3Subtotal_Click);
+			this.btnTable3Subtotal.Text = "Show or hide the sites";
+			this.btnTable3Subtotal.Click += new System.EventHandler(cuq);
 			//
 			//btnTable3SortByRows
 			//
@@ -1292,8 +1505,8 @@ namespace Forms
 			this.btnTable3SortByRows.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable3SortByRows.Name = "btnTable3SortByRows";
 			this.btnTable3SortByRows.Size = new System.Drawing.Size(23, 22);
-			this.btnTable3SortByRows.Text = "_aF8";
-			this.btnTable3SortByRows.Click += new System.EventHandler(btnTable3SortByRows_Click);
+			this.btnTable3SortByRows.Text = "New site";
+			this.btnTable3SortByRows.Click += new System.EventHandler(cuy);
 			//
 			//btnTable3SortByColumns
 			//
@@ -1302,8 +1515,8 @@ namespace Forms
 			this.btnTable3SortByColumns.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable3SortByColumns.Name = "btnTable3SortByColumns";
 			this.btnTable3SortByColumns.Size = new System.Drawing.Size(23, 22);
-			this.btnTable3SortByColumns.Text = "_aF9";
-			this.btnTable3SortByColumns.Click += new System.EventHandler(btnTable3SortByColumns_Click);
+			this.btnTable3SortByColumns.Text = "Copy site";
+			this.btnTable3SortByColumns.Click += new System.EventHandler(cux);
 			//
 			//btnTable3Transpose
 			//
@@ -1312,8 +1525,8 @@ namespace Forms
 			this.btnTable3Transpose.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable3Transpose.Name = "btnTable3Transpose";
 			this.btnTable3Transpose.Size = new System.Drawing.Size(23, 22);
-			this.btnTable3Transpose.Text = "_aShift+Num *";
-			this.btnTable3Transpose.Click += new System.EventHandler(btnTable3Transpose_Click);
+			this.btnTable3Transpose.Text = "Open sites";
+			this.btnTable3Transpose.Click += new System.EventHandler(frmSystem_OpenSite);
 			//
 			//btnTable3SpreadSheet
 			//
@@ -1322,8 +1535,8 @@ namespace Forms
 			this.btnTable3SpreadSheet.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable3SpreadSheet.Name = "btnTable3SpreadSheet";
 			this.btnTable3SpreadSheet.Size = new System.Drawing.Size(23, 22);
-			this.btnTable3SpreadSheet.Text = "_aShift+F2";
-			this.btnTable3SpreadSheet.Click += new System.EventHandler(btnTable3SpreadSheet_Click);
+			this.btnTable3SpreadSheet.Text = "Color words";
+			this.btnTable3SpreadSheet.Click += new System.EventHandler(cuj);
 			//
 			//ToolStripSeparator16
 			//
@@ -1337,8 +1550,8 @@ namespace Forms
 			this.btnTable3AddRow.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable3AddRow.Name = "btnTable3AddRow";
 			this.btnTable3AddRow.Size = new System.Drawing.Size(23, 22);
-			this.btnTable3AddRow.Text = "ExInsert";
-			this.btnTable3AddRow.Click += new System.EventHandler(btnAddRow_Click);
+			this.btnTable3AddRow.Text = "Reset site hit counters";
+			this.btnTable3AddRow.Click += new System.EventHandler(cvr);
 			//
 			//btnTable3DeleteRow
 			//
@@ -1347,8 +1560,8 @@ namespace Forms
 			this.btnTable3DeleteRow.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable3DeleteRow.Name = "btnTable3DeleteRow";
 			this.btnTable3DeleteRow.Size = new System.Drawing.Size(23, 22);
-			this.btnTable3DeleteRow.Text = "_aCtrl+Shift+-";
-			this.btnTable3DeleteRow.Click += new System.EventHandler(btnDeleteRow_Click);
+			this.btnTable3DeleteRow.Text = "Update offsets";
+			this.btnTable3DeleteRow.Click += new System.EventHandler(cvg);
 			//
 			//btnTable3Clear
 			//
@@ -1357,9 +1570,9 @@ namespace Forms
 			this.btnTable3Clear.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable3Clear.Name = "btnTable3Clear";
 			this.btnTable3Clear.Size = new System.Drawing.Size(23, 22);
-			this.btnTable3Clear.Text = "_aShift+Del";
-			this.btnTable3Clear.ToolTipText = "N(A)";
-			this.btnTable3Clear.Click += new System.EventHandler(btnClear_Click);
+			this.btnTable3Clear.Text = "Show the journal";
+			this.btnTable3Clear.ToolTipText = "Show the journal";
+			this.btnTable3Clear.Click += new System.EventHandler(frmSystem_Selected);
 			//
 			//btnTable3InsertRow
 			//
@@ -1368,9 +1581,9 @@ namespace Forms
 			this.btnTable3InsertRow.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable3InsertRow.Name = "btnTable3InsertRow";
 			this.btnTable3InsertRow.Size = new System.Drawing.Size(23, 22);
-			this.btnTable3InsertRow.Text = "_aF2";
-			this.btnTable3InsertRow.ToolTipText = "sI(F)";
-			this.btnTable3InsertRow.Click += new System.EventHandler(btnTable3InsertRow_Click);
+			this.btnTable3InsertRow.Text = "Journal metadata";
+			this.btnTable3InsertRow.ToolTipText = "Journal metadata";
+			this.btnTable3InsertRow.Click += new System.EventHandler(cup);
 			//
 			//sgrTable3
 			//
@@ -1391,7 +1604,7 @@ namespace Forms
 			this.tbpTable4.Name = "tbpTable4";
 			this.tbpTable4.Size = new System.Drawing.Size(776, 535);
 			this.tbpTable4.TabIndex = 5;
-			this.tbpTable4.Text = "table4";
+			this.tbpTable4.Text = "Channels";
 			this.tbpTable4.UseVisualStyleBackColor = true;
 			//
 			//tbrTable4
@@ -1433,8 +1646,8 @@ namespace Forms
 			this.btnTable4New.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable4New.Name = "btnTable4New";
 			this.btnTable4New.Size = new System.Drawing.Size(23, 22);
-			this.btnTable4New.Text = "ExCtrl+N";
-			this.btnTable4New.Click += new System.EventHandler(btnNew_Click);
+			this.btnTable4New.Text = "Download from RadioReference";
+			this.btnTable4New.Click += new System.EventHandler(cuk);
 			//
 			//btnTable4Open
 			//
@@ -1443,8 +1656,8 @@ namespace Forms
 			this.btnTable4Open.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable4Open.Name = "btnTable4Open";
 			this.btnTable4Open.Size = new System.Drawing.Size(23, 22);
-			this.btnTable4Open.Text = "ExCtrl+O";
-			this.btnTable4Open.Click += new System.EventHandler(btnOpen_Click);
+			this.btnTable4Open.Text = "Import an XML file";
+			this.btnTable4Open.Click += new System.EventHandler(cva);
 			//
 			//ToolStripSeparator17
 			//
@@ -1458,8 +1671,8 @@ namespace Forms
 			this.btnTable4Save.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable4Save.Name = "btnTable4Save";
 			this.btnTable4Save.Size = new System.Drawing.Size(23, 22);
-			this.btnTable4Save.Text = "ExCtrl+S";
-			this.btnTable4Save.Click += new System.EventHandler(btnSave_Click);
+			this.btnTable4Save.Text = "Export XML";
+			this.btnTable4Save.Click += new System.EventHandler(cve);
 			//
 			//btnTable4Refresh
 			//
@@ -1468,8 +1681,8 @@ namespace Forms
 			this.btnTable4Refresh.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable4Refresh.Name = "btnTable4Refresh";
 			this.btnTable4Refresh.Size = new System.Drawing.Size(23, 22);
-			this.btnTable4Refresh.Text = "ExF5";
-			this.btnTable4Refresh.Click += new System.EventHandler(btnRefresh_Click);
+			this.btnTable4Refresh.Text = "Browse on RadioReference";
+			this.btnTable4Refresh.Click += new System.EventHandler(cuz);
 			//
 			//ddbTable4Properties
 			//
@@ -1482,29 +1695,29 @@ namespace Forms
 			this.ddbTable4Properties.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.ddbTable4Properties.Name = "ddbTable4Properties";
 			this.ddbTable4Properties.Size = new System.Drawing.Size(29, 22);
-			this.ddbTable4Properties.Text = "ExAlt+Enter";
+			this.ddbTable4Properties.Text = "Export";
 			//
 			//mnuTable4ReserveTableConfiguration
 			//
 			this.mnuTable4ReserveTableConfiguration.Name = "mnuTable4ReserveTableConfiguration";
 			this.mnuTable4ReserveTableConfiguration.Size = new System.Drawing.Size(100, 22);
-			this.mnuTable4ReserveTableConfiguration.Text = "_aCtrl+F5";
-			this.mnuTable4ReserveTableConfiguration.Click += new System.EventHandler(mnuReserveTableConfiguration_Click);
+			this.mnuTable4ReserveTableConfiguration.Text = "Export Excel";
+			this.mnuTable4ReserveTableConfiguration.Click += new System.EventHandler(cvc);
 			//
 			//mnuTable4ReserveTransactionConfiguration
 			//
 			this.mnuTable4ReserveTransactionConfiguration.Enabled = false;
 			this.mnuTable4ReserveTransactionConfiguration.Name = "mnuTable4ReserveTransactionConfiguration";
 			this.mnuTable4ReserveTransactionConfiguration.Size = new System.Drawing.Size(100, 22);
-			this.mnuTable4ReserveTransactionConfiguration.Text = "_aShift+F5";
-			this.mnuTable4ReserveTransactionConfiguration.Click += new System.EventHandler(mnuReserveTransactionConfiguration_Click);
+			this.mnuTable4ReserveTransactionConfiguration.Text = "Reset";
+			this.mnuTable4ReserveTransactionConfiguration.Click += new System.EventHandler(cuu);
 			//
 			//mnuTable4ResetEntireData
 			//
 			this.mnuTable4ResetEntireData.Name = "mnuTable4ResetEntireData";
 			this.mnuTable4ResetEntireData.Size = new System.Drawing.Size(100, 22);
-			this.mnuTable4ResetEntireData.Text = "_aCtrl+Del";
-			this.mnuTable4ResetEntireData.Click += new System.EventHandler(mnuResetEntireData_Click);
+			this.mnuTable4ResetEntireData.Text = "Export PDF";
+			this.mnuTable4ResetEntireData.Click += new System.EventHandler(cvd);
 			//
 			//ToolStripSeparator18
 			//
@@ -1518,8 +1731,8 @@ namespace Forms
 			this.btnTable4Cut.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable4Cut.Name = "btnTable4Cut";
 			this.btnTable4Cut.Size = new System.Drawing.Size(23, 22);
-			this.btnTable4Cut.Text = "ExCtrl+Del";
-			this.btnTable4Cut.Click += new System.EventHandler(btnCut_Click);
+			this.btnTable4Cut.Text = "Consolidate into another system";
+			this.btnTable4Cut.Click += new System.EventHandler(cun);
 			//
 			//btnTable4Copy
 			//
@@ -1528,8 +1741,8 @@ namespace Forms
 			this.btnTable4Copy.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable4Copy.Name = "btnTable4Copy";
 			this.btnTable4Copy.Size = new System.Drawing.Size(23, 22);
-			this.btnTable4Copy.Text = "ExCtrl+C";
-			this.btnTable4Copy.Click += new System.EventHandler(btnCopy_Click);
+			this.btnTable4Copy.Text = "Delegate";
+			this.btnTable4Copy.Click += new System.EventHandler(cum);
 			//
 			//ToolStripSeparator19
 			//
@@ -1543,8 +1756,8 @@ namespace Forms
 			this.btnTable4Paste.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable4Paste.Name = "btnTable4Paste";
 			this.btnTable4Paste.Size = new System.Drawing.Size(23, 22);
-			this.btnTable4Paste.Text = "ExCtrl+V";
-			this.btnTable4Paste.Click += new System.EventHandler(btnPaste_Click);
+			this.btnTable4Paste.Text = "SmartX";
+			this.btnTable4Paste.Click += new System.EventHandler(cvn);
 			//
 			//btnTable4Delete
 			//
@@ -1553,14 +1766,14 @@ namespace Forms
 			this.btnTable4Delete.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable4Delete.Name = "btnTable4Delete";
 			this.btnTable4Delete.Size = new System.Drawing.Size(23, 22);
-			this.btnTable4Delete.Text = "ExDel";
-			this.btnTable4Delete.Click += new System.EventHandler(btnDelete_Click);
+			this.btnTable4Delete.Text = "Reindex history";
+			this.btnTable4Delete.Click += new System.EventHandler(cvh);
 			//
 			//lblTable4
 			//
 			this.lblTable4.Name = "lblTable4";
 			this.lblTable4.Size = new System.Drawing.Size(30, 22);
-			this.lblTable4.Text = "table4";
+			this.lblTable4.Text = "Channels";
 			//
 			//btnTable4Subtotal
 			//
@@ -1569,8 +1782,8 @@ namespace Forms
 			this.btnTable4Subtotal.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable4Subtotal.Name = "btnTable4Subtotal";
 			this.btnTable4Subtotal.Size = new System.Drawing.Size(23, 22);
-			this.btnTable4Subtotal.Text = "_aF7";
-			this.btnTable4Subtotal.Click += new System.EventHandler(btnTable4Subtotal_Click);
+			this.btnTable4Subtotal.Text = "Show or hide the channels";
+			this.btnTable4Subtotal.Click += new System.EventHandler(cut);
 			//
 			//btnTable4SortByRows
 			//
@@ -1579,8 +1792,8 @@ namespace Forms
 			this.btnTable4SortByRows.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable4SortByRows.Name = "btnTable4SortByRows";
 			this.btnTable4SortByRows.Size = new System.Drawing.Size(23, 22);
-			this.btnTable4SortByRows.Text = "_aF8";
-			this.btnTable4SortByRows.Click += new System.EventHandler(btnTable4SortByRows_Click);
+			this.btnTable4SortByRows.Text = "Duplicate channels under new numbers";
+			this.btnTable4SortByRows.Click += new System.EventHandler(frmSystem_AddRow);
 			//
 			//btnTable4SortByColumns
 			//
@@ -1589,8 +1802,8 @@ namespace Forms
 			this.btnTable4SortByColumns.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable4SortByColumns.Name = "btnTable4SortByColumns";
 			this.btnTable4SortByColumns.Size = new System.Drawing.Size(23, 22);
-			this.btnTable4SortByColumns.Text = "_aF9";
-			this.btnTable4SortByColumns.Click += new System.EventHandler(btnTable4SortByColumns_Click);
+			this.btnTable4SortByColumns.Text = "Copy channels to the end";
+			this.btnTable4SortByColumns.Click += new System.EventHandler(cvi);
 			//
 			//btnTable4Transpose
 			//
@@ -1599,8 +1812,8 @@ namespace Forms
 			this.btnTable4Transpose.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable4Transpose.Name = "btnTable4Transpose";
 			this.btnTable4Transpose.Size = new System.Drawing.Size(23, 22);
-			this.btnTable4Transpose.Text = "_aShift+Num *";
-			this.btnTable4Transpose.Click += new System.EventHandler(btnTable4Transpose_Click);
+			this.btnTable4Transpose.Text = "Open channels";
+			this.btnTable4Transpose.Click += new System.EventHandler(frmSystem_RowOpen);
 			//
 			//btnTable4SpreadSheet
 			//
@@ -1609,8 +1822,8 @@ namespace Forms
 			this.btnTable4SpreadSheet.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable4SpreadSheet.Name = "btnTable4SpreadSheet";
 			this.btnTable4SpreadSheet.Size = new System.Drawing.Size(23, 22);
-			this.btnTable4SpreadSheet.Text = "_aShift+F2";
-			this.btnTable4SpreadSheet.Click += new System.EventHandler(btnTable4SpreadSheet_Click);
+			this.btnTable4SpreadSheet.Text = "Color words";
+			this.btnTable4SpreadSheet.Click += new System.EventHandler(cuj);
 			//
 			//ToolStripSeparator20
 			//
@@ -1624,8 +1837,8 @@ namespace Forms
 			this.btnTable4AddRow.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable4AddRow.Name = "btnTable4AddRow";
 			this.btnTable4AddRow.Size = new System.Drawing.Size(23, 22);
-			this.btnTable4AddRow.Text = "ExInsert";
-			this.btnTable4AddRow.Click += new System.EventHandler(btnAddRow_Click);
+			this.btnTable4AddRow.Text = "Reset channel hit counters";
+			this.btnTable4AddRow.Click += new System.EventHandler(cvo);
 			//
 			//btnTable4DeleteRow
 			//
@@ -1634,8 +1847,8 @@ namespace Forms
 			this.btnTable4DeleteRow.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable4DeleteRow.Name = "btnTable4DeleteRow";
 			this.btnTable4DeleteRow.Size = new System.Drawing.Size(23, 22);
-			this.btnTable4DeleteRow.Text = "_aCtrl+Shift+-";
-			this.btnTable4DeleteRow.Click += new System.EventHandler(btnDeleteRow_Click);
+			this.btnTable4DeleteRow.Text = "Update offsets";
+			this.btnTable4DeleteRow.Click += new System.EventHandler(cvg);
 			//
 			//btnTable4Clear
 			//
@@ -1644,9 +1857,9 @@ namespace Forms
 			this.btnTable4Clear.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable4Clear.Name = "btnTable4Clear";
 			this.btnTable4Clear.Size = new System.Drawing.Size(23, 22);
-			this.btnTable4Clear.Text = "_aShift+Del";
-			this.btnTable4Clear.ToolTipText = "N(A)";
-			this.btnTable4Clear.Click += new System.EventHandler(btnClear_Click);
+			this.btnTable4Clear.Text = "Show the journal";
+			this.btnTable4Clear.ToolTipText = "Show the journal";
+			this.btnTable4Clear.Click += new System.EventHandler(frmSystem_Selected);
 			//
 			//btnTable4InsertRow
 			//
@@ -1655,9 +1868,9 @@ namespace Forms
 			this.btnTable4InsertRow.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnTable4InsertRow.Name = "btnTable4InsertRow";
 			this.btnTable4InsertRow.Size = new System.Drawing.Size(23, 22);
-			this.btnTable4InsertRow.Text = "_aF2";
-			this.btnTable4InsertRow.ToolTipText = "sI(F)";
-			this.btnTable4InsertRow.Click += new System.EventHandler(btnTable4InsertRow_Click);
+			this.btnTable4InsertRow.Text = "Journal metadata";
+			this.btnTable4InsertRow.ToolTipText = "Journal metadata";
+			this.btnTable4InsertRow.Click += new System.EventHandler(cup);
 			//
 			//sgrTable4
 			//
@@ -1678,7 +1891,7 @@ namespace Forms
 			this.tbpData.Name = "tbpData";
 			this.tbpData.Size = new System.Drawing.Size(776, 535);
 			this.tbpData.TabIndex = 6;
-			this.tbpData.Text = "data";
+			this.tbpData.Text = "Patches";
 			this.tbpData.UseVisualStyleBackColor = true;
 			//
 			//tbrData
@@ -1713,8 +1926,8 @@ namespace Forms
 			this.btnDataFileNew.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnDataFileNew.Name = "btnDataFileNew";
 			this.btnDataFileNew.Size = new System.Drawing.Size(23, 22);
-			this.btnDataFileNew.Text = "ExCtrl+N";
-			this.btnDataFileNew.Click += new System.EventHandler(btnNew_Click);
+			this.btnDataFileNew.Text = "Download from RadioReference";
+			this.btnDataFileNew.Click += new System.EventHandler(cuk);
 			//
 			//btnDataFileOpen
 			//
@@ -1723,8 +1936,8 @@ namespace Forms
 			this.btnDataFileOpen.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnDataFileOpen.Name = "btnDataFileOpen";
 			this.btnDataFileOpen.Size = new System.Drawing.Size(23, 22);
-			this.btnDataFileOpen.Text = "ExCtrl+O";
-			this.btnDataFileOpen.Click += new System.EventHandler(btnOpen_Click);
+			this.btnDataFileOpen.Text = "Import an XML file";
+			this.btnDataFileOpen.Click += new System.EventHandler(cva);
 			//
 			//ToolStripSeparator21
 			//
@@ -1738,8 +1951,8 @@ namespace Forms
 			this.btnDataSave.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnDataSave.Name = "btnDataSave";
 			this.btnDataSave.Size = new System.Drawing.Size(23, 22);
-			this.btnDataSave.Text = "ExCtrl+S";
-			this.btnDataSave.Click += new System.EventHandler(btnSave_Click);
+			this.btnDataSave.Text = "Export XML";
+			this.btnDataSave.Click += new System.EventHandler(cve);
 			//
 			//btnDataRefresh
 			//
@@ -1748,8 +1961,8 @@ namespace Forms
 			this.btnDataRefresh.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnDataRefresh.Name = "btnDataRefresh";
 			this.btnDataRefresh.Size = new System.Drawing.Size(23, 22);
-			this.btnDataRefresh.Text = "ExF5";
-			this.btnDataRefresh.Click += new System.EventHandler(btnRefresh_Click);
+			this.btnDataRefresh.Text = "Browse on RadioReference";
+			this.btnDataRefresh.Click += new System.EventHandler(cuz);
 			//
 			//ddbDataProperties
 			//
@@ -1762,29 +1975,29 @@ namespace Forms
 			this.ddbDataProperties.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.ddbDataProperties.Name = "ddbDataProperties";
 			this.ddbDataProperties.Size = new System.Drawing.Size(29, 22);
-			this.ddbDataProperties.Text = "ExAlt+Enter";
+			this.ddbDataProperties.Text = "Export";
 			//
 			//mnuDataReserveTableConfiguration
 			//
 			this.mnuDataReserveTableConfiguration.Name = "mnuDataReserveTableConfiguration";
 			this.mnuDataReserveTableConfiguration.Size = new System.Drawing.Size(100, 22);
-			this.mnuDataReserveTableConfiguration.Text = "_aCtrl+F5";
-			this.mnuDataReserveTableConfiguration.Click += new System.EventHandler(mnuReserveTableConfiguration_Click);
+			this.mnuDataReserveTableConfiguration.Text = "Export Excel";
+			this.mnuDataReserveTableConfiguration.Click += new System.EventHandler(cvc);
 			//
 			//mnuDataReserveTransactionConfiguration
 			//
 			this.mnuDataReserveTransactionConfiguration.Enabled = false;
 			this.mnuDataReserveTransactionConfiguration.Name = "mnuDataReserveTransactionConfiguration";
 			this.mnuDataReserveTransactionConfiguration.Size = new System.Drawing.Size(100, 22);
-			this.mnuDataReserveTransactionConfiguration.Text = "_aShift+F5";
-			this.mnuDataReserveTransactionConfiguration.Click += new System.EventHandler(mnuReserveTransactionConfiguration_Click);
+			this.mnuDataReserveTransactionConfiguration.Text = "Reset";
+			this.mnuDataReserveTransactionConfiguration.Click += new System.EventHandler(cuu);
 			//
 			//mnuDataResetEntireData
 			//
 			this.mnuDataResetEntireData.Name = "mnuDataResetEntireData";
 			this.mnuDataResetEntireData.Size = new System.Drawing.Size(100, 22);
-			this.mnuDataResetEntireData.Text = "_aCtrl+Del";
-			this.mnuDataResetEntireData.Click += new System.EventHandler(mnuResetEntireData_Click);
+			this.mnuDataResetEntireData.Text = "Export PDF";
+			this.mnuDataResetEntireData.Click += new System.EventHandler(cvd);
 			//
 			//btnDataCut
 			//
@@ -1793,8 +2006,8 @@ namespace Forms
 			this.btnDataCut.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnDataCut.Name = "btnDataCut";
 			this.btnDataCut.Size = new System.Drawing.Size(23, 22);
-			this.btnDataCut.Text = "ExCtrl+Del";
-			this.btnDataCut.Click += new System.EventHandler(btnCut_Click);
+			this.btnDataCut.Text = "Consolidate into another system";
+			this.btnDataCut.Click += new System.EventHandler(cun);
 			//
 			//btnDataCopy
 			//
@@ -1803,8 +2016,8 @@ namespace Forms
 			this.btnDataCopy.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnDataCopy.Name = "btnDataCopy";
 			this.btnDataCopy.Size = new System.Drawing.Size(23, 22);
-			this.btnDataCopy.Text = "ExCtrl+C";
-			this.btnDataCopy.Click += new System.EventHandler(btnCopy_Click);
+			this.btnDataCopy.Text = "Delegate";
+			this.btnDataCopy.Click += new System.EventHandler(cum);
 			//
 			//btnDataPaste
 			//
@@ -1813,8 +2026,8 @@ namespace Forms
 			this.btnDataPaste.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnDataPaste.Name = "btnDataPaste";
 			this.btnDataPaste.Size = new System.Drawing.Size(23, 22);
-			this.btnDataPaste.Text = "ExCtrl+V";
-			this.btnDataPaste.Click += new System.EventHandler(btnPaste_Click);
+			this.btnDataPaste.Text = "SmartX";
+			this.btnDataPaste.Click += new System.EventHandler(cvn);
 			//
 			//btnDataDelete
 			//
@@ -1823,14 +2036,14 @@ namespace Forms
 			this.btnDataDelete.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnDataDelete.Name = "btnDataDelete";
 			this.btnDataDelete.Size = new System.Drawing.Size(23, 22);
-			this.btnDataDelete.Text = "ExDel";
-			this.btnDataDelete.Click += new System.EventHandler(btnDelete_Click);
+			this.btnDataDelete.Text = "Delete patches";
+			this.btnDataDelete.Click += new System.EventHandler(cvm);
 			//
 			//lblData
 			//
 			this.lblData.Name = "lblData";
 			this.lblData.Size = new System.Drawing.Size(48, 22);
-			this.lblData.Text = "data";
+			this.lblData.Text = "Patches";
 			//
 			//btnDataSortByColumns
 			//
@@ -1839,8 +2052,8 @@ namespace Forms
 			this.btnDataSortByColumns.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnDataSortByColumns.Name = "btnDataSortByColumns";
 			this.btnDataSortByColumns.Size = new System.Drawing.Size(23, 22);
-			this.btnDataSortByColumns.Text = "_aF9";
-			this.btnDataSortByColumns.Click += new System.EventHandler(btnDataSortByColumns_Click);
+			this.btnDataSortByColumns.Text = "Reindex history";
+			this.btnDataSortByColumns.Click += new System.EventHandler(cvh);
 			//
 			//btnDataTranspose
 			//
@@ -1849,7 +2062,8 @@ namespace Forms
 			this.btnDataTranspose.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnDataTranspose.Name = "btnDataTranspose";
 			this.btnDataTranspose.Size = new System.Drawing.Size(23, 22);
-			this.btnDataTranspose.Text = "_aShift+Num *";
+			this.btnDataTranspose.Text = "Update offsets";
+			this.btnDataTranspose.Click += new System.EventHandler(cvg);
 			//
 			//btnDataAddRow
 			//
@@ -1858,8 +2072,8 @@ namespace Forms
 			this.btnDataAddRow.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnDataAddRow.Name = "btnDataAddRow";
 			this.btnDataAddRow.Size = new System.Drawing.Size(23, 22);
-			this.btnDataAddRow.Text = "ExInsert";
-			this.btnDataAddRow.Click += new System.EventHandler(btnAddRow_Click);
+			this.btnDataAddRow.Text = "Journal metadata";
+			this.btnDataAddRow.Click += new System.EventHandler(cup);
 			//
 			//btnDataDeleteRow
 			//
@@ -1868,8 +2082,8 @@ namespace Forms
 			this.btnDataDeleteRow.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnDataDeleteRow.Name = "btnDataDeleteRow";
 			this.btnDataDeleteRow.Size = new System.Drawing.Size(23, 22);
-			this.btnDataDeleteRow.Text = "_aCtrl+Shift+-";
-			this.btnDataDeleteRow.Click += new System.EventHandler(btnDeleteRow_Click);
+			this.btnDataDeleteRow.Text = "Color words";
+			this.btnDataDeleteRow.Click += new System.EventHandler(cuj);
 			//
 			//btnDataClear
 			//
@@ -1878,9 +2092,9 @@ namespace Forms
 			this.btnDataClear.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnDataClear.Name = "btnDataClear";
 			this.btnDataClear.Size = new System.Drawing.Size(23, 22);
-			this.btnDataClear.Text = "_aShift+Del";
-			this.btnDataClear.ToolTipText = "N(A)";
-			this.btnDataClear.Click += new System.EventHandler(btnClear_Click);
+			this.btnDataClear.Text = "Show the journal";
+			this.btnDataClear.ToolTipText = "Show the journal";
+			this.btnDataClear.Click += new System.EventHandler(frmSystem_Selected);
 			//
 			//ToolStripSeparator22
 			//
@@ -1918,8 +2132,8 @@ namespace Forms
 			this.tbpOutput.Name = "tbpOutput";
 			this.tbpOutput.Size = new System.Drawing.Size(776, 535);
 			this.tbpOutput.TabIndex = 6;
-			this.tbpOutput.Text = "output";
-			this.tbpOutput.ToolTipText = "output";
+			this.tbpOutput.Text = "Peers";
+			this.tbpOutput.ToolTipText = "Peers";
 			this.tbpOutput.UseVisualStyleBackColor = true;
 			//
 			//tbrOutput
@@ -1953,8 +2167,8 @@ namespace Forms
 			this.btnOutputFileNew.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnOutputFileNew.Name = "btnOutputFileNew";
 			this.btnOutputFileNew.Size = new System.Drawing.Size(23, 22);
-			this.btnOutputFileNew.Text = "ExCtrl+N";
-			this.btnOutputFileNew.Click += new System.EventHandler(btnNew_Click);
+			this.btnOutputFileNew.Text = "Download from RadioReference";
+			this.btnOutputFileNew.Click += new System.EventHandler(cuk);
 			//
 			//btnOutputFileOpen
 			//
@@ -1963,8 +2177,8 @@ namespace Forms
 			this.btnOutputFileOpen.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnOutputFileOpen.Name = "btnOutputFileOpen";
 			this.btnOutputFileOpen.Size = new System.Drawing.Size(23, 22);
-			this.btnOutputFileOpen.Text = "ExCtrl+O";
-			this.btnOutputFileOpen.Click += new System.EventHandler(btnOpen_Click);
+			this.btnOutputFileOpen.Text = "Import an XML file";
+			this.btnOutputFileOpen.Click += new System.EventHandler(cva);
 			//
 			//btnOutputSave
 			//
@@ -1973,8 +2187,8 @@ namespace Forms
 			this.btnOutputSave.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnOutputSave.Name = "btnOutputSave";
 			this.btnOutputSave.Size = new System.Drawing.Size(23, 22);
-			this.btnOutputSave.Text = "ExCtrl+S";
-			this.btnOutputSave.Click += new System.EventHandler(btnSave_Click);
+			this.btnOutputSave.Text = "Export XML";
+			this.btnOutputSave.Click += new System.EventHandler(cve);
 			//
 			//btnOutputRefresh
 			//
@@ -1983,8 +2197,8 @@ namespace Forms
 			this.btnOutputRefresh.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnOutputRefresh.Name = "btnOutputRefresh";
 			this.btnOutputRefresh.Size = new System.Drawing.Size(23, 22);
-			this.btnOutputRefresh.Text = "ExF5";
-			this.btnOutputRefresh.Click += new System.EventHandler(btnRefresh_Click);
+			this.btnOutputRefresh.Text = "Browse on RadioReference";
+			this.btnOutputRefresh.Click += new System.EventHandler(cuz);
 			//
 			//ddbOutputProperties
 			//
@@ -1997,29 +2211,29 @@ namespace Forms
 			this.ddbOutputProperties.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.ddbOutputProperties.Name = "ddbOutputProperties";
 			this.ddbOutputProperties.Size = new System.Drawing.Size(29, 22);
-			this.ddbOutputProperties.Text = "ExAlt+Enter";
+			this.ddbOutputProperties.Text = "Export";
 			//
 			//mnuOutputReserveTableConfiguration
 			//
 			this.mnuOutputReserveTableConfiguration.Name = "mnuOutputReserveTableConfiguration";
 			this.mnuOutputReserveTableConfiguration.Size = new System.Drawing.Size(100, 22);
-			this.mnuOutputReserveTableConfiguration.Text = "_aCtrl+F5";
-			this.mnuOutputReserveTableConfiguration.Click += new System.EventHandler(mnuReserveTableConfiguration_Click);
+			this.mnuOutputReserveTableConfiguration.Text = "Export Excel";
+			this.mnuOutputReserveTableConfiguration.Click += new System.EventHandler(cvc);
 			//
 			//mnuOutputReserveTransactionConfiguration
 			//
 			this.mnuOutputReserveTransactionConfiguration.Enabled = false;
 			this.mnuOutputReserveTransactionConfiguration.Name = "mnuOutputReserveTransactionConfiguration";
 			this.mnuOutputReserveTransactionConfiguration.Size = new System.Drawing.Size(100, 22);
-			this.mnuOutputReserveTransactionConfiguration.Text = "_aShift+F5";
-			this.mnuOutputReserveTransactionConfiguration.Click += new System.EventHandler(mnuReserveTransactionConfiguration_Click);
+			this.mnuOutputReserveTransactionConfiguration.Text = "Reset";
+			this.mnuOutputReserveTransactionConfiguration.Click += new System.EventHandler(cuu);
 			//
 			//mnuOutputResetEntireData
 			//
 			this.mnuOutputResetEntireData.Name = "mnuOutputResetEntireData";
 			this.mnuOutputResetEntireData.Size = new System.Drawing.Size(100, 22);
-			this.mnuOutputResetEntireData.Text = "_aCtrl+Del";
-			this.mnuOutputResetEntireData.Click += new System.EventHandler(mnuResetEntireData_Click);
+			this.mnuOutputResetEntireData.Text = "Export PDF";
+			this.mnuOutputResetEntireData.Click += new System.EventHandler(cvd);
 			//
 			//btnOutputCut
 			//
@@ -2028,8 +2242,8 @@ namespace Forms
 			this.btnOutputCut.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnOutputCut.Name = "btnOutputCut";
 			this.btnOutputCut.Size = new System.Drawing.Size(23, 22);
-			this.btnOutputCut.Text = "ExCtrl+Del";
-			this.btnOutputCut.Click += new System.EventHandler(btnCut_Click);
+			this.btnOutputCut.Text = "Consolidate into another system";
+			this.btnOutputCut.Click += new System.EventHandler(cun);
 			//
 			//btnOutputCopy
 			//
@@ -2038,8 +2252,8 @@ namespace Forms
 			this.btnOutputCopy.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnOutputCopy.Name = "btnOutputCopy";
 			this.btnOutputCopy.Size = new System.Drawing.Size(23, 22);
-			this.btnOutputCopy.Text = "ExCtrl+C";
-			this.btnOutputCopy.Click += new System.EventHandler(btnCopy_Click);
+			this.btnOutputCopy.Text = "Delegate";
+			this.btnOutputCopy.Click += new System.EventHandler(cum);
 			//
 			//btnOutputPaste
 			//
@@ -2048,7 +2262,8 @@ namespace Forms
 			this.btnOutputPaste.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnOutputPaste.Name = "btnOutputPaste";
 			this.btnOutputPaste.Size = new System.Drawing.Size(23, 22);
-			this.btnOutputPaste.Text = "ExCtrl+V";
+			this.btnOutputPaste.Text = "SmartX";
+			this.btnOutputPaste.Click += new System.EventHandler(cvn);
 			//
 			//btnOutputDelete
 			//
@@ -2057,13 +2272,14 @@ namespace Forms
 			this.btnOutputDelete.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnOutputDelete.Name = "btnOutputDelete";
 			this.btnOutputDelete.Size = new System.Drawing.Size(23, 22);
-			this.btnOutputDelete.Text = "ExDel";
+			this.btnOutputDelete.Text = "Delete peers";
+			this.btnOutputDelete.Click += new System.EventHandler(cvk);
 			//
 			//lblOutput
 			//
 			this.lblOutput.Name = "lblOutput";
 			this.lblOutput.Size = new System.Drawing.Size(35, 22);
-			this.lblOutput.Text = "output";
+			this.lblOutput.Text = "Peers";
 			//
 			//btnOutputSortByColumns
 			//
@@ -2072,8 +2288,8 @@ namespace Forms
 			this.btnOutputSortByColumns.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnOutputSortByColumns.Name = "btnOutputSortByColumns";
 			this.btnOutputSortByColumns.Size = new System.Drawing.Size(23, 22);
-			this.btnOutputSortByColumns.Text = "_aF9";
-			this.btnOutputSortByColumns.Click += new System.EventHandler(btnOutputSortByColumns_Click);
+			this.btnOutputSortByColumns.Text = "Open the sites of the peers";
+			this.btnOutputSortByColumns.Click += new System.EventHandler(cvl);
 			//
 			//btnOutputTranspose
 			//
@@ -2082,8 +2298,8 @@ namespace Forms
 			this.btnOutputTranspose.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnOutputTranspose.Name = "btnOutputTranspose";
 			this.btnOutputTranspose.Size = new System.Drawing.Size(23, 22);
-			this.btnOutputTranspose.Text = "_aShift+Num *";
-			this.btnOutputTranspose.Click += new System.EventHandler(btnOutputTranspose_Click);
+			this.btnOutputTranspose.Text = "Reindex history";
+			this.btnOutputTranspose.Click += new System.EventHandler(cvh);
 			//
 			//btnOutputAddRow
 			//
@@ -2092,8 +2308,8 @@ namespace Forms
 			this.btnOutputAddRow.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnOutputAddRow.Name = "btnOutputAddRow";
 			this.btnOutputAddRow.Size = new System.Drawing.Size(23, 22);
-			this.btnOutputAddRow.Text = "ExInsert";
-			this.btnOutputAddRow.Click += new System.EventHandler(btnAddRow_Click);
+			this.btnOutputAddRow.Text = "Update offsets";
+			this.btnOutputAddRow.Click += new System.EventHandler(cvg);
 			//
 			//btnOutputDeleteRow
 			//
@@ -2102,8 +2318,8 @@ namespace Forms
 			this.btnOutputDeleteRow.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnOutputDeleteRow.Name = "btnOutputDeleteRow";
 			this.btnOutputDeleteRow.Size = new System.Drawing.Size(23, 22);
-			this.btnOutputDeleteRow.Text = "_aCtrl+Shift+-";
-			this.btnOutputDeleteRow.Click += new System.EventHandler(btnDeleteRow_Click);
+			this.btnOutputDeleteRow.Text = "Journal metadata";
+			this.btnOutputDeleteRow.Click += new System.EventHandler(cup);
 			//
 			//btnOutputClear
 			//
@@ -2112,9 +2328,9 @@ namespace Forms
 			this.btnOutputClear.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnOutputClear.Name = "btnOutputClear";
 			this.btnOutputClear.Size = new System.Drawing.Size(23, 22);
-			this.btnOutputClear.Text = "_aShift+Del";
-			this.btnOutputClear.ToolTipText = "N(A)";
-			this.btnOutputClear.Click += new System.EventHandler(btnClear_Click);
+			this.btnOutputClear.Text = "Show the journal";
+			this.btnOutputClear.ToolTipText = "Show the journal";
+			this.btnOutputClear.Click += new System.EventHandler(frmSystem_Selected);
 			//
 			//sgrOutput
 			//
@@ -2137,7 +2353,7 @@ namespace Forms
 			this.tbpDesign.Padding = new System.Windows.Forms.Padding(3);
 			this.tbpDesign.Size = new System.Drawing.Size(776, 535);
 			this.tbpDesign.TabIndex = 8;
-			this.tbpDesign.Text = "design";
+			this.tbpDesign.Text = "Fields";
 			this.tbpDesign.UseVisualStyleBackColor = true;
 			//
 			//tbrDesign
@@ -2170,8 +2386,8 @@ namespace Forms
 			this.btnDesignFileNew.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnDesignFileNew.Name = "btnDesignFileNew";
 			this.btnDesignFileNew.Size = new System.Drawing.Size(23, 22);
-			this.btnDesignFileNew.Text = "ExCtrl+N";
-			this.btnDesignFileNew.Click += new System.EventHandler(btnNew_Click);
+			this.btnDesignFileNew.Text = "Download from RadioReference";
+			this.btnDesignFileNew.Click += new System.EventHandler(cuk);
 			//
 			//btnDesignFileOpen
 			//
@@ -2180,8 +2396,8 @@ namespace Forms
 			this.btnDesignFileOpen.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnDesignFileOpen.Name = "btnDesignFileOpen";
 			this.btnDesignFileOpen.Size = new System.Drawing.Size(23, 22);
-			this.btnDesignFileOpen.Text = "ExCtrl+O";
-			this.btnDesignFileOpen.Click += new System.EventHandler(btnOpen_Click);
+			this.btnDesignFileOpen.Text = "Import an XML file";
+			this.btnDesignFileOpen.Click += new System.EventHandler(cva);
 			//
 			//ToolStripSeparator25
 			//
@@ -2195,8 +2411,8 @@ namespace Forms
 			this.btnDesignSave.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnDesignSave.Name = "btnDesignSave";
 			this.btnDesignSave.Size = new System.Drawing.Size(23, 22);
-			this.btnDesignSave.Text = "ExCtrl+S";
-			this.btnDesignSave.Click += new System.EventHandler(btnSave_Click);
+			this.btnDesignSave.Text = "Export XML";
+			this.btnDesignSave.Click += new System.EventHandler(cve);
 			//
 			//btnDesignRefresh
 			//
@@ -2205,8 +2421,8 @@ namespace Forms
 			this.btnDesignRefresh.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnDesignRefresh.Name = "btnDesignRefresh";
 			this.btnDesignRefresh.Size = new System.Drawing.Size(23, 22);
-			this.btnDesignRefresh.Text = "ExF5";
-			this.btnDesignRefresh.Click += new System.EventHandler(btnRefresh_Click);
+			this.btnDesignRefresh.Text = "Browse on RadioReference";
+			this.btnDesignRefresh.Click += new System.EventHandler(cuz);
 			//
 			//ddbDesignProperties
 			//
@@ -2219,26 +2435,29 @@ namespace Forms
 			this.ddbDesignProperties.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.ddbDesignProperties.Name = "ddbDesignProperties";
 			this.ddbDesignProperties.Size = new System.Drawing.Size(29, 22);
-			this.ddbDesignProperties.Text = "ExAlt+Enter";
+			this.ddbDesignProperties.Text = "Export";
 			//
 			//mnuDesignReserveTableConfiguration
 			//
 			this.mnuDesignReserveTableConfiguration.Name = "mnuDesignReserveTableConfiguration";
 			this.mnuDesignReserveTableConfiguration.Size = new System.Drawing.Size(100, 22);
-			this.mnuDesignReserveTableConfiguration.Text = "_aCtrl+F5";
+			this.mnuDesignReserveTableConfiguration.Text = "Export Excel";
+			this.mnuDesignReserveTableConfiguration.Click += new System.EventHandler(cvc);
 			//
 			//mnuDesignReserveTransactionConfiguration
 			//
 			this.mnuDesignReserveTransactionConfiguration.Enabled = false;
 			this.mnuDesignReserveTransactionConfiguration.Name = "mnuDesignReserveTransactionConfiguration";
 			this.mnuDesignReserveTransactionConfiguration.Size = new System.Drawing.Size(100, 22);
-			this.mnuDesignReserveTransactionConfiguration.Text = "_aShift+F5";
+			this.mnuDesignReserveTransactionConfiguration.Text = "Reset";
+			this.mnuDesignReserveTransactionConfiguration.Click += new System.EventHandler(cuu);
 			//
 			//mnuDesignResetEntireData
 			//
 			this.mnuDesignResetEntireData.Name = "mnuDesignResetEntireData";
 			this.mnuDesignResetEntireData.Size = new System.Drawing.Size(100, 22);
-			this.mnuDesignResetEntireData.Text = "_aCtrl+Del";
+			this.mnuDesignResetEntireData.Text = "Export PDF";
+			this.mnuDesignResetEntireData.Click += new System.EventHandler(cvd);
 			//
 			//btnDesignCut
 			//
@@ -2247,8 +2466,8 @@ namespace Forms
 			this.btnDesignCut.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnDesignCut.Name = "btnDesignCut";
 			this.btnDesignCut.Size = new System.Drawing.Size(23, 22);
-			this.btnDesignCut.Text = "ExCtrl+Del";
-			this.btnDesignCut.Click += new System.EventHandler(btnCut_Click);
+			this.btnDesignCut.Text = "Consolidate into another system";
+			this.btnDesignCut.Click += new System.EventHandler(cun);
 			//
 			//btnDesignCopy
 			//
@@ -2257,8 +2476,8 @@ namespace Forms
 			this.btnDesignCopy.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnDesignCopy.Name = "btnDesignCopy";
 			this.btnDesignCopy.Size = new System.Drawing.Size(23, 22);
-			this.btnDesignCopy.Text = "ExCtrl+C";
-			this.btnDesignCopy.Click += new System.EventHandler(btnCopy_Click);
+			this.btnDesignCopy.Text = "Delegate";
+			this.btnDesignCopy.Click += new System.EventHandler(cum);
 			//
 			//btnDesignPaste
 			//
@@ -2267,8 +2486,8 @@ namespace Forms
 			this.btnDesignPaste.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnDesignPaste.Name = "btnDesignPaste";
 			this.btnDesignPaste.Size = new System.Drawing.Size(23, 22);
-			this.btnDesignPaste.Text = "ExCtrl+V";
-			this.btnDesignPaste.Click += new System.EventHandler(btnPaste_Click);
+			this.btnDesignPaste.Text = "SmartX";
+			this.btnDesignPaste.Click += new System.EventHandler(cvn);
 			//
 			//btnDesignDelete
 			//
@@ -2277,14 +2496,14 @@ namespace Forms
 			this.btnDesignDelete.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnDesignDelete.Name = "btnDesignDelete";
 			this.btnDesignDelete.Size = new System.Drawing.Size(23, 22);
-			this.btnDesignDelete.Text = "ExDel";
-			this.btnDesignDelete.Click += new System.EventHandler(btnDelete_Click);
+			this.btnDesignDelete.Text = "Reindex history";
+			this.btnDesignDelete.Click += new System.EventHandler(cvh);
 			//
 			//lblDesign
 			//
 			this.lblDesign.Name = "lblDesign";
 			this.lblDesign.Size = new System.Drawing.Size(60, 22);
-			this.lblDesign.Text = "design";
+			this.lblDesign.Text = "Fields";
 			//
 			//btnDesignAddRow
 			//
@@ -2293,8 +2512,8 @@ namespace Forms
 			this.btnDesignAddRow.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnDesignAddRow.Name = "btnDesignAddRow";
 			this.btnDesignAddRow.Size = new System.Drawing.Size(23, 22);
-			this.btnDesignAddRow.Text = "ExInsert";
-			this.btnDesignAddRow.Click += new System.EventHandler(btnAddRow_Click);
+			this.btnDesignAddRow.Text = "Update offsets";
+			this.btnDesignAddRow.Click += new System.EventHandler(cvg);
 			//
 			//btnDesignDeleteRow
 			//
@@ -2303,8 +2522,8 @@ namespace Forms
 			this.btnDesignDeleteRow.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnDesignDeleteRow.Name = "btnDesignDeleteRow";
 			this.btnDesignDeleteRow.Size = new System.Drawing.Size(23, 22);
-			this.btnDesignDeleteRow.Text = "_aCtrl+Shift+-";
-			this.btnDesignDeleteRow.Click += new System.EventHandler(btnDeleteRow_Click);
+			this.btnDesignDeleteRow.Text = "Journal metadata";
+			this.btnDesignDeleteRow.Click += new System.EventHandler(cup);
 			//
 			//btnDesignClear
 			//
@@ -2313,9 +2532,9 @@ namespace Forms
 			this.btnDesignClear.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnDesignClear.Name = "btnDesignClear";
 			this.btnDesignClear.Size = new System.Drawing.Size(23, 22);
-			this.btnDesignClear.Text = "_aShift+Del";
-			this.btnDesignClear.ToolTipText = "N(A)";
-			this.btnDesignClear.Click += new System.EventHandler(btnClear_Click);
+			this.btnDesignClear.Text = "Show the journal";
+			this.btnDesignClear.ToolTipText = "Show the journal";
+			this.btnDesignClear.Click += new System.EventHandler(frmSystem_Selected);
 			//
 			//pgrDesign
 			//
@@ -2339,8 +2558,6 @@ namespace Forms
 			this.MinimumSize = new System.Drawing.Size(320, 240);
 			this.Name = "frmSystem";
 			this.Text = "v";
-			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(frmQuestionary_FormClosed);
-			this.Load += new System.EventHandler(frmQuestionary_Load);
 			this.tbcMain.ResumeLayout(false);
 			this.tbpSystem.ResumeLayout(false);
 			this.tbpSystem.PerformLayout();

@@ -1,5 +1,4 @@
 using Controls;
-using Format;
 using RRSOAP;
 using SourceGrid;
 using SourceGrid.Cells.Editors;
@@ -9,7 +8,6 @@ using System.ComponentModel;
 using System.Reflection;
 using System.Windows.Forms;
 using Table;
-using Types;
 
 namespace Forms
 {
@@ -255,6 +253,38 @@ namespace Forms
         private ToolStripButton toolStripButton115;
         private ToolStripButton toolStripButton116;
 
+        // The handlers of frmSystem.2, .3 and .4 name the declared fields as follows.
+        private Table.Site ckf => site;
+        private PeerLocal ckg => peerLocal;
+        private PeerP25Local ckh => peerP25Local;
+        private Patch cki => patch;
+        private ChannelAnalog ckj => channelAnalog;
+        private ChannelMixed ckk => channelMixed;
+        private ChannelP25 ckl => channelP25;
+        private GroupAnalog ckm => groupAnalog;
+        private GroupMixed ckn => groupMixed;
+        private GroupP25 cko => groupP25;
+        private UserAnalog ckp => userAnalog;
+        private UserMixed ckq => userMixed;
+        private UserP25 ckr => userP25;
+        private Format.System cks => format;
+        private List<string> ckt => propertyNames;
+        private Factory cku => factory;
+        private IContainer ckv => components;
+        private SourceGrid.DataGrid ckx => dataGrid1;
+        private SourceGrid.DataGrid ckz => dataGrid2;
+        private PropertyGrid clb => propertyGrid1;
+        private TabControl clc => tabControl1;
+        private SourceGrid.DataGrid cle => dataGrid3;
+        private SourceGrid.DataGrid clg => dataGrid4;
+        private ToolStripButton cmw => toolStripButton12;
+        private ToolStripButton cnv => toolStripButton37;
+        private ToolStripButton com => toolStripButton54;
+        private ToolStripButton cpd => toolStripButton71;
+        private SourceGrid.DataGrid cqj => dataGrid5;
+        private PropertyGrid crf => propertyGrid2;
+        private SourceGrid.DataGrid csc => dataGrid6;
+
         public Types.System Bind
         {
             get
@@ -282,7 +312,7 @@ namespace Forms
         /// <summary>
         /// Exposes the concrete factory field through the IFactory interface.
         /// </summary>
-        private IFactory Factory => factory;
+        private Types.IFactory Factory => factory;
 
         /// <summary>
         /// Single-system constructor. The steps run in a fixed order: store the factory, fix the
@@ -299,18 +329,18 @@ namespace Forms
             // The form subscribes to the bound system's Removed event so it can react when the
             // system disappears. The subscription holds a reference from the system to this form
             // until it is removed.
-            Bind.Removed += OnBindRemoved;
+            Bind.Removed += cvb;
             // The format object wraps Bind, so it must be built after Bind is assigned;
             // constructing it with a null Bind would fail before the designer controls exist.
-            format = new Format.System(Bind, bRead: false);
+            format = new Format.System(Bind, Grid: false);
             InitializeComponent();
             // Position is restored after InitializeComponent so the saved bounds are applied to
             // the fully built window and are not overwritten by designer defaults. It only takes
             // effect because StartPosition was set to Manual above.
-            Forms.Factory.StartPosition(this, Bind.Name);
+            Forms.Factory.StartPosition(this, Bind.Frame);
             // Closed and Load are attached after the controls are created; Load fires only when
             // the form is first shown, so attaching it here in the constructor is early enough.
-            Closed += frmSystem_Closed;
+            FormClosed += frmSystem_Closed;
             Load += frmSystem_Load;
             // Both the programmatic name and the display name of every property on the format type
             // are collected. A property whose display name is empty or equal to its name is added
@@ -341,6 +371,79 @@ namespace Forms
             // here.
             Multi = system;
             InitializeComponent();
+            FormClosed += frmSystem_Closed;
+            Load += frmSystem_Load;
+        }
+
+        /// <summary>
+        /// Binds the six grids to the Table lists for the system's protocol and the two property
+        /// sheets to the system. Several systems are edited together on the property sheet alone.
+        /// </summary>
+        private void frmSystem_Load(object sender, global::System.EventArgs e)
+        {
+            if (Bind == null)
+            {
+                List<Format.System> formats = new List<Format.System>();
+                foreach (Types.System system in Multi)
+                {
+                    formats.Add(new Format.System(system));
+                }
+                propertyGrid1.SelectedObjects = formats.ToArray();
+                tabControl1.TabPages.Clear();
+                tabControl1.TabPages.Add(tabPage3);
+                Text = string.Join(", ", Multi.ConvertAll(x => x.Label));
+                Update(factory.Options);
+                return;
+            }
+            Text = Bind.Label;
+            site = new Table.Site(Bind);
+            patch = new Patch(Bind);
+            // The channel and group lists come from Table.Factory; users and peers follow the kind
+            // of group list it picked for the protocol.
+            object channels = Table.Factory.Channel(Bind);
+            channelAnalog = channels as ChannelAnalog;
+            channelMixed = channels as ChannelMixed;
+            channelP25 = channels as ChannelP25;
+            object groups = Table.Factory.Group(Bind);
+            groupAnalog = groups as GroupAnalog;
+            groupMixed = groups as GroupMixed;
+            groupP25 = groups as GroupP25;
+            object users, peers;
+            if (groupP25 != null)
+            {
+                users = userP25 = new UserP25(Bind);
+                peers = peerP25Local = new PeerP25Local(Bind);
+            }
+            else
+            {
+                if (groupMixed != null)
+                    users = userMixed = new UserMixed(Bind);
+                else
+                    users = userAnalog = new UserAnalog(Bind);
+                peers = peerLocal = new PeerLocal(Bind);
+            }
+            Bound(dataGrid1, Bind.uiUsers, users);
+            Bound(dataGrid2, Bind.uiGroups, groups);
+            Bound(dataGrid3, Bind.uiSites, site);
+            Bound(dataGrid4, Bind.uiChannels, channels);
+            Bound(dataGrid5, Bind.uiPatches, patch);
+            Bound(dataGrid6, Bind.uiPeers, peers);
+            dataGrid1.CellPainting += cvv;
+            dataGrid2.CellPainting += cvu;
+            dataGrid4.CellPainting += cvt;
+            dataGrid5.CellPainting += cvw;
+            dataGrid5.Click += cvj;
+            propertyGrid1.SelectedObject = format;
+            propertyGrid2.SelectedObject = new Format.SystemInfo(Bind);
+            format.Changed += frmSystem_PropertyChanged;
+            Update(factory.Options);
+        }
+
+        private static void Bound(SourceGrid.DataGrid grid, UI.Grid layout, object list)
+        {
+            global::Controls.Theme.Apply(grid, layout);
+            grid.DataSource = (DevAge.ComponentModel.IBoundList)list;
         }
     }
 }
+
