@@ -432,7 +432,7 @@ namespace Forms
             dataGrid2.CellPainting += cvu;
             dataGrid4.CellPainting += cvt;
             dataGrid5.CellPainting += cvw;
-            dataGrid5.Click += cvj;
+            dataGrid5.MouseClick += cvj;
             propertyGrid1.SelectedObject = format;
             propertyGrid2.SelectedObject = new Format.SystemInfo(Bind);
             format.Changed += frmSystem_PropertyChanged;
