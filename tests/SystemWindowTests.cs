@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using Types;
 using Xunit;
@@ -15,25 +14,6 @@ using Xunit;
 /// </summary>
 public class SystemWindowTests
 {
-	/// <summary>The radio container's part the window reaches: the store and the factory.</summary>
-	class Container : IContainer
-	{
-		public IFactory Factory { get; set; }
-		public Store Store { get; set; }
-		public List<string> AudioInputs { get; } = new List<string>();
-		public List<string> AudioOutputs { get; } = new List<string>();
-		public Action<List<Group.Pair>> Groups { get; set; }
-		public Action<List<User.Pair>> Users { get; set; }
-		public Action<List<Site.Pair>> Sites { get; set; }
-		public Action<List<Channel.Pair>> Channels { get; set; }
-		public bool Create(RadioTypes type, uint logid, out Radio radio) { radio = new Radio(this, type, logid); return true; }
-		public void Refresh() { }
-		public bool LoadConfig(Store store) { return true; }
-		public bool SaveConfig(Store store) { return true; }
-		public bool LoadFolder(string folder, Store store) { return true; }
-		public Task SaveFolder(Store store) { return Task.FromResult(0); }
-	}
-
 	readonly string work = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "sysw-" + Guid.NewGuid().ToString("N"))).FullName;
 	Store store;
 	IFactory factory;
@@ -46,12 +26,16 @@ public class SystemWindowTests
 		{
 			try
 			{
-				var container = new Container();
+				// Joined as the start joins them: store and radio container both ways, then the factory.
+				var container = new RadioContainer();
 				store = new Store(Origins.Local) { Container = container };
 				store.Work = work;
 				container.Store = store;
 				factory = new Forms.Factory(container);
 				container.Factory = factory;
+				// The store posts to the UI thread's context, which the main window sets when it loads.
+				SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+				store.Context = SynchronizationContext.Current;
 				body();
 			}
 			catch (Exception e) { error = e; }
@@ -182,9 +166,10 @@ public class SystemWindowTests
 				Click(form, "Export PDF");
 			});
 			string[] written = files().Except(old).ToArray();
+			long[] sizes = written.Select(x => new FileInfo(x).Length).ToArray();
 			foreach (string path in written.Where(x => !x.StartsWith(work))) File.Delete(path);
 			Assert.Equal(3, written.Length);
-			Assert.All(written, x => Assert.True(new FileInfo(x).Length > 0));
+			Assert.All(sizes, x => Assert.True(x > 0));
 		}
 		finally
 		{
