@@ -81,7 +81,7 @@ namespace Forms
             this.tool3Button14 = new System.Windows.Forms.ToolStripButton();
             this.tool3Button15 = new System.Windows.Forms.ToolStripButton();
             this.tool3Button16 = new System.Windows.Forms.ToolStripButton();
-            this.xGrid3 = new SourceGrid.Grid();
+            this.xGrid3 = new SourceGrid.DataGrid();
             this.controlPage4 = new System.Windows.Forms.TabPage();
             this.xToolBar4 = new System.Windows.Forms.ToolStrip();
             this.tool4Button1 = new System.Windows.Forms.ToolStripButton();
@@ -105,7 +105,7 @@ namespace Forms
             this.tool4Button11 = new System.Windows.Forms.ToolStripButton();
             this.tool4Button12 = new System.Windows.Forms.ToolStripButton();
             this.tool4Button13 = new System.Windows.Forms.ToolStripButton();
-            this.xGrid4 = new SourceGrid.Grid();
+            this.xGrid4 = new SourceGrid.DataGrid();
             this.controlPage5 = new System.Windows.Forms.TabPage();
             this.xToolBar5 = new System.Windows.Forms.ToolStrip();
             this.tool5Button1 = new System.Windows.Forms.ToolStripButton();
@@ -134,7 +134,7 @@ namespace Forms
             this.tool5Button15 = new System.Windows.Forms.ToolStripButton();
             this.tool5Button16 = new System.Windows.Forms.ToolStripButton();
             this.tool5Button17 = new System.Windows.Forms.ToolStripButton();
-            this.xGrid5 = new SourceGrid.Grid();
+            this.xGrid5 = new SourceGrid.DataGrid();
             this.controlPageOperating = new System.Windows.Forms.TabPage();
             this.xToolBar = new System.Windows.Forms.ToolStrip();
             this.tool6Button1 = new System.Windows.Forms.ToolStripButton();
@@ -158,8 +158,8 @@ namespace Forms
             this.tool6Button11 = new System.Windows.Forms.ToolStripButton();
             this.tool6ProgressBar1 = new System.Windows.Forms.ToolStripProgressBar();
             this.splitContainerProcess = new System.Windows.Forms.SplitContainer();
-            this.xGridProcessData = new SourceGrid.Grid();
-            this.xGridUnit = new Controls.XSourceGrid();
+            this.xGridProcessData = new SourceGrid.DataGrid();
+            this.xGridUnit = new Controls.History();
             this.controlPage7 = new System.Windows.Forms.TabPage();
             this.xToolBar7 = new System.Windows.Forms.ToolStrip();
             this.tool7Button1 = new System.Windows.Forms.ToolStripButton();
@@ -176,7 +176,7 @@ namespace Forms
             this.tool7Button8 = new System.Windows.Forms.ToolStripButton();
             this.tool7Button9 = new System.Windows.Forms.ToolStripButton();
             this.tool7Button10 = new System.Windows.Forms.ToolStripButton();
-            this.xGrid7 = new SourceGrid.Grid();
+            this.xGrid7 = new SourceGrid.DataGrid();
             this.controlPanels.SuspendLayout();
             this.controlPage1.SuspendLayout();
             this.xToolBar1.SuspendLayout();
@@ -226,8 +226,8 @@ namespace Forms
             this.controlPage1.Name = "controlPage1";
             this.controlPage1.Size = new System.Drawing.Size(616, 415);
             this.controlPage1.TabIndex = 0;
-            this.controlPage1.Text = "Page 1";
-            this.controlPage1.ToolTipText = "Page 1 details";
+            this.controlPage1.Text = "General";
+            this.controlPage1.ToolTipText = "The site's properties";
             this.controlPage1.UseVisualStyleBackColor = true;
             // 
             // xToolBar1
@@ -261,7 +261,7 @@ namespace Forms
             this.tool1Button1.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool1Button1.Name = "tool1Button1";
             this.tool1Button1.Size = new System.Drawing.Size(23, 22);
-            this.tool1Button1.Text = "Command 22";
+            this.tool1Button1.Text = "Open the system";
             this.tool1Button1.Click += new System.EventHandler(this.toolCommand01_Click);
             // 
             // tool1Button2
@@ -271,7 +271,7 @@ namespace Forms
             this.tool1Button2.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool1Button2.Name = "tool1Button2";
             this.tool1Button2.Size = new System.Drawing.Size(23, 22);
-            this.tool1Button2.Text = "Command 02";
+            this.tool1Button2.Text = "Browse the system on RadioReference";
             this.tool1Button2.Click += new System.EventHandler(this.toolCommand03_Click);
             // 
             // tool1Button3
@@ -281,7 +281,7 @@ namespace Forms
             this.tool1Button3.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool1Button3.Name = "tool1Button3";
             this.tool1Button3.Size = new System.Drawing.Size(23, 22);
-            this.tool1Button3.Text = "Command 24";
+            this.tool1Button3.Text = "Import an XML file";
             this.tool1Button3.Click += new System.EventHandler(this.toolCommand04_Click);
             // 
             // tool1Button4
@@ -291,7 +291,7 @@ namespace Forms
             this.tool1Button4.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool1Button4.Name = "tool1Button4";
             this.tool1Button4.Size = new System.Drawing.Size(23, 22);
-            this.tool1Button4.Text = "Command 25";
+            this.tool1Button4.Text = "Merge a duplicate site";
             this.tool1Button4.Click += new System.EventHandler(this.toolCommand05_Click);
             // 
             // tool1DropDown1
@@ -305,13 +305,13 @@ namespace Forms
             this.tool1DropDown1.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool1DropDown1.Name = "tool1DropDown1";
             this.tool1DropDown1.Size = new System.Drawing.Size(29, 22);
-            this.tool1DropDown1.Text = "Command 57";
+            this.tool1DropDown1.Text = "Export";
             // 
             // tool1MenuItem1
             // 
             this.tool1MenuItem1.Name = "tool1MenuItem1";
             this.tool1MenuItem1.Size = new System.Drawing.Size(100, 22);
-            this.tool1MenuItem1.Text = "Command 61";
+            this.tool1MenuItem1.Text = "Export XML";
             this.tool1MenuItem1.Click += new System.EventHandler(this.menuCommand1_Click);
             // 
             // tool1MenuItem2
@@ -319,14 +319,14 @@ namespace Forms
             this.tool1MenuItem2.Enabled = false;
             this.tool1MenuItem2.Name = "tool1MenuItem2";
             this.tool1MenuItem2.Size = new System.Drawing.Size(100, 22);
-            this.tool1MenuItem2.Text = "Command 27";
+            this.tool1MenuItem2.Text = "Export Excel";
             this.tool1MenuItem2.Click += new System.EventHandler(this.menuCommand2_Click);
             // 
             // tool1MenuItem3
             // 
             this.tool1MenuItem3.Name = "tool1MenuItem3";
             this.tool1MenuItem3.Size = new System.Drawing.Size(100, 22);
-            this.tool1MenuItem3.Text = "Command 62";
+            this.tool1MenuItem3.Text = "Export PDF";
             this.tool1MenuItem3.Click += new System.EventHandler(this.menuCommand3_Click);
             // 
             // tool1Separator1
@@ -341,7 +341,7 @@ namespace Forms
             this.tool1Button5.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool1Button5.Name = "tool1Button5";
             this.tool1Button5.Size = new System.Drawing.Size(23, 22);
-            this.tool1Button5.Text = "Command 09";
+            this.tool1Button5.Text = "Open the prototype group";
             this.tool1Button5.Click += new System.EventHandler(this.toolCommand06_Click);
             // 
             // tool1Button6
@@ -351,7 +351,7 @@ namespace Forms
             this.tool1Button6.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool1Button6.Name = "tool1Button6";
             this.tool1Button6.Size = new System.Drawing.Size(23, 22);
-            this.tool1Button6.Text = "Command 63";
+            this.tool1Button6.Text = "Open the prototype user";
             this.tool1Button6.Click += new System.EventHandler(this.toolCommand07_Click);
             // 
             // tool1Separator2
@@ -366,7 +366,7 @@ namespace Forms
             this.tool1Button7.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool1Button7.Name = "tool1Button7";
             this.tool1Button7.Size = new System.Drawing.Size(23, 22);
-            this.tool1Button7.Text = "Command 11";
+            this.tool1Button7.Text = "Refresh";
             this.tool1Button7.Click += new System.EventHandler(this.toolCommand09_Click);
             // 
             // tool1Button8
@@ -376,14 +376,14 @@ namespace Forms
             this.tool1Button8.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool1Button8.Name = "tool1Button8";
             this.tool1Button8.Size = new System.Drawing.Size(23, 22);
-            this.tool1Button8.Text = "Command 31";
+            this.tool1Button8.Text = "Sort alphabetically or by category";
             this.tool1Button8.Click += new System.EventHandler(this.toolCommand11_Click);
             // 
             // tool1Label1
             // 
             this.tool1Label1.Name = "tool1Label1";
             this.tool1Label1.Size = new System.Drawing.Size(28, 22);
-            this.tool1Label1.Text = "Command 64";
+            this.tool1Label1.Text = "Site";
             // 
             // tool1Button9
             // 
@@ -392,7 +392,7 @@ namespace Forms
             this.tool1Button9.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool1Button9.Name = "tool1Button9";
             this.tool1Button9.Size = new System.Drawing.Size(23, 22);
-            this.tool1Button9.Text = "Command 65";
+            this.tool1Button9.Text = "Expand or collapse all";
             this.tool1Button9.Click += new System.EventHandler(this.toolCommand30_Click);
             // 
             // tool1Button10
@@ -402,7 +402,7 @@ namespace Forms
             this.tool1Button10.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool1Button10.Name = "tool1Button10";
             this.tool1Button10.Size = new System.Drawing.Size(23, 22);
-            this.tool1Button10.Text = "Command 66";
+            this.tool1Button10.Text = "Delete the site";
             this.tool1Button10.Click += new System.EventHandler(this.toolCommand12_Click);
             // 
             // tool1Button11
@@ -412,7 +412,7 @@ namespace Forms
             this.tool1Button11.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool1Button11.Name = "tool1Button11";
             this.tool1Button11.Size = new System.Drawing.Size(23, 22);
-            this.tool1Button11.Text = "Command 40";
+            this.tool1Button11.Text = "Close";
             this.tool1Button11.Click += new System.EventHandler(this.toolCommand13_Click);
             // 
             // xPropertyGrid1
@@ -438,8 +438,8 @@ namespace Forms
             this.controlPage2.Name = "controlPage2";
             this.controlPage2.Size = new System.Drawing.Size(616, 415);
             this.controlPage2.TabIndex = 0;
-            this.controlPage2.Text = "Page 2";
-            this.controlPage2.ToolTipText = "Page 2 details";
+            this.controlPage2.Text = "Fields";
+            this.controlPage2.ToolTipText = "The site's custom fields";
             this.controlPage2.UseVisualStyleBackColor = true;
             // 
             // xToolBar2
@@ -473,7 +473,7 @@ namespace Forms
             this.tool2Button1.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool2Button1.Name = "tool2Button1";
             this.tool2Button1.Size = new System.Drawing.Size(23, 22);
-            this.tool2Button1.Text = "Command 22";
+            this.tool2Button1.Text = "Open the system";
             this.tool2Button1.Click += new System.EventHandler(this.toolCommand01_Click);
             // 
             // tool2Button2
@@ -483,7 +483,7 @@ namespace Forms
             this.tool2Button2.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool2Button2.Name = "tool2Button2";
             this.tool2Button2.Size = new System.Drawing.Size(23, 22);
-            this.tool2Button2.Text = "Command 44";
+            this.tool2Button2.Text = "Browse the system on RadioReference";
             this.tool2Button2.Click += new System.EventHandler(this.toolCommand03_Click);
             // 
             // tool2Button3
@@ -493,7 +493,7 @@ namespace Forms
             this.tool2Button3.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool2Button3.Name = "tool2Button3";
             this.tool2Button3.Size = new System.Drawing.Size(23, 22);
-            this.tool2Button3.Text = "Command 24";
+            this.tool2Button3.Text = "Import an XML file";
             this.tool2Button3.Click += new System.EventHandler(this.toolCommand04_Click);
             // 
             // tool2Button4
@@ -503,7 +503,7 @@ namespace Forms
             this.tool2Button4.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool2Button4.Name = "tool2Button4";
             this.tool2Button4.Size = new System.Drawing.Size(23, 22);
-            this.tool2Button4.Text = "Command 67";
+            this.tool2Button4.Text = "Merge a duplicate site";
             this.tool2Button4.Click += new System.EventHandler(this.toolCommand05_Click);
             // 
             // tool2DropDown1
@@ -517,13 +517,13 @@ namespace Forms
             this.tool2DropDown1.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool2DropDown1.Name = "tool2DropDown1";
             this.tool2DropDown1.Size = new System.Drawing.Size(29, 22);
-            this.tool2DropDown1.Text = "Command 57";
+            this.tool2DropDown1.Text = "Export";
             // 
             // tool2MenuItem1
             // 
             this.tool2MenuItem1.Name = "tool2MenuItem1";
             this.tool2MenuItem1.Size = new System.Drawing.Size(100, 22);
-            this.tool2MenuItem1.Text = "Command 06";
+            this.tool2MenuItem1.Text = "Export XML";
             this.tool2MenuItem1.Click += new System.EventHandler(this.menuCommand1_Click);
             // 
             // tool2MenuItem2
@@ -531,14 +531,14 @@ namespace Forms
             this.tool2MenuItem2.Enabled = false;
             this.tool2MenuItem2.Name = "tool2MenuItem2";
             this.tool2MenuItem2.Size = new System.Drawing.Size(100, 22);
-            this.tool2MenuItem2.Text = "Command 68";
+            this.tool2MenuItem2.Text = "Export Excel";
             this.tool2MenuItem2.Click += new System.EventHandler(this.menuCommand2_Click);
             // 
             // tool2MenuItem3
             // 
             this.tool2MenuItem3.Name = "tool2MenuItem3";
             this.tool2MenuItem3.Size = new System.Drawing.Size(100, 22);
-            this.tool2MenuItem3.Text = "Command 69";
+            this.tool2MenuItem3.Text = "Export PDF";
             this.tool2MenuItem3.Click += new System.EventHandler(this.menuCommand3_Click);
             // 
             // tool2Separator1
@@ -553,7 +553,7 @@ namespace Forms
             this.tool2Button5.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool2Button5.Name = "tool2Button5";
             this.tool2Button5.Size = new System.Drawing.Size(23, 22);
-            this.tool2Button5.Text = "Command 70";
+            this.tool2Button5.Text = "Open the prototype group";
             this.tool2Button5.Click += new System.EventHandler(this.toolCommand06_Click);
             // 
             // tool2Button6
@@ -563,7 +563,7 @@ namespace Forms
             this.tool2Button6.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool2Button6.Name = "tool2Button6";
             this.tool2Button6.Size = new System.Drawing.Size(23, 22);
-            this.tool2Button6.Text = "Command 36";
+            this.tool2Button6.Text = "Open the prototype user";
             this.tool2Button6.Click += new System.EventHandler(this.toolCommand07_Click);
             // 
             // tool2Separator2
@@ -578,7 +578,7 @@ namespace Forms
             this.tool2Button7.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool2Button7.Name = "tool2Button7";
             this.tool2Button7.Size = new System.Drawing.Size(23, 22);
-            this.tool2Button7.Text = "Command 30";
+            this.tool2Button7.Text = "Refresh";
             this.tool2Button7.Click += new System.EventHandler(this.toolCommand09_Click);
             // 
             // tool2Button8
@@ -588,14 +588,14 @@ namespace Forms
             this.tool2Button8.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool2Button8.Name = "tool2Button8";
             this.tool2Button8.Size = new System.Drawing.Size(23, 22);
-            this.tool2Button8.Text = "Command 31";
+            this.tool2Button8.Text = "Sort alphabetically or by category";
             this.tool2Button8.Click += new System.EventHandler(this.toolCommand11_Click);
             // 
             // tool2Label1
             // 
             this.tool2Label1.Name = "tool2Label1";
             this.tool2Label1.Size = new System.Drawing.Size(60, 22);
-            this.tool2Label1.Text = "Command 71";
+            this.tool2Label1.Text = "Fields";
             // 
             // tool2Button9
             // 
@@ -604,7 +604,7 @@ namespace Forms
             this.tool2Button9.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool2Button9.Name = "tool2Button9";
             this.tool2Button9.Size = new System.Drawing.Size(23, 22);
-            this.tool2Button9.Text = "Command 72";
+            this.tool2Button9.Text = "Expand or collapse all";
             this.tool2Button9.Click += new System.EventHandler(this.toolCommand30_Click);
             // 
             // tool2Button10
@@ -614,7 +614,7 @@ namespace Forms
             this.tool2Button10.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool2Button10.Name = "tool2Button10";
             this.tool2Button10.Size = new System.Drawing.Size(23, 22);
-            this.tool2Button10.Text = "Command 59";
+            this.tool2Button10.Text = "Delete the site";
             this.tool2Button10.Click += new System.EventHandler(this.toolCommand12_Click);
             // 
             // tool2Button11
@@ -624,7 +624,7 @@ namespace Forms
             this.tool2Button11.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool2Button11.Name = "tool2Button11";
             this.tool2Button11.Size = new System.Drawing.Size(23, 22);
-            this.tool2Button11.Text = "Command 54";
+            this.tool2Button11.Text = "Close";
             this.tool2Button11.Click += new System.EventHandler(this.toolCommand13_Click);
             // 
             // xPropertyGrid2
@@ -650,8 +650,8 @@ namespace Forms
             this.controlPage3.Name = "controlPage3";
             this.controlPage3.Size = new System.Drawing.Size(616, 415);
             this.controlPage3.TabIndex = 1;
-            this.controlPage3.Text = "Page 3";
-            this.controlPage3.ToolTipText = "Page 3";
+            this.controlPage3.Text = "Channels";
+            this.controlPage3.ToolTipText = "The site's channels";
             this.controlPage3.UseVisualStyleBackColor = true;
             // 
             // xToolBar3
@@ -693,7 +693,7 @@ namespace Forms
             this.tool3Button1.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool3Button1.Name = "tool3Button1";
             this.tool3Button1.Size = new System.Drawing.Size(23, 22);
-            this.tool3Button1.Text = "Command 01";
+            this.tool3Button1.Text = "Open the system";
             this.tool3Button1.Click += new System.EventHandler(this.toolCommand01_Click);
             // 
             // tool3Button2
@@ -703,7 +703,7 @@ namespace Forms
             this.tool3Button2.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool3Button2.Name = "tool3Button2";
             this.tool3Button2.Size = new System.Drawing.Size(23, 22);
-            this.tool3Button2.Text = "Command 02";
+            this.tool3Button2.Text = "Open the selected channels";
             this.tool3Button2.Click += new System.EventHandler(this.toolCommand02_Click);
             // 
             // tool3Separator1
@@ -718,7 +718,7 @@ namespace Forms
             this.tool3Button3.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool3Button3.Name = "tool3Button3";
             this.tool3Button3.Size = new System.Drawing.Size(23, 22);
-            this.tool3Button3.Text = "Command 03";
+            this.tool3Button3.Text = "Import an XML file";
             this.tool3Button3.Click += new System.EventHandler(this.toolCommand04_Click);
             // 
             // tool3Button4
@@ -728,7 +728,7 @@ namespace Forms
             this.tool3Button4.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool3Button4.Name = "tool3Button4";
             this.tool3Button4.Size = new System.Drawing.Size(23, 22);
-            this.tool3Button4.Text = "Command 04";
+            this.tool3Button4.Text = "Merge a duplicate site";
             this.tool3Button4.Click += new System.EventHandler(this.toolCommand05_Click);
             // 
             // tool3DropDown1
@@ -742,13 +742,13 @@ namespace Forms
             this.tool3DropDown1.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool3DropDown1.Name = "tool3DropDown1";
             this.tool3DropDown1.Size = new System.Drawing.Size(29, 22);
-            this.tool3DropDown1.Text = "Command 05";
+            this.tool3DropDown1.Text = "Export";
             // 
             // tool3MenuItem1
             // 
             this.tool3MenuItem1.Name = "tool3MenuItem1";
             this.tool3MenuItem1.Size = new System.Drawing.Size(100, 22);
-            this.tool3MenuItem1.Text = "Command 06";
+            this.tool3MenuItem1.Text = "Export XML";
             this.tool3MenuItem1.Click += new System.EventHandler(this.menuCommand1_Click);
             // 
             // tool3MenuItem2
@@ -756,14 +756,14 @@ namespace Forms
             this.tool3MenuItem2.Enabled = false;
             this.tool3MenuItem2.Name = "tool3MenuItem2";
             this.tool3MenuItem2.Size = new System.Drawing.Size(100, 22);
-            this.tool3MenuItem2.Text = "Command 07";
+            this.tool3MenuItem2.Text = "Export Excel";
             this.tool3MenuItem2.Click += new System.EventHandler(this.menuCommand2_Click);
             // 
             // tool3MenuItem3
             // 
             this.tool3MenuItem3.Name = "tool3MenuItem3";
             this.tool3MenuItem3.Size = new System.Drawing.Size(100, 22);
-            this.tool3MenuItem3.Text = "Command 08";
+            this.tool3MenuItem3.Text = "Export PDF";
             this.tool3MenuItem3.Click += new System.EventHandler(this.menuCommand3_Click);
             // 
             // tool3Separator2
@@ -778,7 +778,7 @@ namespace Forms
             this.tool3Button5.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool3Button5.Name = "tool3Button5";
             this.tool3Button5.Size = new System.Drawing.Size(23, 22);
-            this.tool3Button5.Text = "Command 09";
+            this.tool3Button5.Text = "Open the prototype group";
             this.tool3Button5.Click += new System.EventHandler(this.toolCommand06_Click);
             // 
             // tool3Button6
@@ -788,7 +788,7 @@ namespace Forms
             this.tool3Button6.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool3Button6.Name = "tool3Button6";
             this.tool3Button6.Size = new System.Drawing.Size(23, 22);
-            this.tool3Button6.Text = "Command 10";
+            this.tool3Button6.Text = "Open the prototype user";
             this.tool3Button6.Click += new System.EventHandler(this.toolCommand07_Click);
             // 
             // tool3Separator3
@@ -803,7 +803,7 @@ namespace Forms
             this.tool3Button7.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool3Button7.Name = "tool3Button7";
             this.tool3Button7.Size = new System.Drawing.Size(23, 22);
-            this.tool3Button7.Text = "Command 11";
+            this.tool3Button7.Text = "Delete the selected channels";
             this.tool3Button7.Click += new System.EventHandler(this.toolCommand08_Click);
             // 
             // tool3Button8
@@ -813,14 +813,14 @@ namespace Forms
             this.tool3Button8.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool3Button8.Name = "tool3Button8";
             this.tool3Button8.Size = new System.Drawing.Size(23, 22);
-            this.tool3Button8.Text = "Command 12";
+            this.tool3Button8.Text = "Choose the columns";
             this.tool3Button8.Click += new System.EventHandler(this.toolCommand10_Click);
             // 
             // tool3Label1
             // 
             this.tool3Label1.Name = "tool3Label1";
             this.tool3Label1.Size = new System.Drawing.Size(51, 22);
-            this.tool3Label1.Text = "Command 13";
+            this.tool3Label1.Text = "Channels";
             // 
             // tool3Button9
             // 
@@ -829,7 +829,7 @@ namespace Forms
             this.tool3Button9.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool3Button9.Name = "tool3Button9";
             this.tool3Button9.Size = new System.Drawing.Size(23, 22);
-            this.tool3Button9.Text = "Command 14";
+            this.tool3Button9.Text = "Show or hide the channels";
             this.tool3Button9.Click += new System.EventHandler(this.toolCommand15_Click);
             // 
             // tool3Button10
@@ -839,7 +839,7 @@ namespace Forms
             this.tool3Button10.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool3Button10.Name = "tool3Button10";
             this.tool3Button10.Size = new System.Drawing.Size(23, 22);
-            this.tool3Button10.Text = "Command 15";
+            this.tool3Button10.Text = "New channel";
             this.tool3Button10.Click += new System.EventHandler(this.toolCommand16_Click);
             // 
             // tool3Button11
@@ -849,7 +849,7 @@ namespace Forms
             this.tool3Button11.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool3Button11.Name = "tool3Button11";
             this.tool3Button11.Size = new System.Drawing.Size(23, 22);
-            this.tool3Button11.Text = "Command 16";
+            this.tool3Button11.Text = "Copy the first selected channel's attributes to the others";
             this.tool3Button11.Click += new System.EventHandler(this.toolCommand17_Click);
             // 
             // tool3Button12
@@ -859,7 +859,7 @@ namespace Forms
             this.tool3Button12.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool3Button12.Name = "tool3Button12";
             this.tool3Button12.Size = new System.Drawing.Size(23, 22);
-            this.tool3Button12.Text = "Command 17";
+            this.tool3Button12.Text = "Open the VFO that follows the selected channel";
             this.tool3Button12.Click += new System.EventHandler(this.toolCommand18_Click);
             // 
             // tool3Button13
@@ -869,7 +869,7 @@ namespace Forms
             this.tool3Button13.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool3Button13.Name = "tool3Button13";
             this.tool3Button13.Size = new System.Drawing.Size(23, 22);
-            this.tool3Button13.Text = "Command 18";
+            this.tool3Button13.Text = "Reset the counters of the selected channels, or all";
             this.tool3Button13.Click += new System.EventHandler(this.toolCommand19_Click);
             // 
             // tool3Separator4
@@ -884,7 +884,7 @@ namespace Forms
             this.tool3Button14.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool3Button14.Name = "tool3Button14";
             this.tool3Button14.Size = new System.Drawing.Size(23, 22);
-            this.tool3Button14.Text = "Command 19";
+            this.tool3Button14.Text = "Delete the site";
             this.tool3Button14.Click += new System.EventHandler(this.toolCommand12_Click);
             // 
             // tool3Button15
@@ -894,7 +894,7 @@ namespace Forms
             this.tool3Button15.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool3Button15.Name = "tool3Button15";
             this.tool3Button15.Size = new System.Drawing.Size(23, 22);
-            this.tool3Button15.Text = "Command 20";
+            this.tool3Button15.Text = "Close";
             this.tool3Button15.Click += new System.EventHandler(this.toolCommand13_Click);
             // 
             // tool3Button16
@@ -904,7 +904,7 @@ namespace Forms
             this.tool3Button16.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool3Button16.Name = "tool3Button16";
             this.tool3Button16.Size = new System.Drawing.Size(23, 22);
-            this.tool3Button16.Text = "Command 21";
+            this.tool3Button16.Text = "Frequencies of the selected channels, or all, from the band plans";
             this.tool3Button16.Click += new System.EventHandler(this.toolCommand20_Click);
             // 
             // xGrid3
@@ -928,8 +928,8 @@ namespace Forms
             this.controlPage4.Name = "controlPage4";
             this.controlPage4.Size = new System.Drawing.Size(616, 415);
             this.controlPage4.TabIndex = 2;
-            this.controlPage4.Text = "Page 4";
-            this.controlPage4.ToolTipText = "Page 4 details";
+            this.controlPage4.Text = "Peers";
+            this.controlPage4.ToolTipText = "The site's peers";
             this.controlPage4.UseVisualStyleBackColor = true;
             // 
             // xToolBar4
@@ -966,7 +966,7 @@ namespace Forms
             this.tool4Button1.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool4Button1.Name = "tool4Button1";
             this.tool4Button1.Size = new System.Drawing.Size(23, 22);
-            this.tool4Button1.Text = "Command 33";
+            this.tool4Button1.Text = "Open the system";
             this.tool4Button1.Click += new System.EventHandler(this.toolCommand01_Click);
             // 
             // tool4Button2
@@ -976,7 +976,7 @@ namespace Forms
             this.tool4Button2.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool4Button2.Name = "tool4Button2";
             this.tool4Button2.Size = new System.Drawing.Size(23, 22);
-            this.tool4Button2.Text = "Command 23";
+            this.tool4Button2.Text = "Open the sites of the selected peers";
             this.tool4Button2.Click += new System.EventHandler(this.toolCommand02_Click);
             // 
             // tool4Separator1
@@ -991,7 +991,7 @@ namespace Forms
             this.tool4Button3.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool4Button3.Name = "tool4Button3";
             this.tool4Button3.Size = new System.Drawing.Size(23, 22);
-            this.tool4Button3.Text = "Command 03";
+            this.tool4Button3.Text = "Import an XML file";
             this.tool4Button3.Click += new System.EventHandler(this.toolCommand04_Click);
             // 
             // tool4Button4
@@ -1001,7 +1001,7 @@ namespace Forms
             this.tool4Button4.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool4Button4.Name = "tool4Button4";
             this.tool4Button4.Size = new System.Drawing.Size(23, 22);
-            this.tool4Button4.Text = "Command 25";
+            this.tool4Button4.Text = "Merge a duplicate site";
             this.tool4Button4.Click += new System.EventHandler(this.toolCommand05_Click);
             // 
             // tool4DropDown1
@@ -1015,13 +1015,13 @@ namespace Forms
             this.tool4DropDown1.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool4DropDown1.Name = "tool4DropDown1";
             this.tool4DropDown1.Size = new System.Drawing.Size(29, 22);
-            this.tool4DropDown1.Text = "Command 05";
+            this.tool4DropDown1.Text = "Export";
             // 
             // tool4MenuItem1
             // 
             this.tool4MenuItem1.Name = "tool4MenuItem1";
             this.tool4MenuItem1.Size = new System.Drawing.Size(100, 22);
-            this.tool4MenuItem1.Text = "Command 34";
+            this.tool4MenuItem1.Text = "Export XML";
             this.tool4MenuItem1.Click += new System.EventHandler(this.menuCommand1_Click);
             // 
             // tool4MenuItem2
@@ -1029,14 +1029,14 @@ namespace Forms
             this.tool4MenuItem2.Enabled = false;
             this.tool4MenuItem2.Name = "tool4MenuItem2";
             this.tool4MenuItem2.Size = new System.Drawing.Size(100, 22);
-            this.tool4MenuItem2.Text = "Command 07";
+            this.tool4MenuItem2.Text = "Export Excel";
             this.tool4MenuItem2.Click += new System.EventHandler(this.menuCommand2_Click);
             // 
             // tool4MenuItem3
             // 
             this.tool4MenuItem3.Name = "tool4MenuItem3";
             this.tool4MenuItem3.Size = new System.Drawing.Size(100, 22);
-            this.tool4MenuItem3.Text = "Command 28";
+            this.tool4MenuItem3.Text = "Export PDF";
             this.tool4MenuItem3.Click += new System.EventHandler(this.menuCommand3_Click);
             // 
             // tool4Separator2
@@ -1051,7 +1051,7 @@ namespace Forms
             this.tool4Button5.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool4Button5.Name = "tool4Button5";
             this.tool4Button5.Size = new System.Drawing.Size(23, 22);
-            this.tool4Button5.Text = "Command 35";
+            this.tool4Button5.Text = "Open the prototype group";
             this.tool4Button5.Click += new System.EventHandler(this.toolCommand06_Click);
             // 
             // tool4Button6
@@ -1061,7 +1061,7 @@ namespace Forms
             this.tool4Button6.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool4Button6.Name = "tool4Button6";
             this.tool4Button6.Size = new System.Drawing.Size(23, 22);
-            this.tool4Button6.Text = "Command 36";
+            this.tool4Button6.Text = "Open the prototype user";
             this.tool4Button6.Click += new System.EventHandler(this.toolCommand07_Click);
             // 
             // tool4Separator3
@@ -1076,7 +1076,7 @@ namespace Forms
             this.tool4Button7.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool4Button7.Name = "tool4Button7";
             this.tool4Button7.Size = new System.Drawing.Size(23, 22);
-            this.tool4Button7.Text = "Command 37";
+            this.tool4Button7.Text = "Delete the selected peers";
             this.tool4Button7.Click += new System.EventHandler(this.toolCommand08_Click);
             // 
             // tool4Button8
@@ -1086,14 +1086,14 @@ namespace Forms
             this.tool4Button8.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool4Button8.Name = "tool4Button8";
             this.tool4Button8.Size = new System.Drawing.Size(23, 22);
-            this.tool4Button8.Text = "Command 31";
+            this.tool4Button8.Text = "Choose the columns";
             this.tool4Button8.Click += new System.EventHandler(this.toolCommand10_Click);
             // 
             // tool4Label1
             // 
             this.tool4Label1.Name = "tool4Label1";
             this.tool4Label1.Size = new System.Drawing.Size(30, 22);
-            this.tool4Label1.Text = "Command 38";
+            this.tool4Label1.Text = "Peers";
             // 
             // tool4Button9
             // 
@@ -1102,7 +1102,7 @@ namespace Forms
             this.tool4Button9.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool4Button9.Name = "tool4Button9";
             this.tool4Button9.Size = new System.Drawing.Size(23, 22);
-            this.tool4Button9.Text = "Command 39";
+            this.tool4Button9.Text = "Delete the site";
             this.tool4Button9.Click += new System.EventHandler(this.toolCommand12_Click);
             // 
             // tool4Button10
@@ -1112,7 +1112,7 @@ namespace Forms
             this.tool4Button10.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool4Button10.Name = "tool4Button10";
             this.tool4Button10.Size = new System.Drawing.Size(23, 22);
-            this.tool4Button10.Text = "Command 40";
+            this.tool4Button10.Text = "Close";
             this.tool4Button10.Click += new System.EventHandler(this.toolCommand13_Click);
             // 
             // tool4Button11
@@ -1122,7 +1122,7 @@ namespace Forms
             this.tool4Button11.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool4Button11.Name = "tool4Button11";
             this.tool4Button11.Size = new System.Drawing.Size(23, 22);
-            this.tool4Button11.Text = "Command 41";
+            this.tool4Button11.Text = "Move the selected peer to another site";
             this.tool4Button11.Click += new System.EventHandler(this.toolCommand21_Click);
             // 
             // tool4Button12
@@ -1132,7 +1132,7 @@ namespace Forms
             this.tool4Button12.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool4Button12.Name = "tool4Button12";
             this.tool4Button12.Size = new System.Drawing.Size(23, 22);
-            this.tool4Button12.Text = "Command 42";
+            this.tool4Button12.Text = "Delete all peers";
             this.tool4Button12.Click += new System.EventHandler(this.toolCommand22_Click);
             // 
             // tool4Button13
@@ -1142,7 +1142,7 @@ namespace Forms
             this.tool4Button13.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool4Button13.Name = "tool4Button13";
             this.tool4Button13.Size = new System.Drawing.Size(23, 22);
-            this.tool4Button13.Text = "Command 43";
+            this.tool4Button13.Text = "Refresh";
             this.tool4Button13.Click += new System.EventHandler(this.toolCommand14_Click);
             // 
             // xGrid4
@@ -1166,8 +1166,8 @@ namespace Forms
             this.controlPage5.Name = "controlPage5";
             this.controlPage5.Size = new System.Drawing.Size(616, 415);
             this.controlPage5.TabIndex = 3;
-            this.controlPage5.Text = "Page 5";
-            this.controlPage5.ToolTipText = "Page 5 details";
+            this.controlPage5.Text = "Bands";
+            this.controlPage5.ToolTipText = "The site's band plans";
             this.controlPage5.UseVisualStyleBackColor = true;
             // 
             // xToolBar5
@@ -1209,7 +1209,7 @@ namespace Forms
             this.tool5Button1.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool5Button1.Name = "tool5Button1";
             this.tool5Button1.Size = new System.Drawing.Size(23, 22);
-            this.tool5Button1.Text = "Command 01";
+            this.tool5Button1.Text = "Open the system";
             this.tool5Button1.Click += new System.EventHandler(this.toolCommand01_Click);
             // 
             // tool5Button2
@@ -1219,7 +1219,7 @@ namespace Forms
             this.tool5Button2.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool5Button2.Name = "tool5Button2";
             this.tool5Button2.Size = new System.Drawing.Size(23, 22);
-            this.tool5Button2.Text = "Command 44";
+            this.tool5Button2.Text = "Open the channels of the selected band plans";
             this.tool5Button2.Click += new System.EventHandler(this.toolCommand02_Click);
             // 
             // tool5Separator1
@@ -1234,7 +1234,7 @@ namespace Forms
             this.tool5Button3.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool5Button3.Name = "tool5Button3";
             this.tool5Button3.Size = new System.Drawing.Size(23, 22);
-            this.tool5Button3.Text = "Command 24";
+            this.tool5Button3.Text = "Import an XML file";
             this.tool5Button3.Click += new System.EventHandler(this.toolCommand04_Click);
             // 
             // tool5Button4
@@ -1244,7 +1244,7 @@ namespace Forms
             this.tool5Button4.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool5Button4.Name = "tool5Button4";
             this.tool5Button4.Size = new System.Drawing.Size(23, 22);
-            this.tool5Button4.Text = "Command 04";
+            this.tool5Button4.Text = "Merge a duplicate site";
             this.tool5Button4.Click += new System.EventHandler(this.toolCommand05_Click);
             // 
             // tool5DropDown1
@@ -1258,13 +1258,13 @@ namespace Forms
             this.tool5DropDown1.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool5DropDown1.Name = "tool5DropDown1";
             this.tool5DropDown1.Size = new System.Drawing.Size(29, 22);
-            this.tool5DropDown1.Text = "Command 05";
+            this.tool5DropDown1.Text = "Export";
             // 
             // tool5MenuItem1
             // 
             this.tool5MenuItem1.Name = "tool5MenuItem1";
             this.tool5MenuItem1.Size = new System.Drawing.Size(100, 22);
-            this.tool5MenuItem1.Text = "Command 06";
+            this.tool5MenuItem1.Text = "Export XML";
             this.tool5MenuItem1.Click += new System.EventHandler(this.menuCommand1_Click);
             // 
             // tool5MenuItem2
@@ -1272,14 +1272,14 @@ namespace Forms
             this.tool5MenuItem2.Enabled = false;
             this.tool5MenuItem2.Name = "tool5MenuItem2";
             this.tool5MenuItem2.Size = new System.Drawing.Size(100, 22);
-            this.tool5MenuItem2.Text = "Command 27";
+            this.tool5MenuItem2.Text = "Export Excel";
             this.tool5MenuItem2.Click += new System.EventHandler(this.menuCommand2_Click);
             // 
             // tool5MenuItem3
             // 
             this.tool5MenuItem3.Name = "tool5MenuItem3";
             this.tool5MenuItem3.Size = new System.Drawing.Size(100, 22);
-            this.tool5MenuItem3.Text = "Command 45";
+            this.tool5MenuItem3.Text = "Export PDF";
             this.tool5MenuItem3.Click += new System.EventHandler(this.menuCommand3_Click);
             // 
             // tool5Separator2
@@ -1294,7 +1294,7 @@ namespace Forms
             this.tool5Button5.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool5Button5.Name = "tool5Button5";
             this.tool5Button5.Size = new System.Drawing.Size(23, 22);
-            this.tool5Button5.Text = "Command 46";
+            this.tool5Button5.Text = "Open the prototype group";
             this.tool5Button5.Click += new System.EventHandler(this.toolCommand06_Click);
             // 
             // tool5Button6
@@ -1304,7 +1304,7 @@ namespace Forms
             this.tool5Button6.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool5Button6.Name = "tool5Button6";
             this.tool5Button6.Size = new System.Drawing.Size(23, 22);
-            this.tool5Button6.Text = "Command 36";
+            this.tool5Button6.Text = "Open the prototype user";
             this.tool5Button6.Click += new System.EventHandler(this.toolCommand07_Click);
             // 
             // tool5Separator3
@@ -1319,7 +1319,7 @@ namespace Forms
             this.tool5Button7.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool5Button7.Name = "tool5Button7";
             this.tool5Button7.Size = new System.Drawing.Size(23, 22);
-            this.tool5Button7.Text = "Command 11";
+            this.tool5Button7.Text = "Delete the selected band plans";
             this.tool5Button7.Click += new System.EventHandler(this.toolCommand08_Click);
             // 
             // tool5Button8
@@ -1329,14 +1329,14 @@ namespace Forms
             this.tool5Button8.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool5Button8.Name = "tool5Button8";
             this.tool5Button8.Size = new System.Drawing.Size(23, 22);
-            this.tool5Button8.Text = "Command 12";
+            this.tool5Button8.Text = "Choose the columns";
             this.tool5Button8.Click += new System.EventHandler(this.toolCommand10_Click);
             // 
             // tool5Label1
             // 
             this.tool5Label1.Name = "tool5Label1";
             this.tool5Label1.Size = new System.Drawing.Size(34, 22);
-            this.tool5Label1.Text = "Command 47";
+            this.tool5Label1.Text = "Bands";
             // 
             // tool5Button9
             // 
@@ -1345,7 +1345,7 @@ namespace Forms
             this.tool5Button9.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool5Button9.Name = "tool5Button9";
             this.tool5Button9.Size = new System.Drawing.Size(23, 22);
-            this.tool5Button9.Text = "Command 48";
+            this.tool5Button9.Text = "Show or hide the band plans";
             this.tool5Button9.Click += new System.EventHandler(this.toolCommand23_Click);
             // 
             // tool5Button10
@@ -1355,7 +1355,7 @@ namespace Forms
             this.tool5Button10.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool5Button10.Name = "tool5Button10";
             this.tool5Button10.Size = new System.Drawing.Size(23, 22);
-            this.tool5Button10.Text = "Command 49";
+            this.tool5Button10.Text = "New band plan";
             this.tool5Button10.Click += new System.EventHandler(this.toolCommand24_Click);
             // 
             // tool5Button11
@@ -1365,7 +1365,7 @@ namespace Forms
             this.tool5Button11.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool5Button11.Name = "tool5Button11";
             this.tool5Button11.Size = new System.Drawing.Size(23, 22);
-            this.tool5Button11.Text = "Command 42";
+            this.tool5Button11.Text = "Copy the selected band plans to the other sites";
             this.tool5Button11.Click += new System.EventHandler(this.toolCommand25_Click);
             // 
             // tool5Button12
@@ -1375,7 +1375,7 @@ namespace Forms
             this.tool5Button12.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool5Button12.Name = "tool5Button12";
             this.tool5Button12.Size = new System.Drawing.Size(23, 22);
-            this.tool5Button12.Text = "Command 50";
+            this.tool5Button12.Text = "Band plan wizard";
             this.tool5Button12.Click += new System.EventHandler(this.toolCommand26_Click);
             // 
             // tool5Separator4
@@ -1390,7 +1390,7 @@ namespace Forms
             this.tool5Button13.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool5Button13.Name = "tool5Button13";
             this.tool5Button13.Size = new System.Drawing.Size(23, 22);
-            this.tool5Button13.Text = "Command 51";
+            this.tool5Button13.Text = "Copy the band plans of the duplicate sites";
             this.tool5Button13.Click += new System.EventHandler(this.toolCommand27_Click);
             // 
             // tool5Button14
@@ -1400,7 +1400,7 @@ namespace Forms
             this.tool5Button14.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool5Button14.Name = "tool5Button14";
             this.tool5Button14.Size = new System.Drawing.Size(23, 22);
-            this.tool5Button14.Text = "Command 52";
+            this.tool5Button14.Text = "Frequencies of the unconfirmed channels from the band plans";
             this.tool5Button14.Click += new System.EventHandler(this.toolCommand28_Click);
             // 
             // tool5Button15
@@ -1410,7 +1410,7 @@ namespace Forms
             this.tool5Button15.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool5Button15.Name = "tool5Button15";
             this.tool5Button15.Size = new System.Drawing.Size(23, 22);
-            this.tool5Button15.Text = "Command 53";
+            this.tool5Button15.Text = "Delete all band plans";
             this.tool5Button15.Click += new System.EventHandler(this.toolCommand29_Click);
             // 
             // tool5Button16
@@ -1420,7 +1420,7 @@ namespace Forms
             this.tool5Button16.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool5Button16.Name = "tool5Button16";
             this.tool5Button16.Size = new System.Drawing.Size(23, 22);
-            this.tool5Button16.Text = "Command 39";
+            this.tool5Button16.Text = "Delete the site";
             this.tool5Button16.Click += new System.EventHandler(this.toolCommand12_Click);
             // 
             // tool5Button17
@@ -1430,7 +1430,7 @@ namespace Forms
             this.tool5Button17.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool5Button17.Name = "tool5Button17";
             this.tool5Button17.Size = new System.Drawing.Size(23, 22);
-            this.tool5Button17.Text = "Command 54";
+            this.tool5Button17.Text = "Close";
             this.tool5Button17.Click += new System.EventHandler(this.toolCommand13_Click);
             // 
             // xGrid5
@@ -1454,8 +1454,8 @@ namespace Forms
             this.controlPageOperating.Name = "controlPageOperating";
             this.controlPageOperating.Size = new System.Drawing.Size(616, 415);
             this.controlPageOperating.TabIndex = 4;
-            this.controlPageOperating.Text = "工艺生产";
-            this.controlPageOperating.ToolTipText = "【工艺监控】、";
+            this.controlPageOperating.Text = "History";
+            this.controlPageOperating.ToolTipText = "The site's calls and history";
             this.controlPageOperating.UseVisualStyleBackColor = true;
             // 
             // xToolBar
@@ -1491,7 +1491,7 @@ namespace Forms
             this.tool6Button1.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool6Button1.Name = "tool6Button1";
             this.tool6Button1.Size = new System.Drawing.Size(23, 22);
-            this.tool6Button1.Text = "Command 22";
+            this.tool6Button1.Text = "Open the system";
             this.tool6Button1.Click += new System.EventHandler(this.toolCommand01_Click);
             // 
             // tool6Button2
@@ -1501,7 +1501,7 @@ namespace Forms
             this.tool6Button2.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool6Button2.Name = "tool6Button2";
             this.tool6Button2.Size = new System.Drawing.Size(23, 22);
-            this.tool6Button2.Text = "Command 23";
+            this.tool6Button2.Text = "Open the channels of the selected calls";
             this.tool6Button2.Click += new System.EventHandler(this.toolCommand02_Click);
             // 
             // tool6Separator1
@@ -1516,7 +1516,7 @@ namespace Forms
             this.tool6Button3.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool6Button3.Name = "tool6Button3";
             this.tool6Button3.Size = new System.Drawing.Size(23, 22);
-            this.tool6Button3.Text = "Command 24";
+            this.tool6Button3.Text = "Import an XML file";
             this.tool6Button3.Click += new System.EventHandler(this.toolCommand04_Click);
             // 
             // tool6Button4
@@ -1526,7 +1526,7 @@ namespace Forms
             this.tool6Button4.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool6Button4.Name = "tool6Button4";
             this.tool6Button4.Size = new System.Drawing.Size(23, 22);
-            this.tool6Button4.Text = "Command 25";
+            this.tool6Button4.Text = "Merge a duplicate site";
             this.tool6Button4.Click += new System.EventHandler(this.toolCommand05_Click);
             // 
             // tool6DropDown1
@@ -1540,13 +1540,13 @@ namespace Forms
             this.tool6DropDown1.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool6DropDown1.Name = "tool6DropDown1";
             this.tool6DropDown1.Size = new System.Drawing.Size(29, 22);
-            this.tool6DropDown1.Text = "Command 05";
+            this.tool6DropDown1.Text = "Export";
             // 
             // tool6MenuItem1
             // 
             this.tool6MenuItem1.Name = "tool6MenuItem1";
             this.tool6MenuItem1.Size = new System.Drawing.Size(100, 22);
-            this.tool6MenuItem1.Text = "Command 26";
+            this.tool6MenuItem1.Text = "Export XML";
             this.tool6MenuItem1.Click += new System.EventHandler(this.menuCommand1_Click);
             // 
             // tool6MenuItem2
@@ -1554,14 +1554,14 @@ namespace Forms
             this.tool6MenuItem2.Enabled = false;
             this.tool6MenuItem2.Name = "tool6MenuItem2";
             this.tool6MenuItem2.Size = new System.Drawing.Size(100, 22);
-            this.tool6MenuItem2.Text = "Command 27";
+            this.tool6MenuItem2.Text = "Export Excel";
             this.tool6MenuItem2.Click += new System.EventHandler(this.menuCommand2_Click);
             // 
             // tool6MenuItem3
             // 
             this.tool6MenuItem3.Name = "tool6MenuItem3";
             this.tool6MenuItem3.Size = new System.Drawing.Size(100, 22);
-            this.tool6MenuItem3.Text = "Command 28";
+            this.tool6MenuItem3.Text = "Export PDF";
             this.tool6MenuItem3.Click += new System.EventHandler(this.menuCommand3_Click);
             // 
             // tool6Separator2
@@ -1576,7 +1576,7 @@ namespace Forms
             this.tool6Button5.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool6Button5.Name = "tool6Button5";
             this.tool6Button5.Size = new System.Drawing.Size(23, 22);
-            this.tool6Button5.Text = "Command 09";
+            this.tool6Button5.Text = "Open the prototype group";
             this.tool6Button5.Click += new System.EventHandler(this.toolCommand06_Click);
             // 
             // tool6Button6
@@ -1586,7 +1586,7 @@ namespace Forms
             this.tool6Button6.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool6Button6.Name = "tool6Button6";
             this.tool6Button6.Size = new System.Drawing.Size(23, 22);
-            this.tool6Button6.Text = "Command 29";
+            this.tool6Button6.Text = "Open the prototype user";
             this.tool6Button6.Click += new System.EventHandler(this.toolCommand07_Click);
             // 
             // tool6Separator3
@@ -1601,7 +1601,7 @@ namespace Forms
             this.tool6Button7.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool6Button7.Name = "tool6Button7";
             this.tool6Button7.Size = new System.Drawing.Size(23, 22);
-            this.tool6Button7.Text = "Command 30";
+            this.tool6Button7.Text = "Open the talkers of the selected calls";
             this.tool6Button7.Click += new System.EventHandler(this.toolCommand08_Click);
             // 
             // tool6Button8
@@ -1611,14 +1611,14 @@ namespace Forms
             this.tool6Button8.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool6Button8.Name = "tool6Button8";
             this.tool6Button8.Size = new System.Drawing.Size(23, 22);
-            this.tool6Button8.Text = "Command 31";
+            this.tool6Button8.Text = "Choose the columns";
             this.tool6Button8.Click += new System.EventHandler(this.toolCommand10_Click);
             // 
             // tool6Label1
             // 
             this.tool6Label1.Name = "tool6Label1";
             this.tool6Label1.Size = new System.Drawing.Size(32, 22);
-            this.tool6Label1.Text = "工艺生产";
+            this.tool6Label1.Text = "Calls";
             // 
             // tool6Button9
             // 
@@ -1627,7 +1627,7 @@ namespace Forms
             this.tool6Button9.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool6Button9.Name = "tool6Button9";
             this.tool6Button9.Size = new System.Drawing.Size(23, 22);
-            this.tool6Button9.Text = "Command 19";
+            this.tool6Button9.Text = "Delete the site";
             this.tool6Button9.Click += new System.EventHandler(this.toolCommand12_Click);
             // 
             // tool6Button10
@@ -1637,7 +1637,7 @@ namespace Forms
             this.tool6Button10.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool6Button10.Name = "tool6Button10";
             this.tool6Button10.Size = new System.Drawing.Size(23, 22);
-            this.tool6Button10.Text = "Command 20";
+            this.tool6Button10.Text = "Close";
             this.tool6Button10.Click += new System.EventHandler(this.toolCommand13_Click);
             // 
             // tool6Button11
@@ -1647,7 +1647,7 @@ namespace Forms
             this.tool6Button11.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool6Button11.Name = "tool6Button11";
             this.tool6Button11.Size = new System.Drawing.Size(23, 22);
-            this.tool6Button11.Text = "Command 32";
+            this.tool6Button11.Text = "Refresh the history";
             this.tool6Button11.Click += new System.EventHandler(this.toolCommand14_Click);
             // 
             // tool6ProgressBar1
@@ -1706,8 +1706,8 @@ namespace Forms
             this.controlPage7.Name = "controlPage7";
             this.controlPage7.Size = new System.Drawing.Size(616, 415);
             this.controlPage7.TabIndex = 1;
-            this.controlPage7.Text = "Page 7";
-            this.controlPage7.ToolTipText = "Page 7 details";
+            this.controlPage7.Text = "Patches";
+            this.controlPage7.ToolTipText = "The system's patches";
             this.controlPage7.UseVisualStyleBackColor = true;
             // 
             // xToolBar7
@@ -1737,7 +1737,7 @@ namespace Forms
             this.tool7Button1.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool7Button1.Name = "tool7Button1";
             this.tool7Button1.Size = new System.Drawing.Size(23, 22);
-            this.tool7Button1.Text = "Command 22";
+            this.tool7Button1.Text = "Open the system";
             this.tool7Button1.Click += new System.EventHandler(this.toolCommand01_Click);
             // 
             // tool7Button2
@@ -1747,7 +1747,7 @@ namespace Forms
             this.tool7Button2.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool7Button2.Name = "tool7Button2";
             this.tool7Button2.Size = new System.Drawing.Size(23, 22);
-            this.tool7Button2.Text = "Command 55";
+            this.tool7Button2.Text = "Open the groups of the selected patches";
             this.tool7Button2.Click += new System.EventHandler(this.toolCommand02_Click);
             // 
             // tool7Button3
@@ -1757,7 +1757,7 @@ namespace Forms
             this.tool7Button3.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool7Button3.Name = "tool7Button3";
             this.tool7Button3.Size = new System.Drawing.Size(23, 22);
-            this.tool7Button3.Text = "Command 24";
+            this.tool7Button3.Text = "Import an XML file";
             this.tool7Button3.Click += new System.EventHandler(this.toolCommand04_Click);
             // 
             // tool7Button4
@@ -1767,7 +1767,7 @@ namespace Forms
             this.tool7Button4.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool7Button4.Name = "tool7Button4";
             this.tool7Button4.Size = new System.Drawing.Size(23, 22);
-            this.tool7Button4.Text = "Command 56";
+            this.tool7Button4.Text = "Merge a duplicate site";
             this.tool7Button4.Click += new System.EventHandler(this.toolCommand05_Click);
             // 
             // tool7DropDown1
@@ -1781,13 +1781,13 @@ namespace Forms
             this.tool7DropDown1.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool7DropDown1.Name = "tool7DropDown1";
             this.tool7DropDown1.Size = new System.Drawing.Size(29, 22);
-            this.tool7DropDown1.Text = "Command 57";
+            this.tool7DropDown1.Text = "Export";
             // 
             // tool7MenuItem1
             // 
             this.tool7MenuItem1.Name = "tool7MenuItem1";
             this.tool7MenuItem1.Size = new System.Drawing.Size(100, 22);
-            this.tool7MenuItem1.Text = "Command 26";
+            this.tool7MenuItem1.Text = "Export XML";
             this.tool7MenuItem1.Click += new System.EventHandler(this.menuCommand1_Click);
             // 
             // tool7MenuItem2
@@ -1795,14 +1795,14 @@ namespace Forms
             this.tool7MenuItem2.Enabled = false;
             this.tool7MenuItem2.Name = "tool7MenuItem2";
             this.tool7MenuItem2.Size = new System.Drawing.Size(100, 22);
-            this.tool7MenuItem2.Text = "Command 07";
+            this.tool7MenuItem2.Text = "Export Excel";
             this.tool7MenuItem2.Click += new System.EventHandler(this.menuCommand2_Click);
             // 
             // tool7MenuItem3
             // 
             this.tool7MenuItem3.Name = "tool7MenuItem3";
             this.tool7MenuItem3.Size = new System.Drawing.Size(100, 22);
-            this.tool7MenuItem3.Text = "Command 08";
+            this.tool7MenuItem3.Text = "Export PDF";
             this.tool7MenuItem3.Click += new System.EventHandler(this.menuCommand3_Click);
             // 
             // tool7Button5
@@ -1812,7 +1812,7 @@ namespace Forms
             this.tool7Button5.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool7Button5.Name = "tool7Button5";
             this.tool7Button5.Size = new System.Drawing.Size(23, 22);
-            this.tool7Button5.Text = "Command 58";
+            this.tool7Button5.Text = "Open the prototype group";
             this.tool7Button5.Click += new System.EventHandler(this.toolCommand06_Click);
             // 
             // tool7Button6
@@ -1822,7 +1822,7 @@ namespace Forms
             this.tool7Button6.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool7Button6.Name = "tool7Button6";
             this.tool7Button6.Size = new System.Drawing.Size(23, 22);
-            this.tool7Button6.Text = "Command 36";
+            this.tool7Button6.Text = "Open the prototype user";
             this.tool7Button6.Click += new System.EventHandler(this.toolCommand07_Click);
             // 
             // tool7Button7
@@ -1832,7 +1832,7 @@ namespace Forms
             this.tool7Button7.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool7Button7.Name = "tool7Button7";
             this.tool7Button7.Size = new System.Drawing.Size(23, 22);
-            this.tool7Button7.Text = "Command 30";
+            this.tool7Button7.Text = "Delete the selected patches";
             this.tool7Button7.Click += new System.EventHandler(this.toolCommand08_Click);
             // 
             // tool7Button8
@@ -1842,7 +1842,7 @@ namespace Forms
             this.tool7Button8.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool7Button8.Name = "tool7Button8";
             this.tool7Button8.Size = new System.Drawing.Size(23, 22);
-            this.tool7Button8.Text = "Command 31";
+            this.tool7Button8.Text = "Make the subordinate groups children of their super groups";
             this.tool7Button8.Click += new System.EventHandler(this.toolCommand10_Click);
             // 
             // tool7Button9
@@ -1852,7 +1852,7 @@ namespace Forms
             this.tool7Button9.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool7Button9.Name = "tool7Button9";
             this.tool7Button9.Size = new System.Drawing.Size(23, 22);
-            this.tool7Button9.Text = "Command 59";
+            this.tool7Button9.Text = "Delete the site";
             this.tool7Button9.Click += new System.EventHandler(this.toolCommand12_Click);
             // 
             // tool7Button10
@@ -1862,7 +1862,7 @@ namespace Forms
             this.tool7Button10.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tool7Button10.Name = "tool7Button10";
             this.tool7Button10.Size = new System.Drawing.Size(23, 22);
-            this.tool7Button10.Text = "Command 60";
+            this.tool7Button10.Text = "Close";
             this.tool7Button10.Click += new System.EventHandler(this.toolCommand13_Click);
             // 
             // xGrid7
@@ -1885,7 +1885,7 @@ namespace Forms
             this.Controls.Add(this.controlPanels);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "frmSite";
-            this.Text = "站点监控";
+            this.Text = "Site";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmSite_FormClosing);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmSite_FormClosed);
             this.Load += new System.EventHandler(this.frmSite_Load);
@@ -1923,6 +1923,175 @@ namespace Forms
             this.xToolBar7.ResumeLayout(false);
             this.xToolBar7.PerformLayout();
             this.ResumeLayout(false);
+            // 
+            // The controls above under the names that frmSite.cs declares and uses
+            // 
+            this.tabControl = this.controlPanels;
+            this.tabGeneral = this.controlPage1;
+            this.tabChannels = this.controlPage3;
+            this.tabFields = this.controlPage2;
+            this.siteGrid = this.xPropertyGrid1;
+            this.fieldGrid = this.xPropertyGrid2;
+            this.channelGrid = this.xGrid3;
+            this.tabCalls = this.controlPage4;
+            this.tabBands = this.controlPage5;
+            this.tabHistory = this.controlPageOperating;
+            this.callGrid = this.xGridProcessData;
+            this.peerGrid = this.xGrid4;
+            this.bandGrid = this.xGrid5;
+            this.splitContainer = this.splitContainerProcess;
+            this.toolStrip1 = this.xToolBar3;
+            this.toolStripButton1 = this.tool3Button1;
+            this.toolStripButton2 = this.tool3Button2;
+            this.toolStripSeparator1 = this.tool3Separator1;
+            this.toolStripButton3 = this.tool3Button3;
+            this.toolStripButton4 = this.tool3Button4;
+            this.toolStripMenuItem1 = this.tool3MenuItem1;
+            this.toolStripMenuItem2 = this.tool3MenuItem2;
+            this.toolStripMenuItem3 = this.tool3MenuItem3;
+            this.toolStripDropDownButton1 = this.tool3DropDown1;
+            this.toolStripSeparator2 = this.tool3Separator2;
+            this.toolStripButton5 = this.tool3Button5;
+            this.toolStripButton6 = this.tool3Button6;
+            this.toolStripSeparator3 = this.tool3Separator3;
+            this.toolStripButton7 = this.tool3Button7;
+            this.toolStripButton8 = this.tool3Button8;
+            this.toolStripButton9 = this.tool3Button9;
+            this.toolStripButton10 = this.tool3Button10;
+            this.toolStripButton11 = this.tool3Button11;
+            this.toolStripButton12 = this.tool3Button12;
+            this.toolStripButton13 = this.tool3Button13;
+            this.toolStripSeparator4 = this.tool3Separator4;
+            this.toolStripButton14 = this.tool3Button14;
+            this.toolStripButton15 = this.tool3Button15;
+            this.toolStripButton16 = this.tool3Button16;
+            this.toolStrip2 = this.xToolBar;
+            this.toolStripButton17 = this.tool6Button1;
+            this.toolStripButton18 = this.tool6Button2;
+            this.toolStripSeparator5 = this.tool6Separator1;
+            this.toolStripButton19 = this.tool6Button3;
+            this.toolStripButton20 = this.tool6Button4;
+            this.toolStripMenuItem4 = this.tool6MenuItem1;
+            this.toolStripMenuItem5 = this.tool6MenuItem2;
+            this.toolStripMenuItem6 = this.tool6MenuItem3;
+            this.toolStripDropDownButton2 = this.tool6DropDown1;
+            this.toolStripSeparator6 = this.tool6Separator2;
+            this.toolStripButton21 = this.tool6Button5;
+            this.toolStripButton22 = this.tool6Button6;
+            this.toolStripSeparator7 = this.tool6Separator3;
+            this.toolStripButton23 = this.tool6Button7;
+            this.toolStripButton24 = this.tool6Button8;
+            this.toolStripLabel1 = this.tool6Label1;
+            this.toolStripButton25 = this.tool6Button9;
+            this.toolStrip3 = this.xToolBar4;
+            this.toolStripButton26 = this.tool4Button1;
+            this.toolStripButton27 = this.tool4Button2;
+            this.toolStripSeparator8 = this.tool4Separator1;
+            this.toolStripButton28 = this.tool4Button3;
+            this.toolStripButton29 = this.tool4Button4;
+            this.toolStripMenuItem7 = this.tool4MenuItem1;
+            this.toolStripMenuItem8 = this.tool4MenuItem2;
+            this.toolStripMenuItem9 = this.tool4MenuItem3;
+            this.toolStripDropDownButton3 = this.tool4DropDown1;
+            this.toolStripSeparator9 = this.tool4Separator2;
+            this.toolStripButton30 = this.tool4Button5;
+            this.toolStripButton31 = this.tool4Button6;
+            this.toolStripSeparator10 = this.tool4Separator3;
+            this.toolStripButton32 = this.tool4Button7;
+            this.toolStripButton33 = this.tool4Button8;
+            this.toolStripLabel2 = this.tool4Label1;
+            this.toolStripButton34 = this.tool4Button9;
+            this.toolStripButton35 = this.tool4Button10;
+            this.toolStripButton36 = this.tool4Button11;
+            this.toolStripButton37 = this.tool4Button12;
+            this.toolStripButton38 = this.tool4Button13;
+            this.toolStrip4 = this.xToolBar5;
+            this.toolStripButton39 = this.tool5Button1;
+            this.toolStripButton40 = this.tool5Button2;
+            this.toolStripSeparator11 = this.tool5Separator1;
+            this.toolStripButton41 = this.tool5Button3;
+            this.toolStripButton42 = this.tool5Button4;
+            this.toolStripDropDownButton4 = this.tool5DropDown1;
+            this.toolStripMenuItem10 = this.tool5MenuItem1;
+            this.toolStripMenuItem11 = this.tool5MenuItem2;
+            this.toolStripMenuItem12 = this.tool5MenuItem3;
+            this.toolStripSeparator12 = this.tool5Separator2;
+            this.toolStripButton43 = this.tool5Button5;
+            this.toolStripButton44 = this.tool5Button6;
+            this.toolStripSeparator13 = this.tool5Separator3;
+            this.toolStripButton45 = this.tool5Button7;
+            this.toolStripButton46 = this.tool5Button8;
+            this.toolStripLabel3 = this.tool5Label1;
+            this.toolStripButton47 = this.tool5Button9;
+            this.toolStripButton48 = this.tool5Button10;
+            this.toolStripButton49 = this.tool5Button11;
+            this.toolStripButton50 = this.tool5Button12;
+            this.toolStripSeparator14 = this.tool5Separator4;
+            this.toolStripButton51 = this.tool5Button16;
+            this.toolStripButton52 = this.tool5Button13;
+            this.toolStripButton53 = this.tool5Button14;
+            this.toolStripButton54 = this.tool5Button15;
+            this.toolStripButton55 = this.tool5Button17;
+            this.toolStripButton56 = this.tool6Button10;
+            this.toolStripButton57 = this.tool6Button11;
+            this.progressBar = this.tool6ProgressBar1;
+            this.tabPatches = this.controlPage7;
+            this.toolStrip5 = this.xToolBar7;
+            this.patchGrid = this.xGrid7;
+            this.toolStripButton58 = this.tool7Button1;
+            this.toolStripButton59 = this.tool7Button2;
+            this.toolStripButton60 = this.tool7Button3;
+            this.toolStripButton61 = this.tool7Button4;
+            this.toolStripMenuItem13 = this.tool7MenuItem1;
+            this.toolStripMenuItem14 = this.tool7MenuItem2;
+            this.toolStripMenuItem15 = this.tool7MenuItem3;
+            this.toolStripDropDownButton5 = this.tool7DropDown1;
+            this.toolStripButton62 = this.tool7Button5;
+            this.toolStripButton63 = this.tool7Button6;
+            this.toolStripButton64 = this.tool7Button7;
+            this.toolStripButton65 = this.tool7Button8;
+            this.toolStripButton66 = this.tool7Button9;
+            this.toolStripButton67 = this.tool7Button10;
+            this.toolStrip6 = this.xToolBar1;
+            this.toolStrip7 = this.xToolBar2;
+            this.toolStripButton68 = this.tool1Button9;
+            this.toolStripButton69 = this.tool1Button1;
+            this.toolStripButton70 = this.tool1Button2;
+            this.toolStripButton71 = this.tool1Button3;
+            this.toolStripButton72 = this.tool1Button4;
+            this.toolStripMenuItem16 = this.tool1MenuItem1;
+            this.toolStripMenuItem17 = this.tool1MenuItem2;
+            this.toolStripMenuItem18 = this.tool1MenuItem3;
+            this.toolStripDropDownButton6 = this.tool1DropDown1;
+            this.toolStripSeparator15 = this.tool1Separator1;
+            this.toolStripButton73 = this.tool1Button5;
+            this.toolStripButton74 = this.tool1Button6;
+            this.toolStripSeparator16 = this.tool1Separator2;
+            this.toolStripButton75 = this.tool1Button7;
+            this.toolStripButton76 = this.tool1Button8;
+            this.toolStripLabel4 = this.tool1Label1;
+            this.toolStripButton77 = this.tool1Button10;
+            this.toolStripButton78 = this.tool1Button11;
+            this.toolStripButton79 = this.tool2Button1;
+            this.toolStripButton80 = this.tool2Button2;
+            this.toolStripButton81 = this.tool2Button3;
+            this.toolStripButton82 = this.tool2Button4;
+            this.toolStripMenuItem19 = this.tool2MenuItem1;
+            this.toolStripMenuItem20 = this.tool2MenuItem2;
+            this.toolStripMenuItem21 = this.tool2MenuItem3;
+            this.toolStripDropDownButton7 = this.tool2DropDown1;
+            this.toolStripSeparator17 = this.tool2Separator1;
+            this.toolStripButton83 = this.tool2Button5;
+            this.toolStripButton84 = this.tool2Button6;
+            this.toolStripSeparator18 = this.tool2Separator2;
+            this.toolStripButton85 = this.tool2Button7;
+            this.toolStripButton86 = this.tool2Button8;
+            this.toolStripLabel5 = this.tool2Label1;
+            this.toolStripButton87 = this.tool2Button9;
+            this.toolStripButton88 = this.tool2Button10;
+            this.toolStripButton89 = this.tool2Button11;
+            this.toolStripLabel6 = this.tool3Label1;
+            this.history = this.xGridUnit;
 
         }
 
@@ -1943,7 +2112,7 @@ namespace Forms
         /// Grids 3, 4, 5 and 7 start at y = 28 and are anchored on all four sides, so they grow
         /// with the page while the toolbar above keeps its fixed height.
         /// </summary>
-        private SourceGrid.Grid xGrid3;
+        private SourceGrid.DataGrid xGrid3;
         private System.Windows.Forms.TabPage controlPage4;
         private System.Windows.Forms.TabPage controlPage5;
         /// <summary>
@@ -1956,9 +2125,9 @@ namespace Forms
         /// This grid fills Panel1 and is read-only, like every SourceGrid on this form. Code that
         /// lets users edit cells must clear ReadOnly first.
         /// </summary>
-        private SourceGrid.Grid xGridProcessData;
-        private SourceGrid.Grid xGrid4;
-        private SourceGrid.Grid xGrid5;
+        private SourceGrid.DataGrid xGridProcessData;
+        private SourceGrid.DataGrid xGrid4;
+        private SourceGrid.DataGrid xGrid5;
         /// <summary>
         /// FixedPanel is Panel1, so when the page resizes the process grid keeps its height
         /// (SplitterDistance 193) and xGridUnit in Panel2 takes up the change. Moving the split in
@@ -2083,7 +2252,7 @@ namespace Forms
         private System.Windows.Forms.ToolStripProgressBar tool6ProgressBar1;
         private System.Windows.Forms.TabPage controlPage7;
         private System.Windows.Forms.ToolStrip xToolBar7;
-        private SourceGrid.Grid xGrid7;
+        private SourceGrid.DataGrid xGrid7;
         private System.Windows.Forms.ToolStripButton tool7Button1;
         private System.Windows.Forms.ToolStripButton tool7Button2;
         private System.Windows.Forms.ToolStripButton tool7Button3;
@@ -2145,6 +2314,6 @@ namespace Forms
         /// Unlike the other grids this one is a Controls.XSourceGrid. The designer sets its
         /// Container property to null, and it is docked to fill Panel2 of splitContainerProcess.
         /// </summary>
-        private Controls.XSourceGrid xGridUnit;
+        private Controls.History xGridUnit;
     }
 }

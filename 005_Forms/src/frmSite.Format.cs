@@ -16,7 +16,7 @@ namespace Forms
     public partial class frmSite : Form
     {
         #region Events
-        private void bpi(object sender, EventArgs e)
+        private void toolCommand06_Click(object sender, EventArgs e)
         {
             #region implementation
             if (Bind == null)
@@ -27,7 +27,7 @@ namespace Forms
             // before binding or after the binding is cleared is ignored. Otherwise it opens a
             // group view from the system's protoGroup, passing a label read from the module's
             // string table.
-            bvn(bgd, bvm(bpl(Bind)), Module.bm<string>(1431522459u));
+            bvn(Factory, bvm(bpl(Bind)), Module.bm<string>(1431522459u));
             #endregion
         }
         /// <summary>
@@ -35,14 +35,14 @@ namespace Forms
         /// the same null guard on Bind, and both handlers must keep it, because bpl dereferences
         /// the site without a check.
         /// </summary>
-        private void bpj(object sender, EventArgs e)
+        private void toolCommand07_Click(object sender, EventArgs e)
         {
             #region implementation
             if (Bind == null)
             {
                 return;
             }
-            bvp(bgd, bvo(bpl(Bind)), Module.bq<string>(2400310942u));
+            bvp(Factory, bvo(bpl(Bind)), Module.bq<string>(2400310942u));
             #endregion
         }
         #endregion
