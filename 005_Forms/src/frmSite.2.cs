@@ -2311,7 +2311,7 @@ namespace Forms
         /// </summary>
         private System.Windows.Forms.ToolStripLabel tool3Label1;
         /// <summary>
-        /// Unlike the other grids this one is a Controls.XSourceGrid. The designer sets its
+        /// Unlike the other grids this one is the Controls.History panel. The designer sets its
         /// Container property to null, and it is docked to fill Panel2 of splitContainerProcess.
         /// </summary>
         private Controls.History xGridUnit;

@@ -516,7 +516,9 @@ namespace Forms
             global::Controls.Theme.Apply(peerGrid, options);
             global::Controls.Theme.Apply(bandGrid, options);
             global::Controls.Theme.Apply(patchGrid, options);
-            history.Update(options);
+            // The history panel is bound for a single site only; several sites drop its tab.
+            if (Bind != null)
+                history.Update(options);
         }
 
         private void frmSite_Loaded(object sender, EventArgs e)
