@@ -663,13 +663,12 @@ namespace Forms
          bool populated = false;
 
          // A system without an online SID is resolved through a network download, and only for P25
-         // and P25NX protocols; other protocols do nothing.
+         // protocols; other protocols do nothing.
          if (system.SID == 0)
          {
             switch (system.Protocol)
             {
-               case Protocols.P25:
-               case Protocols.P25NX:
+               case Protocols.APCOP25:
                   new Network(this, soap, system).Start();
                   break;
             }
@@ -790,13 +789,13 @@ namespace Forms
 
          alerts[source.GetHashCode()] = alert;
 
-         // Values up to Annunciators.Tone play nothing but still start the guard.
+         // Values up to Annunciators.Blink play nothing but still start the guard.
          if (   Tone != null
-             && ring > Annunciators.Tone)
+             && ring > Annunciators.Blink)
          {
             switch (ring)
             {
-            case Annunciators.Bell:
+            case Annunciators.Ring:
                Tone(33, true, false, 330, 0);
                for (i = 0; i < 3; i++)
                {
@@ -805,7 +804,7 @@ namespace Forms
                }
                Tone(33, false, true, 480, 0);
                break;
-            case Annunciators.Chime:
+            case Annunciators.Gong:
                Tone(66, true, false, 330, 0);
                Tone(66, false, false, 440, 0);
                Tone(66, false, false, 330, 0);
@@ -815,7 +814,7 @@ namespace Forms
                Tone(66, false, false, 330, 0);
                Tone(66, false, true, 440, 0);
                break;
-            case Annunciators.Report:
+            case Annunciators.Whoop:
                Tone(33, true, false, 300, 0);
                // Rising sweep: 300 Hz, then 330 through 540 in 30 Hz steps (i = 1..8), ending at
                // 570 Hz; ten notes in all.
@@ -876,7 +875,7 @@ namespace Forms
 
                // Only lead VFOs on a real frequency whose site window is open drive blinking;
                // other windows are not refreshed.
-               if (o.Role != Roles.Lead)continue;
+               if (o.Role != Roles.Signal)continue;
                if (o.Current == null)           continue;
                if (o.Current.Site == null)      continue;
                if (!siteForms.TryGetValue(o.Current.Site, out pa))  continue;
@@ -1132,7 +1131,7 @@ namespace Forms
       {
          if (list.Count > 0)
          {
-            MergeGroup ahead = new MergeGroup(this, list, Origins.None);
+            MergeGroup ahead = new MergeGroup(this, list, Origins.Local);
 
             ahead.ShowDialog();
          }
@@ -1142,7 +1141,7 @@ namespace Forms
       {
          if (list.Count > 0)
          {
-            MergeUser ahead = new MergeUser(this, list, Origins.None);
+            MergeUser ahead = new MergeUser(this, list, Origins.Local);
 
             ahead.ShowDialog();
          }
@@ -1152,7 +1151,7 @@ namespace Forms
       {
          if (list.Count > 0)
          {
-            MergeSite ahead = new MergeSite(this, list, Origins.None);
+            MergeSite ahead = new MergeSite(this, list, Origins.Local);
 
             ahead.ShowDialog();
          }

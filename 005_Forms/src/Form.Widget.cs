@@ -8,6 +8,7 @@ using Format;
 using SourceGrid;
 using Table;
 using Types;
+using Theme = Controls.Theme;
 
 namespace Forms
 {

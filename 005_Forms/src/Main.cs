@@ -45,8 +45,16 @@ namespace Forms
       internal static void Start(Store store)
       {
          store.Container.LoadConfig(store);
-         store.Container.LoadFolder(CurrentArchive(store), store);
+         store.Container.LoadFolder(CurrentArchive(), store);
          store.Container.Refresh();
+      }
+
+      /// <summary>
+      /// The state file that SaveFolder writes last (Persist.XML's CrunchAsync names it so).
+      /// </summary>
+      static string CurrentArchive()
+      {
+         return new System.IO.DirectoryInfo(global::Module.aw<string>(3349114141u)).FullName + global::Module.az<string>(326215915u);
       }
 
       internal static void Tick(Factory factory, Store store)

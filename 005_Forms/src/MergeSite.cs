@@ -10,6 +10,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Types;
 using Pair = Types.Site.Pair;
+using Theme = Controls.Theme;
 
 namespace Forms
 {
@@ -108,9 +109,9 @@ namespace Forms
                 {
                     Pair pair = matches[index];
 
-                    leftGrid.SelectedObject = Factory.Site(pair.Left, false, false);
+                    leftGrid.SelectedObject = Format.Factory.Site(pair.Left, false, false);
 
-                    rightGrid.SelectedObject = Factory.Site(pair.Right, false, false);
+                    rightGrid.SelectedObject = Format.Factory.Site(pair.Right, false, false);
 
                     stateLabel.Text = string.Format(Resources.Template.MergeSite.State, index + 1, matches.Count);
 
@@ -199,7 +200,7 @@ namespace Forms
                 {
                     // Only Internet-origin matches mark the left record ignored, so the same match
                     // is skipped when Differences runs again.
-                    if (origin == Origins.Internet)
+                    if (origin == Origins.RRSOAP)
                     {
                         pair.Left.Ignore = true;
                     }
@@ -221,7 +222,7 @@ namespace Forms
                 // points at the following pair, or past the end.
                 matches.Remove(match);
 
-                if (origin == Origins.Internet)
+                if (origin == Origins.RRSOAP)
                 {
                     match.Left.Ignore = true;
                 }
@@ -358,7 +359,7 @@ namespace Forms
 
             differences |= differ;
 
-            if (origin == Origins.Central)
+            if (origin == Origins.RRSOAP)
             {
                 // Takes the earlier first-seen date from the right record, but a MinValue on the
                 // right means "unknown" and must not overwrite a real date.
@@ -381,7 +382,7 @@ namespace Forms
                     pair.Left.Hits = pair.Right.Hits;
                 }
             }
-            else if (origin == Origins.Internet)
+            else if (origin == Origins.RRSOAP)
             {
                 // An Internet-origin pair whose left record is already ignored never counts as
                 // differing.

@@ -6,6 +6,7 @@ using Types;
 using Format;
 using Extensions;
 using Controls;
+using Theme = Controls.Theme;
 
 namespace Forms
 {
@@ -133,7 +134,7 @@ namespace Forms
                 foreach (Types.User.Pair Pair in List)
                 {
                     Pair.Right.System.Users.Remove(Pair.Right.ID, Pair.Right);
-                    if (Origin == Origins.Manual)
+                    if (Origin == Origins.RRSOAP)
                         Pair.Left.Ignore = true;
 
                     Pair.Left.fireChanged(Module.bp<string>(1950151096u));
@@ -149,7 +150,7 @@ namespace Forms
                 List.Remove(Changing);
 
                 Changing.Right.System.Users.Remove(Changing.Right.ID, Changing.Right);
-                if (Origin == Origins.Manual)
+                if (Origin == Origins.RRSOAP)
                     Changing.Left.Ignore = true;
 
                 Changing.Left.fireChanged(Module.bq<string>(3055105782u));
@@ -253,7 +254,7 @@ namespace Forms
 
             // Only batch pairs widen the activity span. First takes the earlier real date, Last
             // takes the later one, and Hits takes the larger count.
-            if (origin == Origins.Batch)
+            if (origin == Origins.Import)
             {
                 // MinValue counts as "no date", so it can never pull First back.
                 if (pair.Right.First < pair.Left.First && pair.Right.First != System.DateTime.MinValue)

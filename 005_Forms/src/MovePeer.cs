@@ -60,7 +60,7 @@ namespace Forms {
 		}
 
 		private void MovePeer_Load(object _, EventArgs __) {
-			IFormat format = Factory.Format(this.site.System.Protocol, this.site.System.Store);
+			IFormat format = Format.Factory.Format(this.site.System.Protocol, this.site.System.Store);
 
 			this.Text = string.Format("Promote the site : {0} ({1})", format.Site(this.site.ID), this.site.Label);
 

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using Format;
 using Types;
 using VFO = Types.VFO;
+using Site = Types.Site;
 using Channel = Types.Channel;
 namespace Forms
 {

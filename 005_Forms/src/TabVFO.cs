@@ -67,10 +67,10 @@ namespace Forms
             get
             {
                 RadioTypes type = this.VFO.Radio.Type;
-                return type == RadioTypes.Hybrid
-                    || type == RadioTypes.RX
-                    || type == RadioTypes.TX
-                    || type == RadioTypes.Transceiver;
+                return type == RadioTypes.AirSpy
+                    || type == RadioTypes.RTL2832U
+                    || type == RadioTypes.HackRF
+                    || type == RadioTypes.HackRF;
             }
         }
 
@@ -201,11 +201,11 @@ namespace Forms
             this.table.Controls.Add(this.statusLabel, 1, 0);
             // Cell (1,1) depends on role: the signal bar for Rx, the info label for Tx, and
             // nothing for any other role.
-            if (this.VFO.Role == Roles.Rx)
+            if (this.VFO.Role == Roles.Signal)
             {
                 this.table.Controls.Add(this.signalBar, 1, 1);
             }
-            else if (this.VFO.Role == Roles.Tx)
+            else if (this.VFO.Role == Roles.Voice)
             {
                 this.table.Controls.Add(this.infoLabel, 1, 1);
             }
@@ -254,7 +254,7 @@ namespace Forms
 
             // Tx binds status and info. Every other role binds status and the signal bar, which
             // matches the control placed in cell (1,1) above.
-            if (this.VFO.Role == Roles.Tx)
+            if (this.VFO.Role == Roles.Voice)
             {
                 this.statusLabel.DataBindings.Add(Module.bq<String>(1029431649u), this.summary, Module.bp<String>(3116771267u));
                 this.infoLabel.DataBindings.Add(Module.bn<String>(106983925u), this.summary, Module.bp<String>(4248646429u));
@@ -323,11 +323,11 @@ namespace Forms
                 }
                 if (item.Label == Module.bo<String>(3844741657u))
                 {
-                    item.Expanded = role == Roles.Rx;
+                    item.Expanded = role == Roles.Signal;
                 }
                 else if (item.Label == Module.bm<String>(847189333u))
                 {
-                    item.Expanded = role == Roles.Tx;
+                    item.Expanded = role == Roles.Voice;
                 }
             }
 
@@ -342,7 +342,7 @@ namespace Forms
             this.table.Controls.Remove(this.infoLabel);
             // Every role except Tx gets the signal bar here. The constructor, by contrast, leaves
             // the cell empty for roles other than Rx and Tx.
-            if (this.VFO.Role != Roles.Tx)
+            if (this.VFO.Role != Roles.Voice)
             {
                 this.table.Controls.Add(this.signalBar, 1, 1);
                 this.statusLabel.DataBindings.Add(Module.bn<String>(106983925u), this.summary, Module.bq<String>(4082158069u));
@@ -361,13 +361,13 @@ namespace Forms
             // The radio is only driven when it is active. Otherwise only the display changes.
             if (this.VFO.Radio.Active)
             {
-                if (this.VFO.Role == Roles.Rx)
+                if (this.VFO.Role == Roles.Signal)
                 {
                     // Rx retunes to the current channel, Tx registers this VFO with the store, and
                     // any other role parks the VFO.
                     this.VFO.Control(this.VFO.Current);
                 }
-                else if (this.VFO.Role == Roles.Tx)
+                else if (this.VFO.Role == Roles.Voice)
                 {
                     this.VFO.Radio.Store.Available(this.VFO);
                 }
@@ -385,7 +385,7 @@ namespace Forms
         /// </summary>
         private void ProcessConfigClick(Object sender, EventArgs args)
         {
-            if (this.VFO.Role == Roles.Tx)
+            if (this.VFO.Role == Roles.Voice)
             {
                 if (this.VFO.Current != null)
                 {
@@ -399,7 +399,7 @@ namespace Forms
                     }
                 }
             }
-            else if (this.VFO.Role == Roles.Rx)
+            else if (this.VFO.Role == Roles.Signal)
             {
                 var channel = this.VFO.Current;
                 var site = channel == null ? null : channel.Site;
@@ -417,7 +417,7 @@ namespace Forms
         /// </summary>
         private void ProcessConfigSend(Object sender, EventArgs args)
         {
-            if (this.VFO.Role == Roles.Tx)
+            if (this.VFO.Role == Roles.Voice)
             {
                 var channel = this.VFO.Current;
                 var address = channel == null ? null : channel.Source;
@@ -427,7 +427,7 @@ namespace Forms
                     factory.Activate(this.VFO.Current.Source, Module.bn<String>(674823664u));
                 }
             }
-            else if (this.VFO.Role == Roles.Rx)
+            else if (this.VFO.Role == Roles.Signal)
             {
                 var channel = this.VFO.Current;
                 var site = channel == null ? null : channel.Site;

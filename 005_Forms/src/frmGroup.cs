@@ -59,9 +59,9 @@ namespace Forms
 
             foreach (Types.Group p in g)
             {
-                // Each group is wrapped for the grid with visible off and enabled on, unlike the
-                // single view, which uses both off.
-                Format.Group L = Format.Factory.Group(p, visible: false, enabled: true);
+                // Each group is wrapped for the grid with grid off and bulk on, unlike the single
+                // view, which uses both off.
+                Format.Group L = Format.Factory.Group(p, grid: false, bulk: true);
                 F.Add(L);
                 // Only removal is tracked in multi mode; renames are not followed here.
                 p.Removed += Removed;
@@ -86,7 +86,7 @@ namespace Forms
                     // The Settings entry is inserted only when a single group is bound, so this
                     // command only arrives in single-group mode.
                     case SETTINGS:
-                        Source.Activate(Bind.System, typeof(frmTheme).FullName);
+                        ((Types.IFactory)Source).Activate(Bind.System, typeof(frmTheme).FullName);
                         // Return without calling the base handler, since the command is custom and
                         // has no default handling.
                         return;
@@ -249,7 +249,7 @@ namespace Forms
 
                 // Rebuild the grid object because the previous one still wraps the old group
                 // instance.
-                propDetail.SelectedObject = Format.Factory.Group(g, visible: false, enabled: false);
+                propDetail.SelectedObject = Format.Factory.Group(g, grid: false, bulk: false);
             }
         }
 

@@ -612,7 +612,7 @@ namespace Forms {
       // The file is parsed into a separate on-disk store. It is merged only if the import reports
       // success, so a failed import leaves Bind untouched, and the temporary store is then
       // emptied.
-      temp = new Types.Store(Types.Origins.OnDisk);
+      temp = new Types.Store(Types.Origins.Import);
       if(Persist.XML.Import(dlg.FileName, temp)) {
         Bind.Merge(temp);
         temp.Clear();
@@ -746,7 +746,7 @@ namespace Forms {
       if(item == null)
         return;
       // Both Available and Hold apply only to VFOs in the Monitor role. Other roles are ignored.
-      if(item.Bind.Role != Types.Roles.Monitor)
+      if(item.Bind.Role != Types.Roles.Voice)
         return;
       Bind.Available(item.Bind);
     }
@@ -759,7 +759,7 @@ namespace Forms {
       if(item == null)
         return;
       vfo = item.Bind;
-      if(vfo.Role != Types.Roles.Monitor)
+      if(vfo.Role != Types.Roles.Voice)
         return;
       if(vfo.Current == null)
         return;

@@ -232,7 +232,7 @@ namespace Forms
         {
             // Only a State change swaps the bound user. Handlers move from the old instance to the
             // new one, so events are not received twice.
-            if (x == nameof(Bind.State))
+            if (x == nameof(Bind.Status))
             {
                 if (Bind == m)
                     return;
