@@ -547,7 +547,7 @@ namespace Forms {
         radio.Stop();
       }
       Bind.Systems.Clear();
-      Bind.Container.LoadFolder(arch.Bind.Info.Name, Bind);
+      Bind.Container.LoadFolder(arch.Bind.Info.FullName, Bind);
       foreach(var radio in active) {
         radio.Start();
       }

@@ -20,9 +20,12 @@ namespace Table
     {
       store = ui;
       FileInfo culture = null;
-      // Every file matching the pattern except the .zip one is added in enumeration order.
+      var folder = new DirectoryInfo ("Satellite/Culture");
+      // Every file matching the pattern except the .zip one is added in enumeration order. Before
+      // the first save there is no folder and no archive.
+      if (folder.Exists)
       foreach (FileInfo file
-      in new DirectoryInfo ("Satellite/Culture").EnumerateFiles ("*.zip.*"))
+      in folder.EnumerateFiles ("*.zip.*"))
         if (file.Extension == ".zip")
           culture = file;
         else

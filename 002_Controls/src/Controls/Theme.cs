@@ -69,10 +69,16 @@ public class Theme {
     grid.ViewBackColor = options.DataBack;
     grid.ViewForeColor = options.DataFore;
     grid.CategoryForeColor = options.CaptionFore;
-    grid.CategorySplitterColor = options.GridLine;
+    // Mono's PropertyGrid has no category splitter colour.
+    try { SplitterColor(grid, options); } catch(MissingMethodException) { }
     grid.CommandsBackColor = options.CaptionBack;
     grid.HelpForeColor = options.CaptionFore;
     grid.HelpBackColor = options.CaptionBack;
+    }
+
+  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+  static void SplitterColor(PropertyGrid grid, Options options) {
+    grid.CategorySplitterColor = options.GridLine;
     }
 
   public static void Apply(TabControl tab, Options options) { tab.ShowToolTips = true; tab.Font = options.Font;
