@@ -16,7 +16,7 @@ namespace Forms {
 		/// rich text, and nothing here catches it.
 		/// </summary>
 		private void License_Load(object sender, EventArgs e) {
-			string path = new FileInfo(Application.ExecutablePath).Directory.FullName + "License.rtf";
+			string path = Path.Combine(new FileInfo(Application.ExecutablePath).Directory.FullName, "License.rtf");
 			FileInfo file = new FileInfo(path);
 
 			textBox.LoadFile(file.FullName);

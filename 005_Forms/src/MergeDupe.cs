@@ -132,7 +132,6 @@ namespace Forms
             this.cancelButton.UseVisualStyleBackColor = true;
             this.cancelButton.Click += this.CancelButton_Click;
             this.okButton.Name = Module.bn<string>(1448979808u);
-            this.okButton.DialogResult = DialogResult.OK;
             this.okButton.Location = new System.Drawing.Point(288, 65);
             this.okButton.Size = new System.Drawing.Size(75, 23);
             this.okButton.TabIndex = 7;

@@ -120,7 +120,6 @@ namespace Forms {
 			this.DISCARD_button.UseVisualStyleBackColor = true;
 			this.DISCARD_button.Click += new EventHandler(DISCARD_button_Click);
 
-			this.OK_button.DialogResult = DialogResult.OK;
 			this.OK_button.Location = new System.Drawing.Point(288, 65);
 			this.OK_button.Name = "OK_button";
 			this.OK_button.Size = new System.Drawing.Size(75, 23);

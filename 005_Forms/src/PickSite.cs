@@ -35,6 +35,10 @@ namespace Forms
             InitializeComponent();
         }
 
+        /// <summary>
+        /// The protocols whose box is checked: each box holds the VFO's switch for its protocol,
+        /// and the tree lists the protocols the VFO takes.
+        /// </summary>
         private List<Protocols> GetHiddenProtocols()
         {
             List<Protocols> result = new List<Protocols>();
@@ -343,7 +347,7 @@ namespace Forms
             hideAPCOP25.Name = "hideAPCOP25";
             hideAPCOP25.Size = new Size(77, 17);
             hideAPCOP25.TabIndex = 1;
-            hideAPCOP25.Text = "Hide P25";
+            hideAPCOP25.Text = "P25";
             hideAPCOP25.UseVisualStyleBackColor = true;
             hideAPCOP25.CheckedChanged += new EventHandler(OnHiderChanged);
             // hideConventional
@@ -365,7 +369,7 @@ namespace Forms
             hideEDACS48.Name = "hideEDACS48";
             hideEDACS48.Size = new Size(74, 17);
             hideEDACS48.TabIndex = 2;
-            hideEDACS48.Text = "Hide EDACS";
+            hideEDACS48.Text = "EDACS48";
             hideEDACS48.UseVisualStyleBackColor = true;
             hideEDACS48.CheckedChanged += new EventHandler(Hide_CheckedChanged);
             // hideEDACS96
@@ -376,7 +380,7 @@ namespace Forms
             hideEDACS96.Name = "hideEDACS96";
             hideEDACS96.Size = new Size(74, 17);
             hideEDACS96.TabIndex = 4;
-            hideEDACS96.Text = "Hide EDACS";
+            hideEDACS96.Text = "EDACS96";
             hideEDACS96.UseVisualStyleBackColor = true;
             hideEDACS96.CheckedChanged += new EventHandler(Hide_CheckedChanged_1);
             // hideLTR
@@ -387,7 +391,7 @@ namespace Forms
             hideLTR.Name = "hideLTR";
             hideLTR.Size = new Size(47, 17);
             hideLTR.TabIndex = 5;
-            hideLTR.Text = "Hide LTR";
+            hideLTR.Text = "LTR";
             hideLTR.UseVisualStyleBackColor = true;
             hideLTR.CheckedChanged += new EventHandler(Hide_CheckedChanged_2);
             // hideMotorola
@@ -398,7 +402,7 @@ namespace Forms
             hideMotorola.Name = "hideMotorola";
             hideMotorola.Size = new Size(67, 17);
             hideMotorola.TabIndex = 0;
-            hideMotorola.Text = "Hide Motorola";
+            hideMotorola.Text = "Motorola";
             hideMotorola.UseVisualStyleBackColor = true;
             hideMotorola.CheckedChanged += new EventHandler(Hide_CheckedChanged_3);
             // hideMPT1327
@@ -409,7 +413,7 @@ namespace Forms
             hideMPT1327.Name = "hideMPT1327";
             hideMPT1327.Size = new Size(73, 17);
             hideMPT1327.TabIndex = 3;
-            hideMPT1327.Text = "MPT ";
+            hideMPT1327.Text = "MPT1327";
             hideMPT1327.UseVisualStyleBackColor = true;
             hideMPT1327.CheckedChanged += new EventHandler(Hide_CheckedChanged_4);
             // hideVoice
@@ -420,7 +424,7 @@ namespace Forms
             hideVoice.Name = "hideVoice";
             hideVoice.Size = new Size(138, 17);
             hideVoice.TabIndex = 7;
-            hideVoice.Text = "Hide Voice";
+            hideVoice.Text = "Voice";
             hideVoice.UseVisualStyleBackColor = true;
             hideVoice.CheckedChanged += new EventHandler(Hide_CheckedChanged_5);
             // treeView1
@@ -447,7 +451,7 @@ namespace Forms
             cancelButton.TabIndex = 10;
             cancelButton.Text = "Cancel";
             cancelButton.UseVisualStyleBackColor = true;
-            cancelButton.Click += new EventHandler(AdoptStore_Click);
+            cancelButton.Click += (sender, e) => Close();
             // PickSite
             AutoScaleDimensions = new SizeF(6f, 13f);
             AutoScaleMode = AutoScaleMode.Font;

@@ -75,6 +75,7 @@ namespace Forms
                 selected = this.cmbSystems.SelectedItem as item;
                 this.Choice = selected.was;
                 this.Backup = this.chkBackup.Checked; 
+                this.DialogResult = DialogResult.OK;
             }
         }
 
@@ -143,7 +144,7 @@ namespace Forms
             //  lblSystems            
             this.lblSystems.AutoSize = true; this.lblSystems.Location = new System.Drawing.Point(12, 29);this.lblSystems.Name = "lblSystems"; this.lblSystems.Size = new System.Drawing.Size(342, 13); this.lblSystems.TabIndex = 1; this.lblSystems.Text = "Managed Consolidate";
             //  btnOK            
-            this.btnOK.Location = new System.Drawing.Point(292, 84); this.btnOK.Name = "btnOK";this.btnOK.Size = new System.Drawing.Size(75, 23); this.btnOK.TabIndex = 2; this.btnOK.Text = "OK";this.btnOK.UseVisualStyleBackColor = true;this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
+            this.btnOK.Location = new System.Drawing.Point(292, 84); this.btnOK.Name = "btnOK";this.btnOK.Size = new System.Drawing.Size(75, 23); this.btnOK.TabIndex = 2; this.btnOK.Text = "OK";this.btnOK.UseVisualStyleBackColor = true;this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
             //  chkBackup            
             this.chkBackup.AutoSize = true; this.chkBackup.Location = new System.Drawing.Point(12, 84); this.chkBackup.Name = "chkBackup"; this.chkBackup.Size = new System.Drawing.Size(63, 17); this.chkBackup.TabIndex = 4; this.chkBackup.Text = "&Backup"; this.chkBackup.UseVisualStyleBackColor = true;
             //  btnCancel            

@@ -377,7 +377,7 @@ namespace Forms {
       if(name == "Debug") {
         global::Controls.Theme.Apply(gridSystems, options);
         global::Controls.Theme.Apply(gridSystems, Bind.uiSystems);
-        gridSystems.DataSource = new Table.System(Bind);
+        gridSystems.DataSource = _systems = new Table.System(Bind);
       }
     }
 
@@ -492,7 +492,7 @@ namespace Forms {
       Process.Start(Bind.Work);
     }
     private void OnUIArchiveRecount(object m, EventArgs args) {
-      gridArchive.DataSource = new Table.Archive(Bind);
+      gridArchive.DataSource = _archive = new Table.Archive(Bind);
       global::Controls.Theme.Apply(gridArchive, Bind.uiArchive);
     }
     private void OnUIAbout(object m, EventArgs args) {
@@ -523,7 +523,7 @@ namespace Forms {
     }
 
     private void _RefreshArchive() {
-      gridArchive.DataSource = new Table.Archive(Bind);
+      gridArchive.DataSource = _archive = new Table.Archive(Bind);
       global::Controls.Theme.Apply(gridArchive, Bind.uiArchive);
     }
 

@@ -41,6 +41,8 @@ namespace Forms
         {
             Factory = m;
             Bind = b;
+            b.Removed += Removed;
+            b.Changed += Changed;
             InitializeComponent();
         }
 
@@ -55,7 +57,10 @@ namespace Forms
             var collection = new List<Format.User>();
 
             foreach (var user in b)
+            {
                 collection.Add(Format.Factory.User(user, false, true));
+                user.Removed += Removed;
+            }
 
             Multi = collection;
 
