@@ -14,50 +14,62 @@ using Xunit;
 /// </summary>
 public class SystemWindowTests
 {
-	readonly string work = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "sysw-" + Guid.NewGuid().ToString("N"))).FullName;
-	Store store;
-	IFactory factory;
+	// One program for the class, as the start joins it, on one UI thread: the factory owns the log
+	// and the windows, so it is made once.
+	static readonly string work = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "sysw-" + Guid.NewGuid().ToString("N"))).FullName;
+	static Store store;
+	static IFactory factory;
+	static readonly Lazy<Control> thread = new Lazy<Control>(() =>
+	{
+		Control ui = null;
+		var ready = new ManualResetEvent(false);
+		var loop = new Thread(() =>
+		{
+			ui = new Control();
+			ui.CreateControl();
+			// Store and radio container both ways, then the factory.
+			var container = new RadioContainer();
+			store = new Store(Origins.Local) { Container = container };
+			store.Work = work;
+			container.Store = store;
+			factory = new Forms.Factory(container);
+			container.Factory = factory;
+			// The store posts to the UI thread's context, which the main window sets when it loads.
+			store.Context = SynchronizationContext.Current;
+			ready.Set();
+			Application.Run();
+		}) { IsBackground = true };
+		loop.SetApartmentState(ApartmentState.STA);
+		loop.Start();
+		ready.WaitOne();
+		return ui;
+	});
 
-	/// <summary>Runs the body on an STA thread, as the program's UI thread runs.</summary>
-	void Ui(Action body)
+	/// <summary>Runs the body on the program's UI thread and closes the windows it opened.</summary>
+	static void Ui(Action body)
 	{
 		Exception error = null;
-		var thread = new Thread(() =>
+		thread.Value.Invoke((Action)(() =>
 		{
-			try
-			{
-				// Joined as the start joins them: store and radio container both ways, then the factory.
-				var container = new RadioContainer();
-				store = new Store(Origins.Local) { Container = container };
-				store.Work = work;
-				container.Store = store;
-				factory = new Forms.Factory(container);
-				container.Factory = factory;
-				// The store posts to the UI thread's context, which the main window sets when it loads.
-				SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-				store.Context = SynchronizationContext.Current;
-				body();
-			}
+			List<Form> before = Application.OpenForms.Cast<Form>().ToList();
+			try { body(); }
 			catch (Exception e) { error = e; }
 			finally
 			{
-				foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Close();
+				foreach (Form form in Application.OpenForms.Cast<Form>().Except(before).ToList()) form.Close();
 			}
-		});
-		thread.SetApartmentState(ApartmentState.STA);
-		thread.Start();
-		thread.Join();
+		}));
 		if (error != null) throw new Exception(error.ToString());
 	}
 
-	Types.System NewSystem(uint id)
+	static Types.System NewSystem(uint id)
 	{
 		Types.System system = store.system(Protocols.APCOP25, id, true);
 		system.Label = "System " + id;
 		return system;
 	}
 
-	Forms.frmSystem Open(Types.System system)
+	static Forms.frmSystem Open(Types.System system)
 	{
 		factory.Activate(system, string.Empty);
 		Application.DoEvents();
@@ -187,7 +199,7 @@ public class SystemWindowTests
 			source.NewGroup(2);
 			choice.NewGroup(3);
 			Forms.frmSystem form = Open(source);
-			// The dialog is modal: a timer on this thread picks the other system and presses OK.
+			// The dialog is modal: a timer on this thread picks the chosen system and presses OK.
 			var timer = new System.Windows.Forms.Timer { Interval = 100 };
 			timer.Tick += delegate
 			{
@@ -195,7 +207,8 @@ public class SystemWindowTests
 				if (dialog == null) return;
 				timer.Stop();
 				FieldInfo[] fields = typeof(Forms.frmConsolidate).GetFields(BindingFlags.NonPublic | BindingFlags.Instance);
-				fields.Select(x => x.GetValue(dialog)).OfType<ComboBox>().Single().SelectedIndex = 0;
+				ComboBox systems = fields.Select(x => x.GetValue(dialog)).OfType<ComboBox>().Single();
+				systems.SelectedItem = systems.Items.Cast<Forms.item>().Single(x => x.was == choice);
 				fields.Select(x => x.GetValue(dialog)).OfType<CheckBox>().Single().Checked = false;
 				fields.Select(x => x.GetValue(dialog)).OfType<Button>().Single(x => x.DialogResult == DialogResult.OK).PerformClick();
 			};
