@@ -60,6 +60,9 @@ void frmSystem_Closed(object sender, FormClosedEventArgs e) {
 
 		cks				.Dissolve();
 	}
+	// Several systems: the property sheet's wrappers are released the same way.
+	else foreach (object m in clb.SelectedObjects)
+		((Format.System)m).Dissolve();
 }
 
 #endregion Close
