@@ -909,6 +909,14 @@ namespace Forms
       }
 
       /// <summary>
+      /// Ends the journal's log file; the start calls it last, once the configuration is saved.
+      /// </summary>
+      public void CloseLog()
+      {
+         log.Close();
+      }
+
+      /// <summary>
       /// Closes site windows before systems, and VFO windows before radios, then stops active
       /// radios.
       /// </summary>

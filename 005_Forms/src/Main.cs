@@ -36,6 +36,7 @@ namespace Forms
 
          timer.Stop();
          radios.SaveConfig(store);
+         factory.CloseLog();
       }
 
       /// <summary>

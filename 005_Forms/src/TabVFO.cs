@@ -244,26 +244,26 @@ namespace Forms
             this.grid.SelectedGridItemChanged += new SelectedGridItemChangedEventHandler(this.ProcessSelectedGridItem);
             this.grid.PropertyValueChanged += new PropertyValueChangedEventHandler(this.ProcessPropertyValueChanged);
 
-            this.levelBar.DataBindings.Add(Module.bo<String>(589285471u), this.summary, Module.bq<String>(2218027044u));
-            this.levelBar.DataBindings.Add(Module.bq<String>(1554609796u), this.summary, Module.bn<String>(1733724914u));
-            this.offsetBar.DataBindings.Add(Module.bo<String>(589285471u), this.summary, Module.bn<String>(1853473812u));
-            this.captionLabel.DataBindings.Add(Module.bm<String>(2695175144u), this.summary, Module.bo<String>(1275604882u));
-            this.sendButton.DataBindings.Add(Module.bn<String>(106983925u), this.summary, Module.bq<String>(1867162571u));
-            this.targetButton.DataBindings.Add(Module.bo<String>(2397872241u), this.summary, Module.bn<String>(3208389354u));
-            this.stateButton.DataBindings.Add(Module.bq<String>(1029431649u), this.summary, Module.bp<String>(2226514801u));
+            AddBinding(this.levelBar, Module.bo<String>(589285471u), this.summary, Module.bq<String>(2218027044u));
+            AddBinding(this.levelBar, Module.bq<String>(1554609796u), this.summary, Module.bn<String>(1733724914u));
+            AddBinding(this.offsetBar, Module.bo<String>(589285471u), this.summary, Module.bn<String>(1853473812u));
+            AddBinding(this.captionLabel, Module.bm<String>(2695175144u), this.summary, Module.bo<String>(1275604882u));
+            AddBinding(this.sendButton, Module.bn<String>(106983925u), this.summary, Module.bq<String>(1867162571u));
+            AddBinding(this.targetButton, Module.bo<String>(2397872241u), this.summary, Module.bn<String>(3208389354u));
+            AddBinding(this.stateButton, Module.bq<String>(1029431649u), this.summary, Module.bp<String>(2226514801u));
 
             // Tx binds status and info. Every other role binds status and the signal bar, which
             // matches the control placed in cell (1,1) above.
             if (this.VFO.Role == Roles.Voice)
             {
-                this.statusLabel.DataBindings.Add(Module.bq<String>(1029431649u), this.summary, Module.bp<String>(3116771267u));
-                this.infoLabel.DataBindings.Add(Module.bn<String>(106983925u), this.summary, Module.bp<String>(4248646429u));
+                AddBinding(this.statusLabel, Module.bq<String>(1029431649u), this.summary, Module.bp<String>(3116771267u));
+                AddBinding(this.infoLabel, Module.bn<String>(106983925u), this.summary, Module.bp<String>(4248646429u));
             }
             else
             {
-                this.statusLabel.DataBindings.Add(Module.bq<String>(1029431649u), this.summary, Module.bm<String>(2727845748u));
-                this.signalBar.DataBindings.Add(Module.bq<String>(1029431649u), this.summary, Module.bm<String>(2942517686u));
-                this.signalBar.DataBindings.Add(Module.bq<String>(1135744335u), this.summary, Module.bp<String>(688799087u));
+                AddBinding(this.statusLabel, Module.bq<String>(1029431649u), this.summary, Module.bm<String>(2727845748u));
+                AddBinding(this.signalBar, Module.bq<String>(1029431649u), this.summary, Module.bm<String>(2942517686u));
+                AddBinding(this.signalBar, Module.bq<String>(1135744335u), this.summary, Module.bp<String>(688799087u));
             }
         }
 
@@ -345,15 +345,15 @@ namespace Forms
             if (this.VFO.Role != Roles.Voice)
             {
                 this.table.Controls.Add(this.signalBar, 1, 1);
-                this.statusLabel.DataBindings.Add(Module.bn<String>(106983925u), this.summary, Module.bq<String>(4082158069u));
-                this.signalBar.DataBindings.Add(Module.bo<String>(2397872241u), this.summary, Module.bq<String>(1016334991u));
-                this.signalBar.DataBindings.Add(Module.bp<String>(1820674249u), this.summary, Module.bn<String>(1581648365u));
+                AddBinding(this.statusLabel, Module.bn<String>(106983925u), this.summary, Module.bq<String>(4082158069u));
+                AddBinding(this.signalBar, Module.bo<String>(2397872241u), this.summary, Module.bq<String>(1016334991u));
+                AddBinding(this.signalBar, Module.bp<String>(1820674249u), this.summary, Module.bn<String>(1581648365u));
             }
             else
             {
                 this.table.Controls.Add(this.infoLabel, 1, 1);
-                this.statusLabel.DataBindings.Add(Module.bq<String>(1029431649u), this.summary, Module.bm<String>(278871380u));
-                this.infoLabel.DataBindings.Add(Module.bp<String>(3629621735u), this.summary, Module.bo<String>(75696667u));
+                AddBinding(this.statusLabel, Module.bq<String>(1029431649u), this.summary, Module.bm<String>(278871380u));
+                AddBinding(this.infoLabel, Module.bp<String>(3629621735u), this.summary, Module.bo<String>(75696667u));
             }
 
             (this.Parent.Parent as frmRadio).SetToolsForTabPage(this);
@@ -589,6 +589,21 @@ namespace Forms
         {
             this.SuspendLayout();
             this.ResumeLayout(false);
+        }
+
+        /// <summary>
+        /// Binds a control's property to a member of the VFO's summary. Both names are hidden
+        /// strings; a name that names nothing, as under the hidden-string stand-in, binds nothing.
+        /// </summary>
+        private static void AddBinding(Control control, string property, object source, string member)
+        {
+            try
+            {
+                control.DataBindings.Add(property, source, member);
+            }
+            catch (ArgumentException)
+            {
+            }
         }
     }
 }

@@ -111,7 +111,7 @@ namespace Forms
         /// </summary>
         public void SetToolsForTabPage(TabVFO page)
         {
-            pick.Enabled = page != null && page.VFO.Role == Types.Roles.Rx;
+            pick.Enabled = page != null && page.VFO.Role == Types.Roles.Signal;
         }
 
         void OnSelected(object sender, EventArgs e)

@@ -300,7 +300,6 @@ namespace Forms
             switch (Bind.System.Protocol)
             {
                 case Protocols.LTR:
-                case Protocols.NXDN:
                     primary = false;
                     break;
 
@@ -322,7 +321,6 @@ namespace Forms
             switch (Bind.System.Protocol)
             {
                 case Protocols.APCOP25:
-                case Protocols.Internal:
                     secondary = false;
                     break;
 
@@ -371,7 +369,6 @@ namespace Forms
                     break;
 
                 case Protocols.Motorola:
-                case Protocols.Internal:
                     channelMixed = new Table.ChannelMixed(Bind);
                     channelGrid.DataSource = channelMixed;
                     break;
