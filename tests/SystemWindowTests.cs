@@ -11,7 +11,9 @@ using Xunit;
 /// <summary>
 /// The system window (frmSystem) opened through Forms.Factory.Activate, as the main window opens
 /// it, with its toolbar buttons and menu items clicked by caption. Needs a display (xvfb-run -a).
+/// Window tests share the "Windows" collection, so they never run beside each other.
 /// </summary>
+[Collection("Windows")]
 public class SystemWindowTests
 {
 	// One program for the class, as the start joins it, on one UI thread: the factory owns the log
