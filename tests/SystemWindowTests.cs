@@ -163,25 +163,28 @@ public class SystemWindowTests
 	public void ExportWritesTheThreeFiles()
 	{
 		string before = Environment.CurrentDirectory;
+		string here = Directory.CreateDirectory(Path.Combine(work, "export")).FullName;
 		string personal = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-		Func<string[]> files = () => Directory.GetFiles(work).Concat(Directory.Exists(personal) ? Directory.GetFiles(personal) : new string[0]).ToArray();
+		Func<string[]> files = () => Directory.GetFiles(here).Concat(Directory.Exists(personal) ? Directory.GetFiles(personal) : new string[0]).ToArray();
+		string[] written = null;
 		try
 		{
-			Environment.CurrentDirectory = work;
-			string[] old = files();
+			Environment.CurrentDirectory = here;
 			Ui(() =>
 			{
 				Types.System system = NewSystem(0x126);
 				system.NewGroup(1);
 				Forms.frmSystem form = Open(system);
+				string[] old = files();
 
 				Click(form, "Export XML");
 				Click(form, "Export Excel");
 				Click(form, "Export PDF");
+
+				written = files().Except(old).ToArray();
 			});
-			string[] written = files().Except(old).ToArray();
 			long[] sizes = written.Select(x => new FileInfo(x).Length).ToArray();
-			foreach (string path in written.Where(x => !x.StartsWith(work))) File.Delete(path);
+			foreach (string path in written.Where(x => !x.StartsWith(here))) File.Delete(path);
 			Assert.Equal(3, written.Length);
 			Assert.All(sizes, x => Assert.True(x > 0));
 		}
@@ -212,7 +215,7 @@ public class SystemWindowTests
 				ComboBox systems = fields.Select(x => x.GetValue(dialog)).OfType<ComboBox>().Single();
 				systems.SelectedItem = systems.Items.Cast<Forms.item>().Single(x => x.was == choice);
 				fields.Select(x => x.GetValue(dialog)).OfType<CheckBox>().Single().Checked = false;
-				fields.Select(x => x.GetValue(dialog)).OfType<Button>().Single(x => x.DialogResult == DialogResult.OK).PerformClick();
+				fields.Select(x => x.GetValue(dialog)).OfType<Button>().Single(x => x.Name == "btnOK").PerformClick();
 			};
 			timer.Start();
 
