@@ -48,6 +48,8 @@ public class SiteWindowTests : IDisposable
 	public void Dispose()
 	{
 		form?.Close();
+		// The close finishes in the message queue; the next test's dialogs need it drained.
+		Application.DoEvents();
 	}
 
 	static TabPage Page(Form form, string caption)
