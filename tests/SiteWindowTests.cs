@@ -26,7 +26,11 @@ public class SiteWindowTests : IDisposable
 		radios.Store = joined;
 		joined.Container = radios;
 		joined.Work = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "site-" + Guid.NewGuid().ToString("N"))).FullName;
+		// The factory keeps its log open in the working folder; this one gets a folder of its own.
+		var previous = Environment.CurrentDirectory;
+		Environment.CurrentDirectory = joined.Work;
 		made = new Forms.Factory(radios);
+		Environment.CurrentDirectory = previous;
 		radios.Factory = made;
 		return joined;
 	}
