@@ -17,8 +17,8 @@ using Xunit;
 public class DialogCollection { }
 
 /// <summary>
-/// The program joined as its start joins it (Store, RadioContainer, Forms.Factory, the main
-/// window shown), all on one UI thread that the tests hand their bodies to.
+/// The program joined as its start joins it (Store, RadioContainer, Forms.Factory), all on one
+/// UI thread that the tests hand their bodies to.
 /// </summary>
 public sealed class DialogHost : IDisposable
 {
@@ -46,7 +46,9 @@ public sealed class DialogHost : IDisposable
 			Store.Container = container;
 			Factory = new Forms.Factory(container);
 			container.Factory = Factory;
-			Factory.Frame.Show();
+			// The store posts to the UI thread's context, which the main window sets when it loads.
+			SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+			Store.Context = SynchronizationContext.Current;
 		});
 	}
 
@@ -126,7 +128,7 @@ public class DialogTests : IClassFixture<DialogHost>
 			factory.Activate(new List<Channel> { channel, other }, "Property");
 			var multi = Open<Forms.frmChannel>(f => f.Bind == null);
 			Assert.Equal(2, Find<PropertyGrid>(multi, "property").SelectedObjects.Length);
-			Assert.Equal(1, Find<TabControl>(multi, "tab").TabPages.Count);
+			Assert.Single(Find<TabControl>(multi, "tab").TabPages);
 
 			channel.Remove("test");
 			Application.DoEvents();
@@ -273,7 +275,7 @@ public class DialogTests : IClassFixture<DialogHost>
 			Until(() => close.Enabled);
 
 			Assert.True(close.Enabled);
-			Assert.NotEqual(0, Find<ListBox>(form, "progressList").Items.Count);
+			Assert.NotEmpty(Find<ListBox>(form, "progressList").Items);
 			Assert.Equal(start.AddMinutes(4), group.Last);
 			close.PerformClick();
 		});
