@@ -3,6 +3,8 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Types;
+using Site = Types.Site;
+using IContainer = System.ComponentModel.IContainer;
 
 namespace Forms {
 	public class MovePeer : Form {
@@ -58,7 +60,7 @@ namespace Forms {
 		}
 
 		private void MovePeer_Load(object _, EventArgs __) {
-			IFormat format = Factory.Format(this.site.System.Protocol, this.site.System.Store);
+			IFormat format = Format.Factory.Format(this.site.System.Protocol, this.site.System.Store);
 
 			this.Text = string.Format("Promote the site : {0} ({1})", format.Site(this.site.ID), this.site.Label);
 
@@ -118,7 +120,6 @@ namespace Forms {
 			this.DISCARD_button.UseVisualStyleBackColor = true;
 			this.DISCARD_button.Click += new EventHandler(DISCARD_button_Click);
 
-			this.OK_button.DialogResult = DialogResult.OK;
 			this.OK_button.Location = new System.Drawing.Point(288, 65);
 			this.OK_button.Name = "OK_button";
 			this.OK_button.Size = new System.Drawing.Size(75, 23);

@@ -377,7 +377,7 @@ namespace Forms {
       if(name == "Debug") {
         global::Controls.Theme.Apply(gridSystems, options);
         global::Controls.Theme.Apply(gridSystems, Bind.uiSystems);
-        gridSystems.DataSource = new Table.System(Bind);
+        gridSystems.DataSource = _systems = new Table.System(Bind);
       }
     }
 
@@ -492,7 +492,7 @@ namespace Forms {
       Process.Start(Bind.Work);
     }
     private void OnUIArchiveRecount(object m, EventArgs args) {
-      gridArchive.DataSource = new Table.Archive(Bind);
+      gridArchive.DataSource = _archive = new Table.Archive(Bind);
       global::Controls.Theme.Apply(gridArchive, Bind.uiArchive);
     }
     private void OnUIAbout(object m, EventArgs args) {
@@ -523,7 +523,7 @@ namespace Forms {
     }
 
     private void _RefreshArchive() {
-      gridArchive.DataSource = new Table.Archive(Bind);
+      gridArchive.DataSource = _archive = new Table.Archive(Bind);
       global::Controls.Theme.Apply(gridArchive, Bind.uiArchive);
     }
 
@@ -547,7 +547,7 @@ namespace Forms {
         radio.Stop();
       }
       Bind.Systems.Clear();
-      Bind.Container.LoadFolder(arch.Bind.Info.Name, Bind);
+      Bind.Container.LoadFolder(arch.Bind.Info.FullName, Bind);
       foreach(var radio in active) {
         radio.Start();
       }
@@ -612,7 +612,7 @@ namespace Forms {
       // The file is parsed into a separate on-disk store. It is merged only if the import reports
       // success, so a failed import leaves Bind untouched, and the temporary store is then
       // emptied.
-      temp = new Types.Store(Types.Origins.OnDisk);
+      temp = new Types.Store(Types.Origins.Import);
       if(Persist.XML.Import(dlg.FileName, temp)) {
         Bind.Merge(temp);
         temp.Clear();
@@ -746,7 +746,7 @@ namespace Forms {
       if(item == null)
         return;
       // Both Available and Hold apply only to VFOs in the Monitor role. Other roles are ignored.
-      if(item.Bind.Role != Types.Roles.Monitor)
+      if(item.Bind.Role != Types.Roles.Voice)
         return;
       Bind.Available(item.Bind);
     }
@@ -759,7 +759,7 @@ namespace Forms {
       if(item == null)
         return;
       vfo = item.Bind;
-      if(vfo.Role != Types.Roles.Monitor)
+      if(vfo.Role != Types.Roles.Voice)
         return;
       if(vfo.Current == null)
         return;

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using Format;
 using Types;
 using Controls;
+using IContainer = System.ComponentModel.IContainer;
 
 namespace Forms
 {
@@ -40,6 +41,8 @@ namespace Forms
         {
             Factory = m;
             Bind = b;
+            b.Removed += Removed;
+            b.Changed += Changed;
             InitializeComponent();
         }
 
@@ -54,7 +57,10 @@ namespace Forms
             var collection = new List<Format.User>();
 
             foreach (var user in b)
+            {
                 collection.Add(Format.Factory.User(user, false, true));
+                user.Removed += Removed;
+            }
 
             Multi = collection;
 
@@ -231,7 +237,7 @@ namespace Forms
         {
             // Only a State change swaps the bound user. Handlers move from the old instance to the
             // new one, so events are not received twice.
-            if (x == nameof(Bind.State))
+            if (x == nameof(Bind.Status))
             {
                 if (Bind == m)
                     return;
