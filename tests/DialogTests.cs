@@ -162,8 +162,8 @@ public class DialogTests : IClassFixture<DialogHost>
 
 			// The page's sheet edits its VFO; the page then sets the window's tools.
 			object row = page.Controls.OfType<PropertyGrid>().Single().SelectedObject;
-			TypeDescriptor.GetProperties(row)["Role"].SetValue(row, Roles.Rx);
-			Assert.Equal(Roles.Rx, second.Role);
+			TypeDescriptor.GetProperties(row)["Role"].SetValue(row, Roles.Signal);
+			Assert.Equal(Roles.Signal, second.Role);
 			form.SetToolsForTabPage(page);
 			ToolStripItem pick = Find<ToolStrip>(form, "tools").Items["pick"];
 			Assert.True(pick.Enabled);

@@ -106,12 +106,12 @@ namespace Forms
         }
 
         /// <summary>
-        /// Called when a page is selected and when a page's role changes: only a receiving VFO is
-        /// tuned through the site picker.
+        /// Called when a page is selected and when a page's role changes: only a VFO that follows
+        /// a control channel (Signal) is tuned through the site picker.
         /// </summary>
         public void SetToolsForTabPage(TabVFO page)
         {
-            pick.Enabled = page != null && page.VFO.Role == Types.Roles.Rx;
+            pick.Enabled = page != null && page.VFO.Role == Types.Roles.Signal;
         }
 
         void OnSelected(object sender, EventArgs e)
