@@ -18,11 +18,14 @@ public class DialogCollection { }
 
 /// <summary>
 /// The program joined as its start joins it (Store, RadioContainer, Forms.Factory), all on one
-/// UI thread that the tests hand their bodies to.
+/// UI thread that the tests hand their bodies to. The store posts to that thread, as it posts to
+/// the main window's thread in the program; the thread carries its own context because Mono runs
+/// the work of every WindowsFormsSynchronizationContext on the thread that made the first one.
 /// </summary>
-public sealed class DialogHost : IDisposable
+public sealed class DialogHost : SynchronizationContext, IDisposable
 {
 	readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
+	readonly ConcurrentQueue<Action> posts = new ConcurrentQueue<Action>();
 	readonly string folder = Environment.CurrentDirectory;
 	readonly string work = Path.Combine(Path.GetTempPath(), "dialogs-" + Guid.NewGuid().ToString("N"));
 	public Store Store;
@@ -30,7 +33,18 @@ public sealed class DialogHost : IDisposable
 
 	public DialogHost()
 	{
-		var thread = new Thread(() => { foreach (Action body in queue.GetConsumingEnumerable()) body(); });
+		var thread = new Thread(() =>
+		{
+			SetSynchronizationContext(this);
+			Action body;
+			// It goes on pumping after the class ends: if Mono's shared context was made here, the
+			// other classes' posts run here too.
+			while (true)
+			{
+				if (queue.TryTake(out body, 10)) body();
+				Pump();
+			}
+		});
 		thread.IsBackground = true;
 		thread.SetApartmentState(ApartmentState.STA);
 		thread.Start();
@@ -46,10 +60,23 @@ public sealed class DialogHost : IDisposable
 			Store.Container = container;
 			Factory = new Forms.Factory(container);
 			container.Factory = Factory;
-			// The store posts to the UI thread's context, which the main window sets when it loads.
-			SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-			Store.Context = SynchronizationContext.Current;
+			Store.Context = Current;
 		});
+	}
+
+	public override void Post(SendOrPostCallback work, object state)
+	{
+		posts.Enqueue(() => work(state));
+	}
+
+	/// <summary>
+	/// Runs what was posted and the window messages; on the UI thread only.
+	/// </summary>
+	public void Pump()
+	{
+		Action work;
+		while (posts.TryDequeue(out work)) work();
+		Application.DoEvents();
 	}
 
 	public void Run(Action body)
@@ -68,7 +95,6 @@ public sealed class DialogHost : IDisposable
 	{
 		Run(() => ((IFactory)Factory).Close());
 		Environment.CurrentDirectory = folder;
-		queue.CompleteAdding();
 	}
 }
 
@@ -93,11 +119,11 @@ public class DialogTests : IClassFixture<DialogHost>
 		return Application.OpenForms.OfType<T>().Single(match);
 	}
 
-	static void Until(Func<bool> done)
+	void Until(Func<bool> done)
 	{
 		for (int i = 0; i < 400 && !done(); i++)
 		{
-			Application.DoEvents();
+			host.Pump();
 			Thread.Sleep(25);
 		}
 	}
