@@ -93,7 +93,7 @@ namespace Forms
             this.btnCancel = new Button();
             this.SuspendLayout();
             //  cmbSystems
-            this.cmbSystems.DropDownStyle = ComboBoxStyle.DropDownList; this.cmbSystems.Location = new System.Drawing.Point(12, 45); this.cmbSystems.Name = "cmbSystems"; this.cmbSystems.Size = new System.Drawing.Size(436, 21); this.cmbSystems.TabIndex = 0;
+            this.cmbSystems.FormattingEnabled = true; this.cmbSystems.Location = new System.Drawing.Point(12, 45); this.cmbSystems.Name = "cmbSystems"; this.cmbSystems.Size = new System.Drawing.Size(436, 21); this.cmbSystems.TabIndex = 0;
             //  lblSystems
             this.lblSystems.AutoSize = true; this.lblSystems.Location = new System.Drawing.Point(12, 29); this.lblSystems.Name = "lblSystems"; this.lblSystems.TabIndex = 1; this.lblSystems.Text = "Delegate";
             //  btnOK
