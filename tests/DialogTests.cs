@@ -17,12 +17,15 @@ using Xunit;
 public class DialogCollection { }
 
 /// <summary>
-/// The program joined as its start joins it (Store, RadioContainer, Forms.Factory, the main
-/// window shown), all on one UI thread that the tests hand their bodies to.
+/// The program joined as its start joins it (Store, RadioContainer, Forms.Factory), all on one
+/// UI thread that the tests hand their bodies to. The store posts to that thread, as it posts to
+/// the main window's thread in the program; the thread carries its own context because Mono runs
+/// the work of every WindowsFormsSynchronizationContext on the thread that made the first one.
 /// </summary>
-public sealed class DialogHost : IDisposable
+public sealed class DialogHost : SynchronizationContext, IDisposable
 {
 	readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
+	readonly ConcurrentQueue<Action> posts = new ConcurrentQueue<Action>();
 	readonly string folder = Environment.CurrentDirectory;
 	readonly string work = Path.Combine(Path.GetTempPath(), "dialogs-" + Guid.NewGuid().ToString("N"));
 	public Store Store;
@@ -30,7 +33,18 @@ public sealed class DialogHost : IDisposable
 
 	public DialogHost()
 	{
-		var thread = new Thread(() => { foreach (Action body in queue.GetConsumingEnumerable()) body(); });
+		var thread = new Thread(() =>
+		{
+			SetSynchronizationContext(this);
+			Action body;
+			// It goes on pumping after the class ends: if Mono's shared context was made here, the
+			// other classes' posts run here too.
+			while (true)
+			{
+				if (queue.TryTake(out body, 10)) body();
+				Pump();
+			}
+		});
 		thread.IsBackground = true;
 		thread.SetApartmentState(ApartmentState.STA);
 		thread.Start();
@@ -46,8 +60,23 @@ public sealed class DialogHost : IDisposable
 			Store.Container = container;
 			Factory = new Forms.Factory(container);
 			container.Factory = Factory;
-			Factory.Frame.Show();
+			Store.Context = Current;
 		});
+	}
+
+	public override void Post(SendOrPostCallback work, object state)
+	{
+		posts.Enqueue(() => work(state));
+	}
+
+	/// <summary>
+	/// Runs what was posted and the window messages; on the UI thread only.
+	/// </summary>
+	public void Pump()
+	{
+		Action work;
+		while (posts.TryDequeue(out work)) work();
+		Application.DoEvents();
 	}
 
 	public void Run(Action body)
@@ -66,7 +95,6 @@ public sealed class DialogHost : IDisposable
 	{
 		Run(() => ((IFactory)Factory).Close());
 		Environment.CurrentDirectory = folder;
-		queue.CompleteAdding();
 	}
 }
 
@@ -91,11 +119,11 @@ public class DialogTests : IClassFixture<DialogHost>
 		return Application.OpenForms.OfType<T>().Single(match);
 	}
 
-	static void Until(Func<bool> done)
+	void Until(Func<bool> done)
 	{
 		for (int i = 0; i < 400 && !done(); i++)
 		{
-			Application.DoEvents();
+			host.Pump();
 			Thread.Sleep(25);
 		}
 	}
@@ -126,7 +154,7 @@ public class DialogTests : IClassFixture<DialogHost>
 			factory.Activate(new List<Channel> { channel, other }, "Property");
 			var multi = Open<Forms.frmChannel>(f => f.Bind == null);
 			Assert.Equal(2, Find<PropertyGrid>(multi, "property").SelectedObjects.Length);
-			Assert.Equal(1, Find<TabControl>(multi, "tab").TabPages.Count);
+			Assert.Single(Find<TabControl>(multi, "tab").TabPages);
 
 			channel.Remove("test");
 			Application.DoEvents();
@@ -273,7 +301,7 @@ public class DialogTests : IClassFixture<DialogHost>
 			Until(() => close.Enabled);
 
 			Assert.True(close.Enabled);
-			Assert.NotEqual(0, Find<ListBox>(form, "progressList").Items.Count);
+			Assert.NotEmpty(Find<ListBox>(form, "progressList").Items);
 			Assert.Equal(start.AddMinutes(4), group.Last);
 			close.PerformClick();
 		});

@@ -106,8 +106,8 @@ namespace Forms
         }
 
         /// <summary>
-        /// Called when a page is selected and when a page's role changes: only a receiving VFO is
-        /// tuned through the site picker.
+        /// Called when a page is selected and when a page's role changes: only a VFO that follows
+        /// a control channel (Signal) is tuned through the site picker.
         /// </summary>
         public void SetToolsForTabPage(TabVFO page)
         {
