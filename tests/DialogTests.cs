@@ -1,31 +1,20 @@
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
-using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using Types;
 using Xunit;
 
 /// <summary>
-/// Runs alone: the history files sit under the working folder the fixture sets.
+/// The program joined as its start joins it (Store, RadioContainer, Forms.Factory), on the UI
+/// thread, in a working folder of its own: the history files' names are placeholders relative to
+/// it. The store posts to the UI thread, as it posts to the main window's thread in the program.
 /// </summary>
-[CollectionDefinition("Dialogs", DisableParallelization = true)]
-public class DialogCollection { }
-
-/// <summary>
-/// The program joined as its start joins it (Store, RadioContainer, Forms.Factory), all on one
-/// UI thread that the tests hand their bodies to. The store posts to that thread, as it posts to
-/// the main window's thread in the program; the thread carries its own context because Mono runs
-/// the work of every WindowsFormsSynchronizationContext on the thread that made the first one.
-/// </summary>
-public sealed class DialogHost : SynchronizationContext, IDisposable
+public sealed class DialogHost : IDisposable
 {
-	readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
-	readonly ConcurrentQueue<Action> posts = new ConcurrentQueue<Action>();
 	readonly string folder = Environment.CurrentDirectory;
 	readonly string work = Path.Combine(Path.GetTempPath(), "dialogs-" + Guid.NewGuid().ToString("N"));
 	public Store Store;
@@ -33,25 +22,9 @@ public sealed class DialogHost : SynchronizationContext, IDisposable
 
 	public DialogHost()
 	{
-		var thread = new Thread(() =>
-		{
-			SetSynchronizationContext(this);
-			Action body;
-			// It goes on pumping after the class ends: if Mono's shared context was made here, the
-			// other classes' posts run here too.
-			while (true)
-			{
-				if (queue.TryTake(out body, 10)) body();
-				Pump();
-			}
-		});
-		thread.IsBackground = true;
-		thread.SetApartmentState(ApartmentState.STA);
-		thread.Start();
 		Run(() =>
 		{
 			Directory.CreateDirectory(work);
-			// The history files' names are placeholders relative to the working folder.
 			Environment.CurrentDirectory = work;
 			Store = new Store(Origins.Local);
 			Store.Work = work;
@@ -60,45 +33,23 @@ public sealed class DialogHost : SynchronizationContext, IDisposable
 			Store.Container = container;
 			Factory = new Forms.Factory(container);
 			container.Factory = Factory;
-			Store.Context = Current;
+			Store.Context = SynchronizationContext.Current;
 		});
-	}
-
-	public override void Post(SendOrPostCallback work, object state)
-	{
-		posts.Enqueue(() => work(state));
-	}
-
-	/// <summary>
-	/// Runs what was posted and the window messages; on the UI thread only.
-	/// </summary>
-	public void Pump()
-	{
-		Action work;
-		while (posts.TryDequeue(out work)) work();
-		Application.DoEvents();
 	}
 
 	public void Run(Action body)
 	{
-		Exception error = null;
-		var done = new ManualResetEventSlim();
-		queue.Add(() =>
-		{
-			try { body(); } catch (Exception ex) { error = ex; } finally { done.Set(); }
-		});
-		done.Wait();
-		if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
+		UiThread.Run(body);
 	}
 
 	public void Dispose()
 	{
-		Run(() => ((IFactory)Factory).Close());
+		Run(() => { ((IFactory)Factory).Close(); Factory.CloseLog(); });
 		Environment.CurrentDirectory = folder;
 	}
 }
 
-[Collection("Dialogs")]
+[Collection("Windows")]
 public class DialogTests : IClassFixture<DialogHost>
 {
 	readonly DialogHost host;
@@ -123,7 +74,7 @@ public class DialogTests : IClassFixture<DialogHost>
 	{
 		for (int i = 0; i < 400 && !done(); i++)
 		{
-			host.Pump();
+			Application.DoEvents();
 			Thread.Sleep(25);
 		}
 	}
@@ -156,11 +107,12 @@ public class DialogTests : IClassFixture<DialogHost>
 			Assert.Equal(2, Find<PropertyGrid>(multi, "property").SelectedObjects.Length);
 			Assert.Single(Find<TabControl>(multi, "tab").TabPages);
 
+			// The removal reaches the windows through the store's context.
 			channel.Remove("test");
-			Application.DoEvents();
+			Until(() => form.IsDisposed || !form.Visible);
 			Assert.True(form.IsDisposed || !form.Visible);
 			other.Remove("test");
-			Application.DoEvents();
+			Until(() => multi.IsDisposed || !multi.Visible);
 			Assert.True(multi.IsDisposed || !multi.Visible);
 		});
 	}
@@ -303,6 +255,9 @@ public class DialogTests : IClassFixture<DialogHost>
 			Assert.True(close.Enabled);
 			Assert.NotEmpty(Find<ListBox>(form, "progressList").Items);
 			Assert.Equal(start.AddMinutes(4), group.Last);
+			// The views are rebuilt from the history once, not added to.
+			Assert.Equal(5, group.View.Count(group.Span));
+			Assert.Equal(5, system.Sites[1].View.Count(system.Sites[1].Span));
 			close.PerformClick();
 		});
 	}

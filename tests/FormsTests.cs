@@ -1,10 +1,8 @@
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using Types;
@@ -19,23 +17,16 @@ namespace Tests
 	/// </summary>
 	sealed class Started : IDisposable
 	{
-		readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
 		public readonly string Work;
 		public Store Store;
 		public Forms.Factory Factory;
 		public Forms.frmStore Frame;
-		Exception thrown;
 
 		public Started(string work = null)
 		{
 			Work = work ?? Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "forms-" + Guid.NewGuid().ToString("N"))).FullName;
-			var thread = new Thread(() => { foreach (Action body in queue.GetConsumingEnumerable()) body(); }) { IsBackground = true };
-			thread.SetApartmentState(ApartmentState.STA);
-			thread.Start();
 			Run(() =>
 			{
-				// An exception in a window's handler fails the test instead of opening a dialog.
-				Application.ThreadException += (s, e) => thrown = thrown ?? e.Exception;
 				Environment.CurrentDirectory = Work;
 				Store = new Store(Origins.Local);
 				var radios = new RadioContainer { Store = Store };
@@ -51,12 +42,7 @@ namespace Tests
 
 		public void Run(Action body)
 		{
-			Exception error = null;
-			var done = new ManualResetEventSlim();
-			queue.Add(() => { try { body(); } catch (Exception ex) { error = ex; } finally { done.Set(); } });
-			done.Wait();
-			error = error ?? thrown;
-			if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
+			UiThread.Run(body);
 		}
 
 		/// <summary>
@@ -71,7 +57,6 @@ namespace Tests
 				Frame.Dispose();
 				Factory.CloseLog();
 			});
-			queue.CompleteAdding();
 		}
 
 		public T Find<T>(string name) where T : Control
@@ -119,7 +104,7 @@ namespace Tests
 		}
 	}
 
-	[Collection("Dialogs")]
+	[Collection("Windows")]
 	public class FormsTests
 	{
 		[Fact]

@@ -12,6 +12,7 @@ using Xunit;
 /// factory joined as the start joins them, and driven through its toolbar captions. Needs a
 /// display (xvfb-run -a).
 /// </summary>
+[Collection("Windows")]
 public class SiteWindowTests : IDisposable
 {
 	static readonly Store store = Joined(out factory);
@@ -51,9 +52,12 @@ public class SiteWindowTests : IDisposable
 
 	public void Dispose()
 	{
-		form?.Close();
-		// The close finishes in the message queue; the next test's dialogs need it drained.
-		Application.DoEvents();
+		UiThread.Run(() =>
+		{
+			form?.Close();
+			// The close finishes in the message queue; the next test's dialogs need it drained.
+			Application.DoEvents();
+		});
 	}
 
 	static TabPage Page(Form form, string caption)
@@ -101,6 +105,8 @@ public class SiteWindowTests : IDisposable
 	[Fact]
 	public void OpensWithItsPagesTitleAndTables()
 	{
+		UiThread.Run(() =>
+		{
 		var site = NewSite(out var system);
 		site.Label = "North";
 		site.channel(7);
@@ -113,11 +119,14 @@ public class SiteWindowTests : IDisposable
 		Assert.Equal(1, Grid(window, "Channels").DataSource.Count);
 		Assert.IsType<Table.PeerP25>(Grid(window, "Peers").DataSource);
 		Assert.IsType<Table.Call>(Grid(window, "History").DataSource);
+		});
 	}
 
 	[Fact]
 	public void NewChannelTakesItsFrequencyFromTheBandPlan()
 	{
+		UiThread.Run(() =>
+		{
 		var site = NewSite(out var system);
 		site.band(0, 1000, 851000000, 12500, 1, "Test");
 		site.channel(0);
@@ -127,11 +136,14 @@ public class SiteWindowTests : IDisposable
 
 		Assert.Equal(851012500, site.Channels[1].Hertz);
 		Assert.Equal(2, Grid(window, "Channels").DataSource.Count);
+		});
 	}
 
 	[Fact]
 	public void BandPlanAddedThenDeleted()
 	{
+		UiThread.Run(() =>
+		{
 		var site = NewSite(out var system);
 		var window = Open(site);
 
@@ -142,11 +154,14 @@ public class SiteWindowTests : IDisposable
 		Click(window, "Bands", "Delete the selected band plans");
 		Assert.Empty(site.Bandplans);
 		Assert.Equal(0, Grid(window, "Bands").DataSource.Count);
+		});
 	}
 
 	[Fact]
 	public void PeerMovedToADuplicateOfItsSite()
 	{
+		UiThread.Run(() =>
+		{
 		var site = NewSite(out var system);
 		var neighbor = system.site(2, true);
 		var duplicate = system.site(2, ++store.LogID, false);
@@ -164,11 +179,14 @@ public class SiteWindowTests : IDisposable
 		Click(window, "Peers", "Move the selected peer to another site");
 
 		Assert.Same(duplicate, peer.Neighbor);
+		});
 	}
 
 	[Fact]
 	public void DuplicateSiteMergedIntoTheSite()
 	{
+		UiThread.Run(() =>
+		{
 		var site = NewSite(out var system);
 		var duplicate = system.site(1, ++store.LogID, false);
 		duplicate.channel(9).Hertz = 852000000;
@@ -184,11 +202,16 @@ public class SiteWindowTests : IDisposable
 		Assert.Equal(852000000, site.Channels[9].Hertz);
 		Assert.Same(site, site.Channels[9].Site);
 		Assert.DoesNotContain(duplicate, system.SitesByLogID.Values);
+		});
 	}
 
 	[Fact]
 	public void ExportWritesTheThreeFiles()
 	{
+		UiThread.Run(() =>
+		{
+		// The exports land in the working folder: this store's own.
+		Environment.CurrentDirectory = store.Work;
 		var site = NewSite(out var system);
 		var window = Open(site);
 		var started = DateTime.Now.AddSeconds(-1);
@@ -212,5 +235,6 @@ public class SiteWindowTests : IDisposable
 		{
 			written.ForEach(f => f.Delete());
 		}
+		});
 	}
 }

@@ -21,15 +21,13 @@ public class SystemWindowTests
 	static readonly string work = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "sysw-" + Guid.NewGuid().ToString("N"))).FullName;
 	static Store store;
 	static IFactory factory;
-	static readonly Lazy<Control> thread = new Lazy<Control>(() =>
+	static readonly Lazy<bool> joined = new Lazy<bool>(() =>
 	{
-		Control ui = null;
-		var ready = new ManualResetEvent(false);
-		var loop = new Thread(() =>
+		UiThread.Run(() =>
 		{
-			ui = new Control();
-			ui.CreateControl();
-			// Store and radio container both ways, then the factory.
+			// Store and radio container both ways, then the factory, whose log is opened in the
+			// working folder.
+			Environment.CurrentDirectory = work;
 			var container = new RadioContainer();
 			store = new Store(Origins.Local) { Container = container };
 			store.Work = work;
@@ -38,30 +36,23 @@ public class SystemWindowTests
 			container.Factory = factory;
 			// The store posts to the UI thread's context, which the main window sets when it loads.
 			store.Context = SynchronizationContext.Current;
-			ready.Set();
-			Application.Run();
-		}) { IsBackground = true };
-		loop.SetApartmentState(ApartmentState.STA);
-		loop.Start();
-		ready.WaitOne();
-		return ui;
+		});
+		return true;
 	});
 
 	/// <summary>Runs the body on the program's UI thread and closes the windows it opened.</summary>
 	static void Ui(Action body)
 	{
-		Exception error = null;
-		thread.Value.Invoke((Action)(() =>
+		_ = joined.Value;
+		UiThread.Run(() =>
 		{
 			List<Form> before = Application.OpenForms.Cast<Form>().ToList();
 			try { body(); }
-			catch (Exception e) { error = e; }
 			finally
 			{
 				foreach (Form form in Application.OpenForms.Cast<Form>().Except(before).ToList()) form.Close();
 			}
-		}));
-		if (error != null) throw new Exception(error.ToString());
+		});
 	}
 
 	static Types.System NewSystem(uint id)

@@ -14,6 +14,7 @@ namespace Tests
 	/// The history paths of the hidden-string stand-in are relative (the hidden format strings
 	/// drop the folder), so each history test writes in its own store's folder.
 	/// </summary>
+	[Collection("Windows")]
 	public class TableTests : IDisposable
 	{
 		readonly string folder = Directory.GetCurrentDirectory();
@@ -48,7 +49,7 @@ namespace Tests
 			var user = system.Users[5];
 			Pump(() => user.View.Count(user.Span) == groupCalls + 2);
 			// From here on the model posts to the window thread, as under the program's forms.
-			store.Context = new WindowsFormsSynchronizationContext();
+			store.Context = SynchronizationContext.Current;
 			return user;
 		}
 
@@ -110,6 +111,8 @@ namespace Tests
 		[Fact]
 		public void HistoryListPagesThroughTheUserHistory()
 		{
+			UiThread.Run(() =>
+			{
 			var host = new Host();
 			var user = Heard(host, 4);
 			var history = new Table.History(user, host);
@@ -136,11 +139,14 @@ namespace Tests
 			history.ListCleared += (s, e) => cleared = true;
 			history.Close();
 			Assert.True(cleared);
+			});
 		}
 
 		[Fact]
 		public void HistoryPanelFiltersHideAndShowTheVerbsTheyName()
 		{
+			UiThread.Run(() =>
+			{
 			var host = new Host();
 			var user = Heard(host, 3);
 			var panel = new Controls.History();
@@ -175,6 +181,7 @@ namespace Tests
 			panel.Close();
 			form.Close();
 			Assert.True(user.Span.Group && user.Span.Joins);
+			});
 		}
 	}
 }

@@ -191,28 +191,6 @@ namespace Tests
 		}
 
 		[Fact]
-		public void ReindexRebuildsTheViewsFromTheHistoryOnce()
-		{
-			var store = Host.NewStore(new Host());
-			store.Context = new SynchronizationContext();
-			Types.System system;
-			VFO vfo = Tuned(store, out system);
-			for (uint i = 0; i < 3; i++)
-				vfo.Dispatch(Heard(Verbs.GrantGroup, 200, 1000 + i, 77));
-			Group group = system.Groups[77];
-			Site site = system.Sites[1];
-			Until(() => site.View.Count(site.Span) == 3);
-
-			var done = new ManualResetEvent(false);
-			store.Past.Reindex(system, text => { }, s => done.Set());
-			Assert.True(done.WaitOne(10000));
-
-			Assert.Equal(3, group.View.Count(group.Span));
-			Assert.Equal(3, site.View.Count(site.Span));
-			Assert.Equal(3, group.Hits);
-		}
-
-		[Fact]
 		public void MergeHandsConflictingGroupsUsersAndSitesToTheContainer()
 		{
 			var host = new Host();

@@ -36,10 +36,11 @@ namespace Forms
 
             var collection = new List<Format.Channel>();
 
+            // The window hears of a removal before the channel's row, which then lets go of it.
             foreach (var channel in b)
             {
-                collection.Add(Format.Factory.Channel(channel, false, true));
                 channel.Removed += Removed;
+                collection.Add(Format.Factory.Channel(channel, false, true));
             }
 
             Multi = collection;
@@ -128,8 +129,11 @@ namespace Forms
         {
             m.Removed -= Removed;
 
+            // The sheet lets go of the channel's row first: the row lets go of its channel now.
             if (m == Bind)
             {
+                property.SelectedObject = null;
+
                 Close();
 
                 return;
@@ -147,6 +151,8 @@ namespace Forms
 
             if (Multi.Count == 0)
                 Close();
+            else
+                property.SelectedObjects = Multi.ToArray();
         }
 
         protected override void Dispose(bool disposing)

@@ -58,8 +58,8 @@ namespace Forms
 
             foreach (var user in b)
             {
-                collection.Add(Format.Factory.User(user, false, true));
                 user.Removed += Removed;
+                collection.Add(Format.Factory.User(user, false, true));
             }
 
             Multi = collection;

@@ -159,9 +159,10 @@ public class Theme {
 
   private static int PropGridSplit(PropertyGrid proper) { BindingFlags kk = BindingFlags.Instance | BindingFlags.NonPublic;
     MethodInfo mMoveSplit = typeof(PropertyGrid).GetMethod("get_DocComment", kk);
-    object gridview = mMoveSplit.Invoke(proper, new Object[] {});
-    var pMSplit = gridview.GetType().GetProperty("InternalLabelWidth", kk);
-    return (int) pMSplit.GetValue(gridview); }
+    // Mono's PropertyGrid has no such members: the split is then 0, which saves nothing.
+    object gridview = mMoveSplit?.Invoke(proper, new Object[] {});
+    var pMSplit = gridview?.GetType().GetProperty("InternalLabelWidth", kk);
+    return pMSplit == null ? 0 : (int) pMSplit.GetValue(gridview); }
 
   public static void Save(PropertyGrid proper, Info info) {
     // The width is read through the same non-public member that RestoreSplit drives, so the value
