@@ -28,7 +28,7 @@ namespace Tests
 		/// User 5 of a P25 system with history written through a signal VFO: group calls to group
 		/// 77 on LCN 200.., one call to user 6 and one join to group 77, in that order.
 		/// </summary>
-		static User Heard(Host host, int groupCalls)
+		internal static User Heard(Host host, int groupCalls)
 		{
 			var store = Host.NewStore(host);
 			store.Context = null;

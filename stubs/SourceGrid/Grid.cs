@@ -66,6 +66,7 @@ namespace SourceGrid
 			View.MouseUp += delegate (object sender, MouseEventArgs e) { OnMouseUp(Outer(e)); };
 			View.MouseClick += delegate (object sender, MouseEventArgs e) { mMouse = Hit(e.Location); OnMouseClick(Outer(e)); };
 			View.MouseDoubleClick += delegate (object sender, MouseEventArgs e) { mMouse = Hit(e.Location); OnMouseDoubleClick(Outer(e)); };
+			View.KeyDown += delegate (object sender, KeyEventArgs e) { OnKeyDown(e); };
 
 			View.Scroll += OnViewScroll;
 			VScrollBar.ValueChanged += OnScrollValue;

@@ -1,4 +1,5 @@
 using System;
+using System.Text;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -30,6 +31,24 @@ namespace Controls
             InitializeComponent();
             gs.MouseDoubleClick += gw;
             gs.MouseClick += gv;
+            gs.KeyDown += hk;
+        }
+
+        /// <summary>
+        /// Ctrl+C copies the selected rows to the clipboard as tab-delimited text, the header line
+        /// first, in HistoryRow's columns.
+        /// </summary>
+        void hk(Object e, KeyEventArgs r)
+        {
+            if (!r.Control || r.KeyCode != Keys.C) return;
+            HistoryRow row = new HistoryRow(true, true, '\t', system, false);
+            StringBuilder text = new StringBuilder().AppendLine(row.FormatHeader());
+            foreach (Format.History history in gs.SelectedDataRows)
+            {
+                row.Log = history.Bind;
+                text.AppendLine(row.FormatRow());
+            }
+            Clipboard.SetText(text.ToString());
         }
 
         /// <summary>
