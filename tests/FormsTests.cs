@@ -53,6 +53,7 @@ namespace Tests
 			Run(() =>
 			{
 				Store.Container.SaveConfig(Store);
+				System.Threading.Tasks.Task.Run(() => Store.Container.SaveFolder(Store) ?? System.Threading.Tasks.Task.CompletedTask).Wait();
 				((IFactory)Factory).Close();
 				Frame.Dispose();
 				Factory.CloseLog();
@@ -126,7 +127,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void AnEditedOptionRethemesTheWindowsAndIsKeptAcrossARestart()
+		public void AnEditedOptionAndANewSystemAreKeptAcrossARestart()
 		{
 			string work;
 			using (var app = new Started())
@@ -137,10 +138,16 @@ namespace Tests
 					app.Factory.Options.DataBack = Color.Navy;
 					Assert.Equal(Color.Navy.ToArgb(), app.Find<PropertyGrid>("propertyOptions").ViewBackColor.ToArgb());
 					app.Factory.Options.SOAP = "http://127.0.0.1:8080/soap";
+					app.Store.system(Protocols.LTR, 12, true).Label = "Dispatch";
 				});
 			}
 			using (var again = new Started(work))
-				again.Run(() => Assert.Equal("http://127.0.0.1:8080/soap", again.Factory.Options.SOAP));
+				again.Run(() =>
+				{
+					Assert.Equal("http://127.0.0.1:8080/soap", again.Factory.Options.SOAP);
+					Assert.Equal("Dispatch", again.Store.Systems[Protocols.LTR][12].Label);
+					Assert.Equal(1, again.Find<SourceGrid.DataGrid>("gridSystems").DataSource.Count);
+				});
 		}
 
 		[Fact]

@@ -7,7 +7,7 @@ namespace Forms
    /// <summary>
    /// The start: joins the store, the radio container and the window factory, loads the saved
    /// configuration and state, runs the main window with the housekeeping timer, and saves the
-   /// configuration at exit.
+   /// configuration and the state at exit.
    /// </summary>
    static class Program
    {
@@ -36,6 +36,8 @@ namespace Forms
 
          timer.Stop();
          radios.SaveConfig(store);
+         // Saved from a pool thread, where the save's own continuations do not wait for this one.
+         System.Threading.Tasks.Task.Run(() => radios.SaveFolder(store) ?? System.Threading.Tasks.Task.CompletedTask).Wait();
          factory.CloseLog();
       }
 
