@@ -16,14 +16,16 @@ namespace Types
 
 		public global::System.DateTime Last { get; private set; } = global::System.DateTime.Now;
 
-		private readonly object owner;
 		private readonly Past past;
 		private readonly Span span;
 		private readonly Page page = new Page();
 
+		/// <summary>
+		/// The owner (a site, channel, group or user) keeps the view; span is the owner's, and
+		/// decides the index a new row is reported under.
+		/// </summary>
 		public View(object owner, Past past, Span span)
 		{
-			this.owner = owner;
 			this.past = past;
 			this.span = span;
 		}
