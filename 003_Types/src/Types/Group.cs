@@ -273,6 +273,14 @@ namespace Types
             public Group Right;
             public bool Differences()
             {
+                return Differences(Left, Right);
+            }
+
+            /// <summary>
+            /// The rules for any two addresses; User.Pair follows them too.
+            /// </summary>
+            internal static bool Differences(Address Left, Address Right)
+            {
                 bool differs = false, c = false;
                 Origins origin = Right.System.Store.Origin;
                 // For RRSOAP an ignored Left stays untouched. Otherwise only text and color are

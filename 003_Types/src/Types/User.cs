@@ -122,34 +122,7 @@ namespace Types
             /// </summary>
             public bool Differences()
             {
-                bool differs = false, c = false;
-                Origins origin = Right.System.Store.Origin;
-                if (origin == Origins.RRSOAP && Left.Ignore)
-                {
-                    return false;
-                }
-                Left.Label = fuse(Left.Label, Right.Label, out c); differs = c;
-                Left.Tag = fuse(Left.Tag, Right.Tag, out c); differs |= c;
-                Left.Use = fuse(Left.Use, Right.Use, out c); differs |= c;
-                Left.Notes = fuse(Left.Notes, Right.Notes, out c); differs |= c;
-                if (Left.Color != Right.Color) differs = true;
-                if (origin == Origins.RRSOAP) return differs;
-                if (Left.Rank != Right.Rank) differs = true;
-                if (Right.First < Left.First && Right.First != DateTime.MinValue) Left.First = Right.First;
-                if (Right.Last > Left.Last) Left.Last = Right.Last;
-                if (Left.First == DateTime.MinValue) Left.First = Left.Last;
-                if (origin == default(Origins)) Left.Hits += Right.Hits;
-                else if (Right.Hits > Left.Hits) Left.Hits = Right.Hits;
-                return differs;
-            }
-
-            static private string fuse(string left, string right, out bool differed)
-            {
-                differed = false;
-                if (string.IsNullOrEmpty(right) || right == "<unset>") return left;
-                if (string.IsNullOrEmpty(left) || left == "<unset>") return right;
-                differed = left != right;
-                return left;
+                return Group.Pair.Differences(Left, Right);
             }
         }
     }
