@@ -127,26 +127,41 @@ namespace Tests
 		}
 
 		[Fact]
-		public void AnEditedOptionAndANewSystemAreKeptAcrossARestart()
+		public void AnEditedOptionAndTheSystemsOfThreeSavesAreKeptAcrossARestartAndARestoreShowsOnlyItsOwn()
 		{
-			string work;
-			using (var app = new Started())
-			{
-				work = app.Work;
-				app.Run(() =>
+			string work = null;
+			foreach (uint id in new uint[] { 12, 13, 14 })
+				using (var app = new Started(work))
 				{
-					app.Factory.Options.DataBack = Color.Navy;
-					Assert.Equal(Color.Navy.ToArgb(), app.Find<PropertyGrid>("propertyOptions").ViewBackColor.ToArgb());
-					app.Factory.Options.SOAP = "http://127.0.0.1:8080/soap";
-					app.Store.system(Protocols.LTR, 12, true).Label = "Dispatch";
-				});
-			}
+					work = app.Work;
+					app.Run(() =>
+					{
+						app.Factory.Options.DataBack = Color.Navy;
+						Assert.Equal(Color.Navy.ToArgb(), app.Find<PropertyGrid>("propertyOptions").BackColor.ToArgb());
+						app.Factory.Options.SOAP = "http://127.0.0.1:8080/soap";
+						app.Store.system(Protocols.LTR, id, true).Label = "Dispatch";
+					});
+				}
 			using (var again = new Started(work))
 				again.Run(() =>
 				{
 					Assert.Equal("http://127.0.0.1:8080/soap", again.Factory.Options.SOAP);
-					Assert.Equal("Dispatch", again.Store.Systems[Protocols.LTR][12].Label);
-					Assert.Equal(1, again.Find<SourceGrid.DataGrid>("gridSystems").DataSource.Count);
+					Assert.Equal(new uint[] { 12, 13, 14 }, again.Store.Systems[Protocols.LTR].Keys.OrderBy(id => id));
+					Assert.Equal("Dispatch", again.Store.Systems[Protocols.LTR][14].Label);
+					var systems = again.Find<SourceGrid.DataGrid>("gridSystems");
+					Assert.Equal(3, systems.DataSource.Count);
+
+					// The archive tab lists what is in Satellite/Culture; restoring one replaces the systems.
+					Directory.CreateDirectory("Satellite/Culture");
+					File.Copy(CurrentArchive(), "Satellite/Culture/state.zip.1");
+					again.Store.system(Protocols.LTR, 15, true);
+					again.Click("toolArchive", "archiveRefresh");
+					var archives = again.Find<SourceGrid.DataGrid>("gridArchive");
+					archives.Selection.SelectRow(archives.FixedRows, true);
+					Started.Answer(box => Started.Press(box, "Yes"));
+					again.Click("toolArchive", "archiveRestore");
+					Assert.Equal(3, again.Store.Systems[Protocols.LTR].Count);
+					Assert.Equal(3, systems.DataSource.Count);
 				});
 		}
 

@@ -207,7 +207,7 @@ namespace Format {
     [Category("Stats"), DisplayName("Last"), ReadOnly(true), Description("Last Seen"), Alignment(ContentAlignment.MiddleRight), Width(48)]
     public string Last { get { return Format.Stamp(Bind.Last, Grid); } }
     [Category("Stats"), DisplayName("Hits"), ReadOnly(true), Description("Number of hits"), Alignment(ContentAlignment.MiddleRight), Width(48), Hidden(true)]
-    public string Hits { get { return Bind.Hits.ToString("1.#### In Millons"); } }
+    public string Hits { get { return Bind.Hits.ToString("D"); } }
     [Category("Stats"), DisplayName("Groups"), ReadOnly(true), Description("Number of talk groups"), Alignment(ContentAlignment.MiddleRight), Width(48)]
     public string Groups {
       get { 
@@ -217,7 +217,7 @@ namespace Format {
         if (!object.ReferenceEquals(Bind, Bind.Delegate)) {
           Count = Bind.Delegate.Groups.Count; return "(" + Bind.Delegate.Groups.Count.ToString("D") + ")";
         }
-        Count = Bind.Groups.Count; return Count.ToString("1.#### In Group");
+        Count = Bind.Groups.Count; return Count.ToString("D");
       }
     }
     [Category("Stats"), DisplayName("Users"), ReadOnly(true), Description("Number of users"), Alignment(ContentAlignment.MiddleRight), Width(48)]
@@ -226,7 +226,7 @@ namespace Format {
         if (!object.ReferenceEquals(Bind, Bind.Delegate)) {
           return "(" + Bind.Delegate.Users.Count.ToString("D") + ")";
         }
-        return Bind.Users.Count.ToString("1.#### In Users");
+        return Bind.Users.Count.ToString("D");
       }
     }
     [Category("Stats"), DisplayName("Sites"), ReadOnly(true), Description("Number of sites"), Alignment(ContentAlignment.MiddleRight), Width(48)]
@@ -242,7 +242,7 @@ namespace Format {
         // When the site count and the log ID count differ, both are shown. For example, 5 sites
         // with 4 log IDs shows "5/4".
         if (Count != Log) return Count.ToString("D") + "/" + Log.ToString("D");
-        return Count.ToString("1.#### In Sites");
+        return Count.ToString("D");
       }
     }
     [Category("Stats"), DisplayName("Space"), ReadOnly(true), Description("Disk space used by history"), Alignment(ContentAlignment.MiddleRight), Width(48)]

@@ -23,6 +23,12 @@ namespace Forms
             versionLabel.Text = string.Format("Version {0}", name.Version.ToString(4));
         }
 
+        private void licenseButton_Click(object sender, EventArgs e)
+        {
+            using (License license = new License())
+                license.ShowDialog(this);
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -37,6 +43,7 @@ namespace Forms
             nameLabel = new Label();
             versionLabel = new Label();
             okButton = new Button();
+            licenseButton = new Button();
             SuspendLayout();
             nameLabel.AutoSize = true;
             nameLabel.Font = new System.Drawing.Font(Font.FontFamily, 12F, System.Drawing.FontStyle.Bold);
@@ -52,12 +59,20 @@ namespace Forms
             okButton.TabIndex = 0;
             okButton.Text = "OK";
             okButton.UseVisualStyleBackColor = true;
+            licenseButton.Location = new System.Drawing.Point(84, 72);
+            licenseButton.Name = "licenseButton";
+            licenseButton.Size = new System.Drawing.Size(75, 23);
+            licenseButton.TabIndex = 1;
+            licenseButton.Text = "License";
+            licenseButton.UseVisualStyleBackColor = true;
+            licenseButton.Click += new EventHandler(licenseButton_Click);
             AcceptButton = okButton;
             CancelButton = okButton;
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new System.Drawing.Size(252, 105);
             Controls.Add(okButton);
+            Controls.Add(licenseButton);
             Controls.Add(versionLabel);
             Controls.Add(nameLabel);
             FormBorderStyle = FormBorderStyle.FixedDialog;
@@ -74,5 +89,6 @@ namespace Forms
         private Label nameLabel;
         private Label versionLabel;
         private Button okButton;
+        private Button licenseButton;
     }
 }

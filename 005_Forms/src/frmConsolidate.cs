@@ -101,7 +101,7 @@ namespace Forms
 
             if (this.Backup)
             {
-                System.Threading.Tasks.Task saving = this.system.Store.Container.SaveFolder(this.system.Store);
+                System.Threading.Tasks.Task saving = this.system.Store.Container.SaveFolder(this.system.Store) ?? System.Threading.Tasks.Task.CompletedTask;
                 // Captured here so the merge is posted back to the calling thread once the save
                 // completes.
                 var context = System.Threading.SynchronizationContext.Current;

@@ -162,30 +162,30 @@ namespace Forms {
       propertyOptions.PropertySort = PropertySort.Categorized;
       propertyOptions.SelectedObject = _factory.Options;
       global::Controls.Theme.Apply(propertyOptions, Bind.Theme.Info);
-      global::Controls.Theme.Apply(gridJournal, Bind.uiJournal);
       gridJournal.ReadOnly = true;
       gridJournal.DataSource = _journal;
+      global::Controls.Theme.Apply(gridJournal, Bind.uiJournal);
       _systems = new Table.System(Bind);
-      global::Controls.Theme.Apply(gridSystems, Bind.uiSystems);
       gridSystems.ReadOnly = true;
       gridSystems.DataSource = _systems;
+      global::Controls.Theme.Apply(gridSystems, Bind.uiSystems);
       gridSystems.MouseClick += OnUISystemsColumns;
       gridSystems.MouseDoubleClick += OnUISystemsActivate;
       _radios = new Table.Radio(Bind);
-      global::Controls.Theme.Apply(gridRadios, Bind.uiRadios);
       gridRadios.ReadOnly = true;
       gridRadios.DataSource = _radios;
+      global::Controls.Theme.Apply(gridRadios, Bind.uiRadios);
       gridRadios.MouseClick += OnUIRadiosColumns;
       gridRadios.MouseDoubleClick += OnUIRadiosActivate;
       _archive = new Table.Archive(Bind);
-      global::Controls.Theme.Apply(gridArchive, Bind.uiArchive);
       gridArchive.ReadOnly = true;
       gridArchive.DataSource = _archive;
+      global::Controls.Theme.Apply(gridArchive, Bind.uiArchive);
       gridArchive.MouseClick += OnUIArchiveColumns;
       _vfos = new Table.VFO(Bind);
-      global::Controls.Theme.Apply(gridVFOs, Bind.uiVFOs);
       gridVFOs.ReadOnly = true;
       gridVFOs.DataSource = _vfos;
+      global::Controls.Theme.Apply(gridVFOs, Bind.uiVFOs);
       gridVFOs.MouseClick += OnUIVFOsColumns;
       gridVFOs.MouseDoubleClick += OnUIVFOsActivate;
       // The edit button icon follows the grid's read-only state. The same ternary is used in the
@@ -503,7 +503,7 @@ namespace Forms {
       _factory.Launch(Bind.URL);
     }
     public void Save() {
-      var wait = Bind.Container.SaveFolder(Bind);
+      var wait = Bind.Container.SaveFolder(Bind) ?? System.Threading.Tasks.Task.CompletedTask;
       var ctx = SynchronizationContext.Current;
       // SaveFolder returns something to wait on. The wait happens on a pool thread, so the UI
       // stays responsive. The archive grid is then rebuilt through the UI context captured above,
@@ -548,6 +548,8 @@ namespace Forms {
       }
       Bind.Systems.Clear();
       Bind.Container.LoadFolder(arch.Bind.Info.FullName, Bind);
+      gridSystems.DataSource = _systems = new Table.System(Bind);
+      global::Controls.Theme.Apply(gridSystems, Bind.uiSystems);
       foreach(var radio in active) {
         radio.Start();
       }

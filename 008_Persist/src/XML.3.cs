@@ -284,11 +284,14 @@ namespace Persist
 				{
 					file = CreateFileInfo(ConcatText(GetFullName(directory), Module.az<string>(326215915u)));
 					// The existing store file is moved to the next free archive number before the
-					// new save, so the previous state is kept.
+					// new save, so the previous state is kept. A file already at that name is
+					// replaced, as the move can't overwrite it.
 					if (FileExists(file))
 					{
 						FileInfo current = CreateFileInfo(GetFullName(file));
 						name = FormatText(Module.ay<string>(2034947940u), index);
+						if (FileExists(CreateFileInfo(name)))
+							DeleteEntry(CreateFileInfo(name));
 						MoveFileTo(current, name);
 					}
 					return SaveStoreAsync(GetFullName(file), store);

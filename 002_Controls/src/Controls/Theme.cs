@@ -66,7 +66,9 @@ public class Theme {
     grid.LineColor = options.CaptionBack;
     grid.BackColor = options.DataBack;
     grid.ForeColor = options.DataFore;
-    grid.ViewBackColor = options.DataBack;
+    // Mono's PropertyGrid draws editable rows in the system text colour whatever ViewForeColor
+    // says, so its own view background is kept there.
+    if(Type.GetType("Mono.Runtime") == null) grid.ViewBackColor = options.DataBack;
     grid.ViewForeColor = options.DataFore;
     grid.CategoryForeColor = options.CaptionFore;
     // Mono's PropertyGrid has no category splitter colour.
