@@ -131,11 +131,22 @@ public class SiteWindowTests : IDisposable
 		site.band(0, 1000, 851000000, 12500, 1, "Test");
 		site.channel(0);
 		var window = Open(site);
+		// A closed wizard's grid no longer follows the site's channels (J11, J14).
+		Answer<Forms.Wizard>(dialog => dialog.Close());
+		Click(window, "Bands", "Band plan wizard");
 
 		Click(window, "Channels", "New channel");
 
 		Assert.Equal(851012500, site.Channels[1].Hertz);
 		Assert.Equal(2, Grid(window, "Channels").DataSource.Count);
+
+		store.Container.Create(RadioTypes.Debug, 1, out Radio radio);
+		radio.Start();
+		radio.CreateVFO(out VFO vfo);
+		vfo.Role = Roles.Signal;
+		vfo.Control(site.Channels[0]);
+		vfo.Dispatch(new History { Verb = Verbs.GrantGroup, LCN = 200, Source = 5, Target = 77, Stamp = DateTime.Now, Service = Services.P25P1 });
+		Assert.True(site.Channels[200].Active);
 		});
 	}
 

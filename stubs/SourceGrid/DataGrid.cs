@@ -84,6 +84,18 @@ namespace SourceGrid
 			}
 		}
 
+		// A disposed grid no longer follows its list.
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && mSource != null)
+			{
+				mSource.ListChanged -= OnListChanged;
+				mSource.ListCleared -= OnListCleared;
+			}
+
+			base.Dispose(disposing);
+		}
+
 		/// <summary>The items of the selected rows, in row order; empty when nothing is selected.</summary>
 		public object[] SelectedDataRows
 		{
