@@ -21,13 +21,16 @@ namespace Tests
 			Directory.SetCurrentDirectory(folder);
 		}
 
+		/// <summary>
+		/// The history is longer than the panel's page (500 rows), so its first rows are not loaded.
+		/// </summary>
 		[Fact]
 		public void SiteHistoryRowsCopiedFromThePanelComeOutAsAHeaderAndOneLineEach()
 		{
 			UiThread.Run(() =>
 			{
 				var host = new Host();
-				Site site = TableTests.Heard(host, 2).System.Sites[1];
+				Site site = TableTests.Heard(host, 600).System.Sites[1];
 				var panel = new Controls.History();
 				panel.SetDataSource(site, host);
 				host.Theme = new Theme(site.System.Store);
@@ -35,28 +38,34 @@ namespace Tests
 				form.Controls.Add(panel);
 				form.Show();
 				var grid = panel.Controls.OfType<SourceGrid.DataGrid>().Single();
-				Func<int, Types.History> record = i => ((Format.History)grid.DataSource[i]).Bind;
-				for (int i = 0; i < 200 && Enumerable.Range(0, 3).Any(r => record(r).Verb == Verbs.Null); i++)
+				Assert.Equal(602, grid.DataSource.Count);
+				grid.Selection.EnableMultiSelection = true;
+				for (int i = 0; i < 602; i++)
+					grid.Selection.SelectRow(grid.FixedRows + i, true);
+				Clipboard.Clear();
+				// The records as the history engine reads them, to check each copied line against.
+				System.Collections.Generic.List<History> records = null;
+				site.View.Read(site.System.Store.Past.GetPrimary(site.System), new Span(site.Span) { Page = 0 }, 0, (span, cursor) => records = span.History);
+
+				typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new KeyEventArgs(Keys.Control | Keys.C) });
+				for (int i = 0; i < 200 && (records == null || !Clipboard.ContainsText()); i++)
 				{
 					Application.DoEvents();
 					System.Threading.Thread.Sleep(25);
 				}
-				grid.Selection.EnableMultiSelection = true;
-				for (int i = 0; i < 3; i++)
-					grid.Selection.SelectRow(grid.FixedRows + i, true);
-
-				typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new KeyEventArgs(Keys.Control | Keys.C) });
 
 				string[] lines = Clipboard.GetText().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
 				var expected = new HistoryRow(true, true, '\t', site.System, false);
-				Assert.Equal(4, lines.Length);
+				Assert.Equal(603, lines.Length);
 				Assert.Equal(expected.FormatHeader(), lines[0]);
-				for (int i = 0; i < 3; i++)
+				// Each group call has its own LCN, so each row's record is told apart from the others.
+				for (int i = 0; i < 602; i++)
 				{
-					expected.Log = record(i);
+					expected.Log = records[i];
+					Assert.Equal(i < 600 ? Verbs.GrantGroup : i == 600 ? Verbs.GrantUser : Verbs.Joins, records[i].Verb);
+					Assert.Equal(i < 600 ? 200 + i : i == 600 ? 250 : 100, records[i].LCN);
 					Assert.Equal(expected.FormatRow(), lines[i + 1]);
 				}
-				Assert.Contains(Verbs.GrantGroup.ToString(), lines[1]);
 				panel.Close();
 				form.Close();
 			});

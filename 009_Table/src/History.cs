@@ -360,6 +360,15 @@ namespace Table
          return true;
       }
 
+      /// <summary>
+      /// Reads page rows from cursor as Refresh reads a page, but into a span of their own, so the
+      /// loaded records and row states stay as they are. action gets the span and the cursor.
+      /// </summary>
+      public void Read(long cursor, int page, Action<Types.Span, long> action)
+      {
+         view.Read(primary, new Types.Span(span) { Page = page }, cursor, action);
+      }
+
       void OnRead(Types.Span result, long cursor)
       {
          try

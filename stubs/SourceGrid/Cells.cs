@@ -2,6 +2,7 @@
 // no registry serves. Written from the program's callers (Controls.Theme, Controls.History, the
 // forms' CellPainting callbacks).
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using DevAge.Drawing;
@@ -37,6 +38,23 @@ namespace SourceGrid
 		public Position Start { get; }
 
 		public int ColumnsCount => mEnd.Column - Start.Column + 1;
+	}
+
+	/// <summary>The cells of a selection, told by their grid rows (data row + FixedRows).</summary>
+	public class RangeRegion
+	{
+		int[] mRows;
+
+		internal RangeRegion(int[] rows)
+		{
+			mRows = rows;
+		}
+
+		/// <summary>The rows that hold a selected cell, in row order.</summary>
+		public int[] GetRowsIndex()
+		{
+			return mRows;
+		}
 	}
 
 	/// <summary>The cell being painted: its grid, its position and the cell (view and models) that draws it.</summary>
@@ -157,6 +175,9 @@ namespace SourceGrid.Selection
 
 		/// <summary>Selects or unselects a grid row (data row + FixedRows).</summary>
 		void SelectRow(int row, bool select);
+
+		/// <summary>The selected cells, read without asking the list for its items.</summary>
+		RangeRegion GetSelectionRegion();
 	}
 
 	/// <summary>The selection of a grid and the colours it is drawn with.</summary>
@@ -198,6 +219,18 @@ namespace SourceGrid.Selection
 			foreach (DataGridViewCell cell in mGrid.View.Rows[index].Cells)
 				if (cell.Visible)
 					cell.Selected = select;
+		}
+
+		public RangeRegion GetSelectionRegion()
+		{
+			SortedSet<int> rows = new SortedSet<int>();
+
+			foreach (DataGridViewCell cell in mGrid.View.SelectedCells)
+				rows.Add(cell.RowIndex + mGrid.FixedRows);
+
+			int[] index = new int[rows.Count];
+			rows.CopyTo(index);
+			return new RangeRegion(index);
 		}
 	}
 }

@@ -36,19 +36,25 @@ namespace Controls
 
         /// <summary>
         /// Ctrl+C copies the selected rows to the clipboard as tab-delimited text, the header line
-        /// first, in HistoryRow's columns.
+        /// first, in HistoryRow's columns. The rows are read from the history as a page is, so a row
+        /// the panel has not loaded copies its own record and the loaded page stays as it is.
         /// </summary>
         void hk(Object e, KeyEventArgs r)
         {
             if (!r.Control || r.KeyCode != Keys.C) return;
-            HistoryRow row = new HistoryRow(true, true, '\t', system, false);
-            StringBuilder text = new StringBuilder().AppendLine(row.FormatHeader());
-            foreach (Format.History history in gs.SelectedDataRows)
+            int[] rows = gs.Selection.GetSelectionRegion().GetRowsIndex();
+            int first = rows.Length > 0 ? rows[0] : gs.FixedRows;
+            gc.Read(first - gs.FixedRows, rows.Length > 0 ? rows[rows.Length - 1] - first + 1 : 1, (span, cursor) =>
             {
-                row.Log = history.Bind;
-                text.AppendLine(row.FormatRow());
-            }
-            Clipboard.SetText(text.ToString());
+                HistoryRow row = new HistoryRow(true, true, '\t', system, false);
+                StringBuilder text = new StringBuilder().AppendLine(row.FormatHeader());
+                foreach (int index in rows)
+                {
+                    row.Log = span.History[index - first];
+                    text.AppendLine(row.FormatRow());
+                }
+                Clipboard.SetText(text.ToString());
+            });
         }
 
         /// <summary>
