@@ -152,6 +152,16 @@ public class DialogTests : IClassFixture<DialogHost>
 
 			tab.SelectedIndex = 0;
 			Assert.False(pick.Enabled);
+
+			// The VFO count set on the Radio page while the window is open: the pages follow it.
+			object sheet = Find<PropertyGrid>(form, "property").SelectedObject;
+			PropertyDescriptor vfos = TypeDescriptor.GetProperties(sheet)["VFOs"];
+			vfos.SetValue(sheet, (byte)1);
+			Until(() => tab.TabPages.Count == 2);
+			Assert.Equal(new[] { first }, tab.TabPages.OfType<Forms.TabVFO>().Select(p => p.VFO).ToArray());
+			vfos.SetValue(sheet, (byte)2);
+			Until(() => tab.TabPages.Count == 3);
+			Assert.Equal(radio.VFOs.ToArray(), tab.TabPages.OfType<Forms.TabVFO>().Select(p => p.VFO).ToArray());
 			form.Close();
 		});
 	}

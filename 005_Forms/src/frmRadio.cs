@@ -36,30 +36,64 @@ namespace Forms
             property.SelectedObject = row;
 
             foreach (Types.VFO vfo in Bind.VFOs)
-            {
-                TabVFO page = new TabVFO(Factory, vfo, tab.DisplayRectangle.Size);
+                AddPage(vfo);
 
-                page.Text = vfo.Label;
-
-                tab.TabPages.Add(page);
-
-                page.ParentLoaded();
-                page.LoadSplit();
-            }
+            // Subscribed after the current VFOs have pages, so those are not added twice.
+            Bind.VfoAdded += VfoAdded;
 
             Update(Factory.Options);
 
             SetToolsForTabPage(tab.SelectedTab as TabVFO);
         }
 
+        TabVFO AddPage(Types.VFO vfo)
+        {
+            TabVFO page = new TabVFO(Factory, vfo, tab.DisplayRectangle.Size);
+
+            page.Text = vfo.Label;
+
+            tab.TabPages.Add(page);
+
+            page.ParentLoaded();
+            page.LoadSplit();
+
+            vfo.Removed += VfoRemoved;
+
+            return page;
+        }
+
+        void VfoAdded(Types.VFO vfo, string x)
+        {
+            AddPage(vfo).Update(Factory.Options);
+        }
+
+        void VfoRemoved(Types.VFO vfo, string x)
+        {
+            vfo.Removed -= VfoRemoved;
+
+            foreach (TabPage page in tab.TabPages)
+            {
+                if ((page as TabVFO)?.VFO != vfo)
+                    continue;
+
+                ((TabVFO)page).Cleanup();
+                tab.TabPages.Remove(page);
+                page.Dispose();
+
+                break;
+            }
+        }
+
         void OnClose(object sender, EventArgs e)
         {
             Bind.Removed -= Removed;
+            Bind.VfoAdded -= VfoAdded;
 
             foreach (TabPage page in tab.TabPages)
             {
                 if (page is TabVFO vfo)
                 {
+                    vfo.VFO.Removed -= VfoRemoved;
                     vfo.SaveInfo();
                     vfo.Cleanup();
                 }

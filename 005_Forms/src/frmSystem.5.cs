@@ -224,6 +224,9 @@ namespace Forms
 		private System.Windows.Forms.ToolStripButton btnDesignAddRow { get => toolStripButton114; set => toolStripButton114 = value; }
 		private System.Windows.Forms.ToolStripButton btnDesignDeleteRow { get => toolStripButton115; set => toolStripButton115 = value; }
 		private System.Windows.Forms.ToolStripButton btnDesignClear { get => toolStripButton116; set => toolStripButton116 = value; }
+		private System.Windows.Forms.ToolStripButton btnTable3Edit { get => toolStripButton117; set => toolStripButton117 = value; }
+		private System.Windows.Forms.ToolStripMenuItem mnuSystemOption3 { get => toolStripMenuItem27; set => toolStripMenuItem27 = value; }
+		private System.Windows.Forms.ToolStripMenuItem mnuSystemOption4 { get => toolStripMenuItem28; set => toolStripMenuItem28 = value; }
 
 		/// <summary>
 		/// Layout is suspended while pages and toolbars are built; tab order follows the
@@ -257,6 +260,8 @@ namespace Forms
 			this.ddbSystemOptions = new System.Windows.Forms.ToolStripDropDownButton();
 			this.mnuSystemOption1 = new System.Windows.Forms.ToolStripMenuItem();
 			this.mnuSystemOption2 = new System.Windows.Forms.ToolStripMenuItem();
+			this.mnuSystemOption3 = new System.Windows.Forms.ToolStripMenuItem();
+			this.mnuSystemOption4 = new System.Windows.Forms.ToolStripMenuItem();
 			this.btnSystemClear = new System.Windows.Forms.ToolStripButton();
 			this.pgrSystem = new System.Windows.Forms.PropertyGrid();
 			this.tbpTable1 = new System.Windows.Forms.TabPage();
@@ -339,6 +344,7 @@ namespace Forms
 			this.btnTable3SortByRows = new System.Windows.Forms.ToolStripButton();
 			this.btnTable3SortByColumns = new System.Windows.Forms.ToolStripButton();
 			this.btnTable3Transpose = new System.Windows.Forms.ToolStripButton();
+			this.btnTable3Edit = new System.Windows.Forms.ToolStripButton();
 			this.btnTable3SpreadSheet = new System.Windows.Forms.ToolStripButton();
 			this.ToolStripSeparator16 = new System.Windows.Forms.ToolStripSeparator();
 			this.btnTable3AddRow = new System.Windows.Forms.ToolStripButton();
@@ -688,6 +694,8 @@ namespace Forms
 			this.ddbSystemOptions.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
 			this.ddbSystemOptions.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
 			this.mnuSystemOption1,
+			this.mnuSystemOption3,
+			this.mnuSystemOption4,
 			this.mnuSystemOption2 });
 			this.ddbSystemOptions.Image = (System.Drawing.Image)Resources.btnOptions;
 			this.ddbSystemOptions.ImageTransparentColor = System.Drawing.Color.Magenta;
@@ -702,6 +710,22 @@ namespace Forms
 			this.mnuSystemOption1.Size = new System.Drawing.Size(156, 22);
 			this.mnuSystemOption1.Text = "Color words";
 			this.mnuSystemOption1.Click += new System.EventHandler(cuj);
+			//
+			//mnuSystemOption3
+			//
+			this.mnuSystemOption3.Image = (System.Drawing.Image)Resources.btnOptions;
+			this.mnuSystemOption3.Name = "mnuSystemOption3";
+			this.mnuSystemOption3.Size = new System.Drawing.Size(156, 22);
+			this.mnuSystemOption3.Text = "Upload";
+			this.mnuSystemOption3.Click += new System.EventHandler(cul);
+			//
+			//mnuSystemOption4
+			//
+			this.mnuSystemOption4.Image = (System.Drawing.Image)Resources.btnOptions;
+			this.mnuSystemOption4.Name = "mnuSystemOption4";
+			this.mnuSystemOption4.Size = new System.Drawing.Size(156, 22);
+			this.mnuSystemOption4.Text = "Open delegate log";
+			this.mnuSystemOption4.Click += new System.EventHandler(cuo);
 			//
 			//mnuSystemOption2
 			//
@@ -1340,6 +1364,7 @@ namespace Forms
 			this.btnTable3SortByRows,
 			this.btnTable3SortByColumns,
 			this.btnTable3Transpose,
+			this.btnTable3Edit,
 			this.btnTable3SpreadSheet,
 			this.ToolStripSeparator16,
 			this.btnTable3AddRow,
@@ -1527,6 +1552,16 @@ namespace Forms
 			this.btnTable3Transpose.Size = new System.Drawing.Size(23, 22);
 			this.btnTable3Transpose.Text = "Open sites";
 			this.btnTable3Transpose.Click += new System.EventHandler(frmSystem_OpenSite);
+			//
+			//btnTable3Edit
+			//
+			this.btnTable3Edit.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+			this.btnTable3Edit.Image = (System.Drawing.Image)Resources.btnProperties;
+			this.btnTable3Edit.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.btnTable3Edit.Name = "btnTable3Edit";
+			this.btnTable3Edit.Size = new System.Drawing.Size(23, 22);
+			this.btnTable3Edit.Text = "Edit sites";
+			this.btnTable3Edit.Click += new System.EventHandler(cui);
 			//
 			//btnTable3SpreadSheet
 			//

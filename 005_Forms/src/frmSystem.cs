@@ -252,6 +252,9 @@ namespace Forms
         private ToolStripSeparator toolStripSeparator25;
         private ToolStripButton toolStripButton115;
         private ToolStripButton toolStripButton116;
+        private ToolStripButton toolStripButton117;
+        private ToolStripMenuItem toolStripMenuItem27;
+        private ToolStripMenuItem toolStripMenuItem28;
 
         // The handlers of frmSystem.2, .3 and .4 name the declared fields as follows.
         private Table.Site ckf => site;
