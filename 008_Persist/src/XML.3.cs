@@ -290,8 +290,9 @@ namespace Persist
 					{
 						FileInfo current = CreateFileInfo(GetFullName(file));
 						name = FormatText(Module.ay<string>(2034947940u), index);
-						if (FileExists(CreateFileInfo(name)))
-							DeleteEntry(CreateFileInfo(name));
+						FileInfo archive = CreateFileInfo(name);
+						if (FileExists(archive))
+							DeleteEntry(archive);
 						MoveFileTo(current, name);
 					}
 					return SaveStoreAsync(GetFullName(file), store);
