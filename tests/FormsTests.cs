@@ -180,12 +180,21 @@ namespace Tests
 					});
 					app.Click("toolSystems", "systemsCreate");
 					Types.System created = app.Store.Systems[Protocols.Motorola].Values.Single();
+					Channel original = created.site(1, true).channel(100);
+					original.Label = "Dispatch";
 					Assert.Equal(1, grid.DataSource.Count);
 
 					grid.Selection.SelectRow(grid.FixedRows, true);
 					app.Click("toolSystems", "systemsClone");
 					Assert.Equal(2, app.Store.Systems[Protocols.Motorola].Count);
 					Assert.Equal(2, grid.DataSource.Count);
+					// The clone's site holds a channel of its own, listed in the clone's channels.
+					Types.System clone = app.Store.Systems[Protocols.Motorola].Values.Single(x => x != created);
+					Channel copied = clone.Sites[1].Channels[100];
+					Assert.Same(clone.Sites[1], copied.Site);
+					Assert.Same(copied, clone.Channels[copied.LogID]);
+					copied.Label = "Fire";
+					Assert.Equal("Dispatch", original.Label);
 
 					grid.Selection.ResetSelection(false);
 					grid.Selection.SelectRow(grid.FixedRows, true);
@@ -241,6 +250,13 @@ namespace Tests
 						var strip = dialog.Controls.Find("ToolStrip", true).OfType<ToolStrip>().Single();
 						strip.Items["ToolStripButton_New"].PerformClick();
 						strip.Items["ToolStripButton_Add"].PerformClick();
+						// A duplicated set's words are its own: deleting one leaves the first set's.
+						strip.Items["ToolStripButton_Duplicate"].PerformClick();
+						var copy = dialog.Controls.Find("TabControl", true).OfType<TabControl>().Single().SelectedTab.Controls.OfType<SourceGrid.DataGrid>().Single();
+						copy.Selection.SelectRow(copy.FixedRows, true);
+						strip.Items["ToolStripButton_Delete"].PerformClick();
+						Assert.Empty(app.Store.Sets[1].Words);
+						Assert.Equal("Word", app.Store.Sets[0].Words.Single().Word);
 						dialog.Close();
 					});
 					app.Click("toolSystems", "systemsColors");
@@ -249,8 +265,9 @@ namespace Tests
 			using (var again = new Started(work))
 				again.Run(() =>
 				{
-					ColorSet set = again.Store.Sets.Single();
+					ColorSet set = again.Store.Sets[0];
 					Assert.Equal("Untitled", set.Label);
+					Assert.Empty(again.Store.Sets[1].Words);
 					Assert.Equal("Word", set.Words.Single().Word);
 				});
 		}

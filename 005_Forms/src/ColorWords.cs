@@ -140,9 +140,11 @@ namespace Forms
 				set.Color = sel.Color;
 				foreach (ColorWord word in sel.Words)
 				{
-					// Adds the same ColorWord objects, not copies, so both sets hold shared word
-					// instances.
-					set.Words.Add(word);
+					// Each word is copied into the new set, as Copy does.
+					ColorWord out_word = new ColorWord(set);
+					out_word.CaseMatch = word.CaseMatch;
+					out_word.Word = word.Word;
+					set.Words.Add(out_word);
 				}
 				this.Store.Sets.Add(set);
 				page = this.ColorSet_Add(set);

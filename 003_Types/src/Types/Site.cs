@@ -147,10 +147,12 @@ namespace Types {
 				}
 
 				Persist = new ConcurrentDictionary<string,Property>();
-				// The collection copies hold the same Band and Channel objects as y. Persist and
-				// Peers start empty. A non-null x must have a Store here.
+				// The band plan copy holds the same Band objects as y; each channel is cloned into
+				// this site. Persist and Peers start empty. x must have a Store here.
 				Bandplans = new SynchronizedCollection<Band>(y.Bandplans);
-				this.Channels = new ConcurrentDictionary<ushort,Channel>(y.Channels);
+				foreach(KeyValuePair<ushort,Channel> c in y.Channels) {
+					clone(c.Key, c.Value).Site = this;
+				}
 				Peers = new SynchronizedCollection<Peer>();
 
 				this.uiBandplans = new UI.Grid(y.uiBandplans);
