@@ -296,7 +296,7 @@ namespace Controls
       // Each trace is wide samples long; a remainder shorter than wide is dropped, and wide must
       // be at least 2 or the X step divides by zero.
       int n = points.Length / (int)wide;
-      if( paths.Length != n )
+      if( paths.Length != n || ( n > 0 && paths[0].Length != wide ) )
       {
         paths = new PointF[n][];
         for( int i=0; i<n; i++ )
