@@ -15,7 +15,7 @@ namespace Types {
       Info = data;
       // Takes the revision from the extension, so "log.12" gives 12; a non-numeric extension gives
       // 0.
-      if (!int.TryParse(data.Extension.Substring(1), out revision))
+      if (!int.TryParse(data.Extension.TrimStart('.'), out revision))
         revision = 0;
 			Revision = revision;
 		}
