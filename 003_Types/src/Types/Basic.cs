@@ -81,6 +81,9 @@ namespace Types {
 			if (x == DateTime.MinValue) {
 				return y;
 			}
+			if (y == DateTime.MinValue) {
+				return x;
+			}
 			return (x < y) ? x : y;
 		}
 		static DateTime pickLast(DateTime x, DateTime y) {
@@ -135,6 +138,9 @@ namespace Types {
 			int ys = ((right.Color >> 24) & 0xFF);
 			int x = left.Color & 0xFFFFFF;
 			int y = right.Color & 0xFFFFFF;
+			if (xs == ys && x == y) {
+				return 0;
+			}
 			bool cmp = (x >= y);
 			if (xs != ys) {
 				cmp = (xs > ys);
