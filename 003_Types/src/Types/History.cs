@@ -42,7 +42,7 @@ namespace Types
             this.SoC = 0;
             this.Source = bw;
             this.Target = by;
-            this.Type = @as;
+            this.Type = 0;
             this.Service = @do;
             this.Row = 0;
             this.Follow = 0;
