@@ -23,9 +23,10 @@ namespace Types
         /// </summary>
         public void Remove(string reason)
         {
-            // Already on that context, so handlers run at once; when Super is null and no context
-            // is current, both sides are null and this branch is taken too.
-            if (current() == Super?.System.Store.Context)
+            // Already on that context, so handlers run at once; when Super is null or the store
+            // has no context, there is nothing to post to and this branch is taken too.
+            SynchronizationContext target = Super?.System.Store.Context;
+            if (current() == target || target == null)
             {
                 Removed?.Invoke(this, reason);
             }
