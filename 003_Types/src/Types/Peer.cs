@@ -163,10 +163,10 @@ namespace Types
         /// Fires Removed event if registered.</summary>
         public void Remove(string reason)
         {
-            // Handlers run at once when already on the store's context; otherwise the call is
-            // queued there, and runs after the rest of this method, so such handlers see Site and
-            // Neighbor null and Deleted true.
-            if (SynchronizationContext.Current == Site?.System.Store.Context)
+            // Handlers run at once when already on the store's context or when no site is set;
+            // otherwise the call is queued there, and runs after the rest of this method, so such
+            // handlers see Site and Neighbor null and Deleted true.
+            if (Site == null || SynchronizationContext.Current == Site.System.Store.Context)
             {
                 Removed?.Invoke(this, reason);
             }
@@ -179,7 +179,7 @@ namespace Types
             }
 
             // Called while Site is still set; the lines below clear it.
-            this.Site.Peers.Remove(this);
+            this.Site?.Peers.Remove(this);
 
             Deleted = true;
 
