@@ -505,6 +505,7 @@ namespace Types
 
          // Clear the cache
          LRU.Clear();
+         Tail.Clear();
       }
 
       // Close buffers after a time span
