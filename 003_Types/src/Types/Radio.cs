@@ -166,10 +166,10 @@ namespace Types
         {
             if (!Active)
             {
-                fireChanged("active");
                 Store.Container.Factory.Journal(this, "Start tuner radio.");
                 log.Start();
                 Active = true;
+                fireChanged("active");
             }
 
             return Active;
@@ -764,19 +764,19 @@ namespace Types
             switch (action)
             {
                 case Actions.Frequency:
-                    LogLine(string.Format("{0:10}\t{1}\t{2}",
+                    LogLine(string.Format("{0,10}\t{1}\t{2}",
                         detail.Action,
                         detail.VFO.DecodePrefix,
                         detail.Value));
                     break;
                 case Actions.Center:
                 case Actions.Drift:
-                    LogLine(string.Format("{0:10}\t{1}", detail.Action, detail.Value));
+                    LogLine(string.Format("{0,10}\t{1}", detail.Action, detail.Value));
                     break;
                 case Actions.Error:
                 case Actions.Ready:
                 case Actions.Close:
-                    LogLine(string.Format("{0:10}\t{1}",
+                    LogLine(string.Format("{0,10}\t{1}",
                         detail.Action,
                         detail.Status));
                     break;
