@@ -1012,6 +1012,7 @@ namespace Types {
 					} else {
 						x.Site = this;
 						this.Channels[x.LCN] = x;
+						right.Channels.Remove(x.LCN, x);
 						this.ChannelAdded?.Invoke(x,"Assigned");
 						this.System.ChannelAdded?.Invoke(x,"Assigned");
 						v = x;
