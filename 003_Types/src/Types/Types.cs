@@ -265,6 +265,7 @@ namespace Types
             Reverse = new Cursor(DateTime.MaxValue);
             Secure = x.Secure;
             User = x.User;
+            Scroll = x.Scroll;
         }
 
         /// <summary>
