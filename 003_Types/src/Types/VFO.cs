@@ -282,7 +282,11 @@ namespace Types {
 				if (Role == Roles.Signal)
 					SiteRef = ChannelRef = 0;
 
+				unlink ();
+
 				last = this.Radio.Store.Placebo (Protocols.Nothing, 0, 5760);
+				last.Follow = this;
+				last.Removed += unlink;
 			}
 
 			fireChanged("status");
