@@ -308,10 +308,10 @@ namespace Format {
 				Over = null;
 			} else if (channel == Bind) {
 				// Sets the field directly so the old Over is promoted without re-subscribing: its
-				// handlers are already attached, and the Over setter below then unhooks it before
-				// clearing it.
+				// handlers are already attached, and the over field is cleared directly so they stay
+				// attached.
 				bind = over;
-				Over = null;
+				over = null;
 			}
 
 			// The row ends only when no channel is left; losing just Over keeps the row alive on
