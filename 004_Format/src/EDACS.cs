@@ -74,11 +74,11 @@ namespace Format
                 }
                 space = bank + 1;
                 digit = group[space++];
-                // The two characters after the separator are added together, not read as a
-                // two-digit number. Only the sum is range-checked.
+                // The two characters after the separator are read as a two-digit number, which
+                // is then range-checked.
                 RHS = (UInt32)(digit - '0');
                 digit = group[space++];
-                RHS += (UInt32)(digit - '0');
+                RHS = RHS * 10 + (UInt32)(digit - '0');
                 if (RHS > 0xf)
                 {
                     return false;
