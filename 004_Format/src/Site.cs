@@ -137,7 +137,9 @@ namespace Format {
 				// the ID changes and added back under the new one. Changing the ID first would
 				// leave a stale key behind.
 				Types.Site removed;
-				Bind.System.Sites.TryRemove( Bind.ID, out removed );
+				if (Bind.System.Sites.TryGetValue( Bind.ID, out removed ) && removed == Bind) {
+					Bind.System.Sites.TryRemove( Bind.ID, out removed );
+				}
 				Bind.ID = ow;
 				Bind.System.Sites.TryAdd( Bind.ID, Bind );
 				Bind.fireChanged( Module.bd<string>( 246324558u ) );
