@@ -124,9 +124,8 @@ namespace Format
             {
                 Bind.Persist.TryGetValue(item.Key, out Property description);
 
-                // The property type comes from the stored Property object, not its Value, so the
-                // grid shows each entry as that type.
-                list.Add(new PropertyDescriptorApp(Bind, item.Key, item.Value.GetType(), description.Description, attributes));
+                // Stored values are strings, so the grid shows each entry as a string.
+                list.Add(new PropertyDescriptorApp(Bind, item.Key, typeof(string), description.Description, attributes));
             }
 
             var array = list.ToArray();
