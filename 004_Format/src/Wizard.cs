@@ -273,8 +273,7 @@ namespace Format
                         if ((hz > 861000000 && hz < 866000000) || hz > 940000000)
                             fore = yellow;
                         break;
-                    // Column keys here are display names, while Choose keys the frequency column
-                    // as "Hertz", not "Mhz".
+                    // Column keys here are display names, as in Choose.
                     case "Standard":
                         site = Presets.Instance.standard;
                         break;
@@ -348,6 +347,7 @@ namespace Format
         {
             switch (column)
             {
+                case "Mhz":
                 case "Hertz": return CompareHertz;
                 case "Standard": return CompareStandard;
                 case "Splinter": return CompareSplinter;
