@@ -257,7 +257,7 @@ namespace Forms
             if (origin == Origins.Import)
             {
                 // MinValue counts as "no date", so it can never pull First back.
-                if (pair.Right.First < pair.Left.First && pair.Right.First != System.DateTime.MinValue)
+                if ((pair.Right.First < pair.Left.First || pair.Left.First == System.DateTime.MinValue) && pair.Right.First != System.DateTime.MinValue)
                     pair.Left.First = pair.Right.First;
 
                 if (pair.Right.Last > pair.Left.Last)
