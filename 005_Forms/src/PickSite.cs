@@ -193,7 +193,7 @@ namespace Forms
             pickingStore = true;
             channel = refVFO.Current ?? refVFO.Manual;
             // An active radio reselects its live or manual channel; otherwise the stored channel,
-            // then the stored site, is tried. If both lookups fail, the tree stays empty.
+            // then the stored site, is tried. If both lookups fail, the tree is built with nothing selected.
             if (refVFO.Radio.Active)
             {
                 PopulateTree(channel);
@@ -205,6 +205,10 @@ namespace Forms
             else if (refVFO.Radio.Store.GetSiteByLogID(refVFO.SiteRef, out site))
             {
                 PopulateTree(site);
+            }
+            else
+            {
+                PopulateTree(null);
             }
         }
 
