@@ -109,7 +109,15 @@ namespace Forms
                 ThreadPool.QueueUserWorkItem(_ =>
                 {
                     // Blocks a pool thread rather than the UI thread while the save runs.
-                    saving.Wait(); 
+                    try
+                    {
+                        saving.Wait();
+                    }
+                    catch (AggregateException)
+                    {
+                        // A failed backup leaves both systems as they are.
+                        return;
+                    }
                     context.Post(state =>
                     {
                         choice.Consolidate(this.system);
