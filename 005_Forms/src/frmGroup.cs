@@ -165,8 +165,17 @@ namespace Forms
             // close.
             if (Bind != null)
             {
+                Bind.Removed -= Removed;
+                Bind.Changed -= Changed;
                 Controls.History h = tabHistoryPanel;
                 h.Close();
+            }
+            else
+            {
+                foreach (Format.Group p in Multi)
+                {
+                    p.Bind.Removed -= Removed;
+                }
             }
         }
 
