@@ -1874,7 +1874,7 @@ namespace Forms
             this.xGrid7.Margin = new System.Windows.Forms.Padding(0);
             this.xGrid7.Name = "xGrid7";
             this.xGrid7.ReadOnly = true;
-            this.xGrid7.Size = new System.Drawing.Size(1032, 702);
+            this.xGrid7.Size = new System.Drawing.Size(616, 387);
             this.xGrid7.TabIndex = 4;
             // 
             // frmSite
