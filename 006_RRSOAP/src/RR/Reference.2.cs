@@ -1772,6 +1772,7 @@ namespace RRSOAP.RR {
         private string txTagsField;
         
 
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public decimal input {
         	get {
                 return this.inputField;
