@@ -30,6 +30,7 @@ internal class NativeStringHandle : System.IDisposable
 		if (disposing)
 		{
 			FreeHGlobal(buffer);
+			buffer = 0;
 		}
 	}
 
