@@ -44,6 +44,7 @@ namespace Persist {
 
             // The counter is reset to the highest kept id, so moved ids start just after it.
             SetLogId(store, maxExpTime);
+            var moved = new HashSet<Types.Site>();
 
             foreach (var systems in GetSystems(store).Values)
             {
@@ -59,7 +60,7 @@ namespace Persist {
 
                     foreach (var site in GetSites(sys).Values)
                     {
-                        if (GetSiteLogId(site) > maxTime)
+                        if (GetSiteLogId(site) > maxTime && moved.Add(site))
                         {
                             // Remove the entry under the old key before renumbering and re-add it
                             // under the new one, so the index has no stale key.
@@ -71,9 +72,14 @@ namespace Persist {
 
                         foreach (var peer in GetPeers(site))
                         {
-                            if (GetSiteLogId(GetPeerNeighbor(peer)) > maxTime)
+                            if (GetSiteLogId(GetPeerNeighbor(peer)) > maxTime && moved.Add(GetPeerNeighbor(peer)))
                             {
+                                var nbIndex = GetSitesByLogId(GetSystem(GetPeerNeighbor(peer)));
+                                Types.Site held;
+                                var indexed = nbIndex.TryGetValue(GetSiteLogId(GetPeerNeighbor(peer)), out held) && ReferenceEquals(held, GetPeerNeighbor(peer));
+                                if (indexed) Extensions.Extensions.Remove<uint, Types.Site>(nbIndex, GetSiteLogId(GetPeerNeighbor(peer)), GetPeerNeighbor(peer));
                                 SetSiteLogId(GetPeerNeighbor(peer), GetStoreLogId(store) + GetSiteLogId(GetPeerNeighbor(peer)) - maxTime);
+                                if (indexed) nbIndex[GetSiteLogId(GetPeerNeighbor(peer))] = GetPeerNeighbor(peer);
                                 maxExpTime = MaxUint(GetSiteLogId(GetPeerNeighbor(peer)), maxExpTime);
                             }
                         }
@@ -84,7 +90,7 @@ namespace Persist {
                     var allsites = new List<Types.Site>(GetSitesByLogId(sys).Values);
                     foreach (var site in allsites)
                     {
-                        if (GetSiteLogId(site) > maxTime)
+                        if (GetSiteLogId(site) > maxTime && moved.Add(site))
                         {
                             Extensions.Extensions.Remove<uint, Types.Site>(GetSitesByLogId(sys), GetSiteLogId(site), site);
                             SetSiteLogId(site, GetStoreLogId(store) + GetSiteLogId(site) - maxTime);
@@ -107,9 +113,14 @@ namespace Persist {
 
                         foreach (var peer in GetPeers(site))
                         {
-                            if (GetSiteLogId(GetPeerNeighbor(peer)) > maxTime)
+                            if (GetSiteLogId(GetPeerNeighbor(peer)) > maxTime && moved.Add(GetPeerNeighbor(peer)))
                             {
+                                var nbIndex = GetSitesByLogId(GetSystem(GetPeerNeighbor(peer)));
+                                Types.Site held;
+                                var indexed = nbIndex.TryGetValue(GetSiteLogId(GetPeerNeighbor(peer)), out held) && ReferenceEquals(held, GetPeerNeighbor(peer));
+                                if (indexed) Extensions.Extensions.Remove<uint, Types.Site>(nbIndex, GetSiteLogId(GetPeerNeighbor(peer)), GetPeerNeighbor(peer));
                                 SetSiteLogId(GetPeerNeighbor(peer), GetStoreLogId(store) + GetSiteLogId(GetPeerNeighbor(peer)) - maxTime);
+                                if (indexed) nbIndex[GetSiteLogId(GetPeerNeighbor(peer))] = GetPeerNeighbor(peer);
                                 maxExpTime = MaxUint(GetSiteLogId(GetPeerNeighbor(peer)), maxExpTime);
                             }
                         }
