@@ -434,6 +434,10 @@ namespace Table
          }
          catch (Exception)
          {
+            // The load is over even when the page could not be processed, so pending rows are
+            // reset and a later miss starts a fresh request.
+            rowStates.Clear();
+            loading = false;
          }
       }
 
