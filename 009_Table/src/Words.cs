@@ -59,9 +59,14 @@ namespace Table
 
         public void Close()
         {
-            // Clearing does not detach the items' own handlers, so they may still call back into
+            // The items' own handlers are detached before clearing, so they no longer call back into
             // this list.
             Bind.WordAdded -= bind_WordAdded;
+            foreach (var flat in mList)
+            {
+                flat.Removed -= Removed;
+                flat.PropertyChanged -= PropertyChanged;
+            }
             mList.Clear();
         }
     }
