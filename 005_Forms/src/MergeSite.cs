@@ -363,7 +363,7 @@ namespace Forms
             {
                 // Takes the earlier first-seen date from the right record, but a MinValue on the
                 // right means "unknown" and must not overwrite a real date.
-                if (pair.Right.First < pair.Left.First && pair.Right.First != DateTime.MinValue)
+                if ((pair.Right.First < pair.Left.First || pair.Left.First == DateTime.MinValue) && pair.Right.First != DateTime.MinValue)
                 {
                     pair.Left.First = pair.Right.First;
                 }

@@ -298,7 +298,7 @@ namespace Types
                 if (Left.Rank != Right.Rank) differs = true;
                 // First keeps the earliest non-empty stamp and Last the latest. If First is still
                 // empty it takes Last.
-                if (Right.First < Left.First && Right.First != DateTime.MinValue) Left.First = Right.First;
+                if ((Right.First < Left.First || Left.First == DateTime.MinValue) && Right.First != DateTime.MinValue) Left.First = Right.First;
                 if (Right.Last > Left.Last) Left.Last = Right.Last;
                 if (Left.First == DateTime.MinValue) Left.First = Left.Last;
                 // With the default origin hits add up (3 + 4 = 7). Other origins keep the larger
