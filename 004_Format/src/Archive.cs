@@ -35,9 +35,8 @@ namespace Format {
 		[Category("Archive")]
 		public string Revision {
 			get {
-				// Extension includes the leading dot, so Substring(1) drops it; an empty extension
-				// makes Substring throw.
-				var x = Bind.Info.Extension.Substring(1);
+				// Extension includes the leading dot, which is trimmed; an empty extension gives "".
+				var x = Bind.Info.Extension.TrimStart('.');
 				// The "rfw" extension is shown as revision "2.0"; any other extension is shown as
 				// its own text.
 				if (x == "rfw") return "2.0";

@@ -224,7 +224,7 @@ namespace Persist
 				int revision = 0;
 				// Only files whose extension after the leading dot parses as an integer are
 				// treated as archives; anything else in the folder is left alone.
-				if (int.TryParse(SubstringFrom(GetExtension(file), 1), out revision))
+				if (int.TryParse(GetExtension(file).TrimStart('.'), out revision))
 				{
 					archives.Add(CreateArchive(file, revision));
 				}
