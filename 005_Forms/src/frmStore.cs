@@ -509,7 +509,10 @@ namespace Forms {
       // stays responsive. The archive grid is then rebuilt through the UI context captured above,
       // because grid access must happen on the UI thread.
       ThreadPool.QueueUserWorkItem(delegate {
-        wait.Wait();
+        try {
+          wait.Wait();
+        } catch (AggregateException) {
+        }
         ctx.Post(delegate {
             _RefreshArchive();
           },
