@@ -161,10 +161,17 @@ namespace Forms
 
         void OnClose(object sender, EventArgs e)
         {
-            // In the multi-user view the history control was never given a data source, so there
-            // is nothing to close.
+            // In the multi-user view the history control was never given a data source, so only
+            // the users' handlers are detached.
             if (Bind == null)
+            {
+                foreach (var user in Multi)
+                    user.Bind.Removed -= Removed;
                 return;
+            }
+
+            Bind.Removed -= Removed;
+            Bind.Changed -= Changed;
 
             void Close() => (history as Controls.History).Close();
 
