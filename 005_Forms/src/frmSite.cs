@@ -859,8 +859,6 @@ namespace Forms
                 if (dialog.ShowDialog(this) != DialogResult.OK || dialog.Choice == null)
                     return;
                 Bind.Merge(dialog.Choice);
-                // The channels moved to this site are left out of the duplicate's removal.
-                dialog.Choice.Channels.Clear();
                 dialog.Choice.Remove("Merge");
             }
         }
