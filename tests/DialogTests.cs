@@ -146,9 +146,12 @@ public class DialogTests : IClassFixture<DialogHost>
 			ToolStripItem pick = Find<ToolStrip>(form, "tools").Items["pick"];
 			Assert.True(pick.Enabled);
 
+			// With the radio stopped and no stored channel or site, the picker still lists the systems.
+			host.Store.system(Protocols.APCOP25, 0xBEE02, true).site(1, true);
 			pick.PerformClick();
-			Assert.Single(Application.OpenForms.OfType<Forms.PickSite>());
-			Application.OpenForms.OfType<Forms.PickSite>().Single().Close();
+			var picker = Application.OpenForms.OfType<Forms.PickSite>().Single();
+			Assert.Contains(Find<TreeView>(picker, "treeView1").Nodes.Cast<TreeNode>(), n => n.Tag is Types.System s && s.ID == 0xBEE02);
+			picker.Close();
 
 			tab.SelectedIndex = 0;
 			Assert.False(pick.Enabled);

@@ -159,6 +159,20 @@ namespace Tests
 			Assert.Equal(string.Empty, format.Type(new History(DateTime.Now, Verbs.Page, 0, 1, 2, 31, Services.Data)));
 			Assert.Equal("Status Request", format.Type(new History(DateTime.Now, Verbs.Page, 0, 1, 2, 9, Services.Data)));
 		}
+
+		/// <summary>
+		/// In AFS mode an EDACS group is typed as agency, a two-digit fleet and a subfleet.
+		/// </summary>
+		[Fact]
+		public void EdacsAfsGroupReadsAgencyFleetAndSubfleet()
+		{
+			var store = Host.NewStore(new Host());
+			store.ModeEDACS = EDACSDisplayModes.AFS;
+			Format.IFormat format = Format.Factory.Format(Protocols.EDACS48, store);
+
+			Assert.True(format.Group("04-123", out uint group));
+			Assert.Equal(4u << 7 | 12u << 3 | 3u, group);
+		}
 		/// <summary>
 		/// The options sheet lists its properties by their PropertyOrder, unordered ones last.
 		/// </summary>

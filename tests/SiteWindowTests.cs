@@ -201,6 +201,9 @@ public class SiteWindowTests : IDisposable
 		var site = NewSite(out var system);
 		var duplicate = system.site(1, ++store.LogID, false);
 		duplicate.channel(9).Hertz = 852000000;
+		var first = new DateTime(2026, 1, 2);
+		site.First = first;
+		site.Last = first.AddDays(3);
 		var window = Open(site);
 
 		Answer<Forms.MergeDupe>(dialog =>
@@ -213,6 +216,24 @@ public class SiteWindowTests : IDisposable
 		Assert.Equal(852000000, site.Channels[9].Hertz);
 		Assert.Same(site, site.Channels[9].Site);
 		Assert.DoesNotContain(duplicate, system.SitesByLogID.Values);
+		// The duplicate had no first date, so the site keeps its own.
+		Assert.Equal(first, site.First);
+		});
+	}
+
+	[Fact]
+	public void DuplicateRenumberedInItsSheetLeavesTheSiteItDuplicated()
+	{
+		UiThread.Run(() =>
+		{
+		var site = NewSite(out var system);
+		var duplicate = system.site(1, ++store.LogID, false);
+		var window = Open(duplicate);
+		object sheet = Field<PropertyGrid>(window, "siteGrid").SelectedObject;
+		System.ComponentModel.TypeDescriptor.GetProperties(sheet)["ID"].SetValue(sheet, "0-3");
+
+		Assert.Same(site, system.Sites[1]);
+		Assert.Same(duplicate, system.Sites[3]);
 		});
 	}
 

@@ -206,6 +206,10 @@ namespace Tests
 			other.groupByPrototype(8).Label = "EMS";
 			other.userByPrototype(6).Label = "Engine 2";
 			other.site(1, true).Label = "South";
+			// A user new to the system keeps the first date it was heard.
+			User heard = other.userByPrototype(7);
+			heard.First = new DateTime(2025, 6, 1);
+			heard.Last = new DateTime(2025, 6, 2);
 
 			store.Merge(imported);
 
@@ -214,6 +218,7 @@ namespace Tests
 			Assert.Contains(host.Pairs, p => p is User.Pair u && u.Left == local.Users[6]);
 			Assert.Contains(host.Pairs, p => p is Site.Pair s && s.Left == local.Sites[1]);
 			Assert.Equal("Fire", local.Groups[5].Label);
+			Assert.Equal(new DateTime(2025, 6, 1), local.Users[7].First);
 		}
 	}
 }
