@@ -102,8 +102,12 @@ public class EngineTests : IDisposable
 		Assert.Equal(2, vfos.Count);
 		Assert.All(radio.VFOs, vfo => Assert.IsType<NativeVfo>(vfo));
 
+		// Its Changed handlers see it active.
+		bool active = false;
+		radio.Changed += (changed, reason) => active = changed.Active;
 		Assert.True(radio.Start());
 		Assert.True(radio.Active);
+		Assert.True(active);
 		Assert.False(radio.setVFOs(1));
 		var scope = new Scope();
 		radio.VFOs[0].Oscilloscope = scope;
