@@ -1,5 +1,5 @@
 // Stand-in for the native half of the radio engine, which is not in the repository: the static
-// class Module1 that 007_part calls and the native object sizes it names (NativeBlock2192 for a
+// class Module1 that the managed half calls and the native object sizes it names (NativeBlock2192 for a
 // VFO, NativeBlock2832 for a radio, NativeBlock24E for a tuner event). It drives no device and
 // decodes nothing. It allocates the native objects, keeps every value set on them so that they can
 // be read back, and reports one stand-in device of each radio type. Its strings come from the

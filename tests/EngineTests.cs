@@ -6,7 +6,7 @@ using Types;
 using Xunit;
 
 /// <summary>
-/// 007_part: the radio container, its radios and VFOs over the native half's stand-in, joined
+/// The radio engine's managed half: the radio container, its radios and VFOs over the native half's stand-in, joined
 /// to a Store as the program joins them.
 /// </summary>
 public class EngineTests : IDisposable

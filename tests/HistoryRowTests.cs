@@ -9,7 +9,7 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// 001_part: HistoryRow, reached through the History panel's copy (Ctrl+C).
+	/// HistoryRow, reached through the History panel's copy (Ctrl+C).
 	/// </summary>
 	[Collection("Windows")]
 	public class HistoryRowTests : IDisposable

@@ -1,4 +1,4 @@
-// Tests of 006_RRSOAP: RRSOAP.SOAP against the web-service stand-in (stubs/RRServer) on a free loopback port.
+// Tests of RRSOAP: RRSOAP.SOAP against the web-service stand-in (stubs/RRServer) on a free loopback port.
 using System;
 using System.Collections.Generic;
 using System.IO;

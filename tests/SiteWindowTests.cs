@@ -8,7 +8,7 @@ using Types;
 using Xunit;
 
 /// <summary>
-/// 005_Forms, the site window (J11): opened through Factory.Activate on a store, container and
+/// Forms, the site window (J11): opened through Factory.Activate on a store, container and
 /// factory joined as the start joins them, and driven through its toolbar captions. Needs a
 /// display (xvfb-run -a).
 /// </summary>

@@ -1,4 +1,4 @@
-// Tests of 009_Table and 002_Controls: the bound lists the grids show and the History panel.
+// Tests of Table and Controls: the bound lists the grids show and the History panel.
 using System;
 using System.ComponentModel;
 using System.IO;

@@ -1,4 +1,4 @@
-// Stand-in for the radio-database web service that 006_RRSOAP (RRSOAP.SOAP over RR.RRWsdlPortType) calls.
+// Stand-in for the radio-database web service that RRSOAP (RRSOAP.SOAP over RR.RRWsdlPortType) calls.
 // SOAP 1.1 over HTTP on 127.0.0.1, in the document/literal shape that Mono's WCF client sends and reads
 // (Mono ignores the contract's Rpc/Encoded style). Every reply is computed from the XML data file for
 // each request; an empty user name, an unknown id or an unknown operation gets a SOAP fault (HTTP 500).
