@@ -8,7 +8,7 @@ using Types;
 using Xunit;
 
 /// <summary>
-/// Forms, the site window (J11): opened through Factory.Activate on a store, container and
+/// Forms, the site window: opened through Factory.Activate on a store, container and
 /// factory joined as the start joins them, and driven through its toolbar captions. Needs a
 /// display (xvfb-run -a).
 /// </summary>
@@ -131,7 +131,7 @@ public class SiteWindowTests : IDisposable
 		site.band(0, 1000, 851000000, 12500, 1, "Test");
 		site.channel(0);
 		var window = Open(site);
-		// A closed wizard's grid no longer follows the site's channels (J11, J14).
+		// A closed wizard's grid no longer follows the site's channels.
 		Answer<Forms.Wizard>(dialog => dialog.Close());
 		Click(window, "Bands", "Band plan wizard");
 
