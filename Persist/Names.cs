@@ -4,11 +4,11 @@ namespace Persist
 	/// Names of the configuration file that TryLoadConfiguration reads. Each one is the name that
 	/// WriteStoreFile writes for the same value, so a file written is read back.
 	/// </summary>
-	internal static class I
+	internal static class ConfigNames
 	{
 		internal static readonly string Root = Module.ay<string>(1074183463u);
 		internal static readonly string RootElement = Root;
-		internal static readonly string Radio = Module.ay<string>(2306897744u);
+		internal static readonly string Version = Module.ay<string>(2306897744u);
 		internal static readonly string Upgrade = Module.az<string>(872642682u);
 		internal static readonly string Mute = Module.ay<string>(1554314398u);
 		internal static readonly string AutoSave = Module.ay<string>(2735109048u);
@@ -28,7 +28,6 @@ namespace Persist
 		internal static readonly string Selected = Module.ba<string>(3076238936u);
 		internal static readonly string Tool = Module.ba<string>(1812995067u);
 		internal static readonly string Text = Module.aw<string>(994777488u);
-		internal static readonly string Icon = Module.ba<string>(2065767558u);
 		internal static readonly string Address = Module.ba<string>(3191247993u);
 		internal static readonly string AllCall = Module.ay<string>(3643451287u);
 		internal static readonly string IndividualCall = Module.ax<string>(4231347744u);

@@ -40,14 +40,14 @@ namespace Persist
                     ElementReader reader = new ElementReader(stream);
                     try
                     {
-                        String[] captionNames = new String[] { I.Text, I.Icon };
-                        String[] controlNames = new String[] { I.Address, I.AllCall, I.IndividualCall };
-                        String[] dataNames = new String[] { I.Fore, I.Back, I.Grid };
-                        String[] scopeNames = new String[] { I.Icon, I.Trace };
-                        String[] selectedNames = new String[] { I.Emergency, I.Response, I.Patch };
-                        String[] toolNames = new String[] { I.Text, I.Back, I.Over };
+                        String[] captionNames = new String[] { ConfigNames.Text, ConfigNames.Back };
+                        String[] controlNames = new String[] { ConfigNames.Address, ConfigNames.AllCall, ConfigNames.IndividualCall };
+                        String[] dataNames = new String[] { ConfigNames.Fore, ConfigNames.Back, ConfigNames.Grid };
+                        String[] scopeNames = new String[] { ConfigNames.Back, ConfigNames.Trace };
+                        String[] selectedNames = new String[] { ConfigNames.Emergency, ConfigNames.Response, ConfigNames.Patch };
+                        String[] toolNames = new String[] { ConfigNames.Text, ConfigNames.Back, ConfigNames.Over };
 
-                        if (!HasStartElement(reader, I.Root))
+                        if (!HasStartElement(reader, ConfigNames.Root))
                         {
                             // A file whose root element is missing still counts as a successful
                             // load, even though nothing is applied. Only an empty file, a missing
@@ -60,35 +60,35 @@ namespace Persist
                         Byte mode = 0;
                         Int32 value = 0;
                         Boolean flag = false;
-                        Single radio = 0f;
+                        Single version = 0f;
 
-                        // The radio value read here is passed to every TryLoadRadio call below.
+                        // The file version read here is passed to every TryLoadRadio call below.
                         // The value it holds when the attribute is absent is whatever TryRead
                         // assigns to its out parameter.
-                        reader.TryReadAttribute(I.Radio, out radio);
+                        reader.TryReadAttribute(ConfigNames.Version, out version);
                         // The log id is reset before the options are read. It is reset again at
                         // line 317, so the store entries always start from zero whatever the steps
                         // in between leave behind.
                         SetLogId(store, 0u);
 
-                        if (reader.TryReadAttribute(I.Upgrade, out value, NumberStyles.Integer))
+                        if (reader.TryReadAttribute(ConfigNames.Upgrade, out value, NumberStyles.Integer))
                         {
                             SetUpgrade(store, value);
                         }
 
-                        if (reader.TryReadAttribute(I.Mute, out flag, false))
+                        if (reader.TryReadAttribute(ConfigNames.Mute, out flag, false))
                         {
                             SetMute(store, flag);
                         }
 
-                        if (reader.TryReadAttribute(I.AutoSave, out flag, false))
+                        if (reader.TryReadAttribute(ConfigNames.AutoSave, out flag, false))
                         {
                             SetAutoSave(store, flag);
                         }
 
                         // Unlike the other options, Keep is reset to 0 when the attribute is
                         // absent rather than keeping its previous value.
-                        if (reader.TryReadAttribute(I.Keep, out value, NumberStyles.Integer))
+                        if (reader.TryReadAttribute(ConfigNames.Keep, out value, NumberStyles.Integer))
                         {
                             SetKeep(store, value);
                         }
@@ -97,22 +97,22 @@ namespace Persist
                             SetKeep(store, 0);
                         }
 
-                        if (reader.TryReadAttribute(I.Fade, out value, NumberStyles.Integer))
+                        if (reader.TryReadAttribute(ConfigNames.Fade, out value, NumberStyles.Integer))
                         {
                             SetFade(store, value);
                         }
 
-                        if (reader.TryReadAttribute(I.Blink, out flag, false))
+                        if (reader.TryReadAttribute(ConfigNames.Blink, out flag, false))
                         {
                             SetBlink(store, flag);
                         }
 
-                        if (reader.TryReadAttribute(I.Audible, out flag, false))
+                        if (reader.TryReadAttribute(ConfigNames.Audible, out flag, false))
                         {
                             SetAudible(store, flag);
                         }
 
-                        ExpectStartElement(reader, I.RootElement);
+                        ExpectStartElement(reader, ConfigNames.RootElement);
 
                         // Each pass consumes one recognised section, so sections may come in any
                         // order and may repeat; a later copy overwrites an earlier one. The loop
@@ -124,42 +124,42 @@ namespace Persist
                             // for whichever section matches.
                             List<Int32> colors = new List<Int32>();
 
-                            if (HasStartElement(reader, I.Font))
+                            if (HasStartElement(reader, ConfigNames.Font))
                             {
                                 Single size = 0f;
                                 Byte style = 0;
                                 String family;
 
-                                if (reader.TryReadAttribute(I.FontFamily, out family))
+                                if (reader.TryReadAttribute(ConfigNames.FontFamily, out family))
                                 {
                                     SetFontFamily(GetTheme(store), family);
                                 }
 
-                                if (reader.TryReadAttribute(I.FontSize, out size))
+                                if (reader.TryReadAttribute(ConfigNames.FontSize, out size))
                                 {
                                     SetFontSize(GetTheme(store), size);
                                 }
 
-                                if (reader.TryReadAttribute(I.FontStyle, out style))
+                                if (reader.TryReadAttribute(ConfigNames.FontStyle, out style))
                                 {
                                     SetFontStyle(GetTheme(store), style);
                                 }
 
-                                ExpectStartElement(reader, I.FontElement);
+                                ExpectStartElement(reader, ConfigNames.FontElement);
                                 continue;
                             }
 
                             // The colours land in the list in the same order as the names array,
                             // so colors[0] belongs to the first name, colors[1] to the second, and
                             // so on.
-                            if (ReadHexValues(reader, I.Caption, captionNames, colors))
+                            if (ReadHexValues(reader, ConfigNames.Caption, captionNames, colors))
                             {
                                 SetCaptionFore(GetTheme(store), colors[0]);
                                 SetCaptionBack(GetTheme(store), colors[1]);
                                 continue;
                             }
 
-                            if (ReadHexValues(reader, I.Control, controlNames, colors))
+                            if (ReadHexValues(reader, ConfigNames.Control, controlNames, colors))
                             {
                                 // A stored value of zero is replaced by a fixed default, so a zero
                                 // colour in this section can never survive a load.
@@ -184,7 +184,7 @@ namespace Persist
                                 continue;
                             }
 
-                            if (ReadHexValues(reader, I.Data, dataNames, colors))
+                            if (ReadHexValues(reader, ConfigNames.Data, dataNames, colors))
                             {
                                 SetDataFore(GetTheme(store), colors[0]);
                                 SetDataBack(GetTheme(store), colors[1]);
@@ -192,14 +192,14 @@ namespace Persist
                                 continue;
                             }
 
-                            if (ReadHexValues(reader, I.Scope, scopeNames, colors))
+                            if (ReadHexValues(reader, ConfigNames.Scope, scopeNames, colors))
                             {
                                 SetScopeBack(GetTheme(store), colors[0]);
                                 SetScopeFore(GetTheme(store), colors[1]);
                                 continue;
                             }
 
-                            if (ReadHexValues(reader, I.Selected, selectedNames, colors))
+                            if (ReadHexValues(reader, ConfigNames.Selected, selectedNames, colors))
                             {
                                 SetSelectedFore(GetTheme(store), colors[0]);
                                 SetSelectedBack(GetTheme(store), colors[1]);
@@ -207,7 +207,7 @@ namespace Persist
                                 continue;
                             }
 
-                            if (ReadHexValues(reader, I.Tool, toolNames, colors))
+                            if (ReadHexValues(reader, ConfigNames.Tool, toolNames, colors))
                             {
                                 SetToolFore(GetTheme(store), colors[0]);
                                 SetToolBack(GetTheme(store), colors[1]);
@@ -215,55 +215,55 @@ namespace Persist
                                 continue;
                             }
 
-                            if (HasStartElement(reader, I.HangTime))
+                            if (HasStartElement(reader, ConfigNames.HangTime))
                             {
                                 Double seconds = 0d;
-                                if (reader.TryReadAttribute(I.Seconds, out seconds))
+                                if (reader.TryReadAttribute(ConfigNames.Seconds, out seconds))
                                 {
                                     // The value is a count of seconds and may be fractional, for
                                     // example 2.5 gives a hang time of 2.5 seconds.
                                     SetHangTime(store, TimeSpan.FromSeconds(seconds));
                                 }
 
-                                ExpectStartElement(reader, I.HangTime);
+                                ExpectStartElement(reader, ConfigNames.HangTime);
                                 continue;
                             }
 
-                            if (HasStartElement(reader, I.Display))
+                            if (HasStartElement(reader, ConfigNames.Display))
                             {
                                 String culture;
 
-                                if (reader.TryReadAttribute(I.Apcop25, out mode))
+                                if (reader.TryReadAttribute(ConfigNames.Apcop25, out mode))
                                 {
                                     SetApcop25Mode(store, (DisplayModes)mode);
                                 }
 
-                                if (reader.TryReadAttribute(I.Edacs, out mode))
+                                if (reader.TryReadAttribute(ConfigNames.Edacs, out mode))
                                 {
                                     SetEdacsMode(store, (EDACSDisplayModes)mode);
                                 }
 
-                                if (reader.TryReadAttribute(I.Motorola, out mode))
+                                if (reader.TryReadAttribute(ConfigNames.Motorola, out mode))
                                 {
                                     SetMotorolaMode(store, (MotorolaDisplayModes)mode);
                                 }
 
-                                if (reader.TryReadAttribute(I.Mpt1327, out mode))
+                                if (reader.TryReadAttribute(ConfigNames.Mpt1327, out mode))
                                 {
                                     SetMpt1327Mode(store, (DisplayModes)mode);
                                 }
 
-                                if (reader.TryReadAttribute(I.Ltr, out mode))
+                                if (reader.TryReadAttribute(ConfigNames.Ltr, out mode))
                                 {
                                     SetLtrMode(store, (DisplayModes)mode);
                                 }
 
-                                if (reader.TryReadAttribute(I.Stamp, out mode))
+                                if (reader.TryReadAttribute(ConfigNames.Stamp, out mode))
                                 {
                                     SetStamp(store, (StampModes)mode);
                                 }
 
-                                if (reader.TryReadAttribute(I.Culture, out culture))
+                                if (reader.TryReadAttribute(ConfigNames.Culture, out culture))
                                 {
                                     // CreateCulture throws on a name it cannot resolve. The catch
                                     // then skips SetCulture, so an unknown culture name leaves the
@@ -278,66 +278,66 @@ namespace Persist
                                     }
                                 }
 
-                                ExpectStartElement(reader, I.DisplayElement);
+                                ExpectStartElement(reader, ConfigNames.DisplayElement);
                                 continue;
                             }
 
-                            if (HasStartElement(reader, I.Trunking))
+                            if (HasStartElement(reader, ConfigNames.Trunking))
                             {
                                 Boolean omniLink = false;
 
-                                if (reader.TryReadAttribute(I.Plan, out mode))
+                                if (reader.TryReadAttribute(ConfigNames.Plan, out mode))
                                 {
                                     SetMotorolaPlan(store, (MotorolaPlans)mode);
                                 }
 
-                                if (reader.TryReadAttribute(I.OmniLink, out omniLink, false))
+                                if (reader.TryReadAttribute(ConfigNames.OmniLink, out omniLink, false))
                                 {
                                     SetOmniLink(store, omniLink);
                                 }
 
-                                ExpectStartElement(reader, I.TrunkingElement);
+                                ExpectStartElement(reader, ConfigNames.TrunkingElement);
                                 continue;
                             }
 
-                            if (HasStartElement(reader, I.Service))
+                            if (HasStartElement(reader, ConfigNames.Service))
                             {
                                 Boolean secure = false;
                                 String username;
                                 String soap;
 
-                                if (reader.TryReadAttribute(I.Username, out username))
+                                if (reader.TryReadAttribute(ConfigNames.Username, out username))
                                 {
                                     SetUsername(store, username);
                                 }
 
-                                reader.TryReadAttribute(I.Secure, out secure, false);
+                                reader.TryReadAttribute(ConfigNames.Secure, out secure, false);
 
-                                if (reader.TryReadAttribute(I.Soap, out soap))
+                                if (reader.TryReadAttribute(ConfigNames.Soap, out soap))
                                 {
                                     SetSoap(store, soap);
                                 }
 
-                                ExpectStartElement(reader, I.ServiceElement);
+                                ExpectStartElement(reader, ConfigNames.ServiceElement);
                                 continue;
                             }
 
-                            if (HasStartElement(reader, I.Web))
+                            if (HasStartElement(reader, ConfigNames.Web))
                             {
                                 Boolean tags = false;
                                 String url;
 
-                                if (reader.TryReadAttribute(I.Url, out url))
+                                if (reader.TryReadAttribute(ConfigNames.Url, out url))
                                 {
                                     SetUrl(store, url);
                                 }
 
-                                if (reader.TryReadAttribute(I.Tags, out tags, false))
+                                if (reader.TryReadAttribute(ConfigNames.Tags, out tags, false))
                                 {
                                     SetTags(store, tags);
                                 }
 
-                                ExpectStartElement(reader, I.WebElement);
+                                ExpectStartElement(reader, ConfigNames.WebElement);
                                 continue;
                             }
 
@@ -345,7 +345,7 @@ namespace Persist
                         }
 
                         // Radios are read one after another until TryLoadRadio returns false.
-                        while (TryLoadRadio(reader, container, radio))
+                        while (TryLoadRadio(reader, container, version))
                         {
                         }
 
@@ -363,13 +363,13 @@ namespace Persist
                         ReadFrame(reader, GetFrame(store));
                         ReadInfo(reader, GetInfo(GetTheme(store)));
 
-                        if (HasStartElement(reader, I.CustomColors))
+                        if (HasStartElement(reader, ConfigNames.CustomColors))
                         {
                             // An empty custom colours element has no content or end tag to read,
                             // so only its start element is consumed.
                             if (!IsEmptyElementNode(reader))
                             {
-                                ExpectStartElement(reader, I.CustomColorsElement);
+                                ExpectStartElement(reader, ConfigNames.CustomColorsElement);
                                 // The colours are plain space-separated integers, not hex like the
                                 // theme sections.
                                 String[] values = SplitText(ReadContentText(reader), new char[] { ' ' });
@@ -393,7 +393,7 @@ namespace Persist
                             }
                             else
                             {
-                                ExpectStartElement(reader, I.CustomColorsElement);
+                                ExpectStartElement(reader, ConfigNames.CustomColorsElement);
                             }
                         }
 

@@ -10,7 +10,7 @@ namespace Persist
         /// Reads one saved radio element; returns false without consuming anything when the current
         /// element is not a radio, so the caller can try other element kinds.
         /// </summary>
-        static bool TryLoadRadio(ElementReader reader, IContainer container, float scale)
+        static bool TryLoadRadio(ElementReader reader, IContainer container, float version)
         {
             if (!HasStartElement(reader, Module.aw<string>(2258832483u)))
                 return false;
@@ -186,7 +186,7 @@ namespace Persist
 
             // Each call reads one saved channel and returns false when none is left, so the empty
             // body just loops until the channels run out.
-            while (ReadRadio(reader, radio, scale))
+            while (ReadRadio(reader, radio, version))
             {
             }
             // Display and info sections come after the channels, and ReadEndElementNode then
