@@ -4,7 +4,7 @@ namespace Persist
 {
 	/// <summary>
 	/// The memory that SaveStoreAsync builds the state file in. Closing the writer over it leaves
-	/// it open, so Webster can still copy it to disk afterwards.
+	/// it open, so WriteBufferToFileAsync can still copy it to disk afterwards.
 	/// </summary>
 	public class MemoryBuffer : MemoryStream
 	{

@@ -12,14 +12,14 @@ namespace Persist
 {
 	public partial class XML
 	{
-		#region Webster
+		#region WriteBufferToFileAsync
 
 		/// <summary>
 		/// Copies the whole of the memory buffer into the named file in 8192-byte chunks, then
 		/// empties the buffer. If the buffer is empty, the loop never runs: an empty file is still
 		/// created and the buffer is still set to length 0.
 		/// </summary>
-		public static async Task Webster(string filename, MemoryBuffer file)
+		public static async Task WriteBufferToFileAsync(string filename, MemoryBuffer source)
 		{
 			// FileMode.Create replaces any existing file of this name, so the output holds only
 			// this buffer's bytes and never leftovers from an earlier, longer file.
@@ -32,17 +32,17 @@ namespace Persist
 				var buffer = new byte[chunkSize];
 				// bytesLeft counts down to decide how much of the last chunk is real data.
 				// Example: a length of 20000 gives writes of 8192, 8192 and then 3616 bytes.
-				var bytesLeft = file.Length;
+				var bytesLeft = source.Length;
 				var offset = 0L;
 				
 				// Rewinds to the start, because the buffer's position is usually at its end after
 				// it was filled. Without this, the reads would begin there and copy nothing, or
 				// only the tail.
-				file.Seek(0, SeekOrigin.Begin);
+				source.Seek(0, SeekOrigin.Begin);
 
 				// The test uses the buffer's length, read once per pass. It ends after ceil(Length
 				// / 8192) passes, since offset steps by a full chunk even on the short final pass.
-				while (offset < file.Length)
+				while (offset < source.Length)
 				{
 					// Only the final chunk can be shorter than chunkSize. The cast to int is safe
 					// there because bytesLeft is then below 8192.
@@ -52,7 +52,7 @@ namespace Persist
 					// Reads up to a full array each time, but only bufferSize bytes are written
 					// below. Any stale bytes past the real data in the last chunk never reach the
 					// file.
-					file.Read(buffer, 0, buffer.Length);
+					source.Read(buffer, 0, buffer.Length);
 					await outFile.WriteAsync(buffer, 0, bufferSize);
 					
 					offset += chunkSize;
@@ -66,7 +66,7 @@ namespace Persist
 			// The buffer is emptied only after the using block has flushed and closed the file. If
 			// opening or writing throws, this line is not reached, so the buffer's contents are
 			// kept for a later attempt.
-			file.SetLength(0);
+			source.SetLength(0);
 		}
 		#endregion
 

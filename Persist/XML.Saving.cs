@@ -199,12 +199,12 @@ namespace Persist
 		}
 
 		/// <summary>
-		/// Runs synchronously up to the first await in Webster, and the returned task completes
+		/// Runs synchronously up to the first await in WriteBufferToFileAsync, and the returned task completes
 		/// when the write finishes.
 		/// </summary>
 		static async Task StartWriteAsync(MemoryBuffer payload, string path)
 		{
-			await Webster(path, payload);
+			await WriteBufferToFileAsync(path, payload);
 		}
 
 		/// <summary>
