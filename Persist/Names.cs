@@ -68,7 +68,7 @@ namespace Persist
 	}
 
 	/// <summary>
-	/// Names of the VFO slots (ReadRadio, WriteRadio) and of the word list (WriteStore,
+	/// Names of the VFO slots (ReadVfo, WriteVfo) and of the word list (WriteWordList,
 	/// ReadWordList). Block, Panel and Closing are the layout white space between elements.
 	/// </summary>
 	internal static class Tag

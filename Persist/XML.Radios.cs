@@ -186,7 +186,7 @@ namespace Persist
 
             // Each call reads one saved channel and returns false when none is left, so the empty
             // body just loops until the channels run out.
-            while (ReadRadio(reader, radio, version))
+            while (ReadVfo(reader, radio, version))
             {
             }
             // Display and info sections come after the channels, and ReadEndElementNode then
@@ -201,7 +201,7 @@ namespace Persist
         /// Writes one radio in the form TryLoadRadio reads: its kind, log id, label and autostart,
         /// the model element of its kind, its VFO slots, then its frame and info.
         /// </summary>
-        static bool fd(AttributeXmlWriter writer, Radio radio)
+        static bool WriteRadio(AttributeXmlWriter writer, Radio radio)
         {
             BeginElement(writer, Module.aw<string>(2258832483u));
             WriteAttribute(writer, Module.az<string>(1949503090u), ((int)GetRadioType(radio)).ToString());
@@ -249,7 +249,7 @@ namespace Persist
             }
             EndElement(writer);
             foreach (VfoSlot vfo in GetVfos(radio).ToArray<VfoSlot>())
-                WriteRadio(writer, vfo);
+                WriteVfo(writer, vfo);
             WriteFrame(writer, GetRadioFrame(radio));
             WriteInfo(writer, GetRadioInfo(radio));
             EndElement(writer);

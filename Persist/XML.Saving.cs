@@ -126,7 +126,7 @@ namespace Persist
 					// Each radio is written directly under the root, before the grid layouts.
 					foreach (Radio radio in store.Radios.Values)
 					{
-						fd(writer, radio);
+						WriteRadio(writer, radio);
 					}
 					WriteGrid(writer, Module.aw<string>(2746343484u), store.uiRadios);
 					WriteGrid(writer, Module.ax<string>(1335941312u), store.uiVFOs);

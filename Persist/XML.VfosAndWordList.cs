@@ -1,7 +1,7 @@
 using VfoSlot = Types.VFO;
 namespace Persist {
 public partial class XML {
-   static bool ReadRadio( ElementReader reader, Types.Radio radio, float version ) {
+   static bool ReadVfo( ElementReader reader, Types.Radio radio, float version ) {
       short number = 0;
       string text;
       VfoSlot vfo = null;
@@ -139,7 +139,7 @@ public partial class XML {
       return true;
    }
 
-   static bool WriteRadio( AttributeXmlWriter writer, VfoSlot vfo ) {
+   static bool WriteVfo( AttributeXmlWriter writer, VfoSlot vfo ) {
       BeginElement( writer, Tag.VFO );
 
       writer.SetAttribute( Tag.Role, GetVfoRole( vfo ) );
@@ -223,7 +223,7 @@ public partial class XML {
       return true;
    }
 
-   static bool WriteStore( AttributeXmlWriter writer, Types.Store store ) {
+   static bool WriteWordList( AttributeXmlWriter writer, Types.Store store ) {
       WriteStartDocumentNode( writer );
 
       WriteWhitespaceText( writer, Tag.Closing );

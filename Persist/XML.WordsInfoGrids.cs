@@ -106,7 +106,7 @@ namespace Persist
                     MoveFileTo(CreateFileInfo(GetFullName(filePath)), GetEntryName(backupPath));
                 using (var outFile = OpenForWriting(CreateFileInfo(GetFullName(filePath))))
                 using (var writer = new AttributeXmlWriter(outFile, GetUtf8Encoding()))
-                    WriteStore(writer, store);
+                    WriteWordList(writer, store);
                 return(true);
             }
             catch (IOException)
