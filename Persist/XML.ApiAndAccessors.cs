@@ -191,7 +191,7 @@ namespace Persist
 		/// <summary>This subroutine reads the systems of a saved state or an exported system.</summary>
 		/// <param name="path">The path of the file</param>
 		/// <param name="store">The Store the systems are read into</param>
-		/// <param name="option">Passed on to ReadStore for each system</param>
+		/// <param name="option">Passed on to ReadSystem for each system</param>
 		/// <returns>false when the file is missing, has no root element or is damaged; systems
 		/// read before the damage stay in the store, and none already there is removed</returns>
 		private static bool Load(String path, Store store, bool option)
@@ -219,7 +219,7 @@ namespace Persist
 					else
 					{
 						ExpectStartElement(reader, Module.ba<string>(940905709u));
-						while (ReadStore(reader, store, version, option))
+						while (ReadSystem(reader, store, version, option))
 						{
 						}
 						ReadEndElementNode(reader);

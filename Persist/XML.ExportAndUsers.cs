@@ -178,7 +178,7 @@ namespace Persist
 			return true;
 		}
 
-		private static bool ReadUserRecords(ElementReader reader, float version, Types.System system)
+		private static bool ReadUser(ElementReader reader, float version, Types.System system)
 		{
 			if (HasStartElement(reader, Module.ax<string>(1251692196u)))
 			{
@@ -197,7 +197,7 @@ namespace Persist
 		/// Reads the same element as a user record but applies it to the system's prototype user
 		/// instead of a looked-up one.
 		/// </summary>
-		private static bool ReadSystemRecord2(ElementReader reader, float version, Types.System system)
+		private static bool ReadProtoUser(ElementReader reader, float version, Types.System system)
 		{
 			if (HasStartElement(reader, Module.ax<string>(1251692196u)))
 			{

@@ -132,7 +132,7 @@ namespace Persist {
         }
 
         //Read one group element of a system
-        private static bool ReadSystemFields(ElementReader reader, float version, Types.System system) {
+        private static bool ReadGroup(ElementReader reader, float version, Types.System system) {
             uint groupId;
             Group group;
 
@@ -149,7 +149,7 @@ namespace Persist {
         }
 
         //Read the prototype group of a system
-        private static bool ReadSystemGroup(ElementReader reader, float version, Types.System system) {
+        private static bool ReadProtoGroup(ElementReader reader, float version, Types.System system) {
             // The prototype group holds defaults for the system and is read with the same field
             // rules as ordinary groups.
             if (HasStartElement(reader, Module.aw<string>(1343208015u))) {
@@ -258,7 +258,7 @@ namespace Persist {
         }
 
         //Read one neighbouring site (peer) of a site
-        private static bool ReadSiteFields(ElementReader reader, float version, Site site) {
+        private static bool ReadPeerFields(ElementReader reader, float version, Site site) {
             bool active;
             bool valid;
             bool failure;

@@ -349,12 +349,12 @@ namespace Persist
                         {
                         }
 
-                        // This second reset makes ReadStore start numbering at zero, whatever the
+                        // This second reset makes ReadStoreGrid start numbering at zero, whatever the
                         // radio loading above changed.
                         SetLogId(store, 0u);
 
-                        // Store entries are read the same way, until ReadStore returns false.
-                        while (ReadStore(reader, store))
+                        // Store entries are read the same way, until ReadStoreGrid returns false.
+                        while (ReadStoreGrid(reader, store))
                         {
                         }
 

@@ -11,7 +11,7 @@ namespace Persist
         #region File
 
         //Extracts a site record from the specified stream into the system.
-        static bool ReadSystemRecord(ElementReader reader, float version, Types.System system)
+        static bool ReadSiteRecord(ElementReader reader, float version, Types.System system)
         {
             DateTime seen;
             ushort id = 0, access = 0;
@@ -121,7 +121,7 @@ namespace Persist
                 #region Elements
 
                 ReadProperties(reader, GetSitePersist(site));
-                while (ReadSite(reader, site))
+                while (ReadBand(reader, site))
                 {
                 }
                 while (ReadChannel(reader, version, site))
@@ -135,14 +135,14 @@ namespace Persist
                 if (GetChannels(site).TryGetValue(controlLcn, out control))
                     SetSiteControl(site, control);
 
-                while (ReadSiteFields(reader, version, site))
+                while (ReadPeerFields(reader, version, site))
                 {
                 }
                 if (TryReadString(reader, Module.ay<string>(101067337u), out notes))
                     SetNotes(site, notes);
-                // The loop runs until ReadSite2 reports nothing more to consume. Its body is
+                // The loop runs until ReadSiteGrid reports nothing more to consume. Its body is
                 // intentionally empty.
-                while (ReadSite2(reader, site))
+                while (ReadSiteGrid(reader, site))
                 {
                 }
                 ReadFrame(reader, GetSiteFrame(site));
@@ -241,7 +241,7 @@ namespace Persist
             if (!IsNullOrEmptyText(GetNotes(site)))
             {
                 // Notes come after peers and before the layout data. This matches the position
-                // where ReadSystemRecord looks for them.
+                // where ReadSiteRecord looks for them.
                 WriteElementText(writer, Module.ay<string>(101067337u), GetNotes(site));
                 WriteWhitespaceText(writer, Module.aw<string>(587833280u));
             }

@@ -67,7 +67,7 @@ namespace Persist
 		/// Picks the system's table named by the element's attribute. An unrecognised name still
 		/// goes to ReadGrid with a null grid. Returns false when the element is not present.
 		/// </summary>
-		private static bool ReadSystem(ElementReader reader, Types.System system)
+		private static bool ReadSystemGrid(ElementReader reader, Types.System system)
 		{
 			var grid = default(UI.Grid);
 			var name = default(string);
@@ -109,9 +109,9 @@ namespace Persist
 		}
 
 		/// <summary>
-		/// Same dispatch as ReadSystem, but over a site's tables.
+		/// Same dispatch as ReadSystemGrid, but over a site's tables.
 		/// </summary>
-		private static bool ReadSite2(ElementReader reader, Types.Site site)
+		private static bool ReadSiteGrid(ElementReader reader, Types.Site site)
 		{
 			var grid = default(UI.Grid);
 			var name = default(string);

@@ -11,7 +11,7 @@ namespace Persist
 		/// <summary>
 		/// Internal XML helper for loading system data.
 		/// </summary>
-		private static bool ReadStore(ElementReader reader, Store store, float version, bool option)
+		private static bool ReadSystem(ElementReader reader, Store store, float version, bool option)
 		{
 			// A false result means the reader is not at a system element; true means one full
 			// system element was read through its end tag.
@@ -147,15 +147,15 @@ namespace Persist
 			// A "url" property is dropped after loading, so it does not stay on the system.
 			GetSystemPersist(system).TryRemove("url", out _);
 
-			while (ReadSystemRecord(reader, version, system))
+			while (ReadSiteRecord(reader, version, system))
 			{
 			}
 
-			while (ReadSystemFields(reader, version, system))
+			while (ReadGroup(reader, version, system))
 			{
 			}
 
-			while (ReadUserRecords(reader, version, system))
+			while (ReadUser(reader, version, system))
 			{
 			}
 
@@ -163,8 +163,8 @@ namespace Persist
 			if (HasStartElement(reader, "worker_propDTD"))
 			{
 				ExpectStartElement(reader, "worker_propDTD");
-				ReadSystemGroup(reader, version, system);
-				ReadSystemRecord2(reader, version, system);
+				ReadProtoGroup(reader, version, system);
+				ReadProtoUser(reader, version, system);
 				ReadContentText(reader);
 				ReadEndElementNode(reader);
 			}
@@ -175,9 +175,9 @@ namespace Persist
 				SetNotes(system, notes);
 			}
 
-			// Keeps reading while ReadSystem returns true. The loop body is empty because all the
+			// Keeps reading while ReadSystemGrid returns true. The loop body is empty because all the
 			// work happens in the call.
-			while (ReadSystem(reader, system))
+			while (ReadSystemGrid(reader, system))
 			{
 			}
 

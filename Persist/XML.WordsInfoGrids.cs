@@ -244,7 +244,7 @@ namespace Persist
             return false;
         }
 
-        private static bool ReadStore(ElementReader reader, Types.Store store)
+        private static bool ReadStoreGrid(ElementReader reader, Types.Store store)
         {
             if (HasStartElement(reader, "Columns"))
             {

@@ -19,7 +19,7 @@ namespace Persist
         /// Returns false without consuming anything when the next element is not a band, so the
         /// caller can try other element kinds.
         /// </summary>
-        private static bool ReadSite(ElementReader _xml, Types.Site _site)
+        private static bool ReadBand(ElementReader _xml, Types.Site _site)
         {
             if (HasStartElement(_xml, Module.ay<string>(3954969073u)))
             {
