@@ -1,4 +1,3 @@
-using VfoSlot = Types.VFO;
 using System;
 using System.Collections;
 using System.Collections.Concurrent;
@@ -1516,12 +1515,12 @@ namespace Persist
 			return radio.SampleRates;
 		}
 
-		internal static SynchronizedCollection<VfoSlot> GetVfos(Radio radio)
+		internal static SynchronizedCollection<VFO> GetVfos(Radio radio)
 		{
 			return radio.VFOs;
 		}
 
-		internal static void RemoveVfo(VfoSlot vfo, string name)
+		internal static void RemoveVfo(VFO vfo, string name)
 		{
 			vfo.Remove(name);
 		}

@@ -1,4 +1,3 @@
-using VfoSlot = Types.VFO;
 using System;
 using System.IO;
 using System.Collections.Generic;
@@ -200,27 +199,27 @@ namespace Persist
 		/// The ref parameter lets the caller's variable receive the slot that CreateVFO hands back
 		/// through its out parameter. The return value tells whether a slot was made.
 		/// </summary>
-		internal static bool TryCreateVfo(Radio argument, ref VfoSlot value) {return argument.CreateVFO(out value);}
-		internal static void SetVfoRole(VfoSlot argument, Roles value) {argument.Role = value;}
-		internal static void SetVfoLabel(VfoSlot argument, string value) {argument.Label = value;}
-		internal static void SetVfoAnalog(VfoSlot argument, bool value) {argument.Analog = value;}
-		internal static void SetVfoP25P1(VfoSlot argument, bool value) {argument.P25P1 = value;}
-		internal static void SetVfoProVoice(VfoSlot argument, bool value) {argument.ProVoice = value;}
-		internal static void SetVfoVselp(VfoSlot argument, bool value) {argument.VSELP = value;}
-		internal static void SetVfoVolume(VfoSlot argument, float value) {argument.Volume = value;}
-		internal static void SetVfoSquelch(VfoSlot argument, float value) {argument.Squelch = value;}
-		internal static void SetVfoMute(VfoSlot argument, bool value) {argument.Mute = value;}
-		internal static void SetVfoAft(VfoSlot argument, bool value) {argument.AFT = value;}
-		internal static Roles GetVfoRole(VfoSlot argument) {return argument.Role;}
-		internal static string GetVfoLabel(VfoSlot argument) {return argument.Label;}
-		internal static bool GetVfoAnalog(VfoSlot argument) {return argument.Analog;}
-		internal static bool GetVfoP25P1(VfoSlot argument) {return argument.P25P1;}
-		internal static bool GetVfoProVoice(VfoSlot argument) {return argument.ProVoice;}
-		internal static bool GetVfoVselp(VfoSlot argument) {return argument.VSELP;}
-		internal static float GetVfoVolume(VfoSlot argument) {return argument.Volume;}
-		internal static float GetVfoSquelch(VfoSlot argument) {return argument.Squelch;}
-		internal static bool GetVfoMute(VfoSlot argument) {return argument.Mute;}
-		internal static bool GetVfoAft(VfoSlot argument) {return argument.AFT;}
+		internal static bool TryCreateVfo(Radio argument, ref VFO value) {return argument.CreateVFO(out value);}
+		internal static void SetVfoRole(VFO argument, Roles value) {argument.Role = value;}
+		internal static void SetVfoLabel(VFO argument, string value) {argument.Label = value;}
+		internal static void SetVfoAnalog(VFO argument, bool value) {argument.Analog = value;}
+		internal static void SetVfoP25P1(VFO argument, bool value) {argument.P25P1 = value;}
+		internal static void SetVfoProVoice(VFO argument, bool value) {argument.ProVoice = value;}
+		internal static void SetVfoVselp(VFO argument, bool value) {argument.VSELP = value;}
+		internal static void SetVfoVolume(VFO argument, float value) {argument.Volume = value;}
+		internal static void SetVfoSquelch(VFO argument, float value) {argument.Squelch = value;}
+		internal static void SetVfoMute(VFO argument, bool value) {argument.Mute = value;}
+		internal static void SetVfoAft(VFO argument, bool value) {argument.AFT = value;}
+		internal static Roles GetVfoRole(VFO argument) {return argument.Role;}
+		internal static string GetVfoLabel(VFO argument) {return argument.Label;}
+		internal static bool GetVfoAnalog(VFO argument) {return argument.Analog;}
+		internal static bool GetVfoP25P1(VFO argument) {return argument.P25P1;}
+		internal static bool GetVfoProVoice(VFO argument) {return argument.ProVoice;}
+		internal static bool GetVfoVselp(VFO argument) {return argument.VSELP;}
+		internal static float GetVfoVolume(VFO argument) {return argument.Volume;}
+		internal static float GetVfoSquelch(VFO argument) {return argument.Squelch;}
+		internal static bool GetVfoMute(VFO argument) {return argument.Mute;}
+		internal static bool GetVfoAft(VFO argument) {return argument.AFT;}
 		internal static string GetColorWordText(ColorWord argument) {return argument.Word;}
 		internal static bool GetColorWordCaseMatch(ColorWord argument) {return argument.CaseMatch;}
 		internal static string GetColorSetLabel(ColorSet argument) {return argument.Label;}

@@ -1,4 +1,3 @@
-using VfoSlot = Types.VFO;
 using System.Linq;
 using System.Globalization;
 using Types;
@@ -180,7 +179,7 @@ namespace Persist
 
             // The channels are copied to an array first because RemoveVfo changes the collection
             // being walked; the saved channels read below then replace them completely.
-            VfoSlot[] vfos = GetVfos(radio).ToArray<VfoSlot>();
+            VFO[] vfos = GetVfos(radio).ToArray<VFO>();
             for (int i = 0; i < vfos.Length; i++)
                 RemoveVfo(vfos[i], Module.ba<string>(2295785672u));
 
@@ -248,7 +247,7 @@ namespace Persist
                     break;
             }
             EndElement(writer);
-            foreach (VfoSlot vfo in GetVfos(radio).ToArray<VfoSlot>())
+            foreach (VFO vfo in GetVfos(radio).ToArray<VFO>())
                 WriteVfo(writer, vfo);
             WriteFrame(writer, GetRadioFrame(radio));
             WriteInfo(writer, GetRadioInfo(radio));

@@ -1,10 +1,9 @@
-using VfoSlot = Types.VFO;
 namespace Persist {
 public partial class XML {
    static bool ReadVfo( ElementReader reader, Types.Radio radio, float version ) {
       short number = 0;
       string text;
-      VfoSlot vfo = null;
+      Types.VFO vfo = null;
       string port;
       short dwell = 0;
       bool chase = false, discover = false;
@@ -139,7 +138,7 @@ public partial class XML {
       return true;
    }
 
-   static bool WriteVfo( AttributeXmlWriter writer, VfoSlot vfo ) {
+   static bool WriteVfo( AttributeXmlWriter writer, Types.VFO vfo ) {
       BeginElement( writer, Tag.VFO );
 
       writer.SetAttribute( Tag.Role, GetVfoRole( vfo ) );
