@@ -69,7 +69,8 @@ namespace Persist
 
 	/// <summary>
 	/// Names of the VFO slots (ReadVfo, WriteVfo) and of the word list (WriteWordList,
-	/// ReadWordList). Block, Panel and Closing are the layout white space between elements.
+	/// ReadWordList). AfterWord, BeforeWords and NewLine are the layout white space between
+	/// elements.
 	/// </summary>
 	internal static class Tag
 	{
@@ -109,23 +110,23 @@ namespace Persist
 		internal const string ChanRef = "ChanRef";
 		internal const string Manual = "Manual";
 		internal const string CTK = "CTK";
-		internal const string Setting = "Word";
-		internal const string Full = "Original";
+		internal const string Word = "Word";
+		internal const string Original = "Original";
 		internal const string Color = "CX";
-		internal const string Password = "Text";
-		internal const string Input = "Value";
-		internal const string Dark = "Case";
-		internal const string Block = "\r\n\t\t";
-		internal const string Panel = "\r\n\t\t";
-		internal const string Closing = "\r\n";
+		internal const string Text = "Text";
+		internal const string Value = "Value";
+		internal const string Case = "Case";
+		internal const string AfterWord = "\r\n\t\t";
+		internal const string BeforeWords = "\r\n\t\t";
+		internal const string NewLine = "\r\n";
 	}
 
 	/// <summary>Number formats of the VFO slot and word-list attributes.</summary>
-	internal static class Value
+	internal static class NumberFormat
 	{
-		internal const string r0 = "F0";
-		internal const string r1 = "D";
-		internal const string r2 = "D";
-		internal const string r3 = "X6";
+		internal const string Level = "F0";
+		internal const string Integer = "D";
+		internal const string SiteRef = "D";
+		internal const string Rgb = "X6";
 	}
 }

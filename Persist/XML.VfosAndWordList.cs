@@ -150,8 +150,8 @@ public partial class XML {
       writer.SetAttribute( Tag.P25P1, GetVfoP25P1( vfo ) );
       writer.SetAttribute( Tag.ProVoice, GetVfoProVoice( vfo ) );
       writer.SetAttribute( Tag.Vselp, GetVfoVselp( vfo ) );
-      writer.SetAttribute( Tag.Volume, GetVfoVolume( vfo ), Value.r0 );
-      writer.SetAttribute( Tag.Squelch, GetVfoSquelch( vfo ), Value.r0 );
+      writer.SetAttribute( Tag.Volume, GetVfoVolume( vfo ), NumberFormat.Level );
+      writer.SetAttribute( Tag.Squelch, GetVfoSquelch( vfo ), NumberFormat.Level );
       writer.SetAttribute( Tag.Mute, GetVfoMute( vfo ) );
       writer.SetAttribute( Tag.Aft, GetVfoAft( vfo ) );
       writer.WriteAttributeString( Tag.Port, vfo.ListenAudio.Port );
@@ -181,9 +181,9 @@ public partial class XML {
       }
       // Reference values are widened to long before writing so the unsigned values take the long
       // overload.
-      writer.SetAttribute( Tag.SiteRef, (long) ( vfo.SiteRef ), Value.r2 );
-      writer.SetAttribute( Tag.ChanRef, (long) ( vfo.ChannelRef ), Value.r1 );
-      writer.SetAttribute( Tag.Manual, vfo.Manual.Hertz, Value.r1 );
+      writer.SetAttribute( Tag.SiteRef, (long) ( vfo.SiteRef ), NumberFormat.SiteRef );
+      writer.SetAttribute( Tag.ChanRef, (long) ( vfo.ChannelRef ), NumberFormat.Integer );
+      writer.SetAttribute( Tag.Manual, vfo.Manual.Hertz, NumberFormat.Integer );
       writer.SetAttribute( Tag.CTK, vfo.Voice );
       writer.WriteEndElement(); // </Tuning>
 
@@ -194,38 +194,38 @@ public partial class XML {
    }
 
    static bool WriteColorWord( AttributeXmlWriter writer, Types.ColorWord word ) {
-      BeginElement( writer, Tag.Password );
+      BeginElement( writer, Tag.Text );
 
-      WriteAttribute( writer, Tag.Input, GetColorWordText( word ) );
+      WriteAttribute( writer, Tag.Value, GetColorWordText( word ) );
 
       // The case-match flag is written only when true, and the reader defaults a missing flag to
       // false.
       if( GetColorWordCaseMatch( word ) )
-         writer.SetAttribute( Tag.Dark, GetColorWordCaseMatch( word ) );
+         writer.SetAttribute( Tag.Case, GetColorWordCaseMatch( word ) );
 
       EndElement( writer );
-      WriteWhitespaceText( writer, Tag.Block );
+      WriteWhitespaceText( writer, Tag.AfterWord );
       return true;
    }
 
    static bool WriteColorSet( AttributeXmlWriter writer, Types.ColorSet colorSet ) {
-      WriteWhitespaceText( writer, Tag.Closing );
-      BeginElement( writer, Tag.Setting );
-      WriteAttribute( writer, Tag.Full, GetColorSetLabel( colorSet ) );
+      WriteWhitespaceText( writer, Tag.NewLine );
+      BeginElement( writer, Tag.Word );
+      WriteAttribute( writer, Tag.Original, GetColorSetLabel( colorSet ) );
       // Only the low 24 bits of the color are kept, which drops any alpha byte; for example
       // 0xFF336699 is written as 0x336699.
-      writer.SetAttribute( Tag.Color, GetColorSetColor( colorSet ) & 16777215, Value.r3 );
-      WriteWhitespaceText( writer, Tag.Panel );
+      writer.SetAttribute( Tag.Color, GetColorSetColor( colorSet ) & 16777215, NumberFormat.Rgb );
+      WriteWhitespaceText( writer, Tag.BeforeWords );
       foreach( Types.ColorWord word in GetColorSetWords( colorSet ) ) WriteColorWord( writer, word );
       EndElement( writer );
-      WriteWhitespaceText( writer, Tag.Closing );
+      WriteWhitespaceText( writer, Tag.NewLine );
       return true;
    }
 
    static bool WriteWordList( AttributeXmlWriter writer, Types.Store store ) {
       WriteStartDocumentNode( writer );
 
-      WriteWhitespaceText( writer, Tag.Closing );
+      WriteWhitespaceText( writer, Tag.NewLine );
       BeginElement( writer, "Words" );
       WriteAttribute( writer, "Misc", "Bank" );
 
@@ -243,15 +243,15 @@ public partial class XML {
 
       // Each call reads one word element and adds it to the set; a false return means no more
       // words follow, so callers loop until then.
-      if( HasStartElement( reader, Tag.Password ) ) {
+      if( HasStartElement( reader, Tag.Text ) ) {
          caseMatch = false;
          word = CreateColorWord( colorSet );
-         if( reader.TryReadAttribute( Tag.Input, out text ) ) SetColorWordText( word, text );
-         if( reader.TryReadAttribute( Tag.Dark, out caseMatch, false ) ) SetColorWordCaseMatch( word, caseMatch );
+         if( reader.TryReadAttribute( Tag.Value, out text ) ) SetColorWordText( word, text );
+         if( reader.TryReadAttribute( Tag.Case, out caseMatch, false ) ) SetColorWordCaseMatch( word, caseMatch );
          GetColorSetWords( colorSet ).Add( word );
          // The element is consumed after its attributes are read, so the next call sees the
          // following sibling.
-         ExpectStartElement( reader, Tag.Password );
+         ExpectStartElement( reader, Tag.Text );
          return true;
       }
 
