@@ -1595,11 +1595,11 @@ namespace Persist
 			return radio.Logging;
 		}
 
-		internal static Site GetOrCreateRadioSite(Types.System system, ushort id, uint sid, bool create)
+		internal static Site GetOrCreateSite(Types.System system, ushort id, uint logId, bool create)
 		{
-			// This overload also takes sid. With create false, the result depends on whether the
-			// site exists, so callers must check it before use.
-			return system.site(id, sid, create);
+			// This overload also takes the log id. With create false, the result depends on
+			// whether the site exists, so callers must check it before use.
+			return system.site(id, logId, create);
 		}
 
 		internal static void SetSiteSid(Site site, uint value)

@@ -186,7 +186,7 @@ namespace Persist
 				// A missing id leaves id at zero, so the record is applied to the user found or
 				// created for id zero.
 				reader.TryReadAttribute(Module.ax<string>(890798318u), out id, NumberStyles.Integer);
-				Types.User user = FindUser(system, id, true);
+				Types.User user = GetOrCreateUser(system, id, true);
 				ReadUserRecord(reader, version, user);
 				return true;
 			}

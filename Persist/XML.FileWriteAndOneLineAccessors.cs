@@ -189,7 +189,7 @@ namespace Persist
 		/// Passes the second flag straight through to the system's user lookup. What the flag
 		/// changes is decided there.
 		/// </summary>
-		internal static User FindUser(Types.System argument, uint value, bool value2) {return argument.user(value, value2);}
+		internal static User GetOrCreateUser(Types.System argument, uint value, bool value2) {return argument.user(value, value2);}
 		internal static Group GetUserGroup(User argument) {return argument.Group;}
 		internal static Statuses GetUserStatus(User argument) {return argument.Status;}
 		internal static Annunciators GetUserLogins(User argument) {return argument.Logins;}

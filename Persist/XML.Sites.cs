@@ -40,7 +40,7 @@ namespace Persist
                 if (GetOrigins(GetStore(system)) == Types.Origins.Local &&
                     reader.TryReadAttribute(Module.ay<string>(1437620880u), out logId, System.Globalization.NumberStyles.HexNumber) &&
                     logId > 0u)
-                    site = GetOrCreateRadioSite(system, id, logId, !replace);
+                    site = GetOrCreateSite(system, id, logId, !replace);
                 else
                 {
                     // Without a usable stored log identifier, the store's counter is advanced, and
@@ -54,12 +54,12 @@ namespace Persist
                     // joining it.
                     if (!GetSites(system).ContainsKey(id))
                     {
-                        site = GetOrCreateRadioSite(system, id, next, true);
+                        site = GetOrCreateSite(system, id, next, true);
                         replace = false;
                     }
                     else
                     {
-                        site = GetOrCreateRadioSite(system, id, next, false);
+                        site = GetOrCreateSite(system, id, next, false);
                         replace = true;
                     }
                 }
