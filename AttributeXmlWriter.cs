@@ -109,134 +109,96 @@ internal class AttributeXmlWriter : XmlTextWriter
     {
         // Enums are written as their underlying integer. Renumbering or reordering members of
         // these enums changes what older files mean.
-        int test = (int)value;
-
-        base.WriteAttributeString(name, test.ToString());
+        base.WriteAttributeString(name, ((int)value).ToString());
     }
 
     public void SetAttribute(string localName, string ns, Types.DisplayModes value)
     {
-        int test = (int)value;
-
-        base.WriteAttributeString(localName, ns, test.ToString());
+        base.WriteAttributeString(localName, ns, ((int)value).ToString());
     }
 
     public void SetAttribute(string name, Types.EDACSDisplayModes value)
     {
-        int test = (int)value;
-
-        base.WriteAttributeString(name, test.ToString());
+        base.WriteAttributeString(name, ((int)value).ToString());
     }
 
     public void SetAttribute(string localName, string ns, Types.EDACSDisplayModes value)
     {
-        int test = (int)value;
-
-        base.WriteAttributeString(localName, ns, test.ToString());
+        base.WriteAttributeString(localName, ns, ((int)value).ToString());
     }
 
     public void SetAttribute(string name, Types.MotorolaDisplayModes value)
     {
-        int test = (int)value;
-
-        base.WriteAttributeString(name, test.ToString());
+        base.WriteAttributeString(name, ((int)value).ToString());
     }
 
     public void SetAttribute(string localName, string ns, Types.MotorolaDisplayModes value)
     {
-        int test = (int)value;
-
-        base.WriteAttributeString(localName, ns, test.ToString());
+        base.WriteAttributeString(localName, ns, ((int)value).ToString());
     }
 
     public void SetAttribute(string name, Types.StampModes value)
     {
-        int test = (int)value;
-
-        base.WriteAttributeString(name, test.ToString());
+        base.WriteAttributeString(name, ((int)value).ToString());
     }
 
     public void SetAttribute(string name, Types.MotorolaPlans value)
     {
-        int test = (int)value;
-
-        base.WriteAttributeString(name, test.ToString());
+        base.WriteAttributeString(name, ((int)value).ToString());
     }
 
     public void SetAttribute(string localName, string ns, Types.MotorolaPlans value)
     {
-        int test = (int)value;
-
-        base.WriteAttributeString(localName, ns, test.ToString());
+        base.WriteAttributeString(localName, ns, ((int)value).ToString());
     }
 
     public void SetAttribute(string name, Types.Parities value)
     {
-        int test = (int)value;
-
-        base.WriteAttributeString(name, test.ToString());
+        base.WriteAttributeString(name, ((int)value).ToString());
     }
 
     public void SetAttribute(string localName, string ns, Types.Parities value)
     {
-        int test = (int)value;
-
-        base.WriteAttributeString(localName, ns, test.ToString());
+        base.WriteAttributeString(localName, ns, ((int)value).ToString());
     }
 
     public void SetAttribute(string name, Types.Roles value)
     {
-        int test = (int)value;
-
-        base.WriteAttributeString(name, test.ToString());
+        base.WriteAttributeString(name, ((int)value).ToString());
     }
 
     public void SetAttribute(string localName, string ns, Types.Roles value)
     {
-        int test = (int)value;
-
-        base.WriteAttributeString(localName, ns, test.ToString());
+        base.WriteAttributeString(localName, ns, ((int)value).ToString());
     }
 
     public void SetAttribute(string name, Types.Channels value)
     {
-        int test = (int)value;
-
-        base.WriteAttributeString(name, test.ToString());
+        base.WriteAttributeString(name, ((int)value).ToString());
     }
 
     public void SetAttribute(string localName, string ns, Types.Channels value)
     {
-        int test = (int)value;
-
-        base.WriteAttributeString(localName, ns, test.ToString());
+        base.WriteAttributeString(localName, ns, ((int)value).ToString());
     }
 
     public void SetAttribute(string name, Types.Calls value)
     {
-        int test = (int)value;
-
-        base.WriteAttributeString(name, test.ToString());
+        base.WriteAttributeString(name, ((int)value).ToString());
     }
 
     public void SetAttribute(string localName, string ns, Types.Calls value)
     {
-        int test = (int)value;
-
-        base.WriteAttributeString(localName, ns, test.ToString());
+        base.WriteAttributeString(localName, ns, ((int)value).ToString());
     }
 
     public void SetAttribute(string name, Types.Modulations value)
     {
-        int test = (int)value;
-
-        base.WriteAttributeString(name, test.ToString());
+        base.WriteAttributeString(name, ((int)value).ToString());
     }
     public void SetAttribute(string localName, string ns, Types.Modulations value)
     {
-        int test = (int)value;
-
-        base.WriteAttributeString(localName, ns, test.ToString());
+        base.WriteAttributeString(localName, ns, ((int)value).ToString());
     }
     #endregion
     #region datetime
@@ -292,31 +254,23 @@ internal class AttributeXmlWriter : XmlTextWriter
     {
         // Written by member name rather than number, so renaming an Annunciators member changes
         // the saved text.
-        string text = value.ToString();
-
-        AddAttribute(this, name, text);
+        AddAttribute(this, name, value.ToString());
     }
 
     public void SetAttribute(string localName, string ns, Types.Annunciators value)
     {
-        string text = value.ToString();
-
-        AddNamespacedAttribute(this, localName, ns, text);
+        AddNamespacedAttribute(this, localName, ns, value.ToString());
     }
 
     public void SetAttribute(string name, Types.Statuses value)
     {
         // Statuses, unlike Annunciators, are stored numerically.
-        int test = (int)value;
-
-        base.WriteAttributeString(name, test.ToString());
+        base.WriteAttributeString(name, ((int)value).ToString());
     }
 
     public void SetAttribute(string localName, string ns, Types.Statuses value)
     {
-        int test = (int)value;
-
-        base.WriteAttributeString(localName, ns, test.ToString());
+        base.WriteAttributeString(localName, ns, ((int)value).ToString());
     }
 
     #endregion
@@ -364,16 +318,12 @@ internal class AttributeXmlWriter : XmlTextWriter
     public void SetAttribute(string name, Types.Protocols value)
     {
         // An unmapped protocol still produces the attribute, just empty.
-        string text = ConvertProtocol(value);
-
-        AddAttribute(this, name, text);
+        AddAttribute(this, name, ConvertProtocol(value));
     }
 
     public void SetAttribute(string localName, string ns, Types.Protocols value)
     {
-        string text = ConvertProtocol(value);
-
-        AddNamespacedAttribute(this, localName, ns, text);
+        AddNamespacedAttribute(this, localName, ns, ConvertProtocol(value));
     }
     #endregion
     #region helpers
