@@ -66,9 +66,9 @@ namespace Persist
                         // The value it holds when the attribute is absent is whatever TryRead
                         // assigns to its out parameter.
                         reader.TryReadAttribute(ConfigNames.Version, out version);
-                        // The log id is reset before the options are read. It is reset again at
-                        // line 317, so the store entries always start from zero whatever the steps
-                        // in between leave behind.
+                        // The log id is reset before the options are read. It is reset again after
+                        // the radios are read, so the store entries always start from zero whatever
+                        // the steps in between leave behind.
                         SetLogId(store, 0u);
 
                         if (reader.TryReadAttribute(ConfigNames.Upgrade, out value, NumberStyles.Integer))
@@ -397,7 +397,7 @@ namespace Persist
                             }
                         }
 
-                        // This closes the root element opened by the check at line 45.
+                        // This closes the root element opened near the top of this method.
                         ReadEndElementNode(reader);
                         return true;
                     }
