@@ -11,76 +11,76 @@ using ClosedXML.Excel;
 namespace Persist {
     public partial class XML {
         /// <summary>
-        /// Runs three passes: find the highest id below maxTime, move ids above maxTime so they
+        /// Runs three passes: find the highest id below mark, move ids above mark so they
         /// follow the store counter, then number items whose id is 0.
         /// </summary>
-        private static void RebalanceStore(Types.Store store, uint maxTime) {
-            uint maxExpTime = 0u;
+        private static void RebalanceStore(Types.Store store, uint mark) {
+            uint highest = 0u;
             foreach (var systems in GetSystems(store).Values)
             {
                 foreach (var sys in systems.Values)
                 {
-                    // Only ids strictly below maxTime count here. An id equal to maxTime is
+                    // Only ids strictly below mark count here. An id equal to mark is
                     // neither counted nor moved by the second pass.
-                    if (GetSystemLogId(sys) < maxTime && GetSystemLogId(sys) > maxExpTime)
-                        maxExpTime = GetSystemLogId(sys);
+                    if (GetSystemLogId(sys) < mark && GetSystemLogId(sys) > highest)
+                        highest = GetSystemLogId(sys);
 
                     foreach (var site in GetSites(sys).Values)
                     {
-                        if (GetSiteLogId(site) < maxTime && GetSiteLogId(site) > maxExpTime)
-                            maxExpTime = GetSiteLogId(site);
+                        if (GetSiteLogId(site) < mark && GetSiteLogId(site) > highest)
+                            highest = GetSiteLogId(site);
                     }
 
                     foreach (var site in GetSitesByLogId(sys).Values)
                     {
                         foreach (var channel in GetChannels(site).Values)
                         {
-                            if (GetChannelLogId(channel) < maxTime && GetChannelLogId(channel) > maxExpTime)
-                                maxExpTime = GetChannelLogId(channel);
+                            if (GetChannelLogId(channel) < mark && GetChannelLogId(channel) > highest)
+                                highest = GetChannelLogId(channel);
                         }
                     }
                 }
             }
 
             // The counter is reset to the highest kept id, so moved ids start just after it.
-            SetLogId(store, maxExpTime);
+            SetLogId(store, highest);
             var moved = new HashSet<Types.Site>();
 
             foreach (var systems in GetSystems(store).Values)
             {
                 foreach (var sys in systems.Values)
                 {
-                    if (GetSystemLogId(sys) > maxTime)
+                    if (GetSystemLogId(sys) > mark)
                     {
-                        // This keeps the gap above maxTime. With a counter of 40, maxTime 100 and
+                        // This keeps the gap above mark. With a counter of 40, mark 100 and
                         // an id of 103, the new id is 40 + 103 - 100 = 43.
-                        SetSystemLogId(sys, GetStoreLogId(store) + GetSystemLogId(sys) - maxTime);
-                        maxExpTime = MaxUint(GetSystemLogId(sys), maxExpTime);
+                        SetSystemLogId(sys, GetStoreLogId(store) + GetSystemLogId(sys) - mark);
+                        highest = MaxUint(GetSystemLogId(sys), highest);
                     }
 
                     foreach (var site in GetSites(sys).Values)
                     {
-                        if (GetSiteLogId(site) > maxTime && moved.Add(site))
+                        if (GetSiteLogId(site) > mark && moved.Add(site))
                         {
                             // Remove the entry under the old key before renumbering and re-add it
                             // under the new one, so the index has no stale key.
                             Extensions.Extensions.Remove<uint, Types.Site>(GetSitesByLogId(sys), GetSiteLogId(site), site);
-                            SetSiteLogId(site, GetStoreLogId(store) + GetSiteLogId(site) - maxTime);
+                            SetSiteLogId(site, GetStoreLogId(store) + GetSiteLogId(site) - mark);
                             GetSitesByLogId(sys)[GetSiteLogId(site)] = site;
-                            maxExpTime = MaxUint(GetSiteLogId(site), maxExpTime);
+                            highest = MaxUint(GetSiteLogId(site), highest);
                         }
 
                         foreach (var peer in GetPeers(site))
                         {
-                            if (GetSiteLogId(GetPeerNeighbor(peer)) > maxTime && moved.Add(GetPeerNeighbor(peer)))
+                            if (GetSiteLogId(GetPeerNeighbor(peer)) > mark && moved.Add(GetPeerNeighbor(peer)))
                             {
                                 var nbIndex = GetSitesByLogId(GetSystem(GetPeerNeighbor(peer)));
                                 Types.Site held;
                                 var indexed = nbIndex.TryGetValue(GetSiteLogId(GetPeerNeighbor(peer)), out held) && ReferenceEquals(held, GetPeerNeighbor(peer));
                                 if (indexed) Extensions.Extensions.Remove<uint, Types.Site>(nbIndex, GetSiteLogId(GetPeerNeighbor(peer)), GetPeerNeighbor(peer));
-                                SetSiteLogId(GetPeerNeighbor(peer), GetStoreLogId(store) + GetSiteLogId(GetPeerNeighbor(peer)) - maxTime);
+                                SetSiteLogId(GetPeerNeighbor(peer), GetStoreLogId(store) + GetSiteLogId(GetPeerNeighbor(peer)) - mark);
                                 if (indexed) nbIndex[GetSiteLogId(GetPeerNeighbor(peer))] = GetPeerNeighbor(peer);
-                                maxExpTime = MaxUint(GetSiteLogId(GetPeerNeighbor(peer)), maxExpTime);
+                                highest = MaxUint(GetSiteLogId(GetPeerNeighbor(peer)), highest);
                             }
                         }
                     }
@@ -90,38 +90,38 @@ namespace Persist {
                     var allsites = new List<Types.Site>(GetSitesByLogId(sys).Values);
                     foreach (var site in allsites)
                     {
-                        if (GetSiteLogId(site) > maxTime && moved.Add(site))
+                        if (GetSiteLogId(site) > mark && moved.Add(site))
                         {
                             Extensions.Extensions.Remove<uint, Types.Site>(GetSitesByLogId(sys), GetSiteLogId(site), site);
-                            SetSiteLogId(site, GetStoreLogId(store) + GetSiteLogId(site) - maxTime);
+                            SetSiteLogId(site, GetStoreLogId(store) + GetSiteLogId(site) - mark);
                             GetSitesByLogId(sys)[GetSiteLogId(site)] = site;
-                            maxExpTime = MaxUint(GetSiteLogId(site), maxExpTime);
+                            highest = MaxUint(GetSiteLogId(site), highest);
                         }
 
                         foreach (var ch in GetChannels(site).Values)
                         {
-                            if (GetChannelLogId(ch) > maxTime)
+                            if (GetChannelLogId(ch) > mark)
                             {
                                 // Channels are indexed per system, not per site, so the system's
                                 // channel index is re-keyed here.
                                 Extensions.Extensions.Remove<uint, Types.Channel>(GetSystemChannels(sys), GetChannelLogId(ch), ch);
-                                SetChannelLogId(ch, GetStoreLogId(store) + GetChannelLogId(ch) - maxTime);
+                                SetChannelLogId(ch, GetStoreLogId(store) + GetChannelLogId(ch) - mark);
                                 GetSystemChannels(sys)[GetChannelLogId(ch)] = ch;
-                                maxExpTime = MaxUint(GetChannelLogId(ch), maxExpTime);
+                                highest = MaxUint(GetChannelLogId(ch), highest);
                             }
                         }
 
                         foreach (var peer in GetPeers(site))
                         {
-                            if (GetSiteLogId(GetPeerNeighbor(peer)) > maxTime && moved.Add(GetPeerNeighbor(peer)))
+                            if (GetSiteLogId(GetPeerNeighbor(peer)) > mark && moved.Add(GetPeerNeighbor(peer)))
                             {
                                 var nbIndex = GetSitesByLogId(GetSystem(GetPeerNeighbor(peer)));
                                 Types.Site held;
                                 var indexed = nbIndex.TryGetValue(GetSiteLogId(GetPeerNeighbor(peer)), out held) && ReferenceEquals(held, GetPeerNeighbor(peer));
                                 if (indexed) Extensions.Extensions.Remove<uint, Types.Site>(nbIndex, GetSiteLogId(GetPeerNeighbor(peer)), GetPeerNeighbor(peer));
-                                SetSiteLogId(GetPeerNeighbor(peer), GetStoreLogId(store) + GetSiteLogId(GetPeerNeighbor(peer)) - maxTime);
+                                SetSiteLogId(GetPeerNeighbor(peer), GetStoreLogId(store) + GetSiteLogId(GetPeerNeighbor(peer)) - mark);
                                 if (indexed) nbIndex[GetSiteLogId(GetPeerNeighbor(peer))] = GetPeerNeighbor(peer);
-                                maxExpTime = MaxUint(GetSiteLogId(GetPeerNeighbor(peer)), maxExpTime);
+                                highest = MaxUint(GetSiteLogId(GetPeerNeighbor(peer)), highest);
                             }
                         }
                     }
@@ -130,7 +130,7 @@ namespace Persist {
 
             // The counter now holds the highest moved id, so the numbering of 0 ids continues
             // after every moved id.
-            SetLogId(store, maxExpTime);
+            SetLogId(store, highest);
 
             foreach (var systems in GetSystems(store).Values)
             {
@@ -140,29 +140,29 @@ namespace Persist {
                     // moves up so the next item gets a new number.
                     if (GetSystemLogId(sys) == 0u)
                     {
-                        var sysTimestamp = GetStoreLogId(store) + 1u;
-                        SetLogId(store, sysTimestamp);
-                        SetSystemLogId(sys, sysTimestamp);
+                        var systemLogId = GetStoreLogId(store) + 1u;
+                        SetLogId(store, systemLogId);
+                        SetSystemLogId(sys, systemLogId);
                     }
 
-                    foreach (var dev in GetSites(sys).Values)
+                    foreach (var site in GetSites(sys).Values)
                     {
-                        if (GetSiteLogId(dev) == 0u)
+                        if (GetSiteLogId(site) == 0u)
                         {
-                            var devTimestamp = GetStoreLogId(store) + 1u;
-                            SetLogId(store, devTimestamp);
-                            SetSiteLogId(dev, devTimestamp);
+                            var siteLogId = GetStoreLogId(store) + 1u;
+                            SetLogId(store, siteLogId);
+                            SetSiteLogId(site, siteLogId);
                             // Index the newly numbered site so the peer pass below can find it by
                             // id.
-                            GetSitesByLogId(sys)[GetSiteLogId(dev)] = dev;
+                            GetSitesByLogId(sys)[GetSiteLogId(site)] = site;
                         }
                     }
 
                     // This pass runs after the 0 sites are numbered, so those sites and their
                     // peers are included.
-                    foreach (var dev in GetSitesByLogId(sys).Values)
+                    foreach (var site in GetSitesByLogId(sys).Values)
                     {
-                        foreach (var peer in GetPeers(dev))
+                        foreach (var peer in GetPeers(site))
                         {
                             Types.Site peerSite = null;
 
@@ -179,13 +179,13 @@ namespace Persist {
                             SetPeerNeighbor(peer, peerSite);
                         }
 
-                        foreach (var ch in GetChannels(dev).Values)
+                        foreach (var ch in GetChannels(site).Values)
                         {
                             if (GetChannelLogId(ch) == 0u)
                             {
-                                var chTimestamp = GetStoreLogId(store) + 1u;
-                                SetLogId(store, chTimestamp);
-                                SetChannelLogId(ch, chTimestamp);
+                                var channelLogId = GetStoreLogId(store) + 1u;
+                                SetLogId(store, channelLogId);
+                                SetChannelLogId(ch, channelLogId);
                                 GetSystemChannels(sys)[GetChannelLogId(ch)] = ch;
                             }
                         }
