@@ -120,22 +120,22 @@ namespace Persist
             return (0);
         }
 
-        private static bool ReadHexValues(ElementReader reader, string elementName, string[] codes, List<int> keys)
+        private static bool ReadHexValues(ElementReader reader, string elementName, string[] names, List<int> values)
         {
             if (HasStartElement(reader, elementName))
             {
-                for (int x = 0; x < codes.Length; x++)
+                for (int x = 0; x < names.Length; x++)
                 {
-                    var code = codes[x];
+                    var name = names[x];
                     uint value = 0;
-                    var text = GetAttributeValue(reader, code);
+                    var text = GetAttributeValue(reader, name);
                     if (text == null)
                         continue;
-                    // A value that fails to parse leaves zero, which is still added, so keys stays
-                    // aligned with the codes that were present; missing codes add nothing.
+                    // A value that fails to parse leaves zero, which is still added, so values stays
+                    // aligned with the names that were present; missing names add nothing.
                     uint.TryParse(text, NumberStyles.HexNumber, null, out value);
                     // The uint-to-int cast keeps the bit pattern, so FFFFFFFF becomes -1.
-                    keys.Add((int)value);
+                    values.Add((int)value);
                 }
                 ExpectStartElement(reader, elementName);
                 return true;
