@@ -17,7 +17,7 @@ namespace Persist
             RadioTypes type = RadioTypes.Debug;
             string typeText = GetAttributeValue(reader, Module.az<string>(1949503090u));
             // The kind is stored as a single decimal digit; only the first character is used, so
-            // "3" and "3x" both give kind 3. An empty attribute keeps the User kind.
+            // "3" and "3x" both give kind 3. An empty attribute keeps the Debug kind.
             if (GetTextLength(typeText) > 0)
                 type = (RadioTypes)(GetCharAt(typeText, 0) - 48);
 
@@ -177,18 +177,18 @@ namespace Persist
                 }
             }
 
-            // The channels are copied to an array first because RemoveVfo changes the collection
-            // being walked; the saved channels read below then replace them completely.
+            // The VFOs are copied to an array first because RemoveVfo changes the collection
+            // being walked; the saved VFOs read below then replace them completely.
             VFO[] vfos = GetVfos(radio).ToArray<VFO>();
             for (int i = 0; i < vfos.Length; i++)
                 RemoveVfo(vfos[i], Module.ba<string>(2295785672u));
 
-            // Each call reads one saved channel and returns false when none is left, so the empty
-            // body just loops until the channels run out.
+            // Each call reads one saved VFO and returns false when none is left, so the empty
+            // body just loops until the VFOs run out.
             while (ReadVfo(reader, radio, version))
             {
             }
-            // Display and info sections come after the channels, and ReadEndElementNode then
+            // Display and info sections come after the VFOs, and ReadEndElementNode then
             // closes the radio element; this order must match the document layout.
             ReadFrame(reader, GetRadioFrame(radio));
             ReadInfo(reader, GetRadioInfo(radio));
