@@ -369,7 +369,7 @@ internal class NativeVfo : Types.VFO
 	/// <summary>
 	/// Called for each VFO when its radio stops: the scope fed from this VFO stops with it.
 	/// </summary>
-	internal void aiv()
+	internal void StopOscilloscope()
 	{
 		Types.AudioSink sink = GetOscilloscope();
 		if (sink != null)

@@ -240,7 +240,7 @@ internal class RadioReceiver : Types.Radio, IDisposable
             {
                 while (AdvanceEnumerator(vfos))
                 {
-                    ((NativeVfo)vfos.Current).aiv();
+                    ((NativeVfo)vfos.Current).StopOscilloscope();
                 }
             }
             finally
