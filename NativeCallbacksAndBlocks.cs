@@ -143,7 +143,7 @@ unsafe struct NativeBlock12
 [System.Runtime.InteropServices.StructLayout (System.Runtime.InteropServices.LayoutKind.Sequential,Size=0x20)]
 [System.Runtime.CompilerServices.UnsafeValueType]
 [System.Runtime.CompilerServices.NativeCppClass]
-unsafe struct NativeBlock322
+unsafe struct NativeSpan32
 {
     long data;
 }
