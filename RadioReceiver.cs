@@ -39,13 +39,11 @@ internal class RadioReceiver : Types.Radio, IDisposable
     /// </summary>
     private unsafe void ReleaseNative()
     {
-        NativeBlock2832* block = default(NativeBlock2832*);
-        NativeBlock2832* current = nativeBlock;
-        if (current != null)
+        NativeBlock2832* block = nativeBlock;
+        if (block != null)
         {
-            block = current;
             Module1.uc(block);
-            Module1.uf(block, (ulong)2832);
+            Module1.uf(block, 2832);
             nativeBlock = null;
         }
     }
@@ -77,8 +75,7 @@ internal class RadioReceiver : Types.Radio, IDisposable
             // been cached and passed on. The Recenter result is ignored.
             if (IsActive(this))
             {
-                System.Collections.Generic.IEnumerator<Types.VFO> vfos = default(System.Collections.Generic.IEnumerator<Types.VFO>);
-                vfos = GetVfos(this).GetEnumerator();
+                System.Collections.Generic.IEnumerator<Types.VFO> vfos = GetVfos(this).GetEnumerator();
                 // The finally block disposes the enumerator even if a Recenter call throws partway
                 // through the VFOs.
                 try
@@ -234,8 +231,7 @@ internal class RadioReceiver : Types.Radio, IDisposable
             // Teardown order is native call, log stop, journal entry, per-VFO release, stream,
             // then change notification.
             WriteJournal(GetFactory(GetContainer(GetStore(this))), this, Module1.acl<string>(3800164573u));
-            System.Collections.Generic.IEnumerator<Types.VFO> vfos = default(System.Collections.Generic.IEnumerator<Types.VFO>);
-            vfos = GetVfos(this).GetEnumerator();
+            System.Collections.Generic.IEnumerator<Types.VFO> vfos = GetVfos(this).GetEnumerator();
             try
             {
                 while (AdvanceEnumerator(vfos))
