@@ -5,39 +5,39 @@
 internal static class Text
 {
     // Target columns of Format.History.
-    public const string Data48 = nameof(Format.History.TargetID);
-    public const string Data7 = nameof(Format.History.TargetLabel);
-    public const string Data11 = nameof(Format.History.TargetTag);
+    public const string TargetIDColumn = nameof(Format.History.TargetID);
+    public const string TargetLabelColumn = nameof(Format.History.TargetLabel);
+    public const string TargetTagColumn = nameof(Format.History.TargetTag);
 
     // Source columns.
-    public const string Data38 = nameof(Format.History.SourceID);
-    public const string Data50 = nameof(Format.History.SourceLabel);
-    public const string Data17 = nameof(Format.History.SourceTag);
+    public const string SourceIDColumn = nameof(Format.History.SourceID);
+    public const string SourceLabelColumn = nameof(Format.History.SourceLabel);
+    public const string SourceTagColumn = nameof(Format.History.SourceTag);
 
     // Channel columns and the site column.
-    public const string Data24 = nameof(Format.History.Channel);
-    public const string Data52 = nameof(Format.History.Label);
-    public const string Data13 = nameof(Format.History.Site);
+    public const string ChannelColumn = nameof(Format.History.Channel);
+    public const string LabelColumn = nameof(Format.History.Label);
+    public const string SiteColumn = nameof(Format.History.Site);
 
     // Tab captions: the group window's history tab is "Recent", the others' "History".
-    public const string Data6 = "Recent";
-    public const string Data19 = "Recent";
-    public const string Data46 = "History";
-    public const string Data12 = "History";
-    public const string Data8 = "History";
-    public const string Data10 = "History";
-    public const string Data20 = "History";
-    public const string Data23 = "History";
+    public const string TargetGroupTab = "Recent";
+    public const string SourceGroupTab = "Recent";
+    public const string TargetUserTab = "History";
+    public const string SourceUserTab = "History";
+    public const string SiteTab = "History";
+    public const string SiteOfChannelTab = "History";
+    public const string ChannelSiteTab = "History";
+    public const string ChannelTab = "History";
 
     // Toolbar captions, in toolbar order.
-    public const string Data56 = "Joins";
-    public const string Data57 = "Groups";
-    public const string Data58 = "Users";
-    public const string Data59 = "Data";
-    public const string Data60 = "Secure";
-    public const string Data61 = "Pages";
-    public const string Data62 = "Patches";
-    public const string Data63 = "Denials";
-    public const string Data64 = "Hidden";
-    public const string Data65 = "Scroll";
+    public const string JoinsButton = "Joins";
+    public const string GroupsButton = "Groups";
+    public const string UsersButton = "Users";
+    public const string DataButton = "Data";
+    public const string SecureButton = "Secure";
+    public const string PagesButton = "Pages";
+    public const string PatchesButton = "Patches";
+    public const string DenialsButton = "Denials";
+    public const string HiddenButton = "Hidden";
+    public const string ScrollButton = "Scroll";
 }

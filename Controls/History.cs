@@ -101,7 +101,7 @@ namespace Controls
             // The clicked column's property name decides what opens: the target, the source, or
             // the channel or site the entry belongs to.
             name = gs.Columns[gs.MouseCellPosition.Column].PropertyName;
-            if (name == global::Text.Data48 || name == global::Text.Data7 || name == global::Text.Data11)
+            if (name == global::Text.TargetIDColumn || name == global::Text.TargetLabelColumn || name == global::Text.TargetTagColumn)
             {
                 verb = history.Bind.Verb;
                 switch (verb) {
@@ -120,7 +120,7 @@ namespace Controls
                   case Types.Verbs.EmergencyGroup:
                     // An unknown target id does nothing rather than opening an empty view.
                     if (!system.Groups.TryGetValue(history.Bind.Target, out group)) return;
-                    Container.Factory.Activate(group, global::Text.Data6);
+                    Container.Factory.Activate(group, global::Text.TargetGroupTab);
                     return;
                   case Types.Verbs.GrantUser:
                   case Types.Verbs.ContinueUser:
@@ -136,12 +136,12 @@ namespace Controls
                   case Types.Verbs.Checking:
                   case Types.Verbs.Checked:
                     if (!system.Users.TryGetValue(history.Bind.Target, out user)) return;
-                    Container.Factory.Activate(user, global::Text.Data46);
+                    Container.Factory.Activate(user, global::Text.TargetUserTab);
                     return;
                 }
                 return;
             }
-            if (name == global::Text.Data38 || name == global::Text.Data50 || name == global::Text.Data17)
+            if (name == global::Text.SourceIDColumn || name == global::Text.SourceLabelColumn || name == global::Text.SourceTagColumn)
             {
                 verb = history.Bind.Verb;
                 switch (verb) {
@@ -169,39 +169,39 @@ namespace Controls
                   case Types.Verbs.EmergencyAck:
                   case Types.Verbs.Upload:
                     if (!system.Users.TryGetValue(history.Bind.Source, out user)) return;
-                    Container.Factory.Activate(user, global::Text.Data12);
+                    Container.Factory.Activate(user, global::Text.SourceUserTab);
                     return;
                   case Types.Verbs.Adds:
                   case Types.Verbs.Drops:
                     if (!system.Groups.TryGetValue(history.Bind.Source, out group)) return;
-                    Container.Factory.Activate(group, global::Text.Data19);
+                    Container.Factory.Activate(group, global::Text.SourceGroupTab);
                     return;
                 }
                 return;
             }
-            if (name == global::Text.Data24 || name == global::Text.Data52)
+            if (name == global::Text.ChannelColumn || name == global::Text.LabelColumn)
             {
                 // A channel or site this panel is bound to comes first. Only when neither is set
                 // is the entry's SoC id looked up, first as a channel and then as a site log id.
                 if (channel == null && !system.Channels.TryGetValue(history.Bind.SoC, out channel))
                 {
                     if (site == null && !system.SitesByLogID.TryGetValue(history.Bind.SoC, out site)) return;
-                    Container.Factory.Activate(site, global::Text.Data20);
+                    Container.Factory.Activate(site, global::Text.ChannelSiteTab);
                     return;
                 }
-                Container.Factory.Activate(channel, global::Text.Data23);
+                Container.Factory.Activate(channel, global::Text.ChannelTab);
                 return;
             }
-            if (name == global::Text.Data13)
+            if (name == global::Text.SiteColumn)
             {
                 if (channel == null && !system.Channels.TryGetValue(history.Bind.SoC, out channel))
                 {
                     if (site == null && !system.SitesByLogID.TryGetValue(history.Bind.SoC, out site)) return;
-                    Container.Factory.Activate(site, global::Text.Data8);
+                    Container.Factory.Activate(site, global::Text.SiteTab);
                     return;
                 }
                 // This column opens the site that owns the channel, not the channel itself.
-                Container.Factory.Activate(channel.Site, global::Text.Data10);
+                Container.Factory.Activate(channel.Site, global::Text.SiteOfChannelTab);
             }
         }
 
@@ -566,7 +566,7 @@ namespace Controls
             this.gi.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.gi.Name = "mCheckBoxSecure";
             this.gi.Size = new System.Drawing.Size(23, 22);
-            this.gi.Text = global::Text.Data56;
+            this.gi.Text = global::Text.JoinsButton;
             this.gi.CheckOnClick = true;
             this.gi.Click += new System.EventHandler(this.hg);
             // 
@@ -575,7 +575,7 @@ namespace Controls
             this.gj.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.gj.Name = "mCheckBoxJoins";
             this.gj.Size = new System.Drawing.Size(23, 22);
-            this.gj.Text = global::Text.Data57;
+            this.gj.Text = global::Text.GroupsButton;
             this.gj.CheckOnClick = true;
             this.gj.Click += new System.EventHandler(this.he);
             // 
@@ -584,7 +584,7 @@ namespace Controls
             this.gk.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.gk.Name = "mCheckBoxUser";
             this.gk.Size = new System.Drawing.Size(23, 22);
-            this.gk.Text = global::Text.Data58;
+            this.gk.Text = global::Text.UsersButton;
             this.gk.CheckOnClick = true;
             this.gk.Click += new System.EventHandler(this.hf);
             // 
@@ -593,7 +593,7 @@ namespace Controls
             this.gl.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.gl.Name = "mCheckBoxData";
             this.gl.Size = new System.Drawing.Size(23, 22);
-            this.gl.Text = global::Text.Data59;
+            this.gl.Text = global::Text.DataButton;
             this.gl.CheckOnClick = true;
             this.gl.Click += new System.EventHandler(this.hh);
             // 
@@ -602,7 +602,7 @@ namespace Controls
             this.gm.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.gm.Name = "mCheckBoxSecretCode";
             this.gm.Size = new System.Drawing.Size(23, 22);
-            this.gm.Text = global::Text.Data60;
+            this.gm.Text = global::Text.SecureButton;
             this.gm.CheckOnClick = true;
             this.gm.Click += new System.EventHandler(this.hd);
             // 
@@ -611,7 +611,7 @@ namespace Controls
             this.gn.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.gn.Name = "mCheckBoxPages";
             this.gn.Size = new System.Drawing.Size(23, 22);
-            this.gn.Text = global::Text.Data61;
+            this.gn.Text = global::Text.PagesButton;
             this.gn.CheckOnClick = true;
             this.gn.Click += new System.EventHandler(this.hc);
             // 
@@ -620,7 +620,7 @@ namespace Controls
             this.go.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.go.Name = "mCheckBoxPatches";
             this.go.Size = new System.Drawing.Size(23, 22);
-            this.go.Text = global::Text.Data62;
+            this.go.Text = global::Text.PatchesButton;
             this.go.CheckOnClick = true;
             this.go.Click += new System.EventHandler(this.hb);
             // 
@@ -629,7 +629,7 @@ namespace Controls
             this.gp.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.gp.Name = "mCheckBoxDenials";
             this.gp.Size = new System.Drawing.Size(23, 22);
-            this.gp.Text = global::Text.Data63;
+            this.gp.Text = global::Text.DenialsButton;
             this.gp.CheckOnClick = true;
             this.gp.Click += new System.EventHandler(this.ha);
             // 
@@ -638,7 +638,7 @@ namespace Controls
             this.gq.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.gq.Name = "mCheckBoxHidden";
             this.gq.Size = new System.Drawing.Size(23, 22);
-            this.gq.Text = global::Text.Data64;
+            this.gq.Text = global::Text.HiddenButton;
             this.gq.CheckOnClick = true;
             this.gq.Click += new System.EventHandler(this.gz);
             // 
@@ -647,7 +647,7 @@ namespace Controls
             this.gr.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.gr.Name = "mCheckBoxAscending";
             this.gr.Size = new System.Drawing.Size(23, 22);
-            this.gr.Text = global::Text.Data65;
+            this.gr.Text = global::Text.ScrollButton;
             this.gr.CheckOnClick = true;
             this.gr.Click += new System.EventHandler(this.gx);
             // 
