@@ -147,7 +147,7 @@ namespace Types
 
 		public Past Past;
 
-		private TimeSpan zo = TimeSpan.FromMinutes(60);
+		private TimeSpan saveInterval = TimeSpan.FromMinutes(60);
 
 		public Store(Origins x)
 		{
@@ -790,7 +790,7 @@ namespace Types
 		/// locked-out and followed channels, and channels whose targets another channel already
 		/// follows. A channel appears once per signal VFO tuned to its site.
 		/// </summary>
-		private List<Channel> zz(VFO x)
+		private List<Channel> availableChannels(VFO x)
 		{
 			List<Channel> result = new List<Channel>();
 
@@ -874,7 +874,7 @@ namespace Types
 		/// <summary>
 		/// A lower Rank compares as greater, and a null channel counts as Int16.MaxValue.
 		/// </summary>
-		static Int32 aaa(Channel x, Channel y)
+		static Int32 compareChannelRank(Channel x, Channel y)
 		{
 			Int16 former = (x != null) ? x.Rank : Int16.MaxValue;
 
@@ -896,12 +896,12 @@ namespace Types
 		/// <summary>
 		/// Negated, so VFOs sort by ascending Rank of their current channel.
 		/// </summary>
-		static Int32 aab(VFO x, VFO y)
+		static Int32 compareVfoRank(VFO x, VFO y)
 		{
-			return -aaa(x.Current, y.Current);
+			return -compareChannelRank(x.Current, y.Current);
 		}
 
-		private List<VFO> aac(Channel x)
+		private List<VFO> availableVfos(Channel x)
 		{
 			List<VFO> result = new List<VFO>();
 
@@ -938,7 +938,7 @@ namespace Types
 				}
 			}
 
-			result.Sort(aab);
+			result.Sort(compareVfoRank);
 
 			return result;
 		}
@@ -1042,7 +1042,7 @@ namespace Types
 				}
 
 				// First VFO in rank order that accepts the call wins.
-				foreach (VFO vfo in aac(voice))
+				foreach (VFO vfo in availableVfos(voice))
 				{
 					if (vfo.Listen(voice))
 					{
@@ -1082,7 +1082,7 @@ namespace Types
 		/// </summary>
 		public void Available(VFO avail)
 		{
-			List<Channel> x = zz(avail);
+			List<Channel> x = availableChannels(avail);
 
 			x.Sort(Channel.CompareRank);
 
@@ -1106,21 +1106,21 @@ namespace Types
 
 			// Last advances by exactly one interval, not to the current time, so the hour grid
 			// holds. After a long gap it catches up one hour per call.
-			DateTime deadline = Last + zo;
+			DateTime deadline = Last + saveInterval;
 
 			if (DateTime.Now >= deadline)
 			{
 				if (this.Theme.Store.AutoSave)
 				{
 					// The save runs on a pool thread so housekeeping does not wait on disk.
-					ThreadPool.QueueUserWorkItem(aai);
+					ThreadPool.QueueUserWorkItem(autoSave);
 				}
 
 				Last = deadline;
 			}
 		}
 
-		private void aai(object x)
+		private void autoSave(object x)
 		{
 			Container.SaveFolder(this);
 
@@ -1305,7 +1305,7 @@ namespace Types
 			return y > 0;
 		}
 
-		private static bool aad(Site x)
+		private static bool hasFrequency(Site x)
 		{
 			bool result = false;
 
@@ -1386,43 +1386,43 @@ namespace Types
 			public List<Site> Right = new List<Site>();
 		}
 
-		private void aae(Protocols x, Origins y, Bucket z, List<Site.Pair> aar)
+		private void pairBucket(Protocols x, Origins y, Bucket z, List<Site.Pair> pairs)
 		{
 			List<Site> lefts = new List<Site>(z.Left);
 
 			List<Site> rights = new List<Site>(z.Right);
 
-			foreach (Site indigo in lefts)
+			foreach (Site leftSite in lefts)
 			{
-				if (indigo.SID == 0)
+				if (leftSite.SID == 0)
 				{
 					continue;
 				}
 
-				foreach (Site yellow in rights)
+				foreach (Site rightSite in rights)
 				{
-					if (indigo.SID != yellow.SID)
+					if (leftSite.SID != rightSite.SID)
 					{
 						continue;
 					}
 
 					Site.Pair pair = new Site.Pair();
 
-					pair.Left = indigo;
+					pair.Left = leftSite;
 
-					pair.Right = yellow;
+					pair.Right = rightSite;
 
-					aar.Add(pair);
+					pairs.Add(pair);
 
-					z.Left.Remove(indigo);
+					z.Left.Remove(leftSite);
 
-					z.Right.Remove(yellow);
+					z.Right.Remove(rightSite);
 				}
 			}
 
 			bool f = (x == Protocols.LTR) || (x == Protocols.EDACS48) || (x == Protocols.EDACS96) || (y != Origins.RRSOAP);
 
-			List<Candidate> jade = new List<Candidate>();
+			List<Candidate> candidates = new List<Candidate>();
 
 			foreach (Site a in z.Left)
 			{
@@ -1463,19 +1463,19 @@ namespace Types
 						}
 					}
 
-					jade.Add(item);
+					candidates.Add(item);
 				}
 			}
 
-			jade.Sort(Candidate.Compare);
+			candidates.Sort(Candidate.Compare);
 
-			while (jade.Count > 0)
+			while (candidates.Count > 0)
 			{
-				Candidate highest = jade[jade.Count - 1];
+				Candidate highest = candidates[candidates.Count - 1];
 
 				List<Candidate> remove = new List<Candidate>();
 
-				foreach (Candidate entry in jade)
+				foreach (Candidate entry in candidates)
 				{
 					if (entry.First == highest.First || entry.Second == highest.Second)
 					{
@@ -1485,7 +1485,7 @@ namespace Types
 
 				foreach (Candidate entry in remove)
 				{
-					jade.Remove(entry);
+					candidates.Remove(entry);
 				}
 
 				Site.Pair pair = new Site.Pair();
@@ -1494,7 +1494,7 @@ namespace Types
 
 				pair.Right = highest.First;
 
-				aar.Add(pair);
+				pairs.Add(pair);
 
 				z.Right.Remove(pair.Right);
 
@@ -1502,43 +1502,43 @@ namespace Types
 			}
 		}
 
-		private List<Site.Pair> aaf(System.Pair x)
+		private List<Site.Pair> pairSitesByID(System.Pair x)
 		{
 			Dictionary<ushort, Bucket> result = new Dictionary<ushort, Bucket>();
 
-			Bucket feedback;
+			Bucket bucket;
 
 			foreach (Site entry in x.Left.SitesByLogID.Values)
 			{
-				if (!result.TryGetValue(entry.ID, out feedback))
+				if (!result.TryGetValue(entry.ID, out bucket))
 				{
-					result[entry.ID] = feedback = new Bucket();
+					result[entry.ID] = bucket = new Bucket();
 				}
 
-				feedback.Left.Add(entry);
+				bucket.Left.Add(entry);
 			}
 
 			foreach (Site entry in x.Right.SitesByLogID.Values)
 			{
-				if (!result.TryGetValue(entry.ID, out feedback))
+				if (!result.TryGetValue(entry.ID, out bucket))
 				{
-					result[entry.ID] = feedback = new Bucket();
+					result[entry.ID] = bucket = new Bucket();
 				}
 
-				feedback.Right.Add(entry);
+				bucket.Right.Add(entry);
 			}
 
 			List<Site.Pair> r = new List<Site.Pair>();
 
 			foreach (Bucket y in result.Values)
 			{
-				aae(x.Right.Protocol, x.Right.Store.Origin, y, r);
+				pairBucket(x.Right.Protocol, x.Right.Store.Origin, y, r);
 			}
 
 			return r;
 		}
 
-		private List<Site.Pair> aag(System.Pair x)
+		private List<Site.Pair> pairSites(System.Pair x)
 		{
 			// LCNs must also match for a frequency to count, unless the catalogue came from RRSOAP
 			// and Band supports the protocol.
@@ -1688,7 +1688,7 @@ namespace Types
 			// next LogID.
 			foreach (Site site in right)
 			{
-				if (!aad(site))
+				if (!hasFrequency(site))
 				{
 					continue;
 				}
@@ -1718,7 +1718,7 @@ namespace Types
 			return result;
 		}
 
-		private void aah(System.Pair x, ConcurrentDictionary<uint, System> y)
+		private void linkZones(System.Pair x, ConcurrentDictionary<uint, System> y)
 		{
 			Dictionary<uint, System> z = new Dictionary<uint, System>();
 
@@ -1802,11 +1802,11 @@ namespace Types
 					}
 					else
 					{
-						foreach (System scarlet in systems.Values)
+						foreach (System local in systems.Values)
 						{
-							if (scarlet.SID == y.SID && y.SID != 0)
+							if (local.SID == y.SID && y.SID != 0)
 							{
-								p.Left = scarlet;
+								p.Left = local;
 							}
 						}
 
@@ -1831,7 +1831,7 @@ namespace Types
 
 					List<Site.Pair> save = new List<Site.Pair>();
 
-					foreach (Site.Pair pair in aag(p))
+					foreach (Site.Pair pair in pairSites(p))
 					{
 						if (pair.Differences())
 						{
@@ -1920,7 +1920,7 @@ namespace Types
 					// system that owns the groups and users.
 					p.Left = p.Left.Delegate;
 
-					aah(p, systems);
+					linkZones(p, systems);
 
 					// Local systems sharing the nonzero SID become zones of the delegate if they
 					// are not zones already.
