@@ -160,16 +160,16 @@ namespace RRSOAP {
                 Task.WaitAll( getsites );
                 RR.TrsSite[] sitelist = getsites.Result;
                 if ( sitelist != null ) {
-                    foreach ( RR.TrsSite slist in sitelist ) {
+                    foreach ( RR.TrsSite trsSite in sitelist ) {
                         Types.System owner = system;
                         // For P25 the key is RFSS in the high byte and site number in the low
                         // byte: RFSS 1, site 5 gives 0x0105. Other protocols use the site number
                         // alone.
-                        ushort key = (ushort)slist.siteNumber;
+                        ushort key = (ushort)trsSite.siteNumber;
                         if ( system.Protocol == Protocols.APCOP25 ) {
-                            key |= (ushort)( slist.rfss << 8 );
+                            key |= (ushort)( trsSite.rfss << 8 );
                         }
-                        uint zone = (uint)slist.zoneNumber;
+                        uint zone = (uint)trsSite.zoneNumber;
                         if ( zone != 0 ) {
                             if ( system.Protocol != Protocols.APCOP25 ) {
                                 // With create set to false, a zone with no stored system yields
@@ -200,14 +200,14 @@ namespace RRSOAP {
                             // after the owner lookup.
                             key %= 100;
                         }
-                        Site site = owner.site( key, (uint)slist.siteId, !owner.Sites.ContainsKey( key ) );
-                        site.Label = slist.siteDescr;
-                        site.Notes = slist.siteLocation;
+                        Site site = owner.site( key, (uint)trsSite.siteId, !owner.Sites.ContainsKey( key ) );
+                        site.Label = trsSite.siteDescr;
+                        site.Notes = trsSite.siteLocation;
                         site.Shuffle = false;
                         site.Access = 0;
-                        site.SID = (uint)slist.siteId;
+                        site.SID = (uint)trsSite.siteId;
 
-                        var sfreqs = slist.siteFreqs;
+                        var sfreqs = trsSite.siteFreqs;
                         if ( Band.Supports( system.Protocol ) ) {
                             if ( system.Protocol == Protocols.Motorola ) {
                                 site.Bandplans.Clear();
@@ -217,7 +217,7 @@ namespace RRSOAP {
                                 site.band( 0, 4095, 851006250L, 6250, 1, "Base" );
                                 site.Bandplans[site.Bandplans.Count - 1].Hi = 759;
                             } else {
-                                var bplans = slist.bandplan;
+                                var bplans = trsSite.bandplan;
                                 if ( bplans == null ) {
                                     bplans = scan.bandplan;
                                 }
@@ -267,14 +267,14 @@ namespace RRSOAP {
                             }
                             if ( sfreqs != null ) {
                                 foreach ( RR.TrsSiteFreq freqs in sfreqs ) {
-                                    long hs1 = (long)( freqs.freq * 1000000m );
-                                    ushort whs1 = 0;
+                                    long hertz = (long)( freqs.freq * 1000000m );
+                                    ushort lcn = 0;
                                     // A frequency is stored only if Reverse maps it to a channel
                                     // number in the site's plans. Frequencies that no plan covers
                                     // are dropped without any message.
-                                    if ( site.Reverse( hs1, out whs1 ) ) {
-                                        Channel channel = site.channel( whs1 );
-                                        channel.Hertz = hs1;
+                                    if ( site.Reverse( hertz, out lcn ) ) {
+                                        Channel channel = site.channel( lcn );
+                                        channel.Hertz = hertz;
                                         channel.Label = freqs.use;
                                         channel.BW = 12500;
                                         channel.Last = DateTime.MinValue;
