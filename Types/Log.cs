@@ -17,7 +17,7 @@ namespace Types
 
         private StreamWriter __StreamWriter;
 
-        private object Core;
+        private object Owner;
 
         private IFactory Factory;
 
@@ -52,10 +52,10 @@ namespace Types
             }
         }
 
-        public Log(IFactory Factory, object Core)
+        public Log(IFactory Factory, object Owner)
         {
             this.Factory = Factory;
-            this.Core = Core;
+            this.Owner = Owner;
         }
 
         private void CheckDay()
@@ -223,8 +223,8 @@ namespace Types
             catch (Exception ex)
             {
                 string message = string.Format("Compression error in '{0}'.", this.Prefix);
-                this.Factory.Journal(this.Core, message);
-                this.Factory.Journal(this.Core, ex.Message);
+                this.Factory.Journal(this.Owner, message);
+                this.Factory.Journal(this.Owner, ex.Message);
             }
             return false;
         }

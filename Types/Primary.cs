@@ -8,8 +8,8 @@ namespace Types
    // This class manages the primary indexing for a symbol and saves the data in a single path backed by multiple storage files
    public class Primary
    {
-      // Trace
-      private System trace;
+      // The system these records belong to
+      private System system;
       // The Main Storage File object
       private FileStream reader;
       // The Write Stream
@@ -43,7 +43,7 @@ namespace Types
       // Constructor
       public Primary(System x, Past y)
       {
-         trace = x;
+         system = x;
          this.Past = y;
       }
 
@@ -56,7 +56,7 @@ namespace Types
          string path;
 
          // Fetch the path for the writer
-         if (this.Past.GetPath(trace, "{8F1A4C71-85B4-407C-ADF6-50F9239AA664}", out path) == false)
+         if (this.Past.GetPath(system, "{8F1A4C71-85B4-407C-ADF6-50F9239AA664}", out path) == false)
          {
             // Set the file to null
             file = null;
@@ -478,7 +478,7 @@ namespace Types
          Close();
 
          // Open the meta file
-         if (this.Past.GetPath(trace, "{D36032AD-1D14-47EC-A694-4A6EC5E52EF8}", out path) == true)
+         if (this.Past.GetPath(system, "{D36032AD-1D14-47EC-A694-4A6EC5E52EF8}", out path) == true)
          {
             // Loop through the open data files and close them
             foreach (View view in LRU)
