@@ -56,7 +56,7 @@ namespace Types
          string path;
 
          // Fetch the path for the writer
-         if (this.Past.GetPath(system, "{8F1A4C71-85B4-407C-ADF6-50F9239AA664}", out path) == false)
+         if (this.Past.GetPath(system, Past.Content, out path) == false)
          {
             // Set the file to null
             file = null;
@@ -280,13 +280,13 @@ namespace Types
       public bool Read(List<Int64> rows, List<History> history, int page)
       {
          // Create the history item, a bit of stack memory
-         byte[] mem = new byte[24];
+         byte[] mem = new byte[Size];
 
          // Loop through the collection
          foreach (Int64 item in rows)
          {
             // Calculate the position
-            Int64 pos = item * 24;
+            Int64 pos = item * Size;
 
             // Set the position at the archive
             if (Primary.SeekStream(reader, pos, SeekOrigin.Begin) == pos)
@@ -409,7 +409,7 @@ namespace Types
          {
             // Each record goes to the end of the file. On failure Row is set to -1 and nothing is
             // cached.
-            byte[] mem = new byte[24];
+            byte[] mem = new byte[Size];
 
             // Store vars
             Encode(recent, mem);
@@ -421,7 +421,7 @@ namespace Types
             Primary.FlushStream(writer);
 
             // Set the resulting record number
-            recent.Row = Primary.LengthOf(writer) / 24;
+            recent.Row = Primary.LengthOf(writer) / Size;
 
             // Return
             if(recent.Row > 32)
@@ -458,7 +458,7 @@ namespace Types
             // Check if file is open
             if (reader != null)
                // Read the length divided by the entry size
-               return Primary.LengthOf(reader) / 24;
+               return Primary.LengthOf(reader) / Size;
             else
                // Return zero
                return 0;
@@ -538,14 +538,14 @@ namespace Types
       // Read a set of records by row number, row is already calculated to file position
       public bool Read(List<Descriptor> rows, List<History> history, int page)
       {
-         byte[] mem = new byte[24];
+         byte[] mem = new byte[Size];
 
          // Loop through the collection
          foreach (Descriptor row in rows)
          {
             // Same rules as the Int64 overload. Rows are numbered from 1, as Write numbers them,
             // so row 5 starts at byte 96.
-            Int64 pos = (row.Row - 1) * 24;
+            Int64 pos = (row.Row - 1) * Size;
 
             // Set the position at the archive
             if (Primary.SeekStream(reader, pos, SeekOrigin.Begin) == pos)
