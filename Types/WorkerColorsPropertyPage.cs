@@ -344,7 +344,7 @@ namespace Types
     }
     public class Buckets
     {
-        public long[] Counters = new long[16];
+        public long[] Counters = new long[Parts];
         const byte Half = 8;
         public Buckets()
         { }
@@ -359,9 +359,9 @@ namespace Types
             var total = 0L;
             // Counters 0-7 count all rows per partition and 8-15 count hidden rows, so hide
             // selects the upper half.
-            end = hide ? (byte)16 : (byte)8;
+            end = hide ? Parts : Half;
             mask = 1;
-            index = hide ? (byte)8 : (byte)0;
+            index = hide ? Half : (byte)0;
             while (index < end)
             {
                 // Bit i of filter selects partition i; filter 0b101 with hide false sums
@@ -380,7 +380,7 @@ namespace Types
         public void Zero()
         {
             var index = (byte)0;
-            while (index < 16)
+            while (index < Parts)
             {
                 this.Counters[(int)index] = 0;
                 index++;
@@ -389,7 +389,7 @@ namespace Types
         public void CopyTo(Buckets copy)
         {
             var index = (byte)0;
-            while (index < 16)
+            while (index < Parts)
             {
                 copy.Counters[(int)index] = this.Counters[(int)index];
                 index++;
@@ -403,7 +403,7 @@ namespace Types
             // Interlocked so concurrent Apply calls do not lose counts.
             Increment(ref this.Counters[index]);
             if (hide)
-                Increment(ref this.Counters[index + 8]);
+                Increment(ref this.Counters[index + Half]);
         }
         public long Total
         {
@@ -413,7 +413,7 @@ namespace Types
                 var total = 0L;
                 index = 0;
                 // Hidden rows are already counted in the lower half, so only 0-7 are summed.
-                while (index < 8)
+                while (index < Half)
                 {
                     total += this.Counters[(int)index];
                     index++;
@@ -425,8 +425,8 @@ namespace Types
         {
             byte index = default(byte);
             var total = 0L;
-            index = 8;
-            while (index < 16)
+            index = Half;
+            while (index < Parts)
             {
                 total += this.Counters[(int)index];
                 index++;
@@ -441,7 +441,7 @@ namespace Types
     public class Page
     {
         long number;
-        public const byte Parts = 16; // Buckets.Parts
+        public const byte Parts = Buckets.Parts;
         public long Number
         {
             get { return number; }
