@@ -12,8 +12,8 @@ class RadioContainer : IContainer
 {
 	public RadioContainer()
 	{
-		_names    = new List<string>();
-		_labels   = new List<string>();
+		_audioInputs = new List<string>();
+		_audioOutputs = new List<string>();
 		_factory  = null;
 		_store    = null;
 	}
@@ -22,9 +22,9 @@ class RadioContainer : IContainer
 
 	public virtual Store Store { get => _store; set => _store = value; }
 
-	public virtual List<string> AudioInputs { get => _names; }
+	public virtual List<string> AudioInputs { get => _audioInputs; }
 
-	public virtual List<string> AudioOutputs { get => _labels; }
+	public virtual List<string> AudioOutputs { get => _audioOutputs; }
 
 	public virtual Action<List<Types.Group.Pair>> Groups { get => _groupHandler; set => _groupHandler = value; }
 
@@ -245,8 +245,8 @@ class RadioContainer : IContainer
 		return Persist.XML.SaveFolder(store);
 	}
 
-	private List<string> _names;
-	private List<string> _labels;
+	private List<string> _audioInputs;
+	private List<string> _audioOutputs;
 	private Action<List<Types.Group.Pair>> _groupHandler;
 	private Action<List<Types.User.Pair>> _userHandler;
 	private Action<List<Types.Site.Pair>> _siteHandler;
