@@ -48,7 +48,7 @@ class RadioContainer : IContainer
 
 		// The radio is registered before its defaults are set. Both the stored entry and the out
 		// radio are the same object, so both get the defaults.
-		var receiver = new RadioReceiver(this, (int)logid, type);
+		var receiver = new RadioReceiver(this, logid, type);
 		radio = receiver;
 		RadiosOf(Store).Add(id, receiver);
 

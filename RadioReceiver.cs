@@ -23,8 +23,8 @@ internal class RadioReceiver : Types.Radio, IDisposable
 
     #region Constructors
 
-    public unsafe RadioReceiver(RadioContainer container, int logid, RadioTypes type)
-        : base(container, type, (uint)logid)
+    public unsafe RadioReceiver(RadioContainer container, uint logid, RadioTypes type)
+        : base(container, type, logid)
     {
         nativeBlock = (NativeBlock2832*)Module1.Allocate(2832);
     }
