@@ -367,7 +367,7 @@ namespace Types
                 // Bit i of filter selects partition i; filter 0b101 with hide false sums
                 // Counters[0] and Counters[2].
                 if ((filter & mask) != 0)
-                    total += this.Counters[(int)index];
+                    total += this.Counters[index];
                 mask = (byte)(mask << 1);
                 index++;
             }
@@ -382,7 +382,7 @@ namespace Types
             var index = (byte)0;
             while (index < Parts)
             {
-                this.Counters[(int)index] = 0;
+                this.Counters[index] = 0;
                 index++;
             }
         }
@@ -391,7 +391,7 @@ namespace Types
             var index = (byte)0;
             while (index < Parts)
             {
-                copy.Counters[(int)index] = this.Counters[(int)index];
+                copy.Counters[index] = this.Counters[index];
                 index++;
             }
         }
@@ -415,7 +415,7 @@ namespace Types
                 // Hidden rows are already counted in the lower half, so only 0-7 are summed.
                 while (index < Half)
                 {
-                    total += this.Counters[(int)index];
+                    total += this.Counters[index];
                     index++;
                 }
                 return total;
@@ -428,7 +428,7 @@ namespace Types
             index = Half;
             while (index < Parts)
             {
-                total += this.Counters[(int)index];
+                total += this.Counters[index];
                 index++;
             }
             return total;
