@@ -5,33 +5,32 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using SourceGrid;
 using Format;
-using T = Types;
 
 namespace Controls
 {
     public class History : Panel
     {
-        private UI.Grid gb;
-        private Table.History gc;
-        private Types.IContainer gd;
-        private const int ge = 500;
-        private bool gf;
+        private UI.Grid layout;
+        private Table.History table;
+        private Types.IContainer container;
+        private const int page = 500;
+        private bool syncing;
 
         public Types.IContainer Container {
-            get { return gd; }
-            set { gd = value; }
+            get { return container; }
+            set { container = value; }
         }
 
         private Types.System system {
-            get { return gc.system; }
+            get { return table.system; }
         }
 
         public History()
         {
             InitializeComponent();
-            gs.MouseDoubleClick += gw;
-            gs.MouseClick += gv;
-            gs.KeyDown += hk;
+            grid.MouseDoubleClick += grid_MouseDoubleClick;
+            grid.MouseClick += grid_MouseClick;
+            grid.KeyDown += grid_KeyDown;
         }
 
         /// <summary>
@@ -39,12 +38,12 @@ namespace Controls
         /// first, in HistoryRow's columns. The rows are read from the history as a page is, so a row
         /// the panel has not loaded copies its own record and the loaded page stays as it is.
         /// </summary>
-        void hk(Object e, KeyEventArgs r)
+        void grid_KeyDown(Object sender, KeyEventArgs e)
         {
-            if (!r.Control || r.KeyCode != Keys.C) return;
-            int[] rows = gs.Selection.GetSelectionRegion().GetRowsIndex();
-            int first = rows.Length > 0 ? rows[0] : gs.FixedRows;
-            gc.Read(first - gs.FixedRows, rows.Length > 0 ? rows[rows.Length - 1] - first + 1 : 1, (span, cursor) =>
+            if (!e.Control || e.KeyCode != Keys.C) return;
+            int[] rows = grid.Selection.GetSelectionRegion().GetRowsIndex();
+            int first = rows.Length > 0 ? rows[0] : grid.FixedRows;
+            table.Read(first - grid.FixedRows, rows.Length > 0 ? rows[rows.Length - 1] - first + 1 : 1, (span, cursor) =>
             {
                 HistoryRow row = new HistoryRow(true, true, '\t', system, false);
                 StringBuilder text = new StringBuilder().AppendLine(row.FormatHeader());
@@ -61,46 +60,46 @@ namespace Controls
         /// Keeps the newest entry in view as rows arrive, but only while auto-scroll is on. Other
         /// list changes never move the scroll bar.
         /// </summary>
-        void gu(Object e, ListChangedEventArgs r)
+        void table_ListChanged(Object sender, ListChangedEventArgs e)
         {
-            if (r.ListChangedType != ListChangedType.ItemAdded || !gc.span.Scroll) return;
-            gs.VScrollBar.Value = gs.VScrollBar.Maximum;
+            if (e.ListChangedType != ListChangedType.ItemAdded || !table.span.Scroll) return;
+            grid.VScrollBar.Value = grid.VScrollBar.Maximum;
         }
 
         /// <summary>
         /// Right click opens the column chooser at the mouse position on screen.
         /// </summary>
-        void gv(Object e, MouseEventArgs r)
+        void grid_MouseClick(Object sender, MouseEventArgs e)
         {
-            if (r.Button != MouseButtons.Right) return;
-            Columns k = new Columns(gs, gb);
+            if (e.Button != MouseButtons.Right) return;
+            Columns k = new Columns(grid, layout);
             k.Show();
-            k.DesktopLocation = gs.PointToScreen(r.Location);
+            k.DesktopLocation = grid.PointToScreen(e.Location);
         }
 
         /// <summary>
         /// Opens the item linked to the double-clicked cell. Verbs not listed in a column's switch,
         /// and clicks on other columns, do nothing.
         /// </summary>
-        void gw(Object e, MouseEventArgs r)
+        void grid_MouseDoubleClick(Object sender, MouseEventArgs e)
         {
             Types.Group group;
             Format.History history;
             Types.User user;
             int index;
             string name;
-            Types.Channel channel = gc.channel;
-            Types.Site site = gc.site;
+            Types.Channel channel = table.channel;
+            Types.Site site = table.site;
             Types.Verbs verb;
             // Grid rows include the fixed header rows, so a negative index means the click was on
             // a header.
-            index = gs.MouseCellPosition.Row - gs.FixedRows;
+            index = grid.MouseCellPosition.Row - grid.FixedRows;
             if (index < 0) return;
-            history = gs.DataSource[index] as Format.History;
+            history = grid.DataSource[index] as Format.History;
             if (history == null) return;
             // The clicked column's property name decides what opens: the target, the source, or
             // the channel or site the entry belongs to.
-            name = gs.Columns[gs.MouseCellPosition.Column].PropertyName;
+            name = grid.Columns[grid.MouseCellPosition.Column].PropertyName;
             if (name == global::Text.TargetIDColumn || name == global::Text.TargetLabelColumn || name == global::Text.TargetTagColumn)
             {
                 verb = history.Bind.Verb;
@@ -208,165 +207,165 @@ namespace Controls
         /// <summary>
         /// Only turns auto-scroll on or off; the rows are not reloaded.
         /// </summary>
-        void gx(Object e, EventArgs r)
+        void scrollButton_Click(Object e, EventArgs r)
         {
-            gc.span.Scroll = gr.Checked;
+            table.span.Scroll = scrollButton.Checked;
         }
 
         /// <summary>
-        /// Reloads the grid after a filter toggle changed the row count. e is the count taken
-        /// before the change, so callers must read gc.Count before they touch the span. Nothing
+        /// Reloads the grid after a filter toggle changed the row count. before is the count taken
+        /// before the change, so callers must read table.Count before they touch the span. Nothing
         /// happens when the count is unchanged.
         /// </summary>
-        void gy(long e)
+        void Reload(long before)
         {
-            long index;
-            long more = gc.Count;
-            long key;
+            long shift;
+            long more = table.Count;
+            long start;
             // The change in row count caused by the toggle that just changed. For example, 1000
             // rows before and 1200 after shift both span rows by 200.
-            index = more - e;
-            if (index == 0) return;
-            gc.span.Forward.Row += index;
-            gc.span.Reverse.Row += index;
+            shift = more - before;
+            if (shift == 0) return;
+            table.span.Forward.Row += shift;
+            table.span.Reverse.Row += shift;
             // Keep the shifted span inside 0..Count after the shift.
-            if (gc.span.Reverse.Row < 0) gc.span.Reverse.Row = 0;
-            if (gc.span.Forward.Row > more) gc.span.Forward.Row = more;
+            if (table.span.Reverse.Row < 0) table.span.Reverse.Row = 0;
+            if (table.span.Forward.Row > more) table.span.Forward.Row = more;
 
             // Detach the grid while the table reloads so it never reads rows from a half-rebuilt
             // window.
-            gs.SuspendLayout();
-            gs.DataSource = null;
-            key = gc.Count;
+            grid.SuspendLayout();
+            grid.DataSource = null;
+            start = table.Count;
             // Put the window at the end of the log with one screenful visible, e.g. 1200 rows and
             // 30 visible rows give a start of 1170; if every row fits, start at 0.
-            if (key > gs.VisibleRows) key -= gs.VisibleRows;
-            else key = 0;
-            gc.span.Reverse.Row = key;
-            gc.Refresh(key, ge);
-            gs.DataSource = gc;
-            gs.VScrollBar.Maximum = (int)key;
-            gs.VScrollBar.Value = (int)key;
-            gc.Invalidate(gs.VScrollBar.Value, gs.VisibleRows);
-            gs.Invalidate();
-            gs.ResumeLayout();
+            if (start > grid.VisibleRows) start -= grid.VisibleRows;
+            else start = 0;
+            table.span.Reverse.Row = start;
+            table.Refresh(start, page);
+            grid.DataSource = table;
+            grid.VScrollBar.Maximum = (int)start;
+            grid.VScrollBar.Value = (int)start;
+            table.Invalidate(grid.VScrollBar.Value, grid.VisibleRows);
+            grid.Invalidate();
+            grid.ResumeLayout();
         }
 
-        void gz(Object e, EventArgs r)
+        void hiddenButton_Click(Object e, EventArgs r)
         {
-            long a;
-            // While Initialize copies span values into the buttons, gf is set, so these handlers
+            long count;
+            // While Initialize copies span values into the buttons, syncing is set, so these handlers
             // do nothing and the table is not reloaded.
-            if (gf) return;
-            // Take the count before the filter changes, because gy works from the difference.
-            a = gc.Count;
-            gc.span.Hide = gq.Checked;
-            gy(a);
+            if (syncing) return;
+            // Take the count before the filter changes, because Reload works from the difference.
+            count = table.Count;
+            table.span.Hide = hiddenButton.Checked;
+            Reload(count);
         }
 
-        void ha(Object e, EventArgs r)
+        void denialsButton_Click(Object e, EventArgs r)
         {
-            long a;
-            if (gf) return;
-            a = gc.Count;
-            gc.span.Denials = gp.Checked;
-            gy(a);
+            long count;
+            if (syncing) return;
+            count = table.Count;
+            table.span.Denials = denialsButton.Checked;
+            Reload(count);
         }
 
-        void hb(Object e, EventArgs r)
+        void patchesButton_Click(Object e, EventArgs r)
         {
-            long a;
-            if (gf) return;
-            a = gc.Count;
-            gc.span.Patches = go.Checked;
-            gy(a);
+            long count;
+            if (syncing) return;
+            count = table.Count;
+            table.span.Patches = patchesButton.Checked;
+            Reload(count);
         }
 
-        void hc(Object e, EventArgs r)
+        void pagesButton_Click(Object e, EventArgs r)
         {
-            long a;
-            if (gf) return;
-            a = gc.Count;
-            gc.span.Pages = gn.Checked;
-            gy(a);
+            long count;
+            if (syncing) return;
+            count = table.Count;
+            table.span.Pages = pagesButton.Checked;
+            Reload(count);
         }
 
-        void hd(Object e, EventArgs r)
+        void secureButton_Click(Object e, EventArgs r)
         {
-            long a;
-            if (gf) return;
-            a = gc.Count;
-            gc.span.Secure = gm.Checked;
-            gy(a);
+            long count;
+            if (syncing) return;
+            count = table.Count;
+            table.span.Secure = secureButton.Checked;
+            Reload(count);
         }
 
-        void he(Object e, EventArgs r)
+        void groupButton_Click(Object e, EventArgs r)
         {
-            long a;
-            if (gf) return;
-            a = gc.Count;
-            gc.span.Group = gj.Checked;
-            gy(a);
+            long count;
+            if (syncing) return;
+            count = table.Count;
+            table.span.Group = groupButton.Checked;
+            Reload(count);
         }
 
-        void hf(Object e, EventArgs r)
+        void userButton_Click(Object e, EventArgs r)
         {
-            long a;
-            if (gf) return;
-            a = gc.Count;
-            gc.span.User = gk.Checked;
-            gy(a);
+            long count;
+            if (syncing) return;
+            count = table.Count;
+            table.span.User = userButton.Checked;
+            Reload(count);
         }
 
-        void hg(Object e, EventArgs r)
+        void joinsButton_Click(Object e, EventArgs r)
         {
-            long a;
-            if (gf) return;
-            a = gc.Count;
-            gc.span.Joins = gi.Checked;
-            gy(a);
+            long count;
+            if (syncing) return;
+            count = table.Count;
+            table.span.Joins = joinsButton.Checked;
+            Reload(count);
         }
 
-        void hh(Object e, EventArgs r)
+        void dataButton_Click(Object e, EventArgs r)
         {
-            long a;
-            if (gf) return;
-            a = gc.Count;
-            gc.span.Data = gl.Checked;
-            gy(a);
+            long count;
+            if (syncing) return;
+            count = table.Count;
+            table.span.Data = dataButton.Checked;
+            Reload(count);
         }
 
         /// <summary>
         /// Applies the option font to every toolbar button. The grid gets the options theme first
-        /// and then its saved layout from gb.
+        /// and then its saved layout.
         /// </summary>
         public void Update(Options options)
         {
-            gl.Font = options.Font;
-            gp.Font = options.Font;
-            gi.Font = options.Font;
-            gj.Font = options.Font;
-            gk.Font = options.Font;
-            gm.Font = options.Font;
-            gn.Font = options.Font;
-            go.Font = options.Font;
-            gq.Font = options.Font;
-            gr.Font = options.Font;
-            Theme.Apply(gs, options);
-            Theme.Apply(gs, gb);
+            dataButton.Font = options.Font;
+            denialsButton.Font = options.Font;
+            joinsButton.Font = options.Font;
+            groupButton.Font = options.Font;
+            userButton.Font = options.Font;
+            secureButton.Font = options.Font;
+            pagesButton.Font = options.Font;
+            patchesButton.Font = options.Font;
+            hiddenButton.Font = options.Font;
+            scrollButton.Font = options.Font;
+            Theme.Apply(grid, options);
+            Theme.Apply(grid, layout);
         }
 
         /// <summary>
         /// The grid sits under the toolbar, so its height is the client height minus the grid's
         /// top.
         /// </summary>
-        void hi(Object e, EventArgs r)
+        void History_Resize(Object e, EventArgs r)
         {
             System.Drawing.Size size;
             size = ClientSize;
             this.SuspendLayout();
-            size.Height -= gs.Location.Y;
-            gs.Size = size;
+            size.Height -= grid.Location.Y;
+            grid.Size = size;
             this.ResumeLayout();
         }
 
@@ -374,305 +373,305 @@ namespace Controls
         /// Colours each data cell from its entry. When the entry gives no colours for the column,
         /// the theme's data colours are used. Header rows are left as they are.
         /// </summary>
-        void hj(CellContext e)
+        void PaintCell(CellContext e)
         {
-            int column1, column2, color1;
-            DataGridColumn column3;
+            int opaque, fore, back;
+            DataGridColumn column;
             if (e.Position.Row < e.Grid.FixedRows) return;
-            Format.History history = gc[e.Position.Row - e.Grid.FixedRows] as Format.History;
-            column1 = -16777216;
-            column3 = gs.Columns[e.Position.Column];
-            if (history.GetColors(column3.PropertyName, out column2, out color1) == false)
+            Format.History history = table[e.Position.Row - e.Grid.FixedRows] as Format.History;
+            opaque = -16777216;
+            column = grid.Columns[e.Position.Column];
+            if (history.GetColors(column.PropertyName, out fore, out back) == false)
             {
-                column2 = Container.Factory.Theme.DataFore;
-                color1 = Container.Factory.Theme.DataBack;
+                fore = Container.Factory.Theme.DataFore;
+                back = Container.Factory.Theme.DataBack;
             }
-            column3.DataCell.View.BackColor = System.Drawing.Color.FromArgb(column1 + color1);
-            column3.DataCell.View.ForeColor = System.Drawing.Color.FromArgb(column1 + column2);
+            column.DataCell.View.BackColor = System.Drawing.Color.FromArgb(opaque + back);
+            column.DataCell.View.ForeColor = System.Drawing.Color.FromArgb(opaque + fore);
         }
    
         public void SetDataSource(Types.Site site, Types.IContainer container)
         {
             Container = container;
-            gb = site.uiHistory;
-            gc = new Table.History(site, container);
+            layout = site.uiHistory;
+            table = new Table.History(site, container);
             Initialize();
         }
 
         public void SetDataSource(Types.Group group, Types.IContainer container)
         {
             Container = container;
-            gc = new Table.History(group, container);
-            gb = group.uiHistory;
+            table = new Table.History(group, container);
+            layout = group.uiHistory;
             Initialize();
         }
 
         public void SetDataSource(Types.User user, Types.IContainer container)
         {
             Container = container;
-            gc = new Table.History(user, container);
-            gb = user.uiHistory;
+            table = new Table.History(user, container);
+            layout = user.uiHistory;
             Initialize();
         }
 
         public void SetDataSource(Types.Channel channel, Types.IContainer container)
         { 
             Container = container;
-            gc = new Table.History(channel, container);
-            gb = channel.uiHistory;
+            table = new Table.History(channel, container);
+            layout = channel.uiHistory;
             Initialize();
         }
 
         /// <summary>
-        /// Needs Container, gb and gc set first; every SetDataSource overload sets them and then
+        /// Needs Container, layout and table set first; every SetDataSource overload sets them and then
         /// calls this.
         /// </summary>
         void Initialize()
         {
-            long more, key;
+            long more, start;
             int index;
 
-            Theme.Apply(gs, gb);
+            Theme.Apply(grid, layout);
             // Sync the buttons from the saved span without the click handlers reloading.
-            gf = true;
-            gi.Checked = gc.span.Joins;
-            gj.Checked = gc.span.Group;
-            gk.Checked = gc.span.User;
-            gl.Checked = gc.span.Data;
-            gm.Checked = gc.span.Secure;
-            gn.Checked = gc.span.Pages;
-            go.Checked = gc.span.Patches;
-            gp.Checked = gc.span.Denials;
-            gq.Checked = gc.span.Hide;
-            gr.Checked = gc.span.Scroll;
-            gf = false;
-            more = gc.Count;
-            // Show at most the last ge (500) rows. For example, 1200 rows give a start of 700, and
+            syncing = true;
+            joinsButton.Checked = table.span.Joins;
+            groupButton.Checked = table.span.Group;
+            userButton.Checked = table.span.User;
+            dataButton.Checked = table.span.Data;
+            secureButton.Checked = table.span.Secure;
+            pagesButton.Checked = table.span.Pages;
+            patchesButton.Checked = table.span.Patches;
+            denialsButton.Checked = table.span.Denials;
+            hiddenButton.Checked = table.span.Hide;
+            scrollButton.Checked = table.span.Scroll;
+            syncing = false;
+            more = table.Count;
+            // Show at most the last page (500) rows. For example, 1200 rows give a start of 700, and
             // Forward is 700 plus the page size, capped at 1200.
-            key = Math.Max(more - ge, 0L);
-            gc.span.Reverse.Row = key;
-            gc.span.Forward.Row = key + gc.span.Page;
-            if (gc.span.Forward.Row > more) gc.span.Forward.Row = more;
-            gs.SelectionMode = GridSelectionMode.Column;
-            gs.AllowDrop = false;
-            gs.SuspendLayout();
-            gc.span.Ascending = true;
-            gc.AllowNew = false;
-            gc.Refresh(key, ge);
+            start = Math.Max(more - page, 0L);
+            table.span.Reverse.Row = start;
+            table.span.Forward.Row = start + table.span.Page;
+            if (table.span.Forward.Row > more) table.span.Forward.Row = more;
+            grid.SelectionMode = GridSelectionMode.Column;
+            grid.AllowDrop = false;
+            grid.SuspendLayout();
+            table.span.Ascending = true;
+            table.AllowNew = false;
+            table.Refresh(start, page);
             // Subscribe before binding so auto-scroll follows rows added from now on.
-            gc.ListChanged += gu;
-            gs.DataSource = gc;
-            index = gs.VScrollBar.Maximum;
-            gs.VScrollBar.Value = index;
+            table.ListChanged += table_ListChanged;
+            grid.DataSource = table;
+            index = grid.VScrollBar.Maximum;
+            grid.VScrollBar.Value = index;
 
             // Combine adds this painter and keeps any painter already attached; the one added by an
             // earlier bind is removed first, so each cell is painted once.
-            gs.CellPainting = (Action<CellContext>)Delegate.Remove(gs.CellPainting, new Action<CellContext>(hj));
-            gs.CellPainting = (Action<CellContext>)Delegate.Combine(gs.CellPainting, new Action<CellContext>(hj));
-            foreach (DataGridColumn column in gs.Columns)
+            grid.CellPainting = (Action<CellContext>)Delegate.Remove(grid.CellPainting, new Action<CellContext>(PaintCell));
+            grid.CellPainting = (Action<CellContext>)Delegate.Combine(grid.CellPainting, new Action<CellContext>(PaintCell));
+            foreach (DataGridColumn column in grid.Columns)
             {
                 // Add stretch and minimum size to each column's existing auto-size flags instead
                 // of replacing them.
                 column.AutoSizeMode = column.AutoSizeMode | SourceGrid.AutoSizeMode.EnableStretch | SourceGrid.AutoSizeMode.MinimumSize;
             }
-            gs.ResumeLayout();
+            grid.ResumeLayout();
         }
 
         /// <summary>
-        /// Copy the button states and column layout back into the span and gb before the table
-        /// closes, so they are restored next time. A panel that was never bound has no gc and does
+        /// Copy the button states and column layout back into the span and the saved layout before the table
+        /// closes, so they are restored next time. A panel that was never bound has no table and does
         /// nothing.
         /// </summary>
         public void Close()
         {
-            if (gc == null) return;
-            if (gc.span != null)
+            if (table == null) return;
+            if (table.span != null)
             {
-                Theme.Save(gs, gb);
-                gc.span.User = gk.Checked;
-                gc.span.Hide = gq.Checked;
-                gc.span.Group = gj.Checked;
-                gc.span.Data = gl.Checked;
-                gc.span.Denials = gp.Checked;
-                gc.span.Joins = gi.Checked;
-                gc.span.Pages = gn.Checked;
-                gc.span.Scroll = gr.Checked;
-                gc.span.Secure = gm.Checked;
-                gc.span.Patches = go.Checked;
+                Theme.Save(grid, layout);
+                table.span.User = userButton.Checked;
+                table.span.Hide = hiddenButton.Checked;
+                table.span.Group = groupButton.Checked;
+                table.span.Data = dataButton.Checked;
+                table.span.Denials = denialsButton.Checked;
+                table.span.Joins = joinsButton.Checked;
+                table.span.Pages = pagesButton.Checked;
+                table.span.Scroll = scrollButton.Checked;
+                table.span.Secure = secureButton.Checked;
+                table.span.Patches = patchesButton.Checked;
             }
-            gc.Close();
+            table.Close();
         }
 
         protected override void Dispose(bool disposing)
         {
             if (disposing)
             {
-                if (gg != null) gg.Dispose();
+                if (components != null) components.Dispose();
             }
             base.Dispose(disposing);
         }
         #region Designer
-        private System.ComponentModel.IContainer gg;
-        private System.Windows.Forms.ToolStrip gh;
-        private ToolStripButton gi;
-        private ToolStripButton gj;
-        private ToolStripButton gk;
-        private ToolStripButton gl;
-        private ToolStripButton gm;
-        private ToolStripButton gn;
-        private ToolStripButton go;
-        private ToolStripButton gp;
-        private ToolStripButton gq;
-        private ToolStripButton gr;
-        private SourceGrid.DataGrid gs;
+        private System.ComponentModel.IContainer components;
+        private System.Windows.Forms.ToolStrip toolStrip;
+        private ToolStripButton joinsButton;
+        private ToolStripButton groupButton;
+        private ToolStripButton userButton;
+        private ToolStripButton dataButton;
+        private ToolStripButton secureButton;
+        private ToolStripButton pagesButton;
+        private ToolStripButton patchesButton;
+        private ToolStripButton denialsButton;
+        private ToolStripButton hiddenButton;
+        private ToolStripButton scrollButton;
+        private SourceGrid.DataGrid grid;
 
         private void InitializeComponent()
         {
-            this.gh = new System.Windows.Forms.ToolStrip();
-            this.gi = new System.Windows.Forms.ToolStripButton();
-            this.gj = new System.Windows.Forms.ToolStripButton();
-            this.gk = new System.Windows.Forms.ToolStripButton();
-            this.gl = new System.Windows.Forms.ToolStripButton();
-            this.gm = new System.Windows.Forms.ToolStripButton();
-            this.gn = new System.Windows.Forms.ToolStripButton();
-            this.go = new System.Windows.Forms.ToolStripButton();
-            this.gp = new System.Windows.Forms.ToolStripButton();
-            this.gq = new System.Windows.Forms.ToolStripButton();
-            this.gr = new System.Windows.Forms.ToolStripButton();
-            this.gs = new SourceGrid.DataGrid();
-            this.gh.SuspendLayout();
+            this.toolStrip = new System.Windows.Forms.ToolStrip();
+            this.joinsButton = new System.Windows.Forms.ToolStripButton();
+            this.groupButton = new System.Windows.Forms.ToolStripButton();
+            this.userButton = new System.Windows.Forms.ToolStripButton();
+            this.dataButton = new System.Windows.Forms.ToolStripButton();
+            this.secureButton = new System.Windows.Forms.ToolStripButton();
+            this.pagesButton = new System.Windows.Forms.ToolStripButton();
+            this.patchesButton = new System.Windows.Forms.ToolStripButton();
+            this.denialsButton = new System.Windows.Forms.ToolStripButton();
+            this.hiddenButton = new System.Windows.Forms.ToolStripButton();
+            this.scrollButton = new System.Windows.Forms.ToolStripButton();
+            this.grid = new SourceGrid.DataGrid();
+            this.toolStrip.SuspendLayout();
             this.SuspendLayout();
             // 
-            // gh
+            // toolStrip
             // 
-            this.gh.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.gi,
-            this.gj,
-            this.gk,
-            this.gl,
-            this.gm,
-            this.gn,
-            this.go,
-            this.gp,
-            this.gq,
-            this.gr});
-            this.gh.Location = new System.Drawing.Point(0, 0);
-            this.gh.Name = "mToolStrip";
-            this.gh.Size = new System.Drawing.Size(655, 25);
-            this.gh.TabIndex = 0;
+            this.toolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.joinsButton,
+            this.groupButton,
+            this.userButton,
+            this.dataButton,
+            this.secureButton,
+            this.pagesButton,
+            this.patchesButton,
+            this.denialsButton,
+            this.hiddenButton,
+            this.scrollButton});
+            this.toolStrip.Location = new System.Drawing.Point(0, 0);
+            this.toolStrip.Name = "mToolStrip";
+            this.toolStrip.Size = new System.Drawing.Size(655, 25);
+            this.toolStrip.TabIndex = 0;
             // 
             // mCheckBoxSecure
             // 
-            this.gi.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            this.gi.Name = "mCheckBoxSecure";
-            this.gi.Size = new System.Drawing.Size(23, 22);
-            this.gi.Text = global::Text.JoinsButton;
-            this.gi.CheckOnClick = true;
-            this.gi.Click += new System.EventHandler(this.hg);
+            this.joinsButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.joinsButton.Name = "mCheckBoxSecure";
+            this.joinsButton.Size = new System.Drawing.Size(23, 22);
+            this.joinsButton.Text = global::Text.JoinsButton;
+            this.joinsButton.CheckOnClick = true;
+            this.joinsButton.Click += new System.EventHandler(this.joinsButton_Click);
             // 
             // mCheckBoxJoins
             // 
-            this.gj.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            this.gj.Name = "mCheckBoxJoins";
-            this.gj.Size = new System.Drawing.Size(23, 22);
-            this.gj.Text = global::Text.GroupsButton;
-            this.gj.CheckOnClick = true;
-            this.gj.Click += new System.EventHandler(this.he);
+            this.groupButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.groupButton.Name = "mCheckBoxJoins";
+            this.groupButton.Size = new System.Drawing.Size(23, 22);
+            this.groupButton.Text = global::Text.GroupsButton;
+            this.groupButton.CheckOnClick = true;
+            this.groupButton.Click += new System.EventHandler(this.groupButton_Click);
             // 
             // mCheckBoxUser
             // 
-            this.gk.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            this.gk.Name = "mCheckBoxUser";
-            this.gk.Size = new System.Drawing.Size(23, 22);
-            this.gk.Text = global::Text.UsersButton;
-            this.gk.CheckOnClick = true;
-            this.gk.Click += new System.EventHandler(this.hf);
+            this.userButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.userButton.Name = "mCheckBoxUser";
+            this.userButton.Size = new System.Drawing.Size(23, 22);
+            this.userButton.Text = global::Text.UsersButton;
+            this.userButton.CheckOnClick = true;
+            this.userButton.Click += new System.EventHandler(this.userButton_Click);
             // 
             // mCheckBoxData
             // 
-            this.gl.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            this.gl.Name = "mCheckBoxData";
-            this.gl.Size = new System.Drawing.Size(23, 22);
-            this.gl.Text = global::Text.DataButton;
-            this.gl.CheckOnClick = true;
-            this.gl.Click += new System.EventHandler(this.hh);
+            this.dataButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.dataButton.Name = "mCheckBoxData";
+            this.dataButton.Size = new System.Drawing.Size(23, 22);
+            this.dataButton.Text = global::Text.DataButton;
+            this.dataButton.CheckOnClick = true;
+            this.dataButton.Click += new System.EventHandler(this.dataButton_Click);
             // 
             // mCheckBoxSecretCode
             // 
-            this.gm.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            this.gm.Name = "mCheckBoxSecretCode";
-            this.gm.Size = new System.Drawing.Size(23, 22);
-            this.gm.Text = global::Text.SecureButton;
-            this.gm.CheckOnClick = true;
-            this.gm.Click += new System.EventHandler(this.hd);
+            this.secureButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.secureButton.Name = "mCheckBoxSecretCode";
+            this.secureButton.Size = new System.Drawing.Size(23, 22);
+            this.secureButton.Text = global::Text.SecureButton;
+            this.secureButton.CheckOnClick = true;
+            this.secureButton.Click += new System.EventHandler(this.secureButton_Click);
             // 
             // mCheckBoxPages
             // 
-            this.gn.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            this.gn.Name = "mCheckBoxPages";
-            this.gn.Size = new System.Drawing.Size(23, 22);
-            this.gn.Text = global::Text.PagesButton;
-            this.gn.CheckOnClick = true;
-            this.gn.Click += new System.EventHandler(this.hc);
+            this.pagesButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.pagesButton.Name = "mCheckBoxPages";
+            this.pagesButton.Size = new System.Drawing.Size(23, 22);
+            this.pagesButton.Text = global::Text.PagesButton;
+            this.pagesButton.CheckOnClick = true;
+            this.pagesButton.Click += new System.EventHandler(this.pagesButton_Click);
             // 
             // mCheckBoxPatches
             // 
-            this.go.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            this.go.Name = "mCheckBoxPatches";
-            this.go.Size = new System.Drawing.Size(23, 22);
-            this.go.Text = global::Text.PatchesButton;
-            this.go.CheckOnClick = true;
-            this.go.Click += new System.EventHandler(this.hb);
+            this.patchesButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.patchesButton.Name = "mCheckBoxPatches";
+            this.patchesButton.Size = new System.Drawing.Size(23, 22);
+            this.patchesButton.Text = global::Text.PatchesButton;
+            this.patchesButton.CheckOnClick = true;
+            this.patchesButton.Click += new System.EventHandler(this.patchesButton_Click);
             // 
             // mCheckBoxDenials
             // 
-            this.gp.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            this.gp.Name = "mCheckBoxDenials";
-            this.gp.Size = new System.Drawing.Size(23, 22);
-            this.gp.Text = global::Text.DenialsButton;
-            this.gp.CheckOnClick = true;
-            this.gp.Click += new System.EventHandler(this.ha);
+            this.denialsButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.denialsButton.Name = "mCheckBoxDenials";
+            this.denialsButton.Size = new System.Drawing.Size(23, 22);
+            this.denialsButton.Text = global::Text.DenialsButton;
+            this.denialsButton.CheckOnClick = true;
+            this.denialsButton.Click += new System.EventHandler(this.denialsButton_Click);
             // 
             // mCheckBoxHidden
             // 
-            this.gq.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            this.gq.Name = "mCheckBoxHidden";
-            this.gq.Size = new System.Drawing.Size(23, 22);
-            this.gq.Text = global::Text.HiddenButton;
-            this.gq.CheckOnClick = true;
-            this.gq.Click += new System.EventHandler(this.gz);
+            this.hiddenButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.hiddenButton.Name = "mCheckBoxHidden";
+            this.hiddenButton.Size = new System.Drawing.Size(23, 22);
+            this.hiddenButton.Text = global::Text.HiddenButton;
+            this.hiddenButton.CheckOnClick = true;
+            this.hiddenButton.Click += new System.EventHandler(this.hiddenButton_Click);
             // 
             // mCheckBoxAscending
             // 
-            this.gr.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            this.gr.Name = "mCheckBoxAscending";
-            this.gr.Size = new System.Drawing.Size(23, 22);
-            this.gr.Text = global::Text.ScrollButton;
-            this.gr.CheckOnClick = true;
-            this.gr.Click += new System.EventHandler(this.gx);
+            this.scrollButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.scrollButton.Name = "mCheckBoxAscending";
+            this.scrollButton.Size = new System.Drawing.Size(23, 22);
+            this.scrollButton.Text = global::Text.ScrollButton;
+            this.scrollButton.CheckOnClick = true;
+            this.scrollButton.Click += new System.EventHandler(this.scrollButton_Click);
             // 
             // mDataGrid
             // 
-            this.gs.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            this.grid.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.gs.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.gs.Location = new System.Drawing.Point(0, 29);
-            this.gs.Margin = new System.Windows.Forms.Padding(0);
-            this.gs.Name = "mDataGrid";
-            this.gs.SelectionMode = SourceGrid.GridSelectionMode.Column;
-            this.gs.Size = new System.Drawing.Size(692, 377);
-            this.gs.TabIndex = 1;
+            this.grid.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.grid.Location = new System.Drawing.Point(0, 29);
+            this.grid.Margin = new System.Windows.Forms.Padding(0);
+            this.grid.Name = "mDataGrid";
+            this.grid.SelectionMode = SourceGrid.GridSelectionMode.Column;
+            this.grid.Size = new System.Drawing.Size(692, 377);
+            this.grid.TabIndex = 1;
             // 
             // History
             // 
-            this.Controls.Add(this.gs);
-            this.Controls.Add(this.gh);
+            this.Controls.Add(this.grid);
+            this.Controls.Add(this.toolStrip);
             this.Margin = new System.Windows.Forms.Padding(0);
-            this.Resize += new System.EventHandler(this.hi);
+            this.Resize += new System.EventHandler(this.History_Resize);
             this.Size = new System.Drawing.Size(695, 403);
-            this.gh.ResumeLayout(false);
-            this.gh.PerformLayout();
+            this.toolStrip.ResumeLayout(false);
+            this.toolStrip.PerformLayout();
             this.ResumeLayout(false);
 
         }
