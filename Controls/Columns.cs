@@ -11,20 +11,20 @@ namespace Controls
 	{
 		private SourceGrid.DataGrid m_Grid;
 
-		private UI.Grid m_Parent;
+		private UI.Grid m_Layout;
 
 		private IContainer components;
 
 		private DataGridView m_DataGrid;
 
-		public Columns(SourceGrid.DataGrid grid, UI.Grid parent)
+		public Columns(SourceGrid.DataGrid grid, UI.Grid layout)
 		{
 			m_Grid = grid;
-			m_Parent = parent;
+			m_Layout = layout;
 			InitializeComponent();
 		}
 
-		private void m_DataGrid_Load(object sender, EventArgs e)
+		private void Columns_Load(object sender, EventArgs e)
 		{
 			// One entry per grid column, in grid order; an empty grid gives an empty list.
 			BindingList<ColumnEntry> bindingList = new BindingList<ColumnEntry>();
@@ -35,12 +35,12 @@ namespace Controls
 			m_DataGrid.DataSource = bindingList;
 		}
 
-		private void InitializeComponents_Deactivate(object sender, EventArgs e)
+		private void Columns_Deactivate(object sender, EventArgs e)
 		{
 			Close();
 			// Runs after Close so the column visibility toggled in this dialog is what gets saved;
 			// Escape skips this, but toggles already applied to the grid stay.
-			Theme.Save(m_Grid, m_Parent);
+			Theme.Save(m_Grid, m_Layout);
 			Dispose();
 		}
 
@@ -78,7 +78,7 @@ namespace Controls
 			ShowInTaskbar = false;
 			SizeGripStyle = SizeGripStyle.Hide;
 			Text = "Hide / Show Columns";
-			base.Load += new EventHandler(m_DataGrid_Load);
+			base.Load += new EventHandler(Columns_Load);
 			m_DataGrid.AllowUserToAddRows = false;
 			m_DataGrid.AllowUserToDeleteRows = false;
 			m_DataGrid.AllowUserToResizeRows = false;
@@ -93,7 +93,7 @@ namespace Controls
 			m_DataGrid.Size = new System.Drawing.Size(124, 261);
 			m_DataGrid.TabIndex = 0;
 			m_DataGrid.PreviewKeyDown += new PreviewKeyDownEventHandler(MColumns_m_DataGrid_PreviewKeyDown);
-			Deactivate += new EventHandler(InitializeComponents_Deactivate);
+			Deactivate += new EventHandler(Columns_Deactivate);
 			base.AutoScaleMode = AutoScaleMode.Font;
 			base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
 			base.ClientSize = new System.Drawing.Size(124, 261);

@@ -132,50 +132,50 @@ public class Theme {
     }
 
   public static void Apply(PropertyGrid proper, Info info){
-    GridItem grid0;
+    GridItem root;
     // Climbing from the selected item to the root needs some item to be selected; with none,
     // SelectedGridItem is null and the loop cannot start.
-    for(grid0 = proper.SelectedGridItem; grid0.Parent != null;) grid0 = grid0.Parent;
+    for(root = proper.SelectedGridItem; root.Parent != null;) root = root.Parent;
     // Only the root's direct children are matched, by label, and category rows are skipped, so
     // items with the same label share one stored state.
-    foreach (GridItem grid in grid0.GridItems) if(grid.GridItemType != GridItemType.Category)
+    foreach (GridItem grid in root.GridItems) if(grid.GridItemType != GridItemType.Category)
       if(info.Expand.TryGetValue(grid.Label, out var expand)) grid.Expanded = expand;
     }
       
   public static void RestoreSplit(PropertyGrid proper, Info info, int width) {
     // A split of zero or less means nothing was saved, so the panel keeps its own layout.
     if(info.Split > 0) {
-      const BindingFlags kk = BindingFlags.Instance | BindingFlags.NonPublic;
+      const BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
       // The splitter is reached through non-public members found by name through reflection, so a
       // framework whose PropertyGrid lacks them yields a null MethodInfo here.
-      MethodInfo mMoveSplit = typeof(PropertyGrid).GetMethod("get_DocComment", kk);
-      object gridview = mMoveSplit.Invoke(proper, new Object[] {});
-        mMoveSplit = gridview.GetType().GetMethod("MoveSplitterTo", kk);
+      MethodInfo method = typeof(PropertyGrid).GetMethod("get_DocComment", flags);
+      object gridview = method.Invoke(proper, new Object[] {});
+        method = gridview.GetType().GetMethod("MoveSplitterTo", flags);
         // A stored split narrower than the width argument is not reused; the panel then falls back
         // to its own width times Info.SplitRatio, e.g. a 400-pixel panel with a ratio of 0.5 gives
         // 200.
         object arg = (info.Split >= width ? info.Split : (int)(proper.Width * Info.SplitRatio));
-        mMoveSplit.Invoke(gridview, new Object[] { arg });
+        method.Invoke(gridview, new Object[] { arg });
       }
     }
 
-  private static int PropGridSplit(PropertyGrid proper) { BindingFlags kk = BindingFlags.Instance | BindingFlags.NonPublic;
-    MethodInfo mMoveSplit = typeof(PropertyGrid).GetMethod("get_DocComment", kk);
+  private static int PropGridSplit(PropertyGrid proper) { BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+    MethodInfo method = typeof(PropertyGrid).GetMethod("get_DocComment", flags);
     // Mono's PropertyGrid has no such members: the split is then 0, which saves nothing.
-    object gridview = mMoveSplit?.Invoke(proper, new Object[] {});
-    var pMSplit = gridview?.GetType().GetProperty("InternalLabelWidth", kk);
-    return pMSplit == null ? 0 : (int) pMSplit.GetValue(gridview); }
+    object gridview = method?.Invoke(proper, new Object[] {});
+    var labelWidth = gridview?.GetType().GetProperty("InternalLabelWidth", flags);
+    return labelWidth == null ? 0 : (int) labelWidth.GetValue(gridview); }
 
   public static void Save(PropertyGrid proper, Info info) {
     // The width is read through the same non-public member that RestoreSplit drives, so the value
     // saved here is what RestoreSplit gets back.
     info.Split = PropGridSplit(proper);
-    GridItem grid0;
-    for(grid0 = proper.SelectedGridItem; grid0.Parent != null;) grid0 = grid0.Parent;
+    GridItem root;
+    for(root = proper.SelectedGridItem; root.Parent != null;) root = root.Parent;
     // Clearing first keeps the dictionary from holding labels that are no longer shown; Add still
     // throws if two top-level items share a label.
     info.Expand.Clear();
-    foreach (GridItem grid in grid0.GridItems) if(grid.GridItemType != GridItemType.Category)
+    foreach (GridItem grid in root.GridItems) if(grid.GridItemType != GridItemType.Category)
       info.Expand.Add(grid.Label, grid.Expanded);
     }
 
