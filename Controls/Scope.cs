@@ -17,7 +17,7 @@ namespace Controls
 
     public bool Active { get; set; }
     
-    public Modes Mode { get { return sources[Index].Mode2; } }
+    public Modes Mode { get { return sources[Index].Mode; } }
     public string Label { get { return sources[Index].Text; } }
     
     public byte Index 
@@ -64,11 +64,11 @@ namespace Controls
     
     private struct ModeEntry
     {
-      public Modes Mode2;
+      public Modes Mode;
       public string Text;
       public ModeEntry( Modes mode, string text )
       {
-        Mode2 = mode;
+        Mode = mode;
         Text = text;
       }
     }
@@ -136,7 +136,7 @@ namespace Controls
       }
     }
 
-    private bool Power( float[] s )
+    private bool Waveform( float[] s )
     {
       int r = Height/2;
       if(points.Length!=Width)
@@ -201,7 +201,7 @@ namespace Controls
         points[k].X = k*Width/points.Length;
       }
       PointF[] m;
-      // Swaps buffers the same way as Power, so Paint never draws an array that is still being
+      // Swaps buffers the same way as Waveform, so Paint never draws an array that is still being
       // filled.
       lock(mutex)
       {
@@ -261,7 +261,7 @@ namespace Controls
     {
       if( Mode == Modes.Symbol )
       {
-        Shellac(samples,wide);
+        EyeTraces(samples,wide);
         Invalidate();
       }
     }
@@ -277,18 +277,18 @@ namespace Controls
 
     void AudioSink.Speech(float[] samples)
     {
-      // Width above 5 skips drawing while the control is collapsed; Power always returns true.
-      if( Width > 5 && Mode == Modes.Speech && Power(samples) ) 
+      // Width above 5 skips drawing while the control is collapsed; Waveform always returns true.
+      if( Width > 5 && Mode == Modes.Speech && Waveform(samples) ) 
         Invalidate();
     }
 
     void AudioSink.Discriminator(float[] samples)
     {
-      if(Width>5 && Mode == Modes.Discriminator && Power(samples)) 
+      if(Width>5 && Mode == Modes.Discriminator && Waveform(samples)) 
         Invalidate();
     }
 
-    private void Shellac( float[] points, uint wide )
+    private void EyeTraces( float[] points, uint wide )
     {
       // Clearing the dots keeps a stale constellation from showing once eye traces arrive.
       if( dots.Length > 1 )
@@ -362,12 +362,12 @@ namespace Controls
         {
           for( int i=0; i < q.Length; i++ )
           {
-            PointF[] gen=q[i];
+            PointF[] trace=q[i];
             // Any exception from drawing a single trace is swallowed so the remaining traces still
             // draw.
             try
             {
-              e.Graphics.DrawLines( pen, gen );
+              e.Graphics.DrawLines( pen, trace );
             }
             catch(Exception) {}
           }
@@ -378,12 +378,12 @@ namespace Controls
           for( int i=0; i < dots.Length; i++ )
           {
             PointF dot = dots[i];
-            var foo = new RectangleF();
-            foo.X = dot.X;
-            foo.Y = dot.Y;
-            foo.Width = 2.0f;
-            foo.Height = 2.0f;
-            e.Graphics.DrawEllipse( pen, foo );
+            var box = new RectangleF();
+            box.X = dot.X;
+            box.Y = dot.Y;
+            box.Width = 2.0f;
+            box.Height = 2.0f;
+            e.Graphics.DrawEllipse( pen, box );
           }
         }
         return;
@@ -391,43 +391,43 @@ namespace Controls
       // Nothing is drawn here until Spectrum has filled the buffer with more than one point.
       if( Mode != Modes.FFT || p.Length <= 1 )
         return;
-      var quad = new PointF[2];
-      quad[0].X = ClientSize.Width/2;
-      quad[0].Y = ClientSize.Height;
+      var centreLine = new PointF[2];
+      centreLine[0].X = ClientSize.Width/2;
+      centreLine[0].Y = ClientSize.Height;
 
       // The outer quarters are shaded and the middle half left plain, with a vertical line drawn
       // at the centre.
       RectangleF[] 
-        bogey = new RectangleF[3];
-      quad[1].X = ClientSize.Width/2;
-      quad[1].Y = 0.0f;
-      bogey[0].Y = 0.0f;
-      bogey[0].X = 0.0f;
-      bogey[0].Height = ClientSize.Height;
-      bogey[0].Width = ClientSize.Width/4;
-      bogey[1] = bogey[0];
-      bogey[2] = bogey[0];
-      bogey[2].X = 3*ClientSize.Width/4;
-      bogey[1].X = bogey[0].X + bogey[0].Width;
-      bogey[1].Y = 0.0f;
-      bogey[1].Width = ClientSize.Width - bogey[0].Width - bogey[2].Width;
-      bogey[1].Height = bogey[0].Height;
+        bands = new RectangleF[3];
+      centreLine[1].X = ClientSize.Width/2;
+      centreLine[1].Y = 0.0f;
+      bands[0].Y = 0.0f;
+      bands[0].X = 0.0f;
+      bands[0].Height = ClientSize.Height;
+      bands[0].Width = ClientSize.Width/4;
+      bands[1] = bands[0];
+      bands[2] = bands[0];
+      bands[2].X = 3*ClientSize.Width/4;
+      bands[1].X = bands[0].X + bands[0].Width;
+      bands[1].Y = 0.0f;
+      bands[1].Width = ClientSize.Width - bands[0].Width - bands[2].Width;
+      bands[1].Height = bands[0].Height;
 
       // The shade is a quarter of the way from the background to the foreground colour.
       var dim = Color.FromArgb( 255, ( 3*BackColor.R + ForeColor.R )/4, ( 3*BackColor.G + ForeColor.G )/4, ( 3*BackColor.B + ForeColor.B )/4 );
       using( var dark = new SolidBrush( dim ) )
         using( var light = new SolidBrush( BackColor ) )
         {
-          e.Graphics.FillRectangle( dark, bogey[0] );
-          e.Graphics.FillRectangle( dark, bogey[2] );
-          e.Graphics.FillRectangle( light, bogey[1]  );
+          e.Graphics.FillRectangle( dark, bands[0] );
+          e.Graphics.FillRectangle( dark, bands[2] );
+          e.Graphics.FillRectangle( light, bands[1]  );
           e.Graphics.DrawLines( pen, p );
           e.Graphics.DrawString( Label, Options.Font, foreground, rect, tagstyle );
-          e.Graphics.DrawLines( pen, quad );
+          e.Graphics.DrawLines( pen, centreLine );
         }
     }
 
-    void Seek( object sender, EventArgs e )
+    void Scope_Click( object sender, EventArgs e )
     {
       // Clicking cycles through the four sources and wraps back to the first.
       Index = (byte)((Index+1)%sources.Length);
@@ -457,7 +457,7 @@ namespace Controls
       this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
       this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
       this.Name = "Scope";
-      this.Click += new System.EventHandler(this.Seek);
+      this.Click += new System.EventHandler(this.Scope_Click);
       this.Paint += new PaintEventHandler(this.Scope_Paint);
       this.ResumeLayout(false);
     }
