@@ -19,7 +19,7 @@ namespace Table {
         public Site(Types.System S)
             : base(new global::System.Collections.Generic.List<Format.Site>()) {
             Bind = S;
-            S.SiteAdded += Site_Site;
+            S.SiteAdded += Site_Add;
             foreach (var i in S.SitesByLogID.Values) {
                 var s = Format.Factory.Site(i, true, false);
                 s.Removed += Site_Remove;
@@ -32,7 +32,7 @@ namespace Table {
         #endregion
         #region Events
 
-        void Site_Site(Types.Site i, string Text) {
+        void Site_Add(Types.Site i, string Text) {
             // Capture the count before adding so RowAdded gets the new row's index.
             var n = mList.Count;
             var s = Format.Factory.Site(i, true, false);
@@ -63,7 +63,7 @@ namespace Table {
             foreach (var i in mList) {
                 i.Dissolve();
             }
-            Bind.SiteAdded -= Site_Site;
+            Bind.SiteAdded -= Site_Add;
             mList.Clear();
         }
         public override void ApplySort(global::System.ComponentModel.ListSortDescriptionCollection sorts) {

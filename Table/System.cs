@@ -23,30 +23,30 @@ namespace Table {
 			foreach (var i in Bind.Systems.Values) {
 				foreach (var s in i.Values) {
 					// Reuses the add handler so preloaded and live rows get the same wiring.
-					NewSystm_SystemAdded(s, "System");
+					System_Add(s, "System");
 				}
 			}
-			S.SystemAdded += NewSystm_SystemAdded;
+			S.SystemAdded += System_Add;
 			AllowNew = false;
 			ApplySort(Bind.uiSystems.Sort, Bind.uiSystems.Ascending);
 		}
 		#endregion
 		#region Events
-		void NewSystm_SystemAdded(Types.System s, string Text) {
+		void System_Add(Types.System s, string Text) {
 			var n = mList.Count;
 			var f = new Format.System(s, true);
-			f.Removed += Syste_Remove;
-			f.PropertyChanged += Bind_Changed;
+			f.Removed += System_Remove;
+			f.PropertyChanged += System_Change;
 			mList.Add(f);
 			RowAdded(n);
 		}
-		void Bind_Changed(object sender, PropertyChangedEventArgs e) {
+		void System_Change(object sender, PropertyChangedEventArgs e) {
 			// A sender that is not a Format.System arrives here as null.
 			RowChanged(sender as Format.System);
 		}
-		void Syste_Remove(Format.System f, string Text) {
-			f.Removed -= Syste_Remove;
-			f.PropertyChanged -= Bind_Changed;
+		void System_Remove(Format.System f, string Text) {
+			f.Removed -= System_Remove;
+			f.PropertyChanged -= System_Change;
 			RemoveAt(IndexOf(f));
 		}
 		#endregion
@@ -59,7 +59,7 @@ namespace Table {
 			foreach (var i in mList) {
 				i.Dissolve();
 			}
-			Bind.SystemAdded -= NewSystm_SystemAdded;
+			Bind.SystemAdded -= System_Add;
 			mList.Clear();
 		}
 		/// <summary>
