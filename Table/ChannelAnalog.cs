@@ -17,7 +17,7 @@ namespace Table {
 			// Initial rows are added silently, before any grid is bound, so no RowAdded is raised
 			// here.
 			foreach (var channel in site.Channels.Values) {
-				Format.ChannelAnalog format = new Format.ChannelAnalog(channel, false, false) as Format.ChannelAnalog;
+				Format.ChannelAnalog format = new Format.ChannelAnalog(channel, false, false);
 				format.Removed += ChannelRemoved;
 				format.PropertyChanged += ChannelChanged;
 
@@ -33,7 +33,7 @@ namespace Table {
 			this.system = system;
 			system.ChannelAdded += new global::System.Action<Types.Channel, string>(ChannelAdded);
 			foreach (var channel in system.Channels.Values) {
-				Format.ChannelAnalog format = new Format.ChannelAnalog(channel, false, false) as Format.ChannelAnalog;
+				Format.ChannelAnalog format = new Format.ChannelAnalog(channel, false, false);
 				format.Removed += ChannelRemoved;
 				format.PropertyChanged += ChannelChanged;
 
