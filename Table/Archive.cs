@@ -15,10 +15,10 @@ namespace Table
   public class Archive : BoundList<Format.Archive>
   {
     Store store;
-    public Archive (Store ui)
+    public Archive (Store bind)
       : base (new List<Format.Archive> ())
     {
-      store = ui;
+      store = bind;
       FileInfo culture = null;
       var folder = new DirectoryInfo ("Satellite/Culture");
       // Every file matching the pattern except the .zip one is added in enumeration order. Before
@@ -36,7 +36,7 @@ namespace Table
         mList.Add (new Format.Archive (new Types.Archive (culture, Int32.MaxValue)));
       // Rows come only from the folder scan, so the grid cannot add new ones.
       AllowNew = false;
-      ApplySort (ui.uiArchive.Sort, ui.uiArchive.Ascending);
+      ApplySort (bind.uiArchive.Sort, bind.uiArchive.Ascending);
     }
     void Update (object sender, PropertyChangedEventArgs e)
     {
@@ -82,20 +82,20 @@ namespace Table
   public class Band : BoundList<Format.Band>
   {
     Types.Site site;
-    public Band (Types.Site ui)
+    public Band (Types.Site bind)
       : base (new List<Format.Band> ())
     {
-      site = ui;
+      site = bind;
       // Subscribed before the initial load so later plans are appended as new rows.
       site.BandAdded += BandAdded;
-      foreach (Types.Band data in ui.Bandplans) {
+      foreach (Types.Band data in bind.Bandplans) {
         var b = new Format.Band (data, site);
         b.Removed += Delete;
         b.PropertyChanged += Update;
         mList.Add (b);
       }
       AllowNew = false;
-      ApplySort (ui.uiBandplans.Sort, ui.uiBandplans.Ascending);
+      ApplySort (bind.uiBandplans.Sort, bind.uiBandplans.Ascending);
     }
     void BandAdded (Types.Band data, string depth)
     {

@@ -31,7 +31,7 @@ namespace Table
 			this.ApplySort(bind.uiGroups.Sort, bind.uiGroups.Ascending);
 		}
 
-		private void Add(Group value, string undo)
+		private void Add(Group value, string reason)
 		{
 			Format.GroupAnalog add = new Format.GroupAnalog(value, true, false);
 			add.Removed += Remove;
@@ -48,7 +48,7 @@ namespace Table
 			this.RowChanged(sender as Format.GroupAnalog);
 		}
 
-		private void Remove(Format.GroupAnalog value, string undo)
+		private void Remove(Format.GroupAnalog value, string reason)
 		{
 			// Unhooking before removal stops the discarded row from raising further change events
 			// into this list.

@@ -32,7 +32,7 @@ namespace Table
 			this.ApplySort(bind.uiGroups.Sort, bind.uiGroups.Ascending);
 		}
 
-		private void Add(Types.Group value, string undo)
+		private void Add(Types.Group value, string reason)
 		{
 			Format.GroupMixed add = new Format.GroupMixed(value, true, false);
 			add.Removed += Remove;
@@ -49,7 +49,7 @@ namespace Table
 			this.RowChanged(sender as Format.GroupMixed);
 		}
 
-		private void Remove(Format.GroupMixed value, string undo)
+		private void Remove(Format.GroupMixed value, string reason)
 		{
 			// Unhooking before removal stops the discarded row from raising further change events
 			// into this list.

@@ -49,9 +49,9 @@ namespace Table
             this.RowAdded(iRow);
         }
 
-        void Changed(object _, global::System.ComponentModel.PropertyChangedEventArgs __)
+        void Changed(object sender, global::System.ComponentModel.PropertyChangedEventArgs e)
         {
-            this.RowChanged(_ as Format.GroupP25);
+            this.RowChanged(sender as Format.GroupP25);
         }
 
         void Remove(Format.GroupP25 remove, string _)

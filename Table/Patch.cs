@@ -38,9 +38,9 @@ namespace Table
             this.ApplySort( system.uiPatches.Sort, system.uiPatches.Ascending );
         }
 
-        private void OnPatchAdded(Types.Patch types, string uuid)
+        private void OnPatchAdded(Types.Patch patch, string reason)
         {
-            Format.Patch format = new Format.Patch(types);
+            Format.Patch format = new Format.Patch(patch);
             format.Removed += new Action<Format.Patch, string>(OnRemoved);
             format.PropertyChanged += new PropertyChangedEventHandler(OnPropertyChanged);
             // Taken before the add so RowAdded gets the new row's position.
@@ -56,7 +56,7 @@ namespace Table
             base.RowChanged(sender as Format.Patch);
         }
 
-        private void OnRemoved(Format.Patch format, string uuid)
+        private void OnRemoved(Format.Patch format, string reason)
         {
             // Handlers are detached before removal so the dropped row raises no further events
             // into this list.

@@ -33,7 +33,7 @@ namespace Table
             this.ApplySort(site.uiPeers.Sort, site.uiPeers.Ascending);
         }
 
-        private void OnPeerAdded(Types.Peer peer, string uuid)
+        private void OnPeerAdded(Types.Peer peer, string reason)
         {
             Format.PeerSimple format = new Format.PeerSimple(peer);
             format.Removed += new Action<Format.PeerSimple, string>(OnPeerRemoved);
@@ -46,12 +46,12 @@ namespace Table
             base.RowAdded(i);
         }
 
-        private void OnPeerChanged(Format.PeerSimple format, string uuid)
+        private void OnPeerChanged(Format.PeerSimple format, string reason)
         {
             base.RowChanged(format);
         }
 
-        private void OnPeerRemoved(Format.PeerSimple format, string uuid)
+        private void OnPeerRemoved(Format.PeerSimple format, string reason)
         {
             // Detaching first stops the removed row from raising further events into this list.
             format.Removed -= new Action<Format.PeerSimple, string>(OnPeerRemoved);

@@ -29,7 +29,7 @@ namespace Table
 			// Initial order comes from the saved UI sort settings.
 			ApplySort(system.uiUsers.Sort, system.uiUsers.Ascending);
 		}
-		void U_Add(Types.User user, string path)
+		void U_Add(Types.User user, string reason)
 		{
 			var u = new Format.UserAnalog(user, true, false);
 			u.Removed += U_Remove;
@@ -43,7 +43,7 @@ namespace Table
 		{
 			RowChanged(source as Format.UserAnalog);
 		}
-		void U_Remove(Format.UserAnalog u, string path)
+		void U_Remove(Format.UserAnalog u, string reason)
 		{
 			// Unhook first so a removed row raises no further change events.
 			u.Removed -= U_Remove;

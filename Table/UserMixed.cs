@@ -26,7 +26,7 @@ namespace Table
 			AllowNew = false;
 			ApplySort(system.uiUsers.Sort, system.uiUsers.Ascending);
 		}
-		void U_Add(Types.User user, string path)
+		void U_Add(Types.User user, string reason)
 		{
 			var u = new Format.UserMixed(user, true, false);
 			u.Removed += U_Remove;
@@ -40,7 +40,7 @@ namespace Table
 		{
 			RowChanged(source as Format.UserMixed);
 		}
-		void U_Remove(Format.UserMixed u, string path)
+		void U_Remove(Format.UserMixed u, string reason)
 		{
 			// Detach handlers so the removed row stops driving updates.
 			u.Removed -= U_Remove;

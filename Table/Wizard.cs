@@ -38,10 +38,10 @@ namespace Table
             this.RowChanged(sender as Format.Wizard);
         }
 
-        void Removed(Format.Wizard user, string s)
+        void Removed(Format.Wizard wizard, string s)
         {
-            user.Removed -= Removed;
-            this.RemoveAt(this.IndexOf(user));
+            wizard.Removed -= Removed;
+            this.RemoveAt(this.IndexOf(wizard));
         }
 
         void ChannelAdded(Types.Channel channel, string s)
