@@ -5,7 +5,7 @@ using System.ComponentModel;
 namespace Format {
    public class Channel {
       private Types.Channel bind;
-      private bool grid, firstweb;
+      private bool grid, locked;
       private IFormat format;
       private Grid history;
 
@@ -30,12 +30,12 @@ namespace Format {
          protected set { history = value; }
       }
 
-      public Channel(Types.Channel column, bool axis, bool warm) {
-         Bind = column;
-         this.Grid = axis;
+      public Channel(Types.Channel channel, bool grid, bool locked) {
+         Bind = channel;
+         this.Grid = grid;
          this.format = Factory.Format(Bind.Site.System.Protocol, Bind.Site.System.Store);
          uiHistory = new GridHistory(Bind.uiHistory);
-         firstweb = warm;
+         this.locked = locked;
       }
       /// <summary>
       /// Always returns true; a tracking follower overrides the control colour.
@@ -87,8 +87,8 @@ namespace Format {
       }
 
       protected void setLCN(string value) {
-         // Renumbering is ignored for a channel created with warm set.
-         if(firstweb) {
+         // Renumbering is ignored for a channel created with locked set.
+         if(locked) {
             return;
          }
          ushort lcn;
@@ -102,10 +102,10 @@ namespace Format {
          // When the number is taken, this channel merges into the existing one and the binding
          // moves to it.
          if(Bind.Site.Channels.Keys.Contains(lcn)) {
-            Types.Channel column = Bind.Site.Channels[lcn];
-            Bind.Changed(column, "i18n/Grid/LCN");
+            Types.Channel existing = Bind.Site.Channels[lcn];
+            Bind.Changed(existing, "i18n/Grid/LCN");
             Bind.Remove("i18n/Grid/LCN");
-            Bind = column;
+            Bind = existing;
          } else {
             // Re-keying: the old entry is removed before the number changes, since Remove is
             // passed the current LCN; reversing the order would leave a stale key.

@@ -308,7 +308,7 @@ namespace Format {
 		/// Subscribes to the channel's notices; Dissolve must run to release the subscription when
 		/// the row goes away.
 		/// </summary>
-		public ChannelAnalog(Types.Channel m, bool extended = false, bool clone = false) : base(m, extended, clone) {
+		public ChannelAnalog(Types.Channel channel, bool grid = false, bool locked = false) : base(channel, grid, locked) {
 			Bind.Removed += BindRemoved;
 			Bind.Changed += BindChanged;
 		}

@@ -279,7 +279,7 @@ namespace Format
 		/// Subscribes to Bind events; call Dissolve when the row is discarded so Bind stops
 		/// referencing it.
 		/// </summary>
-		public ChannelMixed(Types.Channel c, bool open = false, bool isScan = false) : base(c, open, isScan)
+		public ChannelMixed(Types.Channel channel, bool grid = false, bool locked = false) : base(channel, grid, locked)
 		{
 			Bind.Removed += removed;
 			Bind.Changed += changed;

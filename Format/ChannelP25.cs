@@ -273,7 +273,7 @@ namespace Format
         /// Subscribes to the record, so the row must be released through Dissolve, or the record
         /// keeps it alive and keeps calling it.
         /// </summary>
-        public ChannelP25(Types.Channel ch, bool repl = false, bool cnt = false) : base(ch, repl, cnt)
+        public ChannelP25(Types.Channel channel, bool grid = false, bool locked = false) : base(channel, grid, locked)
         {
             Bind.Removed += OnBindRemoved;
             Bind.Changed += OnBindChanged;

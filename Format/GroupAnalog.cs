@@ -101,7 +101,7 @@ namespace Format
     public string Super { get { return (Bind.Super != null) ? ((string.IsNullOrEmpty(Bind.Super.Label)) ? Format.Group(Bind.Super.ID) : Bind.Super.Label) : string.Empty; } }
     [PropertyOrder(14), Category("Stats"), Description("Number of talk groups patched to this talk group"), DisplayName("Patches"), Width((int)56), ReadOnly(true), Alignment(ContentAlignment.MiddleRight)]
     public int Patches { get { return Bind.Patches.Count; } }
-    public GroupAnalog(Types.Group tg, bool isNew = false, bool isChanged = false) : base(tg, isNew, isChanged)
+    public GroupAnalog(Types.Group group, bool grid = false, bool recursive = false) : base(group, grid, recursive)
     {
       Bind.Changed += Changed_Delegate;
       Bind.Removed += Removed_Delegate;

@@ -428,8 +428,8 @@ namespace Format
     #endregion
 
     #region Public Constructors
-    public GroupMixed (Types.Group group, bool isFirst=false, bool isLast=false)
-           : base (group, isFirst, isLast)
+    public GroupMixed (Types.Group group, bool grid=false, bool recursive=false)
+           : base (group, grid, recursive)
       {
       // The row follows its record; Dissolve must unhook these handlers, or the record keeps the
       // row alive.

@@ -270,7 +270,7 @@ namespace Format {
         /// one more pair, so every row must be dissolved, or the group keeps it alive and keeps
         /// calling it.
         /// </summary>
-        public GroupP25(Types.Group Target,bool full=false,bool select=false):base(Target,full,select) { Bind.Changed = (Bind.Changed+(new Action<Types.Group,string>(_Changed))); Bind.Removed = (Bind.Removed+(new Action<Types.Group,string>(_Removed))); }
+        public GroupP25(Types.Group group,bool grid=false,bool recursive=false):base(group,grid,recursive) { Bind.Changed = (Bind.Changed+(new Action<Types.Group,string>(_Changed))); Bind.Removed = (Bind.Removed+(new Action<Types.Group,string>(_Removed))); }
         /// <summary>
         /// Unhooks the same two handlers the constructor added, then clears both outgoing delegates
         /// and Bind. Removing a delegate built from the same method on the same instance matches

@@ -421,10 +421,10 @@ namespace Format
 		#region Implementation
 
 		/// <summary>
-		/// grid and active are passed on unchanged to the base User constructor, which sets up
+		/// grid and locked are passed on unchanged to the base User constructor, which sets up
 		/// Bind.
 		/// </summary>
-		public UserAnalog(Types.User u, bool grid = false, bool active = false) : base(u, grid, active)
+		public UserAnalog(Types.User user, bool grid = false, bool locked = false) : base(user, grid, locked)
 		{
 			// Subscribes to the bound user's notices. These handlers keep this view reachable from
 			// the user until Dissolve or Removal detaches them.

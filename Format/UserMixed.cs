@@ -455,8 +455,8 @@ namespace Format
 		/// Subscribes to the record's Changed and Removed callbacks. This holds the row alive for
 		/// as long as the record lives, until Dissolve removes the handlers.
 		/// </summary>
-		public UserMixed(Types.User user, bool grid = false, bool option = false)
-			: base(user, grid, option)
+		public UserMixed(Types.User user, bool grid = false, bool locked = false)
+			: base(user, grid, locked)
 		{
 			Types.User bind = Bind;
 			// Delegate.Combine keeps any handlers already on the record, so several rows can wrap

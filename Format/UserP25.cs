@@ -212,7 +212,7 @@ namespace Format {
     /// Subscribes to the bound user's events, so the user holds a reference to this wrapper until
     /// Dissolve runs. Wrappers that are thrown away without Dissolve keep receiving change events.
     /// </summary>
-    public UserP25( Types.User user, bool unit = false, bool tray = false ) : base( user, unit, tray ){
+    public UserP25( Types.User user, bool grid = false, bool locked = false ) : base( user, grid, locked ){
       Bind.Changed += Bind_Changed;
       Bind.Removed += Bind_Removed;
      }
