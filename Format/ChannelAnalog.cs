@@ -100,7 +100,7 @@ namespace Format {
 		[Description("RGB Color Value")]
 		public Color Color {
 			get {
-				return Options.FromRGB(((Types.Basic)Bind).Color);
+				return Options.FromRGB(Bind.Color);
 			}
 
 			set {
@@ -108,8 +108,8 @@ namespace Format {
 				// counts as a change.
 				int val = value.ToArgb();
 
-				if(((Types.Basic)Bind).Color != val) {
-					((Types.Basic)Bind).Color = val;
+				if(Bind.Color != val) {
+					Bind.Color = val;
 					Bind.fireChanged("Info");
 				}
 			}

@@ -115,7 +115,7 @@ namespace Format
 		{
 			double tmp = 0;
 
-			if (double.TryParse(text.ToString(), global::System.Globalization.NumberStyles.AllowDecimalPoint, this.culture, out tmp))
+			if (double.TryParse(text, global::System.Globalization.NumberStyles.AllowDecimalPoint, this.culture, out tmp))
 			{
 				// Zero is accepted so a blank frequency can be entered; any other value must lie
 				// within 136 to 940 before scaling.

@@ -142,15 +142,15 @@ namespace Format
     public Color Color
       {
       // Stored as an int from ToArgb, so alpha is kept in the record along with the RGB value.
-      get {return Options.FromRGB (((Types.Basic) Bind).Color);}
+      get {return Options.FromRGB (Bind.Color);}
       set
         {
-        int array = value.ToArgb();
+        int color = value.ToArgb();
         // Compares the full ARGB int, so colours that differ only in alpha still count as a
         // change.
-        if (((Types.Basic) Bind).Color != array)
+        if (Bind.Color != color)
           {
-          ((Types.Basic) Bind).Color = array;
+          Bind.Color = color;
           Bind.fireChanged (Module.Color);
           }
         }

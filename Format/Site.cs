@@ -242,10 +242,10 @@ namespace Format {
 		[FixedLength.Alignment(DevAge.Drawing.ContentAlignment.MiddleRight)]
 		public Color Color {
 			get {
-				return Options.FromRGB( ((Types.Basic)Bind).Color );
+				return Options.FromRGB( Bind.Color );
 			}
 			set {
-				((Types.Basic)Bind).Color = value.ToArgb();
+				Bind.Color = value.ToArgb();
 				Bind.fireChanged( Module.be<string>( 2905944169u ) );
 			}
 		}
@@ -434,7 +434,7 @@ namespace Format {
 		/// <returns>Always true</returns>
 		public bool GetColors(string column, out int fore, out int back) {
 			back = Bind.System.Store.Theme.DataBack;
-			fore = ((Types.Basic)Bind).Color;
+			fore = Bind.Color;
 			// When the site colour equals the theme background, the text would be invisible, so
 			// the theme foreground is used instead.
 			if (fore == back) {

@@ -137,16 +137,16 @@ namespace Format
 		{
 			get
 			{
-				return Options.FromRGB(((Basic)Bind).Color);
+				return Options.FromRGB(Bind.Color);
 			}
 			set
 			{
 				// Color is stored as a packed ARGB int. Comparing the ints means an unchanged
 				// color raises no change.
 				int num = value.ToArgb();
-				if (((Basic)Bind).Color != num)
+				if (Bind.Color != num)
 				{
-					((Basic)Bind).Color = num;
+					Bind.Color = num;
 					Bind.fireChanged("Color");
 				}
 			}
@@ -458,12 +458,10 @@ namespace Format
 		public UserMixed(Types.User user, bool grid = false, bool locked = false)
 			: base(user, grid, locked)
 		{
-			Types.User bind = Bind;
 			// Delegate.Combine keeps any handlers already on the record, so several rows can wrap
 			// the same record.
-			bind.Changed = (Action<Types.User, string>)Delegate.Combine(bind.Changed, new Action<Types.User, string>(OnBindChanged));
-			Types.User bind2 = Bind;
-			bind2.Removed = (Action<Types.User, string>)Delegate.Combine(bind2.Removed, new Action<Types.User, string>(OnBindRemoved));
+			Bind.Changed = (Action<Types.User, string>)Delegate.Combine(Bind.Changed, new Action<Types.User, string>(OnBindChanged));
+			Bind.Removed = (Action<Types.User, string>)Delegate.Combine(Bind.Removed, new Action<Types.User, string>(OnBindRemoved));
 		}
 
 		/// <summary>
@@ -475,12 +473,10 @@ namespace Format
 		{
 			if (Bind != null)
 			{
-				Types.User bind = Bind;
 				// Delegate.Remove matches on target and method, so a new delegate for the same
 				// handler removes the one added in the constructor.
-				bind.Changed = (Action<Types.User, string>)Delegate.Remove(bind.Changed, new Action<Types.User, string>(OnBindChanged));
-				Types.User bind2 = Bind;
-				bind2.Removed = (Action<Types.User, string>)Delegate.Remove(bind2.Removed, new Action<Types.User, string>(OnBindRemoved));
+				Bind.Changed = (Action<Types.User, string>)Delegate.Remove(Bind.Changed, new Action<Types.User, string>(OnBindChanged));
+				Bind.Removed = (Action<Types.User, string>)Delegate.Remove(Bind.Removed, new Action<Types.User, string>(OnBindRemoved));
 				Bind = null;
 			}
 			Changed = null;

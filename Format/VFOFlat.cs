@@ -285,10 +285,8 @@ public class VFOFlat : INotifyPropertyChanged
 	public VFOFlat(Types.VFO bind)
 	{
 		Bind = bind;
-		Types.VFO bind2 = Bind;
-		bind2.Changed = (Action<Types.VFO, string>)Delegate.Combine(bind2.Changed, new Action<Types.VFO, string>(onChanged));
-		Types.VFO bind3 = Bind;
-		bind3.Removed = (Action<Types.VFO, string>)Delegate.Combine(bind3.Removed, new Action<Types.VFO, string>(onRemoved));
+		Bind.Changed = (Action<Types.VFO, string>)Delegate.Combine(Bind.Changed, new Action<Types.VFO, string>(onChanged));
+		Bind.Removed = (Action<Types.VFO, string>)Delegate.Combine(Bind.Removed, new Action<Types.VFO, string>(onRemoved));
 	}
 
 	event PropertyChangedEventHandler INotifyPropertyChanged.PropertyChanged
@@ -314,12 +312,10 @@ public class VFOFlat : INotifyPropertyChanged
 		{
 			return;
 		}
-		Types.VFO bind = _Bind;
 		// Delegate.Remove matches on target and method, so this new delegate removes the one added
 		// in the constructor even though it is a different instance.
-		bind.Changed = (Action<Types.VFO, string>)Delegate.Remove(bind.Changed, new Action<Types.VFO, string>(onChanged));
-		Types.VFO bind2 = _Bind;
-		bind2.Removed = (Action<Types.VFO, string>)Delegate.Remove(bind2.Removed, new Action<Types.VFO, string>(onRemoved));
+		_Bind.Changed = (Action<Types.VFO, string>)Delegate.Remove(_Bind.Changed, new Action<Types.VFO, string>(onChanged));
+		_Bind.Removed = (Action<Types.VFO, string>)Delegate.Remove(_Bind.Removed, new Action<Types.VFO, string>(onRemoved));
 		Removed = null;
 		_Bind = null;
 	}
