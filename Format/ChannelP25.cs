@@ -320,7 +320,7 @@ namespace Format
 
     public class GridChannelsP25 : Grid
     {
-        public GridChannelsP25(UI.Grid tabs) : base(typeof(ChannelP25), tabs)
+        public GridChannelsP25(UI.Grid grid) : base(typeof(ChannelP25), grid)
         {
         }
     }

@@ -14,7 +14,7 @@ namespace Format {
     [Description ("Text foreground color"), DisplayName ("Color"), Category ("Set")]
     public Color Color { get { return Options.FromRGB (Bind.Color); } set { Bind.Color = value.ToArgb (); } }
     /// <summary>New patterns</summary>
-    /// <param name="as">Patterns to bind</param>
-    public ColorSet (Types.ColorSet @as) : base () { Bind = @as; }
+    /// <param name="bind">Patterns to bind</param>
+    public ColorSet (Types.ColorSet bind) : base () { Bind = bind; }
   }
 }

@@ -20,30 +20,30 @@ namespace Format {
     /// <summary>Field Removed</summary>
     public global::System.Action<ColorWord, string> Removed;
     /// <summary>New Words</summary>
-    /// <param name="as">Words to bind</param>
-    public ColorWord(Types.ColorWord @as) {
+    /// <param name="word">Words to bind</param>
+    public ColorWord(Types.ColorWord word) {
       // Keeps the wrapped object; Pattern and MatchCase read and write it directly, so edits made
       // through this wrapper land on the bound words.
-      Bind = @as;
+      Bind = word;
       // Chains onto any existing Changed delegate instead of replacing it, so other listeners on
       // the bound words keep firing.
-      @as.Changed = @as.Changed + Bind_Changed;
-      @as.Removed = @as.Removed + Bind_Removed;
+      word.Changed = word.Changed + Bind_Changed;
+      word.Removed = word.Removed + Bind_Removed;
     }
     /// <summary>Bind_Changed</summary>
-    /// <param name="as">Words</param>
-    /// <param name="bw">Field</param>
-    void Bind_Changed (Types.ColorWord @as, string bw) {
+    /// <param name="word">Words</param>
+    /// <param name="field">Field</param>
+    void Bind_Changed (Types.ColorWord word, string field) {
       // Re-raises with this wrapper as sender, so listeners get the wrapper instead of the bound
       // words; the field name passes through unchanged.
-      if (Changed != null) Changed (this, bw);
+      if (Changed != null) Changed (this, field);
     }
     /// <summary>Bind_Removed</summary>
-    /// <param name="as">Words</param>
-    /// <param name="bw">Field</param>
-    void Bind_Removed (Types.ColorWord @as, string bw) {
+    /// <param name="word">Words</param>
+    /// <param name="field">Field</param>
+    void Bind_Removed (Types.ColorWord word, string field) {
       // Same relay as Changed; nothing happens when no Removed handler is set.
-      if (Removed != null) Removed (this, bw);
+      if (Removed != null) Removed (this, field);
     }
     /// <summary>Compare Patterns</summary>
     /// <param name="left">Left pattern</param>

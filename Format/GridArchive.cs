@@ -5,8 +5,8 @@ namespace Format {
         /// <summary>
         /// Rows are built from Archive, whose attributes give the columns.
         /// </summary>
-        public GridArchive(UI.Grid man) :
-        base(typeof(Archive), man) {
+        public GridArchive(UI.Grid grid) :
+        base(typeof(Archive), grid) {
         }
     }
 }

@@ -5,8 +5,8 @@ namespace Format {
         /// <summary>
         /// Rows are built from Band, whose attributes give the columns.
         /// </summary>
-        public GridBands(UI.Grid man) :
-        base(typeof(Band), man) {
+        public GridBands(UI.Grid grid) :
+        base(typeof(Band), grid) {
         }
     }
 }

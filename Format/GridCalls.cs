@@ -1,6 +1,6 @@
 namespace Format {
    public class GridCalls : Grid {
-      public GridCalls(UI.Grid screen) : base(typeof(Call),screen) {
+      public GridCalls(UI.Grid grid) : base(typeof(Call),grid) {
       }
    }
 }

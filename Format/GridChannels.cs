@@ -3,6 +3,6 @@ namespace Format {
 		/// <summary>
 		/// Rows of this grid are ChannelAnalog wrappers.
 		/// </summary>
-		public GridChannels(UI.Grid p) : base(typeof(ChannelAnalog), p) { }
+		public GridChannels(UI.Grid grid) : base(typeof(ChannelAnalog), grid) { }
 	}
 }

@@ -2,7 +2,7 @@ namespace Format {
   /// <summary>Wizard Parameters Grid</summary>
   public class GridWizard : Grid {
     /// <summary>Grid Wizard</summary>
-    /// <param name="as">Grid</param>
-    public GridWizard(UI.Grid @as) : base(typeof(Wizard), @as) { }
+    /// <param name="grid">Grid</param>
+    public GridWizard(UI.Grid grid) : base(typeof(Wizard), grid) { }
   }
 }

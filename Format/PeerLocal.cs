@@ -139,7 +139,7 @@ namespace Format
 
    public class GridPeersLocal : Grid
    {
-      public GridPeersLocal (UI.Grid owner) : base (typeof (PeerLocal), owner)
+      public GridPeersLocal (UI.Grid grid) : base (typeof (PeerLocal), grid)
       {
       }
    }

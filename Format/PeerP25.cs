@@ -126,7 +126,7 @@ namespace Format {
 
   public class GridPeersP25 : Grid {
 
-    public GridPeersP25(UI.Grid master) : base(typeof(PeerP25), master) {
+    public GridPeersP25(UI.Grid grid) : base(typeof(PeerP25), grid) {
     }
   }
 }

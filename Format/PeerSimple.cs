@@ -114,7 +114,7 @@ namespace Format
 
    public class GridPeers : Grid
    {
-      public GridPeers (UI.Grid owner) : base (typeof (Peer), owner)
+      public GridPeers (UI.Grid grid) : base (typeof (Peer), grid)
       {
       }
    }

@@ -473,7 +473,7 @@ namespace Format
 	/// </summary>
 	public class GridUsers : Format.Grid
 	{
-		public GridUsers(UI.Grid g) : base(typeof(UserAnalog), g)
+		public GridUsers(UI.Grid grid) : base(typeof(UserAnalog), grid)
 		{
 		}
 	}

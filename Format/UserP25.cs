@@ -235,8 +235,8 @@ namespace Format {
     /// Removed is raised before Dissolve because Dissolve clears the Removed delegate. Swapping the
     /// two lines would mean listeners never hear of the removal.
     /// </summary>
-    void Bind_Removed( Types.User user, string @string ){
-      Removed?.Invoke( this, @string );
+    void Bind_Removed( Types.User user, string name ){
+      Removed?.Invoke( this, name );
       Dissolve();
     }
 
@@ -244,7 +244,7 @@ namespace Format {
     /// Forwards whatever name Bind fires, such as "label" or "color", unchanged to both
     /// PropertyChanged and Changed. Bind_Changed does not map these to the property names.
     /// </summary>
-    void Bind_Changed( Types.User user, string @string ){ PropertyChanged?.Invoke( this, new global::System.ComponentModel.PropertyChangedEventArgs( @string ) ); Changed?.Invoke( this, @string ); }
+    void Bind_Changed( Types.User user, string name ){ PropertyChanged?.Invoke( this, new global::System.ComponentModel.PropertyChangedEventArgs( name ) ); Changed?.Invoke( this, name ); }
 
   }
 
