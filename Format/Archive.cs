@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using DevAge.Text.FixedLength;
 using IO = System.IO;
-using Style = DevAge.Drawing.ContentAlignment;
+using ContentAlignment = DevAge.Drawing.ContentAlignment;
 
 
 namespace Format {
@@ -13,7 +13,7 @@ namespace Format {
 
 		[Description("Time stamp")]
 		[Width(128)]
-		[Alignment(Style.MiddleCenter)]
+		[Alignment(ContentAlignment.MiddleCenter)]
 		[ReadOnly(true)]
 		[DisplayName("Stamp")]
 		[Category("Archive")]
@@ -21,7 +21,7 @@ namespace Format {
 
 		[Width(64)]
 		[Description("File size in bytes")]
-		[Alignment(Style.MiddleCenter)]
+		[Alignment(ContentAlignment.MiddleCenter)]
 		[ReadOnly(true)]
 		[DisplayName("Size")]
 		[Category("Archive")]
@@ -29,7 +29,7 @@ namespace Format {
 
 		[Width(64)]
 		[Description("Revision number")]
-		[Alignment(Style.MiddleCenter)]
+		[Alignment(ContentAlignment.MiddleCenter)]
 		[ReadOnly(true)]
 		[DisplayName("Revision")]
 		[Category("Archive")]
@@ -44,7 +44,7 @@ namespace Format {
 			}
 		}
 
-		[Alignment(Style.MiddleCenter)]
+		[Alignment(ContentAlignment.MiddleCenter)]
 		[DisplayName("Read Only")]
 		[Description("Read Only")]
 		[Width(64)]

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using DevAge.Text.FixedLength;
-using Style = DevAge.Drawing.ContentAlignment;
+using ContentAlignment = DevAge.Drawing.ContentAlignment;
 
 
 namespace Format {
@@ -16,7 +16,7 @@ namespace Format {
 		[Browsable(false)]
 		public Types.Band Bind { get; private set; }
 
-		[Alignment(Style.MiddleCenter)]
+		[Alignment(ContentAlignment.MiddleCenter)]
 		[Width(64)]
 		public string Lo {
 			get => Format.LCN(Bind.Lo);
@@ -27,7 +27,7 @@ namespace Format {
 			}
 		}
 		[Width(64)]
-		[Alignment(Style.MiddleCenter)]
+		[Alignment(ContentAlignment.MiddleCenter)]
 		public string Hi {
 			get => Format.LCN(Bind.Hi);
 			set {
@@ -36,7 +36,7 @@ namespace Format {
 			}
 		}
 
-		[Alignment(Style.MiddleCenter)]
+		[Alignment(ContentAlignment.MiddleCenter)]
 		[Width(96)]
 		public string Base {
 			get => Format.Hertz(Bind.Base);
@@ -50,7 +50,7 @@ namespace Format {
 		}
 
 		[Width(96)]
-		[Alignment(Style.MiddleCenter)]
+		[Alignment(ContentAlignment.MiddleCenter)]
 		public string Spacing {
 			get => Format.BW(Bind.Spacing);
 			set {
@@ -61,7 +61,7 @@ namespace Format {
 			}
 		}
 
-		[Alignment(Style.MiddleCenter)]
+		[Alignment(ContentAlignment.MiddleCenter)]
 		[Width(48)]
 		public byte Slots {
 			get => Bind.Slots;

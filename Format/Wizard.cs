@@ -5,7 +5,7 @@ using System.ComponentModel;
 namespace Format
 {
     using Types;
-    using D_A = DevAge.Text.FixedLength;
+    using FixedLength = DevAge.Text.FixedLength;
     /// <summary>
     /// One grid row wrapping a single Channel; its string properties are the cells, and the column
     /// names used by GetColors and Choose must match their DisplayName or property name exactly.
@@ -98,8 +98,8 @@ namespace Format
         [Description("Site number")]
         [PropertyOrder(1)]
         [ReadOnly(true)]
-        [D_A::Width(48)]
-        [D_A::Alignment(DevAge.Drawing.ContentAlignment.MiddleRight)]
+        [FixedLength::Width(48)]
+        [FixedLength::Alignment(DevAge.Drawing.ContentAlignment.MiddleRight)]
         public string Site => Format.Site(Bind.Site.ID);
 
         [Category("Info")]
@@ -107,16 +107,16 @@ namespace Format
         [Description("Channel number")]
         [PropertyOrder(2)]
         [ReadOnly(true)]
-        [D_A::Width(48)]
-        [D_A::Alignment(DevAge.Drawing.ContentAlignment.MiddleRight)]
+        [FixedLength::Width(48)]
+        [FixedLength::Alignment(DevAge.Drawing.ContentAlignment.MiddleRight)]
         public string LCN => Format.LCN(Bind.LCN);
 
         [Category("Info")]
         [DisplayName("Mhz")]
         [Description("Channel frequency")]
         [PropertyOrder(6)]
-        [D_A::Width(72)]
-        [D_A::Alignment(DevAge.Drawing.ContentAlignment.MiddleRight)]
+        [FixedLength::Width(72)]
+        [FixedLength::Alignment(DevAge.Drawing.ContentAlignment.MiddleRight)]
         public string Hertz
         {
             get => Format.Hertz(Bind.Hertz);
@@ -129,8 +129,8 @@ namespace Format
         [Category("Info")]
         [DisplayName("Confirmed")]
         [ReadOnly(true)]
-        [D_A::Width(56)]
-        [D_A::Alignment(DevAge.Drawing.ContentAlignment.MiddleCenter)]
+        [FixedLength::Width(56)]
+        [FixedLength::Alignment(DevAge.Drawing.ContentAlignment.MiddleCenter)]
         public bool Confirmed
         {
             get => Bind.Confirmed;
@@ -140,8 +140,8 @@ namespace Format
         [Category("Info")]
         [DisplayName("Standard")]
         [ReadOnly(true)]
-        [D_A::Width(72)]
-        [D_A::Alignment(DevAge.Drawing.ContentAlignment.MiddleRight)]
+        [FixedLength::Width(72)]
+        [FixedLength::Alignment(DevAge.Drawing.ContentAlignment.MiddleRight)]
         public string Standard
         {
             get
@@ -158,8 +158,8 @@ namespace Format
         [Category("Info")]
         [DisplayName("Splinter")]
         [ReadOnly(true)]
-        [D_A::Width(72)]
-        [D_A::Alignment(DevAge.Drawing.ContentAlignment.MiddleRight)]
+        [FixedLength::Width(72)]
+        [FixedLength::Alignment(DevAge.Drawing.ContentAlignment.MiddleRight)]
         public string Splinter
         {
             get
@@ -175,8 +175,8 @@ namespace Format
         [Category("Info")]
         [DisplayName("Rebanded")]
         [ReadOnly(true)]
-        [D_A::Width(72)]
-        [D_A::Alignment(DevAge.Drawing.ContentAlignment.MiddleRight)]
+        [FixedLength::Width(72)]
+        [FixedLength::Alignment(DevAge.Drawing.ContentAlignment.MiddleRight)]
         public string Rebanded
         {
             get
@@ -192,8 +192,8 @@ namespace Format
         [Category("Info")]
         [DisplayName("Australia")]
         [ReadOnly(true)]
-        [D_A::Width(72)]
-        [D_A::Alignment(DevAge.Drawing.ContentAlignment.MiddleRight)]
+        [FixedLength::Width(72)]
+        [FixedLength::Alignment(DevAge.Drawing.ContentAlignment.MiddleRight)]
         public string Australia
         {
             get
@@ -208,8 +208,8 @@ namespace Format
         [Category("Info")]
         [DisplayName("Red Deer")]
         [ReadOnly(true)]
-        [D_A::Width(72)]
-        [D_A::Alignment(DevAge.Drawing.ContentAlignment.MiddleRight)]
+        [FixedLength::Width(72)]
+        [FixedLength::Alignment(DevAge.Drawing.ContentAlignment.MiddleRight)]
         public string RedDeer
         {
             get
@@ -224,8 +224,8 @@ namespace Format
         [Category("Info")]
         [DisplayName("935 Mhz")]
         [ReadOnly(true)]
-        [D_A::Width(72)]
-        [D_A::Alignment(DevAge.Drawing.ContentAlignment.MiddleRight)]
+        [FixedLength::Width(72)]
+        [FixedLength::Alignment(DevAge.Drawing.ContentAlignment.MiddleRight)]
         public string NineThirtyFive
         {
             get
