@@ -243,7 +243,7 @@ namespace Format
         [DisplayName("FDMA")]
         [Description("FDMA digital voice")]
         [Alignment(ContentAlignment.MiddleRight)]
-        public bool FDMA => (Bind.Mask & 0x10) != 0;
+        public bool FDMA => (Bind.Mask & (ushort)Types.P25.FDMA) != 0;
 
         [Category("Stats")]
         [Width(64)]
@@ -251,7 +251,7 @@ namespace Format
         [DisplayName("Data")]
         [Alignment(ContentAlignment.MiddleRight)]
         [Description("Data traffic")]
-        public bool Data => (Bind.Mask & 0x200) != 0;
+        public bool Data => (Bind.Mask & (ushort)Types.P25.Data) != 0;
 
         [Width(64)]
         [ReadOnly(true)]
@@ -259,7 +259,7 @@ namespace Format
         [DisplayName("TDMA")]
         [Alignment(ContentAlignment.MiddleRight)]
         [Description("TDMA digital voice")]
-        public bool TDMA => (Bind.Mask & 0x60) != 0;
+        public bool TDMA => (Bind.Mask & (ushort)(Types.P25.TDMA1|Types.P25.TDMA2)) != 0;
 
         [Category("Stats")]
         [Width(64)]
@@ -267,7 +267,7 @@ namespace Format
         [DisplayName("Secure")]
         [Alignment(ContentAlignment.MiddleRight)]
         [Description("Secure voice")]
-        public bool Secure => (Bind.Mask & 0x4) != 0;
+        public bool Secure => (Bind.Mask & (ushort)Types.P25.Secure) != 0;
 
         /// <summary>
         /// Subscribes to the record, so the row must be released through Dissolve, or the record

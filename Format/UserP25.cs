@@ -150,7 +150,7 @@ namespace Format {
      global::System.ComponentModel.Category( "Stats" ),
      global::System.ComponentModel.DisplayName( "FDMA" ),
      global::System.ComponentModel.Description( "FDMA voice traffic" ) ]
-    public bool FDMA { get{ return( Bind.Mask & 0x0010 ) != 0; } }
+    public bool FDMA { get{ return( Bind.Mask & (ushort)Types.P25.FDMA ) != 0; } }
 
     [DevAge.Text.FixedLength.Width(  64 ),
      DevAge.Text.FixedLength.Alignment( DevAge.Drawing.ContentAlignment.MiddleCenter ),
@@ -158,7 +158,7 @@ namespace Format {
      global::System.ComponentModel.Category( "Stats" ),
      global::System.ComponentModel.DisplayName( "Data" ),
      global::System.ComponentModel.Description( "Data traffic" ) ]
-    public bool Data { get{ return( Bind.Mask & 0x0200 ) != 0; } }
+    public bool Data { get{ return( Bind.Mask & (ushort)Types.P25.Data ) != 0; } }
 
     [DevAge.Text.FixedLength.Width(  64 ),
      DevAge.Text.FixedLength.Alignment( DevAge.Drawing.ContentAlignment.MiddleCenter ),
@@ -166,7 +166,7 @@ namespace Format {
      global::System.ComponentModel.Category( "Stats" ),
      global::System.ComponentModel.DisplayName( "TDMA" ),
      global::System.ComponentModel.Description( "TDMA voice traffic" ) ]
-    public bool TDMA { get{ ushort mask = 0x0020|0x0040; return( Bind.Mask & mask ) != 0; } }
+    public bool TDMA { get{ ushort mask = (ushort)(Types.P25.TDMA1|Types.P25.TDMA2); return( Bind.Mask & mask ) != 0; } }
 
     [DevAge.Text.FixedLength.Width(  64 ),
      DevAge.Text.FixedLength.Alignment( DevAge.Drawing.ContentAlignment.MiddleCenter ),
@@ -174,7 +174,7 @@ namespace Format {
      global::System.ComponentModel.Category( "Stats" ),
      global::System.ComponentModel.DisplayName( "Secure" ),
      global::System.ComponentModel.Description( "Secure voice" ) ]
-    public bool Secure { get{ return( Bind.Mask & 0x0004 ) != 0; } }
+    public bool Secure { get{ return( Bind.Mask & (ushort)Types.P25.Secure ) != 0; } }
 
     [DevAge.Text.FixedLength.Width(  128 ),
      DevAge.Text.FixedLength.Alignment( DevAge.Drawing.ContentAlignment.MiddleCenter ),
