@@ -28,25 +28,25 @@ namespace Format
         {
             if (Store.ModeEDACS == EDACSDisplayModes.AFS)
             {
-                Int32 bank; Int32 space;
+                Int32 length; Int32 index;
                 Char digit;
                 UInt32 LHS = 0; UInt32 RHS = 0; UInt32 RHSr = 0;
                 value = 0;
                 group = group.Trim();
-                bank = group.Length;
+                length = group.Length;
                 // Length is checked first, so the fixed-position reads below stay inside the
                 // string.
-                if (bank != 5 && bank != 6)
+                if (length != 5 && length != 6)
                 {
                     return false;
                 }
-                for (space = 0; space < group.Length; ++space)
+                for (index = 0; index < group.Length; ++index)
                 {
-                    digit = group[space];
+                    digit = group[index];
                     if (digit == '-' || digit == ' ' || digit == '\t')
                     {
                         // The separator position becomes the length of the first field.
-                        bank = space;
+                        length = index;
                         break;
                     }
                     if (digit > '9' || digit < '0')
@@ -55,16 +55,16 @@ namespace Format
                     }
                 }
                 // Rejects text with no separator in the first three characters.
-                if (bank < 1 || bank > 2)
+                if (length < 1 || length > 2)
                 {
                     return false;
                 }
-                space = 0;
-                digit = group[space++];
+                index = 0;
+                digit = group[index++];
                 LHS = (UInt32)(digit - '0');
-                if (space < bank)
+                if (index < length)
                 {
-                    digit = group[space];
+                    digit = group[index];
                     LHS = LHS * 10 + (UInt32)(digit - '0');
                 }
                 // The first field must fit four bits, so it can be 0 to 15.
@@ -72,22 +72,22 @@ namespace Format
                 {
                     return false;
                 }
-                space = bank + 1;
-                digit = group[space++];
+                index = length + 1;
+                digit = group[index++];
                 // The two characters after the separator are read as a two-digit number, which
                 // is then range-checked.
                 RHS = (UInt32)(digit - '0');
-                digit = group[space++];
+                digit = group[index++];
                 RHS = RHS * 10 + (UInt32)(digit - '0');
                 if (RHS > 0xf)
                 {
                     return false;
                 }
-                if (space >= group.Length)
+                if (index >= group.Length)
                 {
                     return false;
                 }
-                digit = group[space++];
+                digit = group[index++];
                 RHSr = (UInt32)(digit - '0');
                 // The last field must fit three bits, so it can be 0 to 7.
                 if (RHSr > 7)
@@ -137,9 +137,9 @@ namespace Format
         /// </summary>
         string IFormat.Access(ushort access)
         {
-            if (access < Channels.Length)
+            if (access < AccessNames.Length)
             {
-                return Channels[access];
+                return AccessNames[access];
             }
             return string.Empty;
         }
@@ -164,7 +164,7 @@ namespace Format
 
         #region Shared
         private static string[] ServiceNames = { "Idle", "Functional Affiliation", "Location Move", "RTMS", "Outbound Telephone Call", "Patch Request", "Busy", "Alias Information" };
-        private static string[] Channels = { "Current Alias", "Nearest Alias", "Password N", "Password E", "Last Busy", "Last ID", "Async Data", "Copy/Clone" };
+        private static string[] AccessNames = { "Current Alias", "Nearest Alias", "Password N", "Password E", "Last Busy", "Last ID", "Async Data", "Copy/Clone" };
         static private string Type(Services service, UInt16 type, Int32 count)
         {
             string names;

@@ -66,7 +66,7 @@ namespace Format
         /// </summary>
         string IFormat.Group(uint group)
         {
-            uint user;
+            uint shown;
             switch (this.Store.ModeMotorola)
             {
                 case MotorolaDisplayModes.Decimal:
@@ -75,15 +75,15 @@ namespace Format
                     }
                 case MotorolaDisplayModes.ModernDecimal:
                     {
-                        user = (group >> 4);
-                        return user.ToString("D5");
+                        shown = (group >> 4);
+                        return shown.ToString("D5");
                     }
                 case MotorolaDisplayModes.Motorola:
                     {
                         // Adds the same 800000 offset the parse removes, so 1968 shows as
                         // "800123".
-                        user = (group >> 4) + 800000;
-                        return user.ToString("D6");
+                        shown = (group >> 4) + 800000;
+                        return shown.ToString("D6");
                     }
                 case MotorolaDisplayModes.Hexadecimal:
                     {
@@ -91,8 +91,8 @@ namespace Format
                     }
                 case MotorolaDisplayModes.ModernHexadecimal:
                     {
-                        user = (group >> 4);
-                        return user.ToString("X4");
+                        shown = (group >> 4);
+                        return shown.ToString("X4");
                     }
                 default:
                     {
@@ -139,7 +139,7 @@ namespace Format
         /// </summary>
         string IFormat.User(uint user)
         {
-            uint group;
+            uint shown;
             switch (this.Store.ModeMotorola)
             {
                 case MotorolaDisplayModes.Decimal:
@@ -150,8 +150,8 @@ namespace Format
                 case MotorolaDisplayModes.Motorola:
                     {
                         // Adds the offset removed on parse, so unit 123 shows as "700123".
-                        group = user + 700000;
-                        return group.ToString("D6");
+                        shown = user + 700000;
+                        return shown.ToString("D6");
                     }
                 case MotorolaDisplayModes.Hexadecimal:
                 case MotorolaDisplayModes.ModernHexadecimal:
