@@ -21,7 +21,7 @@ namespace Format
         /// Formatter for the protocol it was last built for. Source and Target swap it when the
         /// protocol they need differs, so it may not match Bind.Protocol between calls.
         /// </summary>
-        private IFormat Label = null;
+        private IFormat format = null;
 
         private PropertyChangedEventHandler propertyChanged;
 
@@ -86,7 +86,7 @@ namespace Format
         {
             get
             {
-                return Label.Hertz(Bind.Current.Hertz);
+                return format.Hertz(Bind.Current.Hertz);
             }
         }
 
@@ -100,9 +100,9 @@ namespace Format
             get
             {
                 // Rebuilds the formatter before any branch so it matches the channel's protocol.
-                if (Label.Protocol != Bind.Protocol)
+                if (format.Protocol != Bind.Protocol)
                 {
-                    Label = Factory.Format(Bind.Protocol, Bind.Radio.Store);
+                    format = Factory.Format(Bind.Protocol, Bind.Radio.Store);
                 }
 
                 // Non-remote channels show the system. Remote channels show the calling source.
@@ -118,12 +118,12 @@ namespace Format
                         return Bind.Current.Site.System.Label;
                     }
 
-                    if (Label.Protocol != Bind.Protocol)
+                    if (format.Protocol != Bind.Protocol)
                     {
-                        Label = Factory.Format(Bind.Protocol, Bind.Radio.Store);
+                        format = Factory.Format(Bind.Protocol, Bind.Radio.Store);
                     }
 
-                    return Label.System(Bind.Current.Site.System.ID);
+                    return format.System(Bind.Current.Site.System.ID);
                 }
 
                 if (Bind.Current == null || Bind.Current.Source == null)
@@ -142,12 +142,12 @@ namespace Format
 
                 // The source may belong to a system with another protocol than the channel, so
                 // formatting follows the source's own protocol.
-                if (Label.Protocol != Bind.Current.Source.System.Protocol)
+                if (format.Protocol != Bind.Current.Source.System.Protocol)
                 {
-                    Label = Factory.Format(Bind.Current.Source.System.Protocol, Bind.Radio.Store);
+                    format = Factory.Format(Bind.Current.Source.System.Protocol, Bind.Radio.Store);
                 }
 
-                return Label.User(Bind.Current.Source.ID);
+                return format.User(Bind.Current.Source.ID);
             }
         }
 
@@ -182,21 +182,21 @@ namespace Format
 
                     // Formats using the target's own protocol, which can differ from the
                     // channel's.
-                    if (Label.Protocol != tgt.System.Protocol)
+                    if (format.Protocol != tgt.System.Protocol)
                     {
-                        Label           = Factory.Format(tgt.System.Protocol, Bind.Radio.Store);
+                        format           = Factory.Format(tgt.System.Protocol, Bind.Radio.Store);
                     }
 
                     // Only users and groups have a formatted form. Any other address type shows
                     // empty.
                     if (tgt is Types.User)
                     {
-                        return Label.User(tgt.ID);
+                        return format.User(tgt.ID);
                     }
 
                     if (tgt is Types.Group)
                     {
-                        return Label.Group(tgt.ID);
+                        return format.Group(tgt.ID);
                     }
 
                     return string.Empty;
@@ -208,7 +208,7 @@ namespace Format
                         return Bind.Current.Site.Label;
                     }
 
-                    return Label.Site(Bind.Current.Site.ID);
+                    return format.Site(Bind.Current.Site.ID);
                 }
 
                 return string.Empty;
@@ -378,7 +378,7 @@ namespace Format
             Bind.Removed += Removed;
             // The formatter must exist before the Current, Source and Target getters run below,
             // since they use it.
-            Label = Factory.Format(Bind.Protocol, bind.Radio.Store);
+            format = Factory.Format(Bind.Protocol, bind.Radio.Store);
             // Seeds the caches so the first Changed only reports real differences. The service
             // cache is not seeded, so a non-empty service is reported on the first change.
             protocol = Protocol;
@@ -409,7 +409,7 @@ namespace Format
 
         #region Events
 
-        void Changed(Types.VFO bind, string hash)
+        void Changed(Types.VFO bind, string hint)
         {
             // With no subscribers, nothing is compared and the caches stay as they were. The first
             // change after someone subscribes then reports every value that differs from the old
@@ -484,7 +484,7 @@ namespace Format
         /// <summary>
         /// The channel is gone, so detach from its events.
         /// </summary>
-        void Removed(Types.VFO sender, string hash)
+        void Removed(Types.VFO sender, string hint)
         {
             Dissolve();
         }
