@@ -41,10 +41,10 @@ namespace Format
         public Credentials(Store store)
         {
             Bind = store;
-            var key = Bind.Theme;
+            var theme = Bind.Theme;
             // Subscribing here ties this object to the theme's change list, so Dissolve must run
             // before it is discarded or the theme keeps it alive and keeps notifying it.
-            key.Changed = (Action<Theme, string>)Delegate.Combine(key.Changed, new Action<Theme, string>(OnThemeChanged));
+            theme.Changed = (Action<Theme, string>)Delegate.Combine(theme.Changed, new Action<Theme, string>(OnThemeChanged));
         }
 
         public Action<Credentials, string> Changed;
@@ -57,10 +57,10 @@ namespace Format
         public void Dissolve()
         {
             if (Bind == null) return;
-            var key = Bind.Theme;
+            var theme = Bind.Theme;
             // Delegate.Remove matches on target and method, so a fresh delegate for the same
             // handler removes the one added in the constructor.
-            key.Changed = (Action<Theme, string>)Delegate.Remove(key.Changed, new Action<Theme, string>(OnThemeChanged));
+            theme.Changed = (Action<Theme, string>)Delegate.Remove(theme.Changed, new Action<Theme, string>(OnThemeChanged));
             // Clearing Changed drops every outside subscriber at once, so no further notices are
             // passed on after dissolving.
             Changed = null;

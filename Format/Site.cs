@@ -24,7 +24,7 @@ namespace Format {
 			// Subscribing here keeps the wrapper alive as long as the site is, so Dissolve must
 			// run to release it.
 			Bind.Changed += Changes;
-			Bind.Removed += Revoved;
+			Bind.Removed += Removal;
 		}
 
 		public event PropertyChangedEventHandler PropertyChanged;
@@ -55,7 +55,7 @@ namespace Format {
 			// cleared.
 			Types.Site site = Bind;
 			site.Changed -= Changes;
-			site.Removed -= Revoved;
+			site.Removed -= Removal;
 			// Dropping the outward delegates stops the owner from being reached through this
 			// wrapper after dissolution.
 			Changed = null;
@@ -76,7 +76,7 @@ namespace Format {
 			}
 		}
 
-		private void Revoved(Types.Site site, string reason) {
+		private void Removal(Types.Site site, string reason) {
 			// Listeners are notified while Bind is still set, and only then does Dissolve clear
 			// it.
 			if (Removed != null) {
@@ -112,20 +112,20 @@ namespace Format {
 				return Format.Site( Bind.ID );
 			}
 			set {
-				ushort ow;
+				ushort id;
 				// Text that does not parse is ignored and the old number stays. Setting the same
 				// number is also a no-op.
-				if (!Format.Site( value, out ow )) {
+				if (!Format.Site( value, out id )) {
 					return;
 				}
-				if (ow == Bind.ID) {
+				if (id == Bind.ID) {
 					return;
 				}
 				// Renumbering onto a number that is already taken merges instead of renaming. The
 				// existing site stays in the table, this one is removed, and the wrapper then
 				// shows the existing site.
-				if (Bind.System.Sites.Keys.Contains( ow )) {
-					Types.Site site = Bind.System.Sites[ ow ];
+				if (Bind.System.Sites.Keys.Contains( id )) {
+					Types.Site site = Bind.System.Sites[ id ];
 					// Listeners of this site are told about the surviving site before this site is
 					// removed.
 					Bind.Changed( site, Module.be<string>( 2547469536u ) );
@@ -140,7 +140,7 @@ namespace Format {
 				if (Bind.System.Sites.TryGetValue( Bind.ID, out removed ) && removed == Bind) {
 					Bind.System.Sites.TryRemove( Bind.ID, out removed );
 				}
-				Bind.ID = ow;
+				Bind.ID = id;
 				Bind.System.Sites.TryAdd( Bind.ID, Bind );
 				Bind.fireChanged( Module.bd<string>( 246324558u ) );
 			}

@@ -21,9 +21,9 @@ namespace Format
 
         public override bool TryGetMember(GetMemberBinder binder, out object result)
         {
-            var method = binder.Name;
+            var name = binder.Name;
 
-            var valid = Bind.Persist.TryGetValue(method, out Property property);
+            var valid = Bind.Persist.TryGetValue(name, out Property property);
 
             // An unknown name yields an empty string, but returning false still makes the dynamic
             // binder throw.
@@ -35,7 +35,7 @@ namespace Format
         public override bool TrySetMember(SetMemberBinder binder, object value)
         {
             Property property;
-            var method = binder.Name;
+            var name = binder.Name;
 
             // Only strings are stored, so any other value type fails the dynamic assignment rather
             // than being converted.
@@ -43,7 +43,7 @@ namespace Format
                 return false;
 
             // New names are never added, so only keys already in Persist can be set.
-            if (!Bind.Persist.TryGetValue(method, out property))
+            if (!Bind.Persist.TryGetValue(name, out property))
                 return false;
 
             property.Value = value as string;
@@ -145,13 +145,13 @@ namespace Format
         /// The passed attributes are dropped below; only the protocol category and the given
         /// description are kept.
         /// </summary>
-        public PropertyDescriptorApp(Types.Site bind, string name, Type type, string test, Attribute[] attrs) : base(name, attrs)
+        public PropertyDescriptorApp(Types.Site bind, string name, Type type, string help, Attribute[] attrs) : base(name, attrs)
         {
             Bind = bind;
             this.type = type;
 
             var category = new CategoryAttribute(bind.System.Protocol.ToString());
-            var description = new DescriptionAttribute(test);
+            var description = new DescriptionAttribute(help);
 
             base.AttributeArray = new Attribute[] { category, description };
         }

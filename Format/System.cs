@@ -129,16 +129,16 @@ namespace Format {
     public string ID {
       get { return Format.System(Bind.ID); }
       set {
-        uint Change;
+        uint NewID;
         ConcurrentDictionary<uint, Types.System> Valid;
         // The new ID must parse and must not already exist under the same protocol. Otherwise the
         // edit is silently ignored.
-        if (Format.System(value, out Change) && Bind.Store.Systems.TryGetValue(Bind.Protocol, out Valid) && !Valid.Keys.Contains(Change)) {
+        if (Format.System(value, out NewID) && Bind.Store.Systems.TryGetValue(Bind.Protocol, out Valid) && !Valid.Keys.Contains(NewID)) {
           Types.System Trunk;
           // The table is keyed by ID, so the entry is removed under the old ID before the ID
           // changes. It is then stored again under the new ID.
           Valid.TryRemove(Bind.ID, out Trunk);
-          Bind.ID = Change;
+          Bind.ID = NewID;
           Valid[Bind.ID] = Bind;
           Action<Types.System, string> A = Bind.Changed;
           if (A != null) A(Bind, "ID");

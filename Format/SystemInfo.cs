@@ -14,9 +14,9 @@ namespace Format
     public class SystemInfo : DynamicObject, INotifyPropertyChanged, ICustomTypeDescriptor
     {
         Types.System Bind { set; get; }
-        public SystemInfo(Types.System channel)
+        public SystemInfo(Types.System system)
         {
-            Bind = channel;
+            Bind = system;
         }
         public override bool TryGetMember(GetMemberBinder binder, out object result)
         {

@@ -369,8 +369,8 @@ namespace Format
             // A copy of the list is taken because removing a band may change site.Bandplans during
             // the loop.
             var bands = new List<Types.Band>(site.Bandplans);
-            foreach (var b0 in bands)
-                b0.Remove("Site wizard apply.");
+            foreach (var old in bands)
+                old.Remove("Site wizard apply.");
             foreach (var band in preset.Bandplans)
                 site.band(band.Lo, band.Hi, band.Base, band.Spacing, band.Slots, "Site wizard apply.");
             foreach (var ch in site.Channels.Values)
