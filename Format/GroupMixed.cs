@@ -458,7 +458,7 @@ namespace Format
     #endregion
 
     #region Private Methods
-    private void OnRemoved (Types.Group Type, string Property)
+    private void OnRemoved (Types.Group group, string Property)
       {
       // Listeners hear about the removal before the row is torn down, while Bind is still set.
       Removed?.Invoke (this, Property);
@@ -466,7 +466,7 @@ namespace Format
       }
 
 
-    private void OnChanged (Types.Group Type, string Property)
+    private void OnChanged (Types.Group group, string Property)
       {
       // Grid binding is notified first, then Changed listeners; both receive the record's property
       // name as given.

@@ -109,18 +109,18 @@ namespace Format {
       Bind = null;
     }
 
-    private void Peer_Removed(Types.Peer arg1, string arg2) {
+    private void Peer_Removed(Types.Peer peer, string property) {
       // Subscribers hear of the removal before the row drops Bind and its own handlers; reversing
       // these lines would clear Removed first and nobody would be told.
-      Removed?.Invoke(this, arg2);
+      Removed?.Invoke(this, property);
       Dissolve();
     }
 
-    void Peer_Changed(Types.Peer arg1, string arg2) {
+    void Peer_Changed(Types.Peer peer, string property) {
       // The link's change key is passed through as the property name, so only keys that match a
       // property here refresh a single column.
-      PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(arg2));
-      Changed?.Invoke(this, arg2);
+      PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(property));
+      Changed?.Invoke(this, property);
     }
   }
 

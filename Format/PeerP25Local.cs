@@ -130,16 +130,16 @@ namespace Format {
       this.Format = null;
     }
 
-    private void Peer_Removed(Types.Peer arg1, string arg2) {
+    private void Peer_Removed(Types.Peer peer, string property) {
       // Removed must fire before Dissolve, which sets Removed to null.
-      Removed?.Invoke(this, arg2);
+      Removed?.Invoke(this, property);
       Dissolve();
     }
 
-    void Peer_Changed(Types.Peer arg1, string arg2) {
+    void Peer_Changed(Types.Peer peer, string property) {
       // The string from the link is used unchanged as the changed property name.
-      PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(arg2));
-      Changed?.Invoke(this, arg2);
+      PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(property));
+      Changed?.Invoke(this, property);
     }
   }
 }

@@ -52,28 +52,28 @@ namespace Format
             {
                 PropertyChangedEventHandler handler;
                 PropertyChangedEventHandler newHandler;
-                PropertyChangedEventHandler handler2 = this.handler;
+                PropertyChangedEventHandler current = this.handler;
                 do
                 {
-                    handler = handler2;
+                    handler = current;
                     newHandler = (PropertyChangedEventHandler)Delegate.Combine(handler, value);
-                    handler2 = Interlocked.CompareExchange(ref this.handler, newHandler, handler);
+                    current = Interlocked.CompareExchange(ref this.handler, newHandler, handler);
                 }
-                while (handler2 != handler);
+                while (current != handler);
             }
             // Same retry loop as add, using Delegate.Remove.
             remove
             {
                 PropertyChangedEventHandler handler;
                 PropertyChangedEventHandler newHandler;
-                PropertyChangedEventHandler handler2 = this.handler;
+                PropertyChangedEventHandler current = this.handler;
                 do
                 {
-                    handler = handler2;
+                    handler = current;
                     newHandler = (PropertyChangedEventHandler)Delegate.Remove(handler, value);
-                    handler2 = Interlocked.CompareExchange(ref this.handler, newHandler, handler);
+                    current = Interlocked.CompareExchange(ref this.handler, newHandler, handler);
                 }
-                while (handler2 != handler);
+                while (current != handler);
             }
         }
         void Notify(string property)
