@@ -20,7 +20,7 @@ namespace Forms
 
         private void Reindex_Load(object sender, EventArgs e)
         {
-            Text = string.Format("Reindex {0}", new item(Format.Factory.Format(system.Protocol, system.Store), system));
+            Text = string.Format("Reindex {0}", new SystemItem(Format.Factory.Format(system.Protocol, system.Store), system));
 
             system.Store.Past.Reindex(system, Motion, Complete);
         }

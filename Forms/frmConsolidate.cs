@@ -34,7 +34,7 @@ namespace Forms
             var store = this.system.Store;
 
             var format = Format.Factory.Format(protocol, store);
-            var current = new item(format, this.system);
+            var current = new SystemItem(format, this.system);
 
             System.Collections.Concurrent.ConcurrentDictionary<uint, Types.System> bucket = null; 
 
@@ -50,7 +50,7 @@ namespace Forms
                 {
                     candidate = systems[index]; 
                     if (candidate != this.system) 
-                        this.cmbSystems.Items.Add(new item(format, candidate)); 
+                        this.cmbSystems.Items.Add(new SystemItem(format, candidate)); 
                 }
             }
 
@@ -69,11 +69,11 @@ namespace Forms
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            item selected; 
-            if (this.cmbSystems.SelectedItem != null && this.cmbSystems.SelectedItem is item)            
+            SystemItem selected; 
+            if (this.cmbSystems.SelectedItem != null && this.cmbSystems.SelectedItem is SystemItem)            
             { 
-                selected = this.cmbSystems.SelectedItem as item;
-                this.Choice = selected.was;
+                selected = this.cmbSystems.SelectedItem as SystemItem;
+                this.Choice = selected.Bind;
                 this.Backup = this.chkBackup.Checked; 
                 this.DialogResult = DialogResult.OK;
             }

@@ -26,7 +26,7 @@ namespace Forms
             var store = this.system.Store;
 
             var format = Format.Factory.Format(protocol, store);
-            var current = new item(format, this.system);
+            var current = new SystemItem(format, this.system);
 
             System.Collections.Concurrent.ConcurrentDictionary<uint, Types.System> bucket = null;
 
@@ -37,7 +37,7 @@ namespace Forms
                 foreach (Types.System candidate in bucket.Values.ToArray())
                 {
                     if (candidate != this.system)
-                        this.cmbSystems.Items.Add(new item(format, candidate));
+                        this.cmbSystems.Items.Add(new SystemItem(format, candidate));
                 }
             }
 
@@ -52,9 +52,9 @@ namespace Forms
         private void btnOK_Click(object sender, EventArgs e)
         {
             // With nothing chosen the dialog stays open.
-            if (this.cmbSystems.SelectedItem is item selected)
+            if (this.cmbSystems.SelectedItem is SystemItem selected)
             {
-                this.choice = selected.was;
+                this.choice = selected.Bind;
                 DialogResult = DialogResult.OK;
             }
         }

@@ -25,7 +25,7 @@ namespace Forms
         private void frmSmartX_Load(object sender, EventArgs e)
         {
             var store = this.system.Store;
-            var current = new item(Format.Factory.Format(this.system.Protocol, store), this.system);
+            var current = new SystemItem(Format.Factory.Format(this.system.Protocol, store), this.system);
 
             this.Text = string.Format("SmartX {0}", current);
 
@@ -37,7 +37,7 @@ namespace Forms
                 var format = Format.Factory.Format(bucket.Key, store);
 
                 foreach (Types.System candidate in bucket.Value.Values.ToArray())
-                    this.cmbSystems.Items.Add(new item(format, candidate));
+                    this.cmbSystems.Items.Add(new SystemItem(format, candidate));
             }
 
             this.chkBackup.Checked = true;
@@ -53,9 +53,9 @@ namespace Forms
         private void btnOK_Click(object sender, EventArgs e)
         {
             // With nothing chosen the dialog stays open.
-            if (this.cmbSystems.SelectedItem is item selected)
+            if (this.cmbSystems.SelectedItem is SystemItem selected)
             {
-                Types.System target = selected.was;
+                Types.System target = selected.Bind;
 
                 // As frmDelegate: the group and user windows of the old delegate close first.
                 this.Choice = zone =>

@@ -204,7 +204,7 @@ public class SystemWindowTests
 				timer.Stop();
 				FieldInfo[] fields = typeof(Forms.frmConsolidate).GetFields(BindingFlags.NonPublic | BindingFlags.Instance);
 				ComboBox systems = fields.Select(x => x.GetValue(dialog)).OfType<ComboBox>().Single();
-				systems.SelectedItem = systems.Items.Cast<Forms.item>().Single(x => x.was == choice);
+				systems.SelectedItem = systems.Items.Cast<Forms.SystemItem>().Single(x => x.Bind == choice);
 				fields.Select(x => x.GetValue(dialog)).OfType<CheckBox>().Single().Checked = false;
 				fields.Select(x => x.GetValue(dialog)).OfType<Button>().Single(x => x.Name == "btnOK").PerformClick();
 			};

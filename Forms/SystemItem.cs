@@ -7,22 +7,22 @@ namespace Forms
     /// <summary>
     /// Combo box entry pairing a system with the format that renders its ID.
     /// </summary>
-    internal class item
+    internal class SystemItem
     {
         private IFormat format;
 
-        public Types.System was { get; private set; }
+        public Types.System Bind { get; private set; }
 
-        public item(IFormat format, Types.System system) 
+        public SystemItem(IFormat format, Types.System system) 
         {
             this.format = format;
-            was = system;
+            Bind = system;
         } 
         
         public override string ToString()
         {
             // Displays protocol, formatted ID and label, separated by hyphens.
-            return System.String.Format("{0}-{1}-{2}", was.Protocol, format.System(was.ID), was.Label);
+            return System.String.Format("{0}-{1}-{2}", Bind.Protocol, format.System(Bind.ID), Bind.Label);
         }
     }
 }
