@@ -32,14 +32,14 @@ namespace Forms
 
         private Factory factory;  
 
-        public Wizard(Factory m, Types.Site s)
+        public Wizard(Factory factory, Types.Site site)
         {
-            factory = m;
-            Bind = s;
+            this.factory = factory;
+            Bind = site;
             InitializeComponent();
         }
 
-        private void Form_Load(object m, EventArgs e)
+        private void Form_Load(object sender, EventArgs e)
         {
             // The table is built from Bind at load time, so a site assigned to Bind afterwards is
             // not shown until the form loads again.
@@ -47,144 +47,109 @@ namespace Forms
 
             grid.DataSource = table;
 
-            (grid as GridVirtual).CellPainting += new Action<CellContext>(CellPainting);
+            grid.CellPainting += new Action<CellContext>(CellPainting);
 
             // Theme is applied after the data source is set, so styling covers the grid built from
             // this site's table.
             Update(factory.Options);
         }
 
-        private void CellPainting(CellContext s)
+        private void CellPainting(CellContext context)
         {
             // Grid rows include the fixed header rows; subtracting FixedRows gives the index into
             // the data source, and header cells (negative index) are left unpainted.
-            var r = s.Position.Row - (grid as GridVirtual).FixedRows;
+            var row = context.Position.Row - grid.FixedRows;
 
-            if (r < 0) return;
+            if (row < 0) return;
 
-            var q = grid.DataSource[r] as Format.Wizard;
+            var plan = grid.DataSource[row] as Format.Wizard;
 
             // The value is read before the colour is chosen; the colour depends only on the row's
             // data, not on this return value.
-            s.Cell.Model.ValueModel.GetValue(s);
+            context.Cell.Model.ValueModel.GetValue(context);
 
-            var w = grid.Columns[s.Position.Column].PropertyName;
+            var column = grid.Columns[context.Position.Column].PropertyName;
 
             // Each planned-frequency column is green only when its plan value equals the channel's
             // current Hertz, red otherwise; other columns keep their theme colour.
-            if (w == Module.bp<string>(4225761653u))
+            if (column == Module.bp<string>(4225761653u))
             {
-                s.Cell.View.ForeColor = q.NineThirtyFive == q.Hertz ? Color.Green : Color.Red;
+                context.Cell.View.ForeColor = plan.NineThirtyFive == plan.Hertz ? Color.Green : Color.Red;
 
                 return;
             }
 
-            if (w == Module.bn<string>(2120802986u))
+            if (column == Module.bn<string>(2120802986u))
             {
-                s.Cell.View.ForeColor = q.RedDeer == q.Hertz ? Color.Green : Color.Red;
+                context.Cell.View.ForeColor = plan.RedDeer == plan.Hertz ? Color.Green : Color.Red;
 
                 return;
             }
 
-            if (w == Module.bn<string>(2424956084u))
+            if (column == Module.bn<string>(2424956084u))
             {
-                s.Cell.View.ForeColor = q.Splinter == q.Hertz ? Color.Green : Color.Red;
+                context.Cell.View.ForeColor = plan.Splinter == plan.Hertz ? Color.Green : Color.Red;
 
                 return;
             }
 
-            if (w == Module.bm<string>(654191088u))
+            if (column == Module.bm<string>(654191088u))
             {
-                s.Cell.View.ForeColor = q.Standard == q.Hertz ? Color.Green : Color.Red;
+                context.Cell.View.ForeColor = plan.Standard == plan.Hertz ? Color.Green : Color.Red;
 
                 return;
             }
 
-            if (w == Module.bo<string>(4069536155u))
+            if (column == Module.bo<string>(4069536155u))
             {
-                s.Cell.View.ForeColor = q.Rebanded == q.Hertz ? Color.Green : Color.Red;
+                context.Cell.View.ForeColor = plan.Rebanded == plan.Hertz ? Color.Green : Color.Red;
 
                 return;
             }
         }
 
-        public void Update(Format.Options store)
+        public void Update(Format.Options options)
         {
-            Theme.Apply(grid, store);
+            Theme.Apply(grid, options);
         }
 
-        private void ApplyStandard(object s, EventArgs e)
+        private void ApplyStandard(object sender, EventArgs e)
         {
-            Action Standard = () =>
-            {
-                // The plan changes the bound site in place; nothing here refreshes the grid, so
-                // colours update only when cells next repaint.
-                Format.Wizard.ApplyStandard(bind);
-            };
-
-            Standard();
+            // The plan changes the bound site in place; nothing here refreshes the grid, so
+            // colours update only when cells next repaint.
+            Format.Wizard.ApplyStandard(bind);
         }
 
-        private void ApplySplinter(object s, EventArgs e)
+        private void ApplySplinter(object sender, EventArgs e)
         {
-            Action Splinter = () =>
-            {
-                Format.Wizard.ApplySplinter(bind);
-            };
-
-            Splinter();
+            Format.Wizard.ApplySplinter(bind);
         }
 
-        private void ApplyRebanded(object s, EventArgs e)
+        private void ApplyRebanded(object sender, EventArgs e)
         {
-            Action Rebanded = () => 
-            {
-                Format.Wizard.ApplyRebanded(bind);
-            };
-
-            Rebanded();
+            Format.Wizard.ApplyRebanded(bind);
         }
 
-        private void ApplyAustralia(object s, EventArgs e)
+        private void ApplyAustralia(object sender, EventArgs e)
         {
-            Action Australia = () => 
-            {
-                Format.Wizard.ApplyAustralia(bind);
-            };
-
-            Australia();
+            Format.Wizard.ApplyAustralia(bind);
         }
 
-        private void ApplyRedDeer(object s, EventArgs e)
+        private void ApplyRedDeer(object sender, EventArgs e)
         {
-            Action RedDeer = () => 
-            {
-                Format.Wizard.ApplyRedDeer(bind);
-            };
-
-            RedDeer();
+            Format.Wizard.ApplyRedDeer(bind);
         }
 
-        private void Apply935(object s, EventArgs e)
+        private void Apply935(object sender, EventArgs e)
         {
-            Action NineThirtyFive = () => 
-            {
-                Format.Wizard.Apply935(bind);
-            };
-
-            NineThirtyFive();
+            Format.Wizard.Apply935(bind);
         }
 
-        private void Apply(object s, EventArgs e)
+        private void Apply(object sender, EventArgs e)
         {
-            Action Apply = () => 
-            {
-                // Setting DialogResult closes a modal dialog with OK; the site has already been
-                // changed by any plan buttons pressed before.
-                DialogResult = DialogResult.OK;
-            };
-
-            Apply();
+            // Setting DialogResult closes a modal dialog with OK; the site has already been
+            // changed by any plan buttons pressed before.
+            DialogResult = DialogResult.OK;
         }
 
         protected override void Dispose(bool disposing)
