@@ -15,17 +15,17 @@ namespace Forms
     public class PickSite : Form
     {
         private VFO refVFO;
-        private bool pickingStore;
+        private bool loaded;
         private System.ComponentModel.IContainer components;
-        private CheckBox hideAPCOP25;
-        private CheckBox hideConventional;
-        private CheckBox hideEDACS48;
-        private CheckBox hideEDACS96;
-        private CheckBox hideLTR;
-        private CheckBox hideMotorola;
-        private CheckBox hideMPT1327;
-        private CheckBox hideVoice;
-        private TreeView treeView1;
+        private CheckBox showAPCOP25;
+        private CheckBox discoverConventional;
+        private CheckBox showEDACS48;
+        private CheckBox showEDACS96;
+        private CheckBox showLTR;
+        private CheckBox showMotorola;
+        private CheckBox showMPT1327;
+        private CheckBox showVoice;
+        private TreeView siteTree;
         private Button okButton;
         private Button cancelButton;
 
@@ -39,30 +39,30 @@ namespace Forms
         /// The protocols whose box is checked: each box holds the VFO's switch for its protocol,
         /// and the tree lists the protocols the VFO takes.
         /// </summary>
-        private List<Protocols> GetHiddenProtocols()
+        private List<Protocols> GetShownProtocols()
         {
             List<Protocols> result = new List<Protocols>();
-            if (hideAPCOP25.Checked)
+            if (showAPCOP25.Checked)
             {
                 result.Add(Protocols.APCOP25);
             }
-            if (hideEDACS48.Checked)
+            if (showEDACS48.Checked)
             {
                 result.Add(Protocols.EDACS48);
             }
-            if (hideEDACS96.Checked)
+            if (showEDACS96.Checked)
             {
                 result.Add(Protocols.EDACS96);
             }
-            if (hideLTR.Checked)
+            if (showLTR.Checked)
             {
                 result.Add(Protocols.LTR);
             }
-            if (hideMotorola.Checked)
+            if (showMotorola.Checked)
             {
                 result.Add(Protocols.Motorola);
             }
-            if (hideMPT1327.Checked)
+            if (showMPT1327.Checked)
             {
                 result.Add(Protocols.MPT1327);
             }
@@ -71,16 +71,16 @@ namespace Forms
 
         /// <summary>
         /// Handlers fire when Load copies settings into the checkboxes; this guard keeps the tree
-        /// empty until Load sets pickingStore after the last checkbox is copied.
+        /// empty until Load sets loaded after the last checkbox is copied.
         /// </summary>
         private void PopulateTree(object obj)
         {
-            if (!pickingStore)
+            if (!loaded)
             {
                 return;
             }
-            treeView1.SuspendLayout();
-            treeView1.Nodes.Clear();
+            siteTree.SuspendLayout();
+            siteTree.Nodes.Clear();
             // obj is a Channel, a Site, a system node's tag or null; only a Channel or Site picks
             // a node to reselect, anything else just rebuilds.
             Channel c = obj as Channel;
@@ -94,9 +94,9 @@ namespace Forms
                 s = c.Site;
             }
             Store store = refVFO.Radio.Store;
-            List<Protocols> p = GetHiddenProtocols();
-            bool showVoice = hideVoice.Checked;
-            foreach (Protocols protocol in p)
+            List<Protocols> protocols = GetShownProtocols();
+            bool voice = showVoice.Checked;
+            foreach (Protocols protocol in protocols)
             {
                 ConcurrentDictionary<uint, Types.System> systems = null;
                 // Protocols with no stored systems add no nodes.
@@ -105,15 +105,15 @@ namespace Forms
                     continue;
                 }
                 Format.IFormat format = Format.Factory.Format(protocol, store);
-                List<Types.System> sv = systems.Values.ToList();
-                sv.Sort(Types.System.Compare);
-                foreach (Types.System system in sv)
+                List<Types.System> systemList = systems.Values.ToList();
+                systemList.Sort(Types.System.Compare);
+                foreach (Types.System system in systemList)
                 {
-                    TreeNode systemNode = treeView1.Nodes.Add(string.Format("{0} [{1}-{2}]", system.Protocol, format.System(system.ID), system.Label));
+                    TreeNode systemNode = siteTree.Nodes.Add(string.Format("{0} [{1}-{2}]", system.Protocol, format.System(system.ID), system.Label));
                     systemNode.Tag = system;
-                    List<Site> csl = system.Sites.Values.ToList();
-                    csl.Sort(Types.Site.Compare);
-                    foreach (Site site in csl)
+                    List<Site> siteList = system.Sites.Values.ToList();
+                    siteList.Sort(Types.Site.Compare);
+                    foreach (Site site in siteList)
                     {
                         // Sites without channels get no node, so they can never be selected.
                         if (site.Channels.Count <= 0)
@@ -125,22 +125,22 @@ namespace Forms
                         bool expand = false;
                         if (object.ReferenceEquals(site, s))
                         {
-                            treeView1.SelectedNode = siteNode;
+                            siteTree.SelectedNode = siteNode;
                             siteNode.EnsureVisible();
                             // Clearing s makes only the first matching site become selected.
                             s = null;
                             expand = true;
                         }
-                        List<Channel> clc = site.Channels.Values.ToList();
-                        clc.Sort(Channel.Compare);
-                        foreach (Channel channel in clc)
+                        List<Channel> channelList = site.Channels.Values.ToList();
+                        channelList.Sort(Channel.Compare);
+                        foreach (Channel channel in channelList)
                         {
                             // Channels with no frequency are left out.
                             if (channel.Hertz <= 0L)
                             {
                                 continue;
                             }
-                            if (!showVoice && !channel.Control)
+                            if (!voice && !channel.Control)
                             {
                                 continue;
                             }
@@ -158,7 +158,7 @@ namespace Forms
                             // another site.
                             if (c != null && (object.ReferenceEquals(channel, c) || c.Hertz == channel.Hertz))
                             {
-                                treeView1.SelectedNode = channelNode;
+                                siteTree.SelectedNode = channelNode;
                                 channelNode.EnsureVisible();
                                 c = null;
                                 // A selected channel is already shown by EnsureVisible, so the
@@ -173,24 +173,24 @@ namespace Forms
                     }
                 }
             }
-            treeView1.ResumeLayout();
-            treeView1.Select();
+            siteTree.ResumeLayout();
+            siteTree.Select();
         }
 
-        private void PickSitePickYours_Load(object obj, EventArgs e)
+        private void PickSite_Load(object obj, EventArgs e)
         {
             Channel channel = null;
             Site site = null;
-            hideAPCOP25.Checked = refVFO.APCOP25;
-            hideConventional.Checked = refVFO.Discover;
-            hideEDACS48.Checked = refVFO.EDACS48;
-            hideEDACS96.Checked = refVFO.EDACS96;
-            hideLTR.Checked = refVFO.LTR;
-            hideMotorola.Checked = refVFO.Motorola;
-            hideMPT1327.Checked = refVFO.MPT1327;
-            hideVoice.Checked = refVFO.Voice;
+            showAPCOP25.Checked = refVFO.APCOP25;
+            discoverConventional.Checked = refVFO.Discover;
+            showEDACS48.Checked = refVFO.EDACS48;
+            showEDACS96.Checked = refVFO.EDACS96;
+            showLTR.Checked = refVFO.LTR;
+            showMotorola.Checked = refVFO.Motorola;
+            showMPT1327.Checked = refVFO.MPT1327;
+            showVoice.Checked = refVFO.Voice;
             // Set only after every checkbox is copied, so none of the copies rebuild the tree.
-            pickingStore = true;
+            loaded = true;
             channel = refVFO.Current ?? refVFO.Manual;
             // An active radio reselects its live or manual channel; otherwise the stored channel,
             // then the stored site, is tried. If both lookups fail, the tree is built with nothing selected.
@@ -214,7 +214,7 @@ namespace Forms
 
         private void OKButton_Click(object obj, EventArgs e)
         {
-            TreeNode node = treeView1.SelectedNode;
+            TreeNode node = siteTree.SelectedNode;
             if (node == null)
             {
                 return;
@@ -262,54 +262,54 @@ namespace Forms
             refVFO.Radio.Store.Container.Factory.Activate(refVFO);
         }
 
-        private void OnHiderChanged(object sender, EventArgs e)
+        private void ShowAPCOP25_CheckedChanged(object sender, EventArgs e)
         {
-            refVFO.APCOP25 = hideAPCOP25.Checked;
+            refVFO.APCOP25 = showAPCOP25.Checked;
             // Each filter change writes its setting to the VFO and rebuilds the tree, keeping the
             // current selection if it is still listed.
-            PopulateTree(treeView1.SelectedNode?.Tag);
+            PopulateTree(siteTree.SelectedNode?.Tag);
         }
 
-        private void Hide_CheckedChanged(object sender, EventArgs e)
+        private void ShowEDACS48_CheckedChanged(object sender, EventArgs e)
         {
-            refVFO.EDACS48 = hideEDACS48.Checked;
-            PopulateTree(treeView1.SelectedNode?.Tag);
+            refVFO.EDACS48 = showEDACS48.Checked;
+            PopulateTree(siteTree.SelectedNode?.Tag);
         }
 
-        private void Hide_CheckedChanged_1(object sender, EventArgs e)
+        private void ShowEDACS96_CheckedChanged(object sender, EventArgs e)
         {
-            refVFO.EDACS96 = hideEDACS96.Checked;
-            PopulateTree(treeView1.SelectedNode?.Tag);
+            refVFO.EDACS96 = showEDACS96.Checked;
+            PopulateTree(siteTree.SelectedNode?.Tag);
         }
 
-        private void Hide_CheckedChanged_2(object sender, EventArgs e)
+        private void ShowLTR_CheckedChanged(object sender, EventArgs e)
         {
-            refVFO.LTR = hideLTR.Checked;
-            PopulateTree(treeView1.SelectedNode?.Tag);
+            refVFO.LTR = showLTR.Checked;
+            PopulateTree(siteTree.SelectedNode?.Tag);
         }
 
-        private void Hide_CheckedChanged_3(object sender, EventArgs e)
+        private void ShowMotorola_CheckedChanged(object sender, EventArgs e)
         {
-            refVFO.Motorola = hideMotorola.Checked;
-            PopulateTree(treeView1.SelectedNode?.Tag);
+            refVFO.Motorola = showMotorola.Checked;
+            PopulateTree(siteTree.SelectedNode?.Tag);
         }
 
-        private void Hide_CheckedChanged_4(object sender, EventArgs e)
+        private void ShowMPT1327_CheckedChanged(object sender, EventArgs e)
         {
-            refVFO.MPT1327 = hideMPT1327.Checked;
-            PopulateTree(treeView1.SelectedNode?.Tag);
+            refVFO.MPT1327 = showMPT1327.Checked;
+            PopulateTree(siteTree.SelectedNode?.Tag);
         }
 
-        private void HideConventionalControl_CheckedChanged(object sender, EventArgs e)
+        private void DiscoverConventional_CheckedChanged(object sender, EventArgs e)
         {
             // This setting filters nothing in the tree, so no rebuild is needed.
-            refVFO.Discover = hideConventional.Checked;
+            refVFO.Discover = discoverConventional.Checked;
         }
 
-        private void Hide_CheckedChanged_5(object sender, EventArgs e)
+        private void ShowVoice_CheckedChanged(object sender, EventArgs e)
         {
-            refVFO.Voice = hideVoice.Checked;
-            PopulateTree(treeView1.SelectedNode?.Tag);
+            refVFO.Voice = showVoice.Checked;
+            PopulateTree(siteTree.SelectedNode?.Tag);
         }
 
         private void OnDeactivate(object obj, EventArgs e)
@@ -331,112 +331,112 @@ namespace Forms
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PickSite));
-            hideAPCOP25 = new CheckBox();
-            hideConventional = new CheckBox();
-            hideEDACS48 = new CheckBox();
-            hideEDACS96 = new CheckBox();
-            hideLTR = new CheckBox();
-            hideMotorola = new CheckBox();
-            hideMPT1327 = new CheckBox();
-            hideVoice = new CheckBox();
-            treeView1 = new TreeView();
+            showAPCOP25 = new CheckBox();
+            discoverConventional = new CheckBox();
+            showEDACS48 = new CheckBox();
+            showEDACS96 = new CheckBox();
+            showLTR = new CheckBox();
+            showMotorola = new CheckBox();
+            showMPT1327 = new CheckBox();
+            showVoice = new CheckBox();
+            siteTree = new TreeView();
             okButton = new Button();
             cancelButton = new Button();
             SuspendLayout();
-            // hideAPCOP25
-            hideAPCOP25.AutoSize = true;
-            hideAPCOP25.Checked = true;
-            hideAPCOP25.CheckState = CheckState.Checked;
-            hideAPCOP25.Location = new Point(15, 12);
-            hideAPCOP25.Name = "hideAPCOP25";
-            hideAPCOP25.Size = new Size(77, 17);
-            hideAPCOP25.TabIndex = 1;
-            hideAPCOP25.Text = "P25";
-            hideAPCOP25.UseVisualStyleBackColor = true;
-            hideAPCOP25.CheckedChanged += new EventHandler(OnHiderChanged);
-            // hideConventional
-            hideConventional.AutoSize = true;
-            hideConventional.Checked = true;
-            hideConventional.CheckState = CheckState.Checked;
-            hideConventional.Location = new Point(16, 150);
-            hideConventional.Name = "hideConventional";
-            hideConventional.Size = new Size(68, 17);
-            hideConventional.TabIndex = 6;
-            hideConventional.Text = "Discover New Conv. Sites";
-            hideConventional.UseVisualStyleBackColor = true;
-            hideConventional.CheckedChanged += new EventHandler(HideConventionalControl_CheckedChanged);
-            // hideEDACS48
-            hideEDACS48.AutoSize = true;
-            hideEDACS48.Checked = true;
-            hideEDACS48.CheckState = CheckState.Checked;
-            hideEDACS48.Location = new Point(15, 35);
-            hideEDACS48.Name = "hideEDACS48";
-            hideEDACS48.Size = new Size(74, 17);
-            hideEDACS48.TabIndex = 2;
-            hideEDACS48.Text = "EDACS48";
-            hideEDACS48.UseVisualStyleBackColor = true;
-            hideEDACS48.CheckedChanged += new EventHandler(Hide_CheckedChanged);
-            // hideEDACS96
-            hideEDACS96.AutoSize = true;
-            hideEDACS96.Checked = true;
-            hideEDACS96.CheckState = CheckState.Checked;
-            hideEDACS96.Location = new Point(15, 58);
-            hideEDACS96.Name = "hideEDACS96";
-            hideEDACS96.Size = new Size(74, 17);
-            hideEDACS96.TabIndex = 4;
-            hideEDACS96.Text = "EDACS96";
-            hideEDACS96.UseVisualStyleBackColor = true;
-            hideEDACS96.CheckedChanged += new EventHandler(Hide_CheckedChanged_1);
-            // hideLTR
-            hideLTR.AutoSize = true;
-            hideLTR.Checked = true;
-            hideLTR.CheckState = CheckState.Checked;
-            hideLTR.Location = new Point(15, 81);
-            hideLTR.Name = "hideLTR";
-            hideLTR.Size = new Size(47, 17);
-            hideLTR.TabIndex = 5;
-            hideLTR.Text = "LTR";
-            hideLTR.UseVisualStyleBackColor = true;
-            hideLTR.CheckedChanged += new EventHandler(Hide_CheckedChanged_2);
-            // hideMotorola
-            hideMotorola.AutoSize = true;
-            hideMotorola.Checked = true;
-            hideMotorola.CheckState = CheckState.Checked;
-            hideMotorola.Location = new Point(15, 104);
-            hideMotorola.Name = "hideMotorola";
-            hideMotorola.Size = new Size(67, 17);
-            hideMotorola.TabIndex = 0;
-            hideMotorola.Text = "Motorola";
-            hideMotorola.UseVisualStyleBackColor = true;
-            hideMotorola.CheckedChanged += new EventHandler(Hide_CheckedChanged_3);
-            // hideMPT1327
-            hideMPT1327.AutoSize = true;
-            hideMPT1327.Checked = true;
-            hideMPT1327.CheckState = CheckState.Checked;
-            hideMPT1327.Location = new Point(16, 127);
-            hideMPT1327.Name = "hideMPT1327";
-            hideMPT1327.Size = new Size(73, 17);
-            hideMPT1327.TabIndex = 3;
-            hideMPT1327.Text = "MPT1327";
-            hideMPT1327.UseVisualStyleBackColor = true;
-            hideMPT1327.CheckedChanged += new EventHandler(Hide_CheckedChanged_4);
-            // hideVoice
-            hideVoice.AutoSize = true;
-            hideVoice.Checked = true;
-            hideVoice.CheckState = CheckState.Checked;
-            hideVoice.Location = new Point(17, 173);
-            hideVoice.Name = "hideVoice";
-            hideVoice.Size = new Size(138, 17);
-            hideVoice.TabIndex = 7;
-            hideVoice.Text = "Voice";
-            hideVoice.UseVisualStyleBackColor = true;
-            hideVoice.CheckedChanged += new EventHandler(Hide_CheckedChanged_5);
-            // treeView1
-            treeView1.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            treeView1.Location = new Point(167, 12);
-            treeView1.Name = "treeView1";
-            treeView1.Size = new Size(457, 242);
-            treeView1.TabIndex = 8;
+            // showAPCOP25
+            showAPCOP25.AutoSize = true;
+            showAPCOP25.Checked = true;
+            showAPCOP25.CheckState = CheckState.Checked;
+            showAPCOP25.Location = new Point(15, 12);
+            showAPCOP25.Name = "showAPCOP25";
+            showAPCOP25.Size = new Size(77, 17);
+            showAPCOP25.TabIndex = 1;
+            showAPCOP25.Text = "P25";
+            showAPCOP25.UseVisualStyleBackColor = true;
+            showAPCOP25.CheckedChanged += new EventHandler(ShowAPCOP25_CheckedChanged);
+            // discoverConventional
+            discoverConventional.AutoSize = true;
+            discoverConventional.Checked = true;
+            discoverConventional.CheckState = CheckState.Checked;
+            discoverConventional.Location = new Point(16, 150);
+            discoverConventional.Name = "discoverConventional";
+            discoverConventional.Size = new Size(68, 17);
+            discoverConventional.TabIndex = 6;
+            discoverConventional.Text = "Discover New Conv. Sites";
+            discoverConventional.UseVisualStyleBackColor = true;
+            discoverConventional.CheckedChanged += new EventHandler(DiscoverConventional_CheckedChanged);
+            // showEDACS48
+            showEDACS48.AutoSize = true;
+            showEDACS48.Checked = true;
+            showEDACS48.CheckState = CheckState.Checked;
+            showEDACS48.Location = new Point(15, 35);
+            showEDACS48.Name = "showEDACS48";
+            showEDACS48.Size = new Size(74, 17);
+            showEDACS48.TabIndex = 2;
+            showEDACS48.Text = "EDACS48";
+            showEDACS48.UseVisualStyleBackColor = true;
+            showEDACS48.CheckedChanged += new EventHandler(ShowEDACS48_CheckedChanged);
+            // showEDACS96
+            showEDACS96.AutoSize = true;
+            showEDACS96.Checked = true;
+            showEDACS96.CheckState = CheckState.Checked;
+            showEDACS96.Location = new Point(15, 58);
+            showEDACS96.Name = "showEDACS96";
+            showEDACS96.Size = new Size(74, 17);
+            showEDACS96.TabIndex = 4;
+            showEDACS96.Text = "EDACS96";
+            showEDACS96.UseVisualStyleBackColor = true;
+            showEDACS96.CheckedChanged += new EventHandler(ShowEDACS96_CheckedChanged);
+            // showLTR
+            showLTR.AutoSize = true;
+            showLTR.Checked = true;
+            showLTR.CheckState = CheckState.Checked;
+            showLTR.Location = new Point(15, 81);
+            showLTR.Name = "showLTR";
+            showLTR.Size = new Size(47, 17);
+            showLTR.TabIndex = 5;
+            showLTR.Text = "LTR";
+            showLTR.UseVisualStyleBackColor = true;
+            showLTR.CheckedChanged += new EventHandler(ShowLTR_CheckedChanged);
+            // showMotorola
+            showMotorola.AutoSize = true;
+            showMotorola.Checked = true;
+            showMotorola.CheckState = CheckState.Checked;
+            showMotorola.Location = new Point(15, 104);
+            showMotorola.Name = "showMotorola";
+            showMotorola.Size = new Size(67, 17);
+            showMotorola.TabIndex = 0;
+            showMotorola.Text = "Motorola";
+            showMotorola.UseVisualStyleBackColor = true;
+            showMotorola.CheckedChanged += new EventHandler(ShowMotorola_CheckedChanged);
+            // showMPT1327
+            showMPT1327.AutoSize = true;
+            showMPT1327.Checked = true;
+            showMPT1327.CheckState = CheckState.Checked;
+            showMPT1327.Location = new Point(16, 127);
+            showMPT1327.Name = "showMPT1327";
+            showMPT1327.Size = new Size(73, 17);
+            showMPT1327.TabIndex = 3;
+            showMPT1327.Text = "MPT1327";
+            showMPT1327.UseVisualStyleBackColor = true;
+            showMPT1327.CheckedChanged += new EventHandler(ShowMPT1327_CheckedChanged);
+            // showVoice
+            showVoice.AutoSize = true;
+            showVoice.Checked = true;
+            showVoice.CheckState = CheckState.Checked;
+            showVoice.Location = new Point(17, 173);
+            showVoice.Name = "showVoice";
+            showVoice.Size = new Size(138, 17);
+            showVoice.TabIndex = 7;
+            showVoice.Text = "Voice";
+            showVoice.UseVisualStyleBackColor = true;
+            showVoice.CheckedChanged += new EventHandler(ShowVoice_CheckedChanged);
+            // siteTree
+            siteTree.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            siteTree.Location = new Point(167, 12);
+            siteTree.Name = "treeView1";
+            siteTree.Size = new Size(457, 242);
+            siteTree.TabIndex = 8;
             // okButton
             okButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             okButton.Location = new Point(468, 272);
@@ -460,15 +460,15 @@ namespace Forms
             AutoScaleDimensions = new SizeF(6f, 13f);
             AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new Size(636, 307);
-            Controls.Add(hideVoice);
-            Controls.Add(hideEDACS96);
-            Controls.Add(hideEDACS48);
-            Controls.Add(hideMPT1327);
-            Controls.Add(hideLTR);
-            Controls.Add(hideMotorola);
-            Controls.Add(hideAPCOP25);
-            Controls.Add(hideConventional);
-            Controls.Add(treeView1);
+            Controls.Add(showVoice);
+            Controls.Add(showEDACS96);
+            Controls.Add(showEDACS48);
+            Controls.Add(showMPT1327);
+            Controls.Add(showLTR);
+            Controls.Add(showMotorola);
+            Controls.Add(showAPCOP25);
+            Controls.Add(discoverConventional);
+            Controls.Add(siteTree);
             Controls.Add(cancelButton);
             Controls.Add(okButton);
             AcceptButton = okButton;
@@ -480,7 +480,7 @@ namespace Forms
             Name = "PickSite";
             Text = "Picklist";
             Deactivate += new EventHandler(OnDeactivate);
-            Load += new EventHandler(PickSitePickYours_Load);
+            Load += new EventHandler(PickSite_Load);
             ResumeLayout(false);
             PerformLayout();
         }
