@@ -12,7 +12,7 @@ namespace Forms {
 		/// Combo item wrapping a Site. ToString gives the text the ComboBox shows, using the
 		/// IFormat picked for the site's protocol and store.
 		/// </summary>
-		private class z {
+		private class SiteItem {
 			private IFormat format;
 
 			public Site Site {
@@ -20,7 +20,7 @@ namespace Forms {
 				private set;
 			}
 
-			public z(IFormat format, Site Site) {
+			public SiteItem(IFormat format, Site Site) {
 				this.format = format;
 				this.Site = Site;
 			}
@@ -28,7 +28,7 @@ namespace Forms {
 			public override string ToString() => string.Format("{0} - {1} {2} : {3} ({4})", Site.System.Protocol, format.System(Site.System.ID), Site.System.Label, format.Site(Site.ID), Site.Label);
 		}
 
-		private Site ps;
+		private Site choice;
 
 		private Site site;
 
@@ -47,10 +47,10 @@ namespace Forms {
 		/// </summary>
 		public Site Choice {
 			get {
-				return this.ps;
+				return this.choice;
 			}
 			private set {
-				this.ps = value;
+				this.choice = value;
 			}
 		}
 
@@ -59,7 +59,7 @@ namespace Forms {
 			InitializeComponent();
 		}
 
-		private void MovePeer_Load(object _, EventArgs __) {
+		private void MovePeer_Load(object sender, EventArgs e) {
 			IFormat format = Format.Factory.Format(this.site.System.Protocol, this.site.System.Store);
 
 			this.Text = string.Format("Promote the site : {0} ({1})", format.Site(this.site.ID), this.site.Label);
@@ -67,29 +67,29 @@ namespace Forms {
 			// Only duplicates whose ID equals the current site's ID are listed.
 			foreach (Site site in this.site.Duplicates) {
 				if (site.ID == this.site.ID) {
-					this.options.Items.Add(new z(format, site));
+					this.options.Items.Add(new SiteItem(format, site));
 				}
 			}
 
 			// The current site is added last and preselected, so the list always has at least one
 			// item and opens with a selection.
-			z z = new z(format, this.site);
+			SiteItem current = new SiteItem(format, this.site);
 
-			this.options.Items.Add(z);
-			this.options.SelectedItem = z;
+			this.options.Items.Add(current);
+			this.options.SelectedItem = current;
 
 			this.options.DropDownStyle = ComboBoxStyle.DropDownList;
 		}
 
-		private void DISCARD_button_Click(object _, EventArgs __) {
+		private void DISCARD_button_Click(object sender, EventArgs e) {
 			this.DialogResult = DialogResult.Cancel;
 		}
 
-		private void OK_button_Click(object _0, EventArgs _1) {
+		private void OK_button_Click(object sender, EventArgs e) {
 			// An empty selection leaves Choice unset; callers should read Choice only after
 			// DialogResult.OK.
 			if (this.options.SelectedItem != null) {
-				z selectedItem = this.options.SelectedItem as z;
+				SiteItem selectedItem = this.options.SelectedItem as SiteItem;
 
 				this.Choice = selectedItem.Site;
 				this.DialogResult = DialogResult.OK;

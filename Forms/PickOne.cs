@@ -46,13 +46,13 @@ namespace Forms
                 listBox.Items.Add(c);
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void cancelButton_Click(object sender, EventArgs e)
         {
             // Setting DialogResult on a modal form also closes it.
             DialogResult = DialogResult.Cancel;
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void setButton_Click(object sender, EventArgs e)
         {
             // Only an actual Item selection counts; with nothing selected, Set closes as Cancel
             // and Choice stays null.
@@ -71,8 +71,8 @@ namespace Forms
             ForeColor = source.Options.CaptionFore;
             BackColor = source.Options.CaptionBack;
             global::Controls.Theme.Apply(listBox, source.Options);
-            global::Controls.Theme.Apply(button1, source.Options);
-            global::Controls.Theme.Apply(button2, source.Options);
+            global::Controls.Theme.Apply(setButton, source.Options);
+            global::Controls.Theme.Apply(cancelButton, source.Options);
         }
 
         protected override void Dispose(bool disposing)
@@ -87,12 +87,12 @@ namespace Forms
         private void InitializeComponent()
         {
             listBox = new ListBox();
-            button1 = new Button();
-            button2 = new Button();
+            setButton = new Button();
+            cancelButton = new Button();
             SuspendLayout();
             ClientSize = new Size(501, 341);
-            Controls.Add(button2);
-            Controls.Add(button1);
+            Controls.Add(cancelButton);
+            Controls.Add(setButton);
             Controls.Add(listBox);
             FormBorderStyle = FormBorderStyle.FixedSingle;
             Load += new EventHandler(PickOne_Load);
@@ -107,28 +107,28 @@ namespace Forms
             listBox.FormattingEnabled = true;
             listBox.TabIndex = 0;
             listBox.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            button1.Location = new Point(231, 308);
-            button1.Name = "button1";
-            button1.Size = new Size(75, 23);
-            button1.TabIndex = 1;
-            button1.Text = "Set";
-            button1.UseVisualStyleBackColor = true;
-            button1.Click += new EventHandler(button1_Click);
-            button2.Location = new Point(423, 308);
-            button2.Name = "button2";
-            button2.Size = new Size(75, 23);
-            button2.TabIndex = 2;
-            button2.Text = "Cancel";
-            button2.UseVisualStyleBackColor = true;
-            button2.Click += new EventHandler(button2_Click);
+            setButton.Location = new Point(231, 308);
+            setButton.Name = "setButton";
+            setButton.Size = new Size(75, 23);
+            setButton.TabIndex = 1;
+            setButton.Text = "Set";
+            setButton.UseVisualStyleBackColor = true;
+            setButton.Click += new EventHandler(setButton_Click);
+            cancelButton.Location = new Point(423, 308);
+            cancelButton.Name = "cancelButton";
+            cancelButton.Size = new Size(75, 23);
+            cancelButton.TabIndex = 2;
+            cancelButton.Text = "Cancel";
+            cancelButton.UseVisualStyleBackColor = true;
+            cancelButton.Click += new EventHandler(cancelButton_Click);
             AutoScaleDimensions = new SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.Font;
             ResumeLayout(false);
         }
 
         private ListBox listBox;
-        private Button button1;
-        private Button button2;
+        private Button setButton;
+        private Button cancelButton;
 
         private class Item
         {
@@ -140,7 +140,7 @@ namespace Forms
             /// </summary>
             public override string ToString()
             {
-                return string.Format("{0} {1} {2}", (object)value.Protocol, (object)value.ID, value.Label);
+                return string.Format("{0} {1} {2}", value.Protocol, value.ID, value.Label);
             }
 
             public Item(Types.System system)
