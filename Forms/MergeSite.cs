@@ -22,7 +22,7 @@ namespace Forms
 
         private int index;
 
-        private Factory fmt;
+        private Factory factory;
 
         private Origins origin;
 
@@ -84,9 +84,9 @@ namespace Forms
             }
         }
 
-        public MergeSite(Factory fmt, List<Pair> matches, Origins origin)
+        public MergeSite(Factory factory, List<Pair> matches, Origins origin)
         {
-            this.fmt = fmt;
+            this.factory = factory;
 
             // Throws on an empty list, so the Count check in OnLoad is only reached with at least
             // one pair.
@@ -122,7 +122,7 @@ namespace Forms
 
         private void OnLoad(object sender, EventArgs e)
         {
-            Apply(fmt);
+            Apply(factory);
 
             // With nothing to compare the dialog closes at once, before the timer is created.
             if (matches.Count == 0)
@@ -301,18 +301,18 @@ namespace Forms
             }
         }
 
-        private void Apply(Factory fmt)
+        private void Apply(Factory factory)
         {
-            Font = fmt.Options.Font;
-            ForeColor = fmt.Options.CaptionFore;
-            BackColor = fmt.Options.CaptionBack;
-            Theme.Apply(leftGrid, fmt.Options);
-            Theme.Apply(rightGrid, fmt.Options);
-            Theme.Apply(rejectButton, fmt.Options);
-            Theme.Apply(keepButton, fmt.Options);
-            Theme.Apply(previousButton, fmt.Options);
-            Theme.Apply(nextButton, fmt.Options);
-            Theme.Apply(stateLabel, fmt.Options);
+            Font = factory.Options.Font;
+            ForeColor = factory.Options.CaptionFore;
+            BackColor = factory.Options.CaptionBack;
+            Theme.Apply(leftGrid, factory.Options);
+            Theme.Apply(rightGrid, factory.Options);
+            Theme.Apply(rejectButton, factory.Options);
+            Theme.Apply(keepButton, factory.Options);
+            Theme.Apply(previousButton, factory.Options);
+            Theme.Apply(nextButton, factory.Options);
+            Theme.Apply(stateLabel, factory.Options);
         }
 
         private static string MergeName(string left, string right, out bool differ)

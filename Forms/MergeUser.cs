@@ -21,7 +21,7 @@ namespace Forms
         private int Index;
         private Origins Origin;
         private Timer ticker;
-        private Factory _database;
+        private Factory factory;
         private bool shift;
         private System.ComponentModel.IContainer components = null;
 
@@ -59,16 +59,16 @@ namespace Forms
         /// UsersSource must hold at least one pair, since First() throws on an empty list. The list
         /// is kept by reference and emptied as pairs are handled.
         /// </summary>
-        public MergeUser(Factory Database, List<Types.User.Pair> UsersSource, Origins fromOrigin)
+        public MergeUser(Factory factory, List<Types.User.Pair> UsersSource, Origins fromOrigin)
         {
             InitializeComponent();
-            _database = Database;
+            this.factory = factory;
             Source = UsersSource.First().Left.System;
             List = UsersSource;
             Origin = fromOrigin;
         }
 
-        private void Show()
+        private void ShowPair()
         {
             Types.User.Pair Pair = default(Types.User.Pair);
             if (Index >= 0 && Index < List.Count)
@@ -76,19 +76,19 @@ namespace Forms
                 Pair = List[Index];
                 this.Side1.SelectedObject = Format.Factory.User(Pair.Left, false, false);
                 this.Side2.SelectedObject = Format.Factory.User(Pair.Right, false, false);
-                this.label2.Text = string.Format(Module.bm<string>(2381851136u), Index + 1, List.Count);
+                this.countLabel.Text = string.Format(Module.bm<string>(2381851136u), Index + 1, List.Count);
             }
         }
 
         private void MergeUser_Load(object sender, EventArgs e)
         {
-            ApplyOptions(_database);
+            ApplyOptions(factory);
 
             if (List.Count == 0)
                 this.Close();
 
             this.Shift = (Control.ModifierKeys & Keys.Shift) != 0;
-            Show();
+            ShowPair();
 
             // Polls the Shift key every 125 ms. Key messages reach ProcessCmdKey only while the
             // form has focus, so a release elsewhere would otherwise leave the captions stuck.
@@ -101,7 +101,7 @@ namespace Forms
 
         void HandleShift(object sender, EventArgs e) { this.Shift = (Control.ModifierKeys & Keys.Shift) != 0; }
 
-        private void FindLast(object sender, EventArgs e)
+        private void FindPrevious_Click(object sender, EventArgs e)
         {
             if (Index > 0)
             {
@@ -109,7 +109,7 @@ namespace Forms
                 if (Shift) Index = 0;
                 else Index--;
                 
-                Show();
+                ShowPair();
             }
         }
 
@@ -121,7 +121,7 @@ namespace Forms
                 if (Shift) Index = List.Count - 1;
                 else Index++;
                 
-                Show();
+                ShowPair();
             }
         }
 
@@ -160,7 +160,7 @@ namespace Forms
                 if (Index > 0 && Index == List.Count)
                     Index--;
 
-                Show();
+                ShowPair();
             }
 
             // The dialog closes once no pairs remain.
@@ -212,7 +212,7 @@ namespace Forms
                 if (Index > 0 && Index == List.Count)
                     Index--;
 
-                Show();
+                ShowPair();
             }
 
             if (List.Count > 0)
@@ -221,7 +221,7 @@ namespace Forms
             this.Close();
         }
 
-        private void ApplyOptions(Factory m) { this.Font = m.Options.Font; this.ForeColor = m.Options.CaptionFore; this.BackColor = m.Options.CaptionBack; Theme.Apply(this.Side1, m.Options); Theme.Apply(this.Side2, m.Options); Theme.Apply(this.Continue, m.Options); Theme.Apply(this.DiscardChanges, m.Options); Theme.Apply(this.label2, m.Options); Theme.Apply(this.FindPrevious, m.Options); Theme.Apply(this.FindNext, m.Options); }
+        private void ApplyOptions(Factory factory) { this.Font = factory.Options.Font; this.ForeColor = factory.Options.CaptionFore; this.BackColor = factory.Options.CaptionBack; Theme.Apply(this.Side1, factory.Options); Theme.Apply(this.Side2, factory.Options); Theme.Apply(this.Continue, factory.Options); Theme.Apply(this.DiscardChanges, factory.Options); Theme.Apply(this.countLabel, factory.Options); Theme.Apply(this.FindPrevious, factory.Options); Theme.Apply(this.FindNext, factory.Options); }
 
         /// <summary>
         /// Merges one text field. An empty right side keeps left; an empty left side takes right;
@@ -310,7 +310,7 @@ namespace Forms
             this.DiscardChanges = new System.Windows.Forms.Button();
             this.Continue = new System.Windows.Forms.Button();
             this.FindNext = new System.Windows.Forms.Button();
-            this.label2 = new System.Windows.Forms.Label();
+            this.countLabel = new System.Windows.Forms.Label();
             this.tableLayoutPanel1.SuspendLayout();
             this.tableLayoutPanel2.SuspendLayout();
             this.tableLayoutPanel4.SuspendLayout();
@@ -322,7 +322,7 @@ namespace Forms
             this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
             this.tableLayoutPanel1.Controls.Add(this.tableLayoutPanel2, 0, 1);
             this.tableLayoutPanel1.Controls.Add(this.tableLayoutPanel4, 0, 2);
-            this.tableLayoutPanel1.Controls.Add(this.label2, 0, 0);
+            this.tableLayoutPanel1.Controls.Add(this.countLabel, 0, 0);
             this.tableLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanel1.Location = new System.Drawing.Point(0, 0);
             this.tableLayoutPanel1.Name = Module.bo<string>(4211574404u);
@@ -409,16 +409,16 @@ namespace Forms
             this.DiscardChanges.UseVisualStyleBackColor = true;
             this.DiscardChanges.Click += new System.EventHandler(this.DiscardChanges_Click);
             // 
-            // label2
+            // countLabel
             // 
-            this.label2.AutoSize = true;
-            this.label2.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.label2.Location = new System.Drawing.Point(3, 0);
-            this.label2.Name = Module.bo<string>(3675818897u);
-            this.label2.Size = new System.Drawing.Size(586, 26);
-            this.label2.TabIndex = 2;
-            this.label2.Text = Module.bq<string>(850317633u);
-            this.label2.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.countLabel.AutoSize = true;
+            this.countLabel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.countLabel.Location = new System.Drawing.Point(3, 0);
+            this.countLabel.Name = Module.bo<string>(3675818897u);
+            this.countLabel.Size = new System.Drawing.Size(586, 26);
+            this.countLabel.TabIndex = 2;
+            this.countLabel.Text = Module.bq<string>(850317633u);
+            this.countLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
             // FindPrevious
             // 
@@ -429,7 +429,7 @@ namespace Forms
             this.FindPrevious.TabIndex = 0;
             this.FindPrevious.Text = Module.bq<string>(1167018566u);
             this.FindPrevious.UseVisualStyleBackColor = true;
-            this.FindPrevious.Click += new System.EventHandler(this.FindLast);
+            this.FindPrevious.Click += new System.EventHandler(this.FindPrevious_Click);
             // 
             // FindNext
             // 
@@ -470,6 +470,6 @@ namespace Forms
         private System.Windows.Forms.Button DiscardChanges;
         private System.Windows.Forms.Button FindPrevious;
         private System.Windows.Forms.Button FindNext;
-        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label countLabel;
     }
 }
