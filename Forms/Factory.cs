@@ -99,12 +99,12 @@ namespace Forms
          SystemEvents.PowerModeChanged += SystemEvents_PowerModeChanged;
          SystemEvents.SessionEnding    += SystemEvents_SessionEnding;
 
-         FileInfo f1       = new FileInfo(ULink.BOOT);
+         FileInfo file     = new FileInfo(ULink.BOOT);
          // Append mode keeps earlier log content across runs; FileShare.Read lets other processes
          // read the log while it is open for writing. Each line is flushed as it is written, so
          // none is lost at exit.
-         FileStream f2     = f1.Open(FileMode.Append, FileAccess.Write, FileShare.Read);
-         log               = new StreamWriter(f2) { AutoFlush = true };
+         FileStream stream = file.Open(FileMode.Append, FileAccess.Write, FileShare.Read);
+         log               = new StreamWriter(stream) { AutoFlush = true };
 
          systemForms       = new Dictionary<Types.System, frmSystem>();
          siteForms         = new Dictionary<Site, frmSite>();
@@ -172,7 +172,7 @@ namespace Forms
             f1 = new frmSystem(this, system);
             // The closed handler removes the form from the dictionary by its Bind, which keeps the
             // one-window-per-entity rule after the user closes it.
-            f1.FormClosed += Form_FormClosedS;
+            f1.FormClosed += Form_FormClosedSystem;
 
             systemForms.Add(system, f1);
          }
@@ -215,7 +215,7 @@ namespace Forms
          else
          {
             f1 = new frmSite(this, site);
-            f1.FormClosed += Form_FormClosedE;
+            f1.FormClosed += Form_FormClosedSite;
 
             f1.Show();
             siteForms.Add(site, f1);
@@ -257,7 +257,7 @@ namespace Forms
          else
          {
             f1 = new frmGroup(this, group);
-            f1.FormClosed += Form_FormClosedR;
+            f1.FormClosed += Form_FormClosedGroup;
 
             f1.Show();
             groupForms.Add(group, f1);
@@ -302,7 +302,7 @@ namespace Forms
             f1 = new frmUser(this, user);
 
             userForms.Add(user, f1);
-            f1.FormClosed += Form_FormClosedU;
+            f1.FormClosed += Form_FormClosedUser;
             f1.Show();
          }
          f1.SetTab(tab);
@@ -360,7 +360,7 @@ namespace Forms
          else
          {
             f1 = new frmChannel(this, channel);
-            f1.FormClosed += Form_FormClosedC;
+            f1.FormClosed += Form_FormClosedChannel;
 
             f1.Show();
             channelForms.Add(channel, f1);
@@ -401,7 +401,7 @@ namespace Forms
          else
          {
             f1 = new frmRadio(this, radio);
-            f1.FormClosed += Form_FormClosedB;
+            f1.FormClosed += Form_FormClosedRadio;
 
             // Radio windows are not restored to a tab; only the VFO overload selects one.
             radioForms.Add(radio, f1);
@@ -428,7 +428,7 @@ namespace Forms
 
             radioForms.Add(vfo.Radio, f1);
 
-            f1.FormClosed += Form_FormClosedB;
+            f1.FormClosed += Form_FormClosedRadio;
          }
 
          f1.Show();
@@ -474,11 +474,11 @@ namespace Forms
       }
       private void _Close (Types.System system)
       {
-         frmSystem f8;
+         frmSystem form;
 
-         if (systemForms.TryGetValue(system, out f8))
+         if (systemForms.TryGetValue(system, out form))
          {
-            f8.Close();
+            form.Close();
 
             systemForms.Remove(system);
          }
@@ -595,7 +595,7 @@ namespace Forms
          f1.Dispose();
       }
 
-      private void Form_FormClosedB (object sender, FormClosedEventArgs e)
+      private void Form_FormClosedRadio (object sender, FormClosedEventArgs e)
       {
          frmRadio f1 = sender as frmRadio;
 
@@ -604,7 +604,7 @@ namespace Forms
          f1.Dispose();
       }
 
-      private void Form_FormClosedC (object sender, FormClosedEventArgs e)
+      private void Form_FormClosedChannel (object sender, FormClosedEventArgs e)
       {
          frmChannel f1 = sender as frmChannel;
 
@@ -613,7 +613,7 @@ namespace Forms
          f1.Dispose();
       }
 
-      private void Form_FormClosedS (object sender, FormClosedEventArgs e)
+      private void Form_FormClosedSystem (object sender, FormClosedEventArgs e)
       {
          frmSystem f1 = sender as frmSystem;
 
@@ -621,7 +621,7 @@ namespace Forms
          f1.Dispose();
       }
 
-      private void Form_FormClosedE (object sender, FormClosedEventArgs e)
+      private void Form_FormClosedSite (object sender, FormClosedEventArgs e)
       {
          frmSite f1 = sender as frmSite;
 
@@ -630,7 +630,7 @@ namespace Forms
          f1.Dispose();
       }
 
-      private void Form_FormClosedU (object sender, FormClosedEventArgs e)
+      private void Form_FormClosedUser (object sender, FormClosedEventArgs e)
       {
          frmUser f1 = sender as frmUser;
 
@@ -639,7 +639,7 @@ namespace Forms
          f1.Dispose();
       }
 
-      private void Form_FormClosedR (object sender, FormClosedEventArgs e)
+      private void Form_FormClosedGroup (object sender, FormClosedEventArgs e)
       {
          frmGroup f1 = sender as frmGroup;
 
@@ -860,28 +860,28 @@ namespace Forms
 
       void IFactory.Blink()
       {
-         Store f0 = Container.Store;
+         Store store = Container.Store;
          // Toggles the shared dark phase used by blinking cells; blinks is advanced in the same
          // call so Target moves on once per phase.
-         f0.Dark = !f0.Dark;
+         store.Dark = !store.Dark;
          blinks++;
-         foreach (Radio latestZone in f0.Radios.Values)
+         foreach (Radio radio in store.Radios.Values)
          {
-            if (!latestZone.Active)   continue;
+            if (!radio.Active)   continue;
 
-            foreach (VFO o in latestZone.VFOs)
+            foreach (VFO vfo in radio.VFOs)
             {
-               frmSite pa;
+               frmSite siteForm;
 
                // Only lead VFOs on a real frequency whose site window is open drive blinking;
                // other windows are not refreshed.
-               if (o.Role != Roles.Signal)continue;
-               if (o.Current == null)           continue;
-               if (o.Current.Site == null)      continue;
-               if (!siteForms.TryGetValue(o.Current.Site, out pa))  continue;
-               if (o.Current.Hertz == 0L)       continue;
+               if (vfo.Role != Roles.Signal)continue;
+               if (vfo.Current == null)           continue;
+               if (vfo.Current.Site == null)      continue;
+               if (!siteForms.TryGetValue(vfo.Current.Site, out siteForm))  continue;
+               if (vfo.Current.Hertz == 0L)       continue;
 
-               foreach (Channel latestChannel in o.Current.Site.Channels.Values)
+               foreach (Channel latestChannel in vfo.Current.Site.Channels.Values)
                {
                   if (!latestChannel.Active)    continue;
 
@@ -978,7 +978,7 @@ namespace Forms
 
          TextWriter writer =        log;
          // The four format pieces are joined into one composite format with slots for stamp,
-         // class, ID and comment. Lines are buffered by the StreamWriter, not flushed per call.
+         // class, ID and comment.
          writer.WriteLine           (Tr59
                                     + Tr60
                                     + Tr61
@@ -1139,9 +1139,9 @@ namespace Forms
       {
          if (list.Count > 0)
          {
-            MergeGroup ahead = new MergeGroup(this, list, Origins.Local);
+            MergeGroup dialog = new MergeGroup(this, list, Origins.Local);
 
-            ahead.ShowDialog();
+            dialog.ShowDialog();
          }
       }
 
@@ -1149,9 +1149,9 @@ namespace Forms
       {
          if (list.Count > 0)
          {
-            MergeUser ahead = new MergeUser(this, list, Origins.Local);
+            MergeUser dialog = new MergeUser(this, list, Origins.Local);
 
-            ahead.ShowDialog();
+            dialog.ShowDialog();
          }
       }
 
@@ -1159,9 +1159,9 @@ namespace Forms
       {
          if (list.Count > 0)
          {
-            MergeSite ahead = new MergeSite(this, list, Origins.Local);
+            MergeSite dialog = new MergeSite(this, list, Origins.Local);
 
-            ahead.ShowDialog();
+            dialog.ShowDialog();
          }
       }
 
@@ -1216,10 +1216,10 @@ namespace Forms
 
          private void Choose (List<Types.System> list)
          {
-            PickOne f9  = new PickOne(factory, list);
-            if (f9.ShowDialog() == DialogResult.OK)
+            PickOne pick  = new PickOne(factory, list);
+            if (pick.ShowDialog() == DialogResult.OK)
             {
-               Fetch (f9.Choice.SID);
+               Fetch (pick.Choice.SID);
             }
          }
 

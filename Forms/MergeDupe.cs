@@ -196,11 +196,10 @@ namespace Forms
 
             public override string ToString()
             {
-                Format.IFormat aFormat = this.format;
                 uint num = this.Site.System.ID;
                 Types.Protocols protocol = this.Site.System.Protocol;
                 // Arguments are protocol, system number, system label, site number and site label.
-                return string.Format(Module.bm<string>(2665850048u), protocol, aFormat.System(num), this.Site.System.Label, this.format.Site(this.Site.ID), this.Site.Label);
+                return string.Format(Module.bm<string>(2665850048u), protocol, this.format.System(num), this.Site.System.Label, this.format.Site(this.Site.ID), this.Site.Label);
             }
         }
     }
