@@ -12,7 +12,7 @@ namespace Forms
     {
 
         private Types.Group Group;
-        private Factory Source;
+        private Factory factory;
         private uint ID;
         private List<Format.Group> List;
 
@@ -42,32 +42,32 @@ namespace Forms
         [DllImport("user32.dll")]
         private static extern bool InsertMenu(IntPtr hMenu, int wPosition, int wFlags, int wIDNewItem, string lpNewItem);
 
-        public frmGroup(Factory m, Types.Group g)
+        public frmGroup(Factory factory, Types.Group group)
         {
-            Source = m;
-            Bind = g;
+            this.factory = factory;
+            Bind = group;
 
-            ID = g.ID;
-            g.Removed += Removed;
-            g.Changed += Changed;
+            ID = group.ID;
+            group.Removed += Removed;
+            group.Changed += Changed;
             InitializeComponent();
         }
-        public frmGroup(Factory m, List<Types.Group> g)
+        public frmGroup(Factory factory, List<Types.Group> groups)
         {
-            Source = m;
-            List<Format.Group> F = new List<Format.Group>();
+            this.factory = factory;
+            List<Format.Group> rows = new List<Format.Group>();
 
-            foreach (Types.Group p in g)
+            foreach (Types.Group p in groups)
             {
                 // Each group is wrapped for the grid with grid off and bulk on, unlike the single
                 // view, which uses both off.
-                Format.Group L = Format.Factory.Group(p, grid: false, bulk: true);
-                F.Add(L);
+                Format.Group row = Format.Factory.Group(p, grid: false, bulk: true);
+                rows.Add(row);
                 // Only removal is tracked in multi mode; renames are not followed here.
                 p.Removed += Removed;
             }
 
-            Multi = F;
+            Multi = rows;
             InitializeComponent();
         }
 
@@ -86,7 +86,7 @@ namespace Forms
                     // The Settings entry is inserted only when a single group is bound, so this
                     // command only arrives in single-group mode.
                     case SETTINGS:
-                        ((Types.IFactory)Source).Activate(Bind.System, typeof(frmTheme).FullName);
+                        ((Types.IFactory)factory).Activate(Bind.System, typeof(frmTheme).FullName);
                         // Return without calling the base handler, since the command is custom and
                         // has no default handling.
                         return;
@@ -122,9 +122,9 @@ namespace Forms
 
                 Controls.History p = tabHistoryPanel;
 
-                Format.IFormat A = Format.Factory.Format(Bind.System.Protocol, Bind.System.Store);
+                Format.IFormat format = Format.Factory.Format(Bind.System.Protocol, Bind.System.Store);
 
-                this.Text = string.Format("{0} {1}", A.System(Bind.System.ID), A.User(Bind.ID), Bind.Label);
+                this.Text = string.Format("{0} {1}", format.System(Bind.System.ID), format.User(Bind.ID), Bind.Label);
                 propDetail.SelectedObject = Format.Factory.Group(Bind, false, false);
 
                 // The prototype group has no history of its own, so its Recent tab is dropped
@@ -135,7 +135,7 @@ namespace Forms
                 }
                 else
                 {
-                    p.SetDataSource(Bind, Source.Container);
+                    p.SetDataSource(Bind, factory.Container);
                 }
             }
             else
@@ -144,9 +144,9 @@ namespace Forms
                 // list holds at least one entry.
                 Types.Group g = Multi[0].Bind;
 
-                Format.IFormat A = Format.Factory.Format(g.System.Protocol, g.System.Store);
+                Format.IFormat format = Format.Factory.Format(g.System.Protocol, g.System.Store);
 
-                this.Text = string.Format("({0} systems)", A.System(g.System.ID), Multi.Count);
+                this.Text = string.Format("({0} systems)", format.System(g.System.ID), Multi.Count);
                 propDetail.SelectedObjects = Multi.ToArray();
                 // History is per group, so the Recent tab is removed when several groups are shown
                 // together.
@@ -155,7 +155,7 @@ namespace Forms
 
             // The theme is applied last so that it only reaches tabs still present after the
             // removals above.
-            Update(Source.Options);
+            Update(factory.Options);
         }
 
         //! Release references
