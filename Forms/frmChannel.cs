@@ -18,10 +18,10 @@ namespace Forms
 
         public List<Format.Channel> Multi { get; private set; }
 
-        public frmChannel(Factory m, Types.Channel b)
+        public frmChannel(Factory factory, Types.Channel channel)
         {
-            Factory = m;
-            Bind = b;
+            Factory = factory;
+            Bind = channel;
             Bind.Removed += Removed;
             InitializeComponent();
         }
@@ -30,14 +30,14 @@ namespace Forms
         /// The list must hold at least one channel: OnLoad titles the window from the first
         /// entry's system.
         /// </summary>
-        public frmChannel(Factory m, List<Types.Channel> b)
+        public frmChannel(Factory factory, List<Types.Channel> channels)
         {
-            Factory = m;
+            Factory = factory;
 
             var collection = new List<Format.Channel>();
 
             // The window hears of a removal before the channel's row, which then lets go of it.
-            foreach (var channel in b)
+            foreach (var channel in channels)
             {
                 channel.Removed += Removed;
                 collection.Add(Format.Factory.Channel(channel, false, true));
@@ -125,12 +125,12 @@ namespace Forms
         /// <summary>
         /// Closes the window once its channel, or the last of its channels, is removed.
         /// </summary>
-        void Removed(Types.Channel m, string x)
+        void Removed(Types.Channel channel, string reason)
         {
-            m.Removed -= Removed;
+            channel.Removed -= Removed;
 
             // The sheet lets go of the channel's row first: the row lets go of its channel now.
-            if (m == Bind)
+            if (channel == Bind)
             {
                 property.SelectedObject = null;
 
@@ -141,7 +141,7 @@ namespace Forms
 
             foreach (var bind in Multi)
             {
-                if (bind.Bind != m)
+                if (bind.Bind != channel)
                     continue;
 
                 Multi.Remove(bind);

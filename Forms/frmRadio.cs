@@ -18,10 +18,10 @@ namespace Forms
 
         public Types.Radio Bind { get; private set; }
 
-        public frmRadio(Factory m, Types.Radio b)
+        public frmRadio(Factory factory, Types.Radio radio)
         {
-            Factory = m;
-            Bind = b;
+            Factory = factory;
+            Bind = radio;
             Bind.Removed += Removed;
             InitializeComponent();
             Forms.Factory.StartPosition(this, Bind.Frame);
@@ -62,12 +62,12 @@ namespace Forms
             return page;
         }
 
-        void VfoAdded(Types.VFO vfo, string x)
+        void VfoAdded(Types.VFO vfo, string reason)
         {
             AddPage(vfo).Update(Factory.Options);
         }
 
-        void VfoRemoved(Types.VFO vfo, string x)
+        void VfoRemoved(Types.VFO vfo, string reason)
         {
             vfo.Removed -= VfoRemoved;
 
@@ -166,7 +166,7 @@ namespace Forms
             new PickSite(page.VFO).Show(this);
         }
 
-        void Removed(Types.Radio m, string x)
+        void Removed(Types.Radio radio, string reason)
         {
             Close();
         }
