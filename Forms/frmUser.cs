@@ -37,12 +37,12 @@ namespace Forms
 
         private IContainer components;
 
-        public frmUser(Factory m, Types.User b)
+        public frmUser(Factory factory, Types.User user)
         {
-            Factory = m;
-            Bind = b;
-            b.Removed += Removed;
-            b.Changed += Changed;
+            Factory = factory;
+            Bind = user;
+            user.Removed += Removed;
+            user.Changed += Changed;
             InitializeComponent();
         }
 
@@ -50,13 +50,13 @@ namespace Forms
         /// The list must hold at least one user: OnLoad titles the window from the first entry's
         /// system.
         /// </summary>
-        public frmUser(Factory m, List<Types.User> b)
+        public frmUser(Factory factory, List<Types.User> users)
         {
-            Factory = m;
+            Factory = factory;
 
             var collection = new List<Format.User>();
 
-            foreach (var user in b)
+            foreach (var user in users)
             {
                 user.Removed += Removed;
                 collection.Add(Format.Factory.User(user, false, true));
@@ -96,14 +96,14 @@ namespace Forms
 
                 var format = Format.Factory.Format(system.Protocol, system.Store);
 
-                var site = format.System(system.ID);
+                var host = format.System(system.ID);
 
-                Text = $"{site} ({Multi.Count})";
+                Text = $"{host} ({Multi.Count})";
 
                 property.SelectedObjects = Multi.ToArray();
 
                 // The History tab shows a single account, so it is dropped when several are shown.
-                tab.TabPages.Remove(tabPage1);
+                tab.TabPages.Remove(tabHistory);
             }
             else 
             {
@@ -122,18 +122,18 @@ namespace Forms
 
                 var user = format.User(uid);
 
-                var root = Bind.Label;
+                var label = Bind.Label;
 
-                Text = $"{root} ({host}@{user})";
+                Text = $"{label} ({host}@{user})";
 
                 property.SelectedObject = Format.Factory.User(Bind, false, false);
 
                 // The system's protoUser gets no history; its History tab is removed, and Update
                 // then skips the history control.
                 if (Bind != Bind.System.protoUser)
-                    (history as Controls.History).SetDataSource(Bind, Factory.Container);
+                    history.SetDataSource(Bind, Factory.Container);
                 else
-                    tab.TabPages.Remove(tabPage1);
+                    tab.TabPages.Remove(tabHistory);
             }
 
             try
@@ -173,9 +173,7 @@ namespace Forms
             Bind.Removed -= Removed;
             Bind.Changed -= Changed;
 
-            void Close() => (history as Controls.History).Close();
-
-            Close();
+            history.Close();
         }
 
         public void Update(Format.Options options)
@@ -185,8 +183,8 @@ namespace Forms
             global::Controls.Theme.Apply(property, options);
 
             // The history control is themed only while its tab is still present.
-            if (tab.TabPages.Contains(tabPage1))
-                (history as Controls.History).Update(options);
+            if (tab.TabPages.Contains(tabHistory))
+                history.Update(options);
         }
 
         /// <summary>
@@ -200,7 +198,7 @@ namespace Forms
                 if (page.Text is string == false)
                     continue;
 
-                if ((string) page.Text != tab)
+                if (page.Text != tab)
                     continue;
 
                 this.tab.SelectedTab = page;
@@ -212,11 +210,11 @@ namespace Forms
         /// <summary>
         /// Unsubscribes first, so one user never triggers this handler twice.
         /// </summary>
-        void Removed(Types.User m, string x)
+        void Removed(Types.User user, string reason)
         {
-            m.Removed -= Removed;
+            user.Removed -= Removed;
 
-            if (m == Bind)
+            if (user == Bind)
             {
                 Close();
 
@@ -225,7 +223,7 @@ namespace Forms
 
             foreach (var bind in Multi)
             {
-                if (bind.Bind != m)
+                if (bind.Bind != user)
                     continue;
 
                 // The loop breaks right after Remove, because going on enumerating a changed List
@@ -240,26 +238,24 @@ namespace Forms
                 Close();
         }
 
-        void Changed(Types.User m, string x)
+        void Changed(Types.User user, string reason)
         {
             // Only a State change swaps the bound user. Handlers move from the old instance to the
             // new one, so events are not received twice.
-            if (x == nameof(Bind.Status))
+            if (reason == nameof(Bind.Status))
             {
-                if (Bind == m)
+                if (Bind == user)
                     return;
 
                 Bind.Removed -= Removed;
                 Bind.Changed -= Changed;
 
-                Bind = m;
+                Bind = user;
 
                 Bind.Removed += Removed;
                 Bind.Changed += Changed;
 
-                Format.User user = Format.Factory.User(m, false, false);
-
-                property.SelectedObject = user;
+                property.SelectedObject = Format.Factory.User(user, false, false);
 
             }
 
@@ -281,7 +277,7 @@ namespace Forms
             tab = new System.Windows.Forms.TabControl();
             page = new TabPage();
             property = new System.Windows.Forms.PropertyGrid();
-            tabPage1 = new System.Windows.Forms.TabPage();
+            tabHistory = new System.Windows.Forms.TabPage();
             history = new Controls.History();
             tab.SuspendLayout();
             SuspendLayout();
@@ -290,7 +286,7 @@ namespace Forms
             // tab
             // 
             tab.Controls.Add(page);
-            tab.Controls.Add(tabPage1);
+            tab.Controls.Add(tabHistory);
             tab.Dock = System.Windows.Forms.DockStyle.Fill;
             tab.Location = new System.Drawing.Point(0, 0);
             tab.Name = "tab";
@@ -320,16 +316,16 @@ namespace Forms
             property.TabIndex = 1;
             property.ToolbarVisible = false;
             // 
-            // tabPage1
+            // tabHistory
             // 
-            tabPage1.Location = new System.Drawing.Point(4, 4);
-            tabPage1.Name = "tabPage1";
-            tabPage1.Padding = new System.Windows.Forms.Padding(3);
-            tabPage1.Size = new System.Drawing.Size(296, 415);
-            tabPage1.TabIndex = 1;
-            tabPage1.Text = "History";
-            tabPage1.UseVisualStyleBackColor = true;
-            tabPage1.Controls.Add(history);
+            tabHistory.Location = new System.Drawing.Point(4, 4);
+            tabHistory.Name = "tabHistory";
+            tabHistory.Padding = new System.Windows.Forms.Padding(3);
+            tabHistory.Size = new System.Drawing.Size(296, 415);
+            tabHistory.TabIndex = 1;
+            tabHistory.Text = "History";
+            tabHistory.UseVisualStyleBackColor = true;
+            tabHistory.Controls.Add(history);
             // 
             // history
             // 
@@ -357,9 +353,9 @@ namespace Forms
         }
 
         private TabControl tab;
-        private TabPage tabPage1;
+        private TabPage tabHistory;
         private PropertyGrid property;
         private TabPage page;
-        private Panel history;
+        private Controls.History history;
     }
 }
