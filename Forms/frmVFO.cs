@@ -8,17 +8,17 @@ namespace Forms
 {
 	public class frmVFO : Form
 	{
-		Types.VFO stn;
-		public Types.VFO Bind { get => stn; private set => stn = value; }
+		Types.VFO bind;
+		public Types.VFO Bind { get => bind; private set => bind = value; }
 
 		Factory factory;
 
 		/// <summary>
-		/// fac is not used until Load, so a null factory fails only when the form is first shown.
+		/// factory is not used until Load, so a null factory fails only when the form is first shown.
 		/// </summary>
-		public frmVFO(Factory fac, Types.VFO value)
+		public frmVFO(Factory factory, Types.VFO value)
 		{
-			factory = fac;
+			this.factory = factory;
 			Bind = value;
 
 			InitializeComponent();
@@ -29,18 +29,16 @@ namespace Forms
 			// Styles the grid before its object is assigned.
 			Update(factory.Options);
 
-			var s = Format.Factory.VFO(Bind, false);
-
-			pg.SelectedObject = s;
+			pg.SelectedObject = Format.Factory.VFO(Bind, false);
 		}
 
 		/// <summary>
-		/// Overloads Control.Update with an options parameter. Only pg is themed; tip and grid keep
+		/// Overloads Control.Update with an options parameter. Only pg is themed; configGrid and grid keep
 		/// their default look.
 		/// </summary>
-		public void Update(Format.Options store)
+		public void Update(Format.Options options)
 		{
-			global::Controls.Theme.Apply(pg, store);
+			global::Controls.Theme.Apply(pg, options);
 		}
 
 		protected override void Dispose(bool disposing)
@@ -58,12 +56,12 @@ namespace Forms
 		{
 			var resources = new System.ComponentModel.ComponentResourceManager(typeof(frmVFO));
 			pg = new PropertyGrid();
-			tab = new TabPage();
-			tip = new PropertyGrid();
+			tabConfig = new TabPage();
+			configGrid = new PropertyGrid();
 			tabs = new TabControl();
 			tabData = new TabPage();
 			grid = new DataGridView();
-			tab.SuspendLayout();
+			tabConfig.SuspendLayout();
 			tabs.SuspendLayout();
 			tabData.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(grid)).BeginInit();
@@ -92,23 +90,23 @@ namespace Forms
 			this.tabData.TabIndex = 1;
 			this.tabData.Text = "Data";
 			this.tabData.UseVisualStyleBackColor = true;
-			this.tip.CategoryForeColor = System.Drawing.SystemColors.InactiveCaptionText;
-			this.tip.Dock = DockStyle.Fill;
-			this.tip.Location = new System.Drawing.Point(3, 3);
-			this.tip.Name = "cfgSettings";
-			this.tip.Size = new System.Drawing.Size(270, 229);
-			this.tip.TabIndex = 1;
-			this.tip.ToolbarVisible = false;
-			this.tab.Controls.Add(this.tip);
-			this.tab.Location = new System.Drawing.Point(4, 4);
-			this.tab.Name = "Config";
-			this.tab.Padding = new System.Windows.Forms.Padding(3);
-			this.tab.Size = new System.Drawing.Size(276, 235);
-			this.tab.TabIndex = 0;
-			this.tab.Text = "Config";
-			this.tab.UseVisualStyleBackColor = true;
+			this.configGrid.CategoryForeColor = System.Drawing.SystemColors.InactiveCaptionText;
+			this.configGrid.Dock = DockStyle.Fill;
+			this.configGrid.Location = new System.Drawing.Point(3, 3);
+			this.configGrid.Name = "cfgSettings";
+			this.configGrid.Size = new System.Drawing.Size(270, 229);
+			this.configGrid.TabIndex = 1;
+			this.configGrid.ToolbarVisible = false;
+			this.tabConfig.Controls.Add(this.configGrid);
+			this.tabConfig.Location = new System.Drawing.Point(4, 4);
+			this.tabConfig.Name = "Config";
+			this.tabConfig.Padding = new System.Windows.Forms.Padding(3);
+			this.tabConfig.Size = new System.Drawing.Size(276, 235);
+			this.tabConfig.TabIndex = 0;
+			this.tabConfig.Text = "Config";
+			this.tabConfig.UseVisualStyleBackColor = true;
 			this.tabs.Alignment = TabAlignment.Bottom;
-			this.tabs.Controls.Add(this.tab);
+			this.tabs.Controls.Add(this.tabConfig);
 			this.tabs.Controls.Add(this.tabData);
 			this.tabs.Dock = DockStyle.Fill;
 			this.tabs.Location = new System.Drawing.Point(0, 0);
@@ -126,7 +124,7 @@ namespace Forms
 			this.Name = "frmVFO";
 			this.Text = "Variable Frequency Oscillator";
 			this.Load += new System.EventHandler(this.frmVFO_Load);
-			tab.ResumeLayout(false);
+			tabConfig.ResumeLayout(false);
 			this.tabs.ResumeLayout(false);
 			tabData.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.grid)).EndInit();
@@ -134,8 +132,8 @@ namespace Forms
 		}
 
 		PropertyGrid pg;
-		TabPage tab;
-		PropertyGrid tip;
+		TabPage tabConfig;
+		PropertyGrid configGrid;
 		TabControl tabs;
 		TabPage tabData;
 		DataGridView grid;
