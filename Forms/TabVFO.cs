@@ -184,14 +184,14 @@ namespace Forms
             this.sendButton.Dock = DockStyle.Fill;
             this.sendButton.TextAlign = ContentAlignment.MiddleCenter;
             this.sendButton.FlatStyle = FlatStyle.Flat;
-            this.sendButton.Click += new EventHandler(this.ProcessConfigSend);
+            this.sendButton.Click += new EventHandler(this.ProcessSendClick);
 
             this.targetButton = new Button();
             this.targetButton.Text = "";
             this.targetButton.Dock = DockStyle.Fill;
             this.targetButton.TextAlign = ContentAlignment.MiddleCenter;
             this.targetButton.FlatStyle = FlatStyle.Flat;
-            this.targetButton.Click += new EventHandler(this.ProcessConfigClick);
+            this.targetButton.Click += new EventHandler(this.ProcessTargetClick);
             // Mnemonics are off so that an ampersand in a bound name is shown as itself rather
             // than as an access key.
             this.targetButton.UseMnemonic = false;
@@ -219,7 +219,7 @@ namespace Forms
             this.toggleButton.TabIndex = 0;
             // collapsed is still false here, so the button starts with its expanded caption.
             this.toggleButton.Text = this.collapsed ? Module.bm<String>(3771167975u) : Module.bp<String>(3705422208u);
-            this.toggleButton.Click += new EventHandler(this.ProcessConfigMouseDown);
+            this.toggleButton.Click += new EventHandler(this.ProcessToggleClick);
             this.table.Controls.Add(this.toggleButton, 0, 2);
 
             this.scope = new Scope();
@@ -383,7 +383,7 @@ namespace Forms
         /// channel or the target list is empty. For Rx it opens the channel's site when there is
         /// one.
         /// </summary>
-        private void ProcessConfigClick(Object sender, EventArgs args)
+        private void ProcessTargetClick(Object sender, EventArgs args)
         {
             if (this.VFO.Role == Roles.Voice)
             {
@@ -392,9 +392,9 @@ namespace Forms
                     if (this.VFO.Current.Targets.Count > 0)
                     {
                         IFactory factory = this.factory;
-                        foreach (var kvP in this.VFO.Current.Targets)
+                        foreach (var target in this.VFO.Current.Targets)
                         {
-                            factory.Activate(kvP, Module.bq<String>(2400310942u));
+                            factory.Activate(target, Module.bq<String>(2400310942u));
                         }
                     }
                 }
@@ -415,7 +415,7 @@ namespace Forms
         /// For Tx it opens the current channel's source. For Rx it opens the system of the
         /// channel's site. Each link in the chain is checked for null before the last one is used.
         /// </summary>
-        private void ProcessConfigSend(Object sender, EventArgs args)
+        private void ProcessSendClick(Object sender, EventArgs args)
         {
             if (this.VFO.Role == Roles.Voice)
             {
@@ -503,7 +503,7 @@ namespace Forms
         /// move in a single pass instead of repainting twice. Unlike resize, this always
         /// repositions the scope.
         /// </summary>
-        private void ProcessConfigMouseDown(Object sender, EventArgs args)
+        private void ProcessToggleClick(Object sender, EventArgs args)
         {
             this.SuspendLayout();
             this.collapsed = !this.collapsed;
