@@ -91,7 +91,7 @@ namespace Forms
 			return false;
 		}
 
-		private void ToolStripButton_New_Click(object values, EventArgs e)
+		private void ToolStripButton_New_Click(object sender, EventArgs e)
 		{
 			TabPage page = null;
 			ColorSet set = new ColorSet(this.Store);
@@ -109,7 +109,7 @@ namespace Forms
 			}
 		}
 
-		private void ToolStripButton_Remove_Click(object values, EventArgs e)
+		private void ToolStripButton_Remove_Click(object sender, EventArgs e)
 		{
 			TabPage page = null;
 			ColorSet set = null;
@@ -129,7 +129,7 @@ namespace Forms
 			}
 		}
 
-		private void ToolStripButton_Duplicate_Click(object values, EventArgs e)
+		private void ToolStripButton_Duplicate_Click(object sender, EventArgs e)
 		{
 			TabPage page = null;
 			ColorSet sel = null;
@@ -152,7 +152,7 @@ namespace Forms
 			}
 		}
 
-		private void ToolStripButton_Add_Click(object values, EventArgs e)
+		private void ToolStripButton_Add_Click(object sender, EventArgs e)
 		{
 			ColorSet set = null;
 			if (this.SelectedColorSet(out set))
@@ -168,7 +168,7 @@ namespace Forms
 			}
 		}
 
-		private void ToolStripButton_Delete_Click(object values, EventArgs e)
+		private void ToolStripButton_Delete_Click(object sender, EventArgs e)
 		{
 			ColorSet set = null;
 			DataGrid grid = null;
@@ -197,7 +197,7 @@ namespace Forms
 			}
 		}
 
-		private void ToolStripButton_Copy_Click(object values, EventArgs e)
+		private void ToolStripButton_Copy_Click(object sender, EventArgs e)
 		{
 			ColorSet set = null;
 			DataGrid grid = null;
@@ -232,7 +232,7 @@ namespace Forms
 			}
 		}
 
-		private void ToolStripButton_Match_Click(object values, EventArgs e)
+		private void ToolStripButton_Match_Click(object sender, EventArgs e)
 		{
 			ColorSet set = null;
 			DataGrid grid = null;
@@ -245,7 +245,7 @@ namespace Forms
 			}
 		}
 
-		private void ColorWords_Load(object values, EventArgs e)
+		private void ColorWords_Load(object sender, EventArgs e)
 		{
 			TabPage page = null;
 			// Clears the designer's placeholder pages so that only one tab per stored set remains.
@@ -269,7 +269,7 @@ namespace Forms
 			}
 		}
 
-		private void TabControl_SelectedIndexChanged(object values, EventArgs e)
+		private void TabControl_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			if (this.TabControl.SelectedTab != null)
 			{

@@ -87,8 +87,7 @@ namespace Forms
         
         private void frmConsolidate_FormClosed(object sender, FormClosedEventArgs e)
         {
-            var current = this.system;
-            current.Removed -= this.System_Removed; 
+            this.system.Removed -= this.System_Removed; 
         }
  
         public void Execute() 
