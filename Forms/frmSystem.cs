@@ -256,7 +256,7 @@ namespace Forms
         private ToolStripMenuItem toolStripMenuItem27;
         private ToolStripMenuItem toolStripMenuItem28;
 
-        // The handlers of frmSystem.2, .3 and .4 name the declared fields as follows.
+        // The handlers of frmSystem.Rows, .Commands and .Grids name the declared fields as follows.
         private Table.Site ckf => site;
         private PeerLocal ckg => peerLocal;
         private PeerP25Local ckh => peerP25Local;
