@@ -22,7 +22,7 @@ namespace Forms
             string propertyName;
             Format.Patch patch = null;
             int row;
-            SourceGrid.Position position = this.cyk(this.cqj);
+            SourceGrid.Position position = this.GetMouseCellPosition(this.cqj);
             // Grid rows include the fixed header rows, so they are subtracted to get an index into
             // DataSource. A negative result means a header was clicked.
             row = position.Row - this.cqj.FixedRows;
@@ -52,7 +52,7 @@ namespace Forms
 
         private void cvk(object sender, System.EventArgs e)
         {
-            object[] selection = this.cza(this.csc);
+            object[] selection = this.GetSelectedRows(this.csc);
             int index;
             Types.Peer peer = null;
             List<Types.Peer> peers = new List<Types.Peer>();
@@ -60,12 +60,12 @@ namespace Forms
             // is not affected by the calls in the second loop.
             for (index = 0; index < selection.Length; index++)
             {
-                peer = this.dce(selection[index] as Format.Peer);
+                peer = this.GetBoundPeer(selection[index] as Format.Peer);
                 peers.Add(peer);
             }
             foreach (Types.Peer item in peers)
             {
-                this.dcf(item, Module.bo<string>(2249411053u));
+                this.RemovePeer(item, Module.bo<string>(2249411053u));
             }
         }
 
@@ -78,35 +78,35 @@ namespace Forms
             Types.Peer current;
             // A single selected peer opens its site directly. Several peers open their distinct
             // sites together, and an empty selection does nothing.
-            if (this.cza(this.csc).Length == 1)
+            if (this.GetSelectedRows(this.csc).Length == 1)
             {
-                peer = this.dce(this.cza(this.csc)[0] as Format.Peer);
-                this.czj(this.Factory, this.dcg(peer), Module.bp<string>(432963114u));
+                peer = this.GetBoundPeer(this.GetSelectedRows(this.csc)[0] as Format.Peer);
+                this.ActivateSite(this.Factory, this.GetPeerSite(peer), Module.bp<string>(432963114u));
             }
             else
             {
-                if (this.cza(this.csc).Length != 0)
+                if (this.GetSelectedRows(this.csc).Length != 0)
                 {
                     sites = new List<Types.Site>();
-                    selection = this.cza(this.csc);
+                    selection = this.GetSelectedRows(this.csc);
                     for (index = 0; index < selection.Length; index++)
                     {
-                        current = this.dce(selection[index] as Format.Peer);
+                        current = this.GetBoundPeer(selection[index] as Format.Peer);
                         // Peers on the same site add that site only once, so three peers on two
                         // sites give two entries.
-                        if (!sites.Contains(this.dcg(current)))
+                        if (!sites.Contains(this.GetPeerSite(current)))
                         {
-                            sites.Add(this.dcg(current));
+                            sites.Add(this.GetPeerSite(current));
                         }
                     }
-                    this.czk(this.Factory, sites, Module.bn<string>(674823664u));
+                    this.ActivateSites(this.Factory, sites, Module.bn<string>(674823664u));
                 }
             }
         }
 
         private void cvm(object sender, System.EventArgs e)
         {
-            object[] selection = this.cza(this.cqj);
+            object[] selection = this.GetSelectedRows(this.cqj);
             int index;
             Types.Patch patch = null;
             Types.Group target;
@@ -115,17 +115,17 @@ namespace Forms
             // does not read a selection it is changing.
             for (index = 0; index < selection.Length; index++)
             {
-                patch = this.dch(selection[index] as Format.Patch);
+                patch = this.GetBoundPatch(selection[index] as Format.Patch);
                 patches.Add(patch);
             }
             foreach (Types.Patch item in patches)
             {
                 // Each patch is taken out of the collection returned for it, then its target is
                 // cleared with null, then the patch itself is handled.
-                this.dcj(this.dci(item)).Remove(item);
-                target = this.dck(item);
-                this.dcl(target, null);
-                this.dcm(item, Module.bq<string>(4235404861u));
+                this.GetPatches(this.GetSuper(item)).Remove(item);
+                target = this.GetSubord(item);
+                this.SetSuper(target, null);
+                this.RemovePatch(item, Module.bq<string>(4235404861u));
             }
         }
 
@@ -138,9 +138,9 @@ namespace Forms
                 frmSmartX dialog = new frmSmartX(this.Bind);
                 // Settings are applied only when the dialog returns OK. The backup is saved after
                 // they are applied, and only if it was requested.
-                if (this.daj(dialog, this) == DialogResult.OK)
+                if (this.ShowModal(dialog, this) == DialogResult.OK)
                 {
-                    this.dcn(dialog.Choice, this.Bind);
+                    this.ApplyChoice(dialog.Choice, this.Bind);
                     if (dialog.Backup)
                     {
                         this.cku.Frame.Save();
@@ -153,16 +153,16 @@ namespace Forms
         {
             if (this.Bind != null)
             {
-                foreach (Types.Site site in this.daq(this.Bind).Values)
+                foreach (Types.Site site in this.GetSites(this.Bind).Values)
                 {
-                    foreach (Types.Channel channel in this.dcc(site).Values)
+                    foreach (Types.Channel channel in this.GetChannels(site).Values)
                     {
                         // Every channel of every site has its counter set to zero, and the channel
                         // grid is refreshed once after all the resets.
-                        this.dco(channel, 0L);
+                        this.SetHits(channel, 0L);
                     }
                 }
-                this.cyv(this.clg);
+                this.RefreshGrid(this.clg);
             }
         }
 
@@ -170,12 +170,12 @@ namespace Forms
         {
             if (this.Bind != null)
             {
-                foreach (Types.Group group in this.czn(this.Bind).Values)
+                foreach (Types.Group group in this.GetGroups(this.Bind).Values)
                 {
                     // Group counters are reset to zero, then the group grid is refreshed.
-                    this.dco(group, 0L);
+                    this.SetHits(group, 0L);
                 }
-                this.cyv(this.ckz);
+                this.RefreshGrid(this.ckz);
             }
         }
 
@@ -183,12 +183,12 @@ namespace Forms
         {
             if (this.Bind != null)
             {
-                foreach (Types.User user in this.dab(this.Bind).Values)
+                foreach (Types.User user in this.GetUsers(this.Bind).Values)
                 {
                     // User counters are reset to zero, then the user grid is refreshed.
-                    this.dco(user, 0L);
+                    this.SetHits(user, 0L);
                 }
-                this.cyv(this.ckx);
+                this.RefreshGrid(this.ckx);
             }
         }
 
@@ -196,21 +196,21 @@ namespace Forms
         {
             if (this.Bind != null)
             {
-                foreach (Types.Site site in this.daq(this.Bind).Values)
+                foreach (Types.Site site in this.GetSites(this.Bind).Values)
                 {
                     // Site counters are reset to zero, then the site grid is refreshed.
-                    this.dco(site, 0L);
+                    this.SetHits(site, 0L);
                 }
-                this.cyv(this.cle);
+                this.RefreshGrid(this.cle);
             }
         }
 
         private void cvs(SourceGrid.DataGrid grid)
         {
-            IBoundList boundList = this.czp(grid);
+            IBoundList boundList = this.GetDataSource(grid);
             // The +1 makes the range inclusive: a count of 10 with 3 subtracted gives 8.
-            this.dcr(this.dcp(grid), this.czq(boundList) - this.dcq(grid) + 1);
-            this.dct(this.dcp(grid), this.dcs(this.dcp(grid)));
+            this.SetMaximum(this.GetVScrollBar(grid), this.GetCount(boundList) - this.GetVisibleRows(grid) + 1);
+            this.SetValue(this.GetVScrollBar(grid), this.GetMaximum(this.GetVScrollBar(grid)));
         }
 
         private void cvt(SourceGrid.CellContext context)
@@ -309,37 +309,37 @@ namespace Forms
                 // Release ckv only on explicit disposal, before the base form is disposed.
                 if (this.ckv != null)
                 {
-                    this.cwn(this.ckv);
+                    this.DisposeComponents(this.ckv);
                 }
             }
             base.Dispose(disposing);
         }
 
-        private SourceGrid.Position cyk(SourceGrid.DataGrid grid) { return grid.MouseCellPosition; }
-        private object[] cza(SourceGrid.DataGrid grid) { return grid.SelectedDataRows; }
-        private Types.Peer dce(Format.Peer peer) { return peer.Bind; }
-        private void dcf(Types.Peer peer, string reason) { peer.Remove(reason); }
-        private void czj(IFactory factory, Types.Site site, string tab) { factory.Activate(site, tab); }
-        private Types.Site dcg(Types.Peer peer) { return peer.Site; }
-        private void czk(IFactory factory, List<Types.Site> sites, string tab) { factory.Activate(sites, tab); }
-        private Types.Patch dch(Format.Patch patch) { return patch.Bind; }
-        private Types.Group dci(Types.Patch patch) { return patch.Super; }
-        private SynchronizedCollection<Types.Patch> dcj(Types.Group group) { return group.Patches; }
-        private Types.Group dck(Types.Patch patch) { return patch.Subord; }
-        private void dcl(Types.Group group, Types.Group super) { group.Super = super; }
-        private void dcm(Types.Patch patch, string reason) { patch.Remove(reason); }
+        private SourceGrid.Position GetMouseCellPosition(SourceGrid.DataGrid grid) { return grid.MouseCellPosition; }
+        private object[] GetSelectedRows(SourceGrid.DataGrid grid) { return grid.SelectedDataRows; }
+        private Types.Peer GetBoundPeer(Format.Peer peer) { return peer.Bind; }
+        private void RemovePeer(Types.Peer peer, string reason) { peer.Remove(reason); }
+        private void ActivateSite(IFactory factory, Types.Site site, string tab) { factory.Activate(site, tab); }
+        private Types.Site GetPeerSite(Types.Peer peer) { return peer.Site; }
+        private void ActivateSites(IFactory factory, List<Types.Site> sites, string tab) { factory.Activate(sites, tab); }
+        private Types.Patch GetBoundPatch(Format.Patch patch) { return patch.Bind; }
+        private Types.Group GetSuper(Types.Patch patch) { return patch.Super; }
+        private SynchronizedCollection<Types.Patch> GetPatches(Types.Group group) { return group.Patches; }
+        private Types.Group GetSubord(Types.Patch patch) { return patch.Subord; }
+        private void SetSuper(Types.Group group, Types.Group super) { group.Super = super; }
+        private void RemovePatch(Types.Patch patch, string reason) { patch.Remove(reason); }
         /// <summary>
         /// Runs on the system what the SmartX dialog chose.
         /// </summary>
-        private void dcn(Action<Types.System> choice, Types.System system) { choice(system); }
-        private void cyv(SourceGrid.DataGrid grid) { grid.Refresh(); }
-        private System.Collections.Concurrent.ConcurrentDictionary<uint, Types.Group> czn(Types.System system) { return system.Groups; }
-        private void dco(Types.Basic basic, long hits) { basic.Hits = hits; }
-        private ScrollBar dcp(SourceGrid.DataGrid grid) { return grid.VScrollBar; }
-        private int dcq(SourceGrid.DataGrid grid) { return grid.VisibleRows; }
-        private void dcr(ScrollBar bar, int maximum) { bar.Maximum = maximum; }
-        private int dcs(ScrollBar bar) { return bar.Maximum; }
-        private void dct(ScrollBar bar, int value) { bar.Value = value; }
-        private void cwn(System.ComponentModel.IContainer components) { components.Dispose(); }
+        private void ApplyChoice(Action<Types.System> choice, Types.System system) { choice(system); }
+        private void RefreshGrid(SourceGrid.DataGrid grid) { grid.Refresh(); }
+        private System.Collections.Concurrent.ConcurrentDictionary<uint, Types.Group> GetGroups(Types.System system) { return system.Groups; }
+        private void SetHits(Types.Basic basic, long hits) { basic.Hits = hits; }
+        private ScrollBar GetVScrollBar(SourceGrid.DataGrid grid) { return grid.VScrollBar; }
+        private int GetVisibleRows(SourceGrid.DataGrid grid) { return grid.VisibleRows; }
+        private void SetMaximum(ScrollBar bar, int maximum) { bar.Maximum = maximum; }
+        private int GetMaximum(ScrollBar bar) { return bar.Maximum; }
+        private void SetValue(ScrollBar bar, int value) { bar.Value = value; }
+        private void DisposeComponents(System.ComponentModel.IContainer components) { components.Dispose(); }
     }
 }
