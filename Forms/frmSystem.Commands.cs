@@ -9,7 +9,7 @@ using Format;
 using Persist;
 namespace Forms {
 	public partial class frmSystem : Form {
-		void cuh(object sender, EventArgs e) {
+		void OnCopyUsersClick(object sender, EventArgs e) {
 			List<Types.User> users = SelectedUsers();
 			if ( users.Count <= 0 ) {
 				return;
@@ -29,9 +29,9 @@ namespace Forms {
 				CopyUser(Bind, ++key, user);
 			}
 			GetCount(GetDataSource(ckx));
-			cvs(ckx);
+			ScrollToEnd(ckx);
 		}
-		void cui(object sender, EventArgs e) {
+		void OnEditSitesClick(object sender, EventArgs e) {
 			List<Types.Site> sites = SelectedSites();
 			if ( sites.Count == 1 ) {
 				IFormat format = GetFormat(GetProtocol(Bind), GetStore(Bind));
@@ -54,7 +54,7 @@ namespace Forms {
 				}
 			}
 		}
-		void cuj(object sender, EventArgs e) {
+		void OnColorWordsClick(object sender, EventArgs e) {
 			if ( Bind == null ) {
 				// With no bound system, the first entry of Multi is used instead.
 				GetStore(Multi[0]);
@@ -63,17 +63,17 @@ namespace Forms {
 			}
 			ShowModal(new ColorWords(cku), this);
 		}
-		void cuk(object sender, EventArgs e) {
+		void OnDownloadClick(object sender, EventArgs e) {
 			if ( Bind != null ) {
 				if ( ShowModal(new AskCreds(cku)) == DialogResult.OK ) {
 					cku.Download(Bind);
 				}
 			}
 		}
-		void cul(object sender, System.EventArgs e) {
+		void OnUploadClick(object sender, System.EventArgs e) {
 			ShowMessage("To upload without running a session, first set up your favorite codeplug files and your CAT settings, and then open each codeplug, as convenient,\nand upload them with the Upload Menu Item it provides.", "Question");
 		}
-		void cum(object sender, System.EventArgs e) {
+		void OnDelegateClick(object sender, System.EventArgs e) {
 			if ( Bind != null ) {
 				frmDelegate form = new frmDelegate(Bind);
 				if ( ShowModal(form, this) == DialogResult.OK ) {
@@ -81,7 +81,7 @@ namespace Forms {
 				}
 			}
 		}
-		void cun(object sender, System.EventArgs e) {
+		void OnConsolidateClick(object sender, System.EventArgs e) {
 			if ( Bind != null ) {
 				frmConsolidate form = new frmConsolidate(Bind);
 				if ( ShowModal(form, this) == DialogResult.OK ) {
@@ -95,40 +95,40 @@ namespace Forms {
 				}
 			}
 		}
-		void cuo(object sender, System.EventArgs e) {
+		void OnDelegateLogClick(object sender, System.EventArgs e) {
 			if ( Bind == null ) {
 				return;
 			}
 			OpenSystem(this.Factory, GetDelegate(Bind), "Log");
 		}
-		void cup(object sender, EventArgs e) {
+		void OnJournalMetadataClick(object sender, EventArgs e) {
 			if ( Bind != null ) {
 				JournalSystem(this.Factory, SameSystem(Bind), Ds.Log.reMetadata);
 			}
 		}
-		void cuq(object sender, EventArgs e) {
+		void OnToggleSitesClick(object sender, EventArgs e) {
 			cle.Visible = !cle.Visible;
 			com.Image = cle.Visible ? af.drd : af.drr;
 		}
-		void cur(object sender, System.EventArgs e) {
+		void OnToggleUsersClick(object sender, System.EventArgs e) {
 			ckx.Visible = false == ckx.Visible;
 			cmw.Image = ckx.Visible ? af.drd : af.drr;
 		}
-		void cus(object sender, System.EventArgs e) {
+		void OnToggleGroupsClick(object sender, System.EventArgs e) {
 			ckz.Visible = !ckz.Visible;
 			cnv.Image = ckz.Visible ? af.drd : af.drr;
 		}
-		void cut(object sender, System.EventArgs e) {
+		void OnToggleChannelsClick(object sender, System.EventArgs e) {
 			clg.Visible = !clg.Visible;
 			cpd.Image = clg.Visible ? af.drd : af.drr;
 		}
-		void cuu(object sender, System.EventArgs e) {
+		void OnResetClick(object sender, System.EventArgs e) {
 			ShowMessage("Weird things will probably happen if you actually click this.", "Reset", MessageBoxButtons.OK);
 		}
-		void cuv(object sender, System.EventArgs e) {
+		void OnAboutClick(object sender, System.EventArgs e) {
 			ShowModal(new About(), this);
 		}
-		bool cuw(ref ushort id) {
+		bool NextFreeSiteID(ref ushort id) {
 			// The ushort cast wraps, so an id of 65535 becomes 0.
 			id = (ushort)(id + 1);
 			// When the id just after the selected site is taken, the search jumps past the last
@@ -142,23 +142,23 @@ namespace Forms {
 			// including one that wrapped around, adds nothing.
 			return !GetSites(Bind).ContainsKey(id);
 		}
-		void cux(object sender, EventArgs e) {
+		void OnCopySiteClick(object sender, EventArgs e) {
 			List<Types.Site> sites = SelectedSites();
 			if ( sites.Count == 1 ) {
 				Types.Site site = sites[0];
 				CopySite(Bind, GetSiteID(site), site);
-				cvs(cle);
+				ScrollToEnd(cle);
 			}
 		}
-		void cuy(object sender, System.EventArgs e) {
-			// With no single selected site, the first candidate id tried is 2, because cuw always
+		void OnNewSiteClick(object sender, System.EventArgs e) {
+			// With no single selected site, the first candidate id tried is 2, because NextFreeSiteID always
 			// increments before checking.
 			ushort id = (ushort)1;
 			List<Types.Site> sites = SelectedSites();
 			if ( sites.Count == 1 ) {
 				id = GetSiteID(sites[0]);
 			}
-			if ( cuw(ref id) ) {
+			if ( NextFreeSiteID(ref id) ) {
 				// The row count is read before the site is added, so that the new site's row can
 				// be selected afterwards.
 				int count = GetCount(GetDataSource(cle));
@@ -166,17 +166,17 @@ namespace Forms {
 				int row = count + GetFixedRows(cle);
 				ResetSelection(GetSelection(cle), false);
 				SelectRow(GetSelection(cle), row, true);
-				cvs(cle);
+				ScrollToEnd(cle);
 			}
 		}
-		void cuz(object sender, System.EventArgs e) {
+		void OnBrowseClick(object sender, System.EventArgs e) {
 			if ( Bind != null ) {
 				if ( GetSID(Bind) != 0 ) {
 					cku.Browse(GetSID(Bind));
 				}
 			}
 		}
-		void cva(object sender, EventArgs e) {
+		void OnImportClick(object sender, EventArgs e) {
 			OpenFileDialog dialog = NewOpenFileDialog();
 			SetTitle(dialog, "Load File");
 			SetFilter(dialog, Ds.Restore.reFilter);
@@ -199,13 +199,13 @@ namespace Forms {
 				}
 			}
 		}
-		void cvb(Types.System system, string name) {
+		void OnBindRemoved(Types.System system, string name) {
 			// The handler unsubscribes itself before CloseForm runs, so the removed system no longer
 			// holds a reference to this form.
-			system.Removed -= cvb;
+			system.Removed -= OnBindRemoved;
 			CloseForm(this);
 		}
-		void cvc(object sender, EventArgs e) {
+		void OnExportExcelClick(object sender, EventArgs e) {
 			if ( Bind == null ) {
 				return;
 			}
@@ -213,21 +213,21 @@ namespace Forms {
 			path = ExportExcel(path, Bind);
 			JournalPath(Ds.Log.reCwd, path);
 		}
-		void cvd(object sender, EventArgs e) {
+		void OnExportPdfClick(object sender, EventArgs e) {
 			if ( Bind != null ) {
 				string path = GetFolderPath(Environment.SpecialFolder.Personal);
 				path = ExportPdf(path, Bind);
 				JournalPath(Ds.Log.reBackup, path);
 			}
 		}
-		void cve(object sender, EventArgs e) {
+		void OnExportXmlClick(object sender, EventArgs e) {
 			if ( Bind != null ) {
 				string path = GetFolderPath(Environment.SpecialFolder.Personal);
 				path = ExportXml(path, Bind);
 				JournalPath(Ds.Log.reUndo, CombinePath("", path));
 			}
 		}
-		void cvf() {
+		void RestartRadios() {
 			foreach ( Types.Radio radio in GetRadios(GetStore(Bind)).Values ) {
 				if ( !IsRadioActive(radio) ) {
 					continue;
@@ -253,20 +253,20 @@ namespace Forms {
 				}
 			}
 		}
-		void cvg(object sender, EventArgs e) {
+		void OnUpdateOffsetsClick(object sender, EventArgs e) {
 			if ( ShowMessage(FormatText("RadioStore2 will update all of {0}'s VFO-data offsets to agree with the new offsets.\nContinue?", GetLabel(Bind)), "Update offsets.", MessageBoxButtons.OKCancel) == DialogResult.OK ) {
 				// Offsets on the radios are refreshed before ClosePrimary is called with the store's Past
 				// and this system.
-				cvf();
+				RestartRadios();
 				ClosePrimary(GetStore(Bind).Past, Bind);
 			}
 		}
-		void cvh(object sender, System.EventArgs e) {
+		void OnReindexClick(object sender, System.EventArgs e) {
 			Reindex reindex = new Reindex(Bind);
 			SetTopMost(reindex, true);
 			ShowForm(reindex);
 		}
-		void cvi(object sender, EventArgs e) {
+		void OnCopyChannelsClick(object sender, EventArgs e) {
 			List<Types.Channel> channels = SelectedChannels();
 			if ( channels.Count > 1 ) {
 				if ( ShowMessage(FormatText("{0} channels will be copied from the clipboard to\nthe end of the channel list.\nContinue?", channels.Count), "Add Channels", MessageBoxButtons.OKCancel) == DialogResult.Cancel ) {
@@ -280,7 +280,7 @@ namespace Forms {
 				CloneChannel(SiteOf(channel), ++key, channel);
 			}
 			GetCount(GetDataSource(clg));
-			cvs(clg);
+			ScrollToEnd(clg);
 		}
 		List<Types.Channel> SelectedChannels() { return ConversionChannel(); }
 		List<Types.Site> SelectedSites() { return ConversionSite(); }

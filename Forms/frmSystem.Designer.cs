@@ -536,7 +536,7 @@ namespace Forms
 			this.btnSystemNew.Name = "btnSystemNew";
 			this.btnSystemNew.Size = new System.Drawing.Size(23, 22);
 			this.btnSystemNew.Text = "Download from RadioReference";
-			this.btnSystemNew.Click += new System.EventHandler(cuk);
+			this.btnSystemNew.Click += new System.EventHandler(OnDownloadClick);
 			//
 			//btnSystemOpen
 			//
@@ -546,7 +546,7 @@ namespace Forms
 			this.btnSystemOpen.Name = "btnSystemOpen";
 			this.btnSystemOpen.Size = new System.Drawing.Size(23, 22);
 			this.btnSystemOpen.Text = "Import an XML file";
-			this.btnSystemOpen.Click += new System.EventHandler(cva);
+			this.btnSystemOpen.Click += new System.EventHandler(OnImportClick);
 			//
 			//ToolStripSeparator1
 			//
@@ -561,7 +561,7 @@ namespace Forms
 			this.btnSystemSave.Name = "btnSystemSave";
 			this.btnSystemSave.Size = new System.Drawing.Size(23, 22);
 			this.btnSystemSave.Text = "Export XML";
-			this.btnSystemSave.Click += new System.EventHandler(cve);
+			this.btnSystemSave.Click += new System.EventHandler(OnExportXmlClick);
 			//
 			//btnSystemRefresh
 			//
@@ -571,7 +571,7 @@ namespace Forms
 			this.btnSystemRefresh.Name = "btnSystemRefresh";
 			this.btnSystemRefresh.Size = new System.Drawing.Size(23, 22);
 			this.btnSystemRefresh.Text = "Browse on RadioReference";
-			this.btnSystemRefresh.Click += new System.EventHandler(cuz);
+			this.btnSystemRefresh.Click += new System.EventHandler(OnBrowseClick);
 			//
 			//ddbSystemProperties
 			//
@@ -591,7 +591,7 @@ namespace Forms
 			this.mnuSystemReserveTableConfiguration.Name = "mnuSystemReserveTableConfiguration";
 			this.mnuSystemReserveTableConfiguration.Size = new System.Drawing.Size(100, 22);
 			this.mnuSystemReserveTableConfiguration.Text = "Export Excel";
-			this.mnuSystemReserveTableConfiguration.Click += new System.EventHandler(cvc);
+			this.mnuSystemReserveTableConfiguration.Click += new System.EventHandler(OnExportExcelClick);
 			//
 			//mnuSystemReserveTransactionConfiguration
 			//
@@ -599,14 +599,14 @@ namespace Forms
 			this.mnuSystemReserveTransactionConfiguration.Name = "mnuSystemReserveTransactionConfiguration";
 			this.mnuSystemReserveTransactionConfiguration.Size = new System.Drawing.Size(100, 22);
 			this.mnuSystemReserveTransactionConfiguration.Text = "Reset";
-			this.mnuSystemReserveTransactionConfiguration.Click += new System.EventHandler(cuu);
+			this.mnuSystemReserveTransactionConfiguration.Click += new System.EventHandler(OnResetClick);
 			//
 			//mnuSystemResetEntireData
 			//
 			this.mnuSystemResetEntireData.Name = "mnuSystemResetEntireData";
 			this.mnuSystemResetEntireData.Size = new System.Drawing.Size(100, 22);
 			this.mnuSystemResetEntireData.Text = "Export PDF";
-			this.mnuSystemResetEntireData.Click += new System.EventHandler(cvd);
+			this.mnuSystemResetEntireData.Click += new System.EventHandler(OnExportPdfClick);
 			//
 			//ToolStripSeparator2
 			//
@@ -621,7 +621,7 @@ namespace Forms
 			this.btnSystemCut.Name = "btnSystemCut";
 			this.btnSystemCut.Size = new System.Drawing.Size(23, 22);
 			this.btnSystemCut.Text = "Consolidate into another system";
-			this.btnSystemCut.Click += new System.EventHandler(cun);
+			this.btnSystemCut.Click += new System.EventHandler(OnConsolidateClick);
 			//
 			//btnSystemCopy
 			//
@@ -631,7 +631,7 @@ namespace Forms
 			this.btnSystemCopy.Name = "btnSystemCopy";
 			this.btnSystemCopy.Size = new System.Drawing.Size(23, 22);
 			this.btnSystemCopy.Text = "Delegate";
-			this.btnSystemCopy.Click += new System.EventHandler(cum);
+			this.btnSystemCopy.Click += new System.EventHandler(OnDelegateClick);
 			//
 			//ToolStripSeparator3
 			//
@@ -646,7 +646,7 @@ namespace Forms
 			this.btnSystemPaste.Name = "btnSystemPaste";
 			this.btnSystemPaste.Size = new System.Drawing.Size(23, 22);
 			this.btnSystemPaste.Text = "SmartX";
-			this.btnSystemPaste.Click += new System.EventHandler(cvn);
+			this.btnSystemPaste.Click += new System.EventHandler(OnSmartXClick);
 			//
 			//ToolStripSeparator4
 			//
@@ -661,7 +661,7 @@ namespace Forms
 			this.btnSystemDelete.Name = "btnSystemDelete";
 			this.btnSystemDelete.Size = new System.Drawing.Size(23, 22);
 			this.btnSystemDelete.Text = "Reindex history";
-			this.btnSystemDelete.Click += new System.EventHandler(cvh);
+			this.btnSystemDelete.Click += new System.EventHandler(OnReindexClick);
 			//
 			//lblSystem
 			//
@@ -677,7 +677,7 @@ namespace Forms
 			this.btnSystemAddRow.Name = "btnSystemAddRow";
 			this.btnSystemAddRow.Size = new System.Drawing.Size(23, 22);
 			this.btnSystemAddRow.Text = "Update offsets";
-			this.btnSystemAddRow.Click += new System.EventHandler(cvg);
+			this.btnSystemAddRow.Click += new System.EventHandler(OnUpdateOffsetsClick);
 			//
 			//btnSystemDeleteRow
 			//
@@ -687,7 +687,7 @@ namespace Forms
 			this.btnSystemDeleteRow.Name = "btnSystemDeleteRow";
 			this.btnSystemDeleteRow.Size = new System.Drawing.Size(23, 22);
 			this.btnSystemDeleteRow.Text = "Journal metadata";
-			this.btnSystemDeleteRow.Click += new System.EventHandler(cup);
+			this.btnSystemDeleteRow.Click += new System.EventHandler(OnJournalMetadataClick);
 			//
 			//ddbSystemOptions
 			//
@@ -709,7 +709,7 @@ namespace Forms
 			this.mnuSystemOption1.Name = "mnuSystemOption1";
 			this.mnuSystemOption1.Size = new System.Drawing.Size(156, 22);
 			this.mnuSystemOption1.Text = "Color words";
-			this.mnuSystemOption1.Click += new System.EventHandler(cuj);
+			this.mnuSystemOption1.Click += new System.EventHandler(OnColorWordsClick);
 			//
 			//mnuSystemOption3
 			//
@@ -717,7 +717,7 @@ namespace Forms
 			this.mnuSystemOption3.Name = "mnuSystemOption3";
 			this.mnuSystemOption3.Size = new System.Drawing.Size(156, 22);
 			this.mnuSystemOption3.Text = "Upload";
-			this.mnuSystemOption3.Click += new System.EventHandler(cul);
+			this.mnuSystemOption3.Click += new System.EventHandler(OnUploadClick);
 			//
 			//mnuSystemOption4
 			//
@@ -725,7 +725,7 @@ namespace Forms
 			this.mnuSystemOption4.Name = "mnuSystemOption4";
 			this.mnuSystemOption4.Size = new System.Drawing.Size(156, 22);
 			this.mnuSystemOption4.Text = "Open delegate log";
-			this.mnuSystemOption4.Click += new System.EventHandler(cuo);
+			this.mnuSystemOption4.Click += new System.EventHandler(OnDelegateLogClick);
 			//
 			//mnuSystemOption2
 			//
@@ -733,7 +733,7 @@ namespace Forms
 			this.mnuSystemOption2.Name = "mnuSystemOption2";
 			this.mnuSystemOption2.Size = new System.Drawing.Size(156, 22);
 			this.mnuSystemOption2.Text = "About";
-			this.mnuSystemOption2.Click += new System.EventHandler(cuv);
+			this.mnuSystemOption2.Click += new System.EventHandler(OnAboutClick);
 			//
 			//btnSystemClear
 			//
@@ -744,7 +744,7 @@ namespace Forms
 			this.btnSystemClear.Size = new System.Drawing.Size(23, 22);
 			this.btnSystemClear.Text = "Show the journal";
 			this.btnSystemClear.ToolTipText = "Show the journal";
-			this.btnSystemClear.Click += new System.EventHandler(frmSystem_Selected);
+			this.btnSystemClear.Click += new System.EventHandler(frmSystem_ShowJournal);
 			//
 			//pgrSystem
 			//
@@ -810,7 +810,7 @@ namespace Forms
 			this.btnTable1New.Name = "btnTable1New";
 			this.btnTable1New.Size = new System.Drawing.Size(23, 22);
 			this.btnTable1New.Text = "Show or hide the users";
-			this.btnTable1New.Click += new System.EventHandler(cur);
+			this.btnTable1New.Click += new System.EventHandler(OnToggleUsersClick);
 			//
 			//btnTable1Open
 			//
@@ -820,7 +820,7 @@ namespace Forms
 			this.btnTable1Open.Name = "btnTable1Open";
 			this.btnTable1Open.Size = new System.Drawing.Size(23, 22);
 			this.btnTable1Open.Text = "Import an XML file";
-			this.btnTable1Open.Click += new System.EventHandler(cva);
+			this.btnTable1Open.Click += new System.EventHandler(OnImportClick);
 			//
 			//ToolStripSeparator5
 			//
@@ -835,7 +835,7 @@ namespace Forms
 			this.btnTable1Save.Name = "btnTable1Save";
 			this.btnTable1Save.Size = new System.Drawing.Size(23, 22);
 			this.btnTable1Save.Text = "Export XML";
-			this.btnTable1Save.Click += new System.EventHandler(cve);
+			this.btnTable1Save.Click += new System.EventHandler(OnExportXmlClick);
 			//
 			//btnTable1Refresh
 			//
@@ -845,7 +845,7 @@ namespace Forms
 			this.btnTable1Refresh.Name = "btnTable1Refresh";
 			this.btnTable1Refresh.Size = new System.Drawing.Size(23, 22);
 			this.btnTable1Refresh.Text = "Browse on RadioReference";
-			this.btnTable1Refresh.Click += new System.EventHandler(cuz);
+			this.btnTable1Refresh.Click += new System.EventHandler(OnBrowseClick);
 			//
 			//ddbTable1Properties
 			//
@@ -865,7 +865,7 @@ namespace Forms
 			this.mnuTable1ReserveTableConfiguration.Name = "mnuTable1ReserveTableConfiguration";
 			this.mnuTable1ReserveTableConfiguration.Size = new System.Drawing.Size(100, 22);
 			this.mnuTable1ReserveTableConfiguration.Text = "Export Excel";
-			this.mnuTable1ReserveTableConfiguration.Click += new System.EventHandler(cvc);
+			this.mnuTable1ReserveTableConfiguration.Click += new System.EventHandler(OnExportExcelClick);
 			//
 			//mnuTable1ReserveTransactionConfiguration
 			//
@@ -873,14 +873,14 @@ namespace Forms
 			this.mnuTable1ReserveTransactionConfiguration.Name = "mnuTable1ReserveTransactionConfiguration";
 			this.mnuTable1ReserveTransactionConfiguration.Size = new System.Drawing.Size(100, 22);
 			this.mnuTable1ReserveTransactionConfiguration.Text = "Reset";
-			this.mnuTable1ReserveTransactionConfiguration.Click += new System.EventHandler(cuu);
+			this.mnuTable1ReserveTransactionConfiguration.Click += new System.EventHandler(OnResetClick);
 			//
 			//mnuTable1ResetEntireData
 			//
 			this.mnuTable1ResetEntireData.Name = "mnuTable1ResetEntireData";
 			this.mnuTable1ResetEntireData.Size = new System.Drawing.Size(100, 22);
 			this.mnuTable1ResetEntireData.Text = "Export PDF";
-			this.mnuTable1ResetEntireData.Click += new System.EventHandler(cvd);
+			this.mnuTable1ResetEntireData.Click += new System.EventHandler(OnExportPdfClick);
 			//
 			//ToolStripSeparator6
 			//
@@ -895,7 +895,7 @@ namespace Forms
 			this.btnTable1Cut.Name = "btnTable1Cut";
 			this.btnTable1Cut.Size = new System.Drawing.Size(23, 22);
 			this.btnTable1Cut.Text = "Consolidate into another system";
-			this.btnTable1Cut.Click += new System.EventHandler(cun);
+			this.btnTable1Cut.Click += new System.EventHandler(OnConsolidateClick);
 			//
 			//btnTable1Copy
 			//
@@ -905,7 +905,7 @@ namespace Forms
 			this.btnTable1Copy.Name = "btnTable1Copy";
 			this.btnTable1Copy.Size = new System.Drawing.Size(23, 22);
 			this.btnTable1Copy.Text = "Delegate";
-			this.btnTable1Copy.Click += new System.EventHandler(cum);
+			this.btnTable1Copy.Click += new System.EventHandler(OnDelegateClick);
 			//
 			//ToolStripSeparator7
 			//
@@ -920,7 +920,7 @@ namespace Forms
 			this.btnTable1Paste.Name = "btnTable1Paste";
 			this.btnTable1Paste.Size = new System.Drawing.Size(23, 22);
 			this.btnTable1Paste.Text = "SmartX";
-			this.btnTable1Paste.Click += new System.EventHandler(cvn);
+			this.btnTable1Paste.Click += new System.EventHandler(OnSmartXClick);
 			//
 			//btnTable1Delete
 			//
@@ -930,7 +930,7 @@ namespace Forms
 			this.btnTable1Delete.Name = "btnTable1Delete";
 			this.btnTable1Delete.Size = new System.Drawing.Size(23, 22);
 			this.btnTable1Delete.Text = "Reindex history";
-			this.btnTable1Delete.Click += new System.EventHandler(cvh);
+			this.btnTable1Delete.Click += new System.EventHandler(OnReindexClick);
 			//
 			//lblTable1
 			//
@@ -946,7 +946,7 @@ namespace Forms
 			this.btnTable1Subtotal.Name = "btnTable1Subtotal";
 			this.btnTable1Subtotal.Size = new System.Drawing.Size(23, 22);
 			this.btnTable1Subtotal.Text = "Download from RadioReference";
-			this.btnTable1Subtotal.Click += new System.EventHandler(cuk);
+			this.btnTable1Subtotal.Click += new System.EventHandler(OnDownloadClick);
 			//
 			//btnTable1SortByRows
 			//
@@ -976,7 +976,7 @@ namespace Forms
 			this.btnTable1Transpose.Name = "btnTable1Transpose";
 			this.btnTable1Transpose.Size = new System.Drawing.Size(23, 22);
 			this.btnTable1Transpose.Text = "Copy users to the end";
-			this.btnTable1Transpose.Click += new System.EventHandler(cuh);
+			this.btnTable1Transpose.Click += new System.EventHandler(OnCopyUsersClick);
 			//
 			//btnTable1SpreadSheet
 			//
@@ -986,7 +986,7 @@ namespace Forms
 			this.btnTable1SpreadSheet.Name = "btnTable1SpreadSheet";
 			this.btnTable1SpreadSheet.Size = new System.Drawing.Size(23, 22);
 			this.btnTable1SpreadSheet.Text = "Open users";
-			this.btnTable1SpreadSheet.Click += new System.EventHandler(frmSystem_uses);
+			this.btnTable1SpreadSheet.Click += new System.EventHandler(frmSystem_OpenUser);
 			//
 			//ToolStripSeparator8
 			//
@@ -1001,7 +1001,7 @@ namespace Forms
 			this.btnTable1AddRow.Name = "btnTable1AddRow";
 			this.btnTable1AddRow.Size = new System.Drawing.Size(23, 22);
 			this.btnTable1AddRow.Text = "Reset user hit counters";
-			this.btnTable1AddRow.Click += new System.EventHandler(cvq);
+			this.btnTable1AddRow.Click += new System.EventHandler(OnResetUserHitsClick);
 			//
 			//btnTable1DeleteRow
 			//
@@ -1011,7 +1011,7 @@ namespace Forms
 			this.btnTable1DeleteRow.Name = "btnTable1DeleteRow";
 			this.btnTable1DeleteRow.Size = new System.Drawing.Size(23, 22);
 			this.btnTable1DeleteRow.Text = "Update offsets";
-			this.btnTable1DeleteRow.Click += new System.EventHandler(cvg);
+			this.btnTable1DeleteRow.Click += new System.EventHandler(OnUpdateOffsetsClick);
 			//
 			//btnTable1Clear
 			//
@@ -1022,7 +1022,7 @@ namespace Forms
 			this.btnTable1Clear.Size = new System.Drawing.Size(23, 22);
 			this.btnTable1Clear.Text = "Show the journal";
 			this.btnTable1Clear.ToolTipText = "Show the journal";
-			this.btnTable1Clear.Click += new System.EventHandler(frmSystem_Selected);
+			this.btnTable1Clear.Click += new System.EventHandler(frmSystem_ShowJournal);
 			//
 			//btnTable1InsertRow
 			//
@@ -1033,7 +1033,7 @@ namespace Forms
 			this.btnTable1InsertRow.Size = new System.Drawing.Size(23, 22);
 			this.btnTable1InsertRow.Text = "Journal metadata";
 			this.btnTable1InsertRow.ToolTipText = "Journal metadata";
-			this.btnTable1InsertRow.Click += new System.EventHandler(cup);
+			this.btnTable1InsertRow.Click += new System.EventHandler(OnJournalMetadataClick);
 			//
 			//sgrTable1
 			//
@@ -1097,7 +1097,7 @@ namespace Forms
 			this.btnTable2New.Name = "btnTable2New";
 			this.btnTable2New.Size = new System.Drawing.Size(23, 22);
 			this.btnTable2New.Text = "Download from RadioReference";
-			this.btnTable2New.Click += new System.EventHandler(cuk);
+			this.btnTable2New.Click += new System.EventHandler(OnDownloadClick);
 			//
 			//btnTable2Open
 			//
@@ -1107,7 +1107,7 @@ namespace Forms
 			this.btnTable2Open.Name = "btnTable2Open";
 			this.btnTable2Open.Size = new System.Drawing.Size(23, 22);
 			this.btnTable2Open.Text = "Import an XML file";
-			this.btnTable2Open.Click += new System.EventHandler(cva);
+			this.btnTable2Open.Click += new System.EventHandler(OnImportClick);
 			//
 			//ToolStripSeparator9
 			//
@@ -1122,7 +1122,7 @@ namespace Forms
 			this.btnTable2Save.Name = "btnTable2Save";
 			this.btnTable2Save.Size = new System.Drawing.Size(23, 22);
 			this.btnTable2Save.Text = "Export XML";
-			this.btnTable2Save.Click += new System.EventHandler(cve);
+			this.btnTable2Save.Click += new System.EventHandler(OnExportXmlClick);
 			//
 			//btnTable2Refresh
 			//
@@ -1132,7 +1132,7 @@ namespace Forms
 			this.btnTable2Refresh.Name = "btnTable2Refresh";
 			this.btnTable2Refresh.Size = new System.Drawing.Size(23, 22);
 			this.btnTable2Refresh.Text = "Browse on RadioReference";
-			this.btnTable2Refresh.Click += new System.EventHandler(cuz);
+			this.btnTable2Refresh.Click += new System.EventHandler(OnBrowseClick);
 			//
 			//ddbTable2Properties
 			//
@@ -1152,7 +1152,7 @@ namespace Forms
 			this.mnuTable2ReserveTableConfiguration.Name = "mnuTable2ReserveTableConfiguration";
 			this.mnuTable2ReserveTableConfiguration.Size = new System.Drawing.Size(100, 22);
 			this.mnuTable2ReserveTableConfiguration.Text = "Export Excel";
-			this.mnuTable2ReserveTableConfiguration.Click += new System.EventHandler(cvc);
+			this.mnuTable2ReserveTableConfiguration.Click += new System.EventHandler(OnExportExcelClick);
 			//
 			//mnuTable2ReserveTransactionConfiguration
 			//
@@ -1160,14 +1160,14 @@ namespace Forms
 			this.mnuTable2ReserveTransactionConfiguration.Name = "mnuTable2ReserveTransactionConfiguration";
 			this.mnuTable2ReserveTransactionConfiguration.Size = new System.Drawing.Size(100, 22);
 			this.mnuTable2ReserveTransactionConfiguration.Text = "Reset";
-			this.mnuTable2ReserveTransactionConfiguration.Click += new System.EventHandler(cuu);
+			this.mnuTable2ReserveTransactionConfiguration.Click += new System.EventHandler(OnResetClick);
 			//
 			//mnuTable2ResetEntireData
 			//
 			this.mnuTable2ResetEntireData.Name = "mnuTable2ResetEntireData";
 			this.mnuTable2ResetEntireData.Size = new System.Drawing.Size(100, 22);
 			this.mnuTable2ResetEntireData.Text = "Export PDF";
-			this.mnuTable2ResetEntireData.Click += new System.EventHandler(cvd);
+			this.mnuTable2ResetEntireData.Click += new System.EventHandler(OnExportPdfClick);
 			//
 			//ToolStripSeparator10
 			//
@@ -1182,7 +1182,7 @@ namespace Forms
 			this.btnTable2Cut.Name = "btnTable2Cut";
 			this.btnTable2Cut.Size = new System.Drawing.Size(23, 22);
 			this.btnTable2Cut.Text = "Consolidate into another system";
-			this.btnTable2Cut.Click += new System.EventHandler(cun);
+			this.btnTable2Cut.Click += new System.EventHandler(OnConsolidateClick);
 			//
 			//btnTable2Copy
 			//
@@ -1192,7 +1192,7 @@ namespace Forms
 			this.btnTable2Copy.Name = "btnTable2Copy";
 			this.btnTable2Copy.Size = new System.Drawing.Size(23, 22);
 			this.btnTable2Copy.Text = "Delegate";
-			this.btnTable2Copy.Click += new System.EventHandler(cum);
+			this.btnTable2Copy.Click += new System.EventHandler(OnDelegateClick);
 			//
 			//ToolStripSeparator11
 			//
@@ -1207,7 +1207,7 @@ namespace Forms
 			this.btnTable2Paste.Name = "btnTable2Paste";
 			this.btnTable2Paste.Size = new System.Drawing.Size(23, 22);
 			this.btnTable2Paste.Text = "SmartX";
-			this.btnTable2Paste.Click += new System.EventHandler(cvn);
+			this.btnTable2Paste.Click += new System.EventHandler(OnSmartXClick);
 			//
 			//btnTable2Delete
 			//
@@ -1217,7 +1217,7 @@ namespace Forms
 			this.btnTable2Delete.Name = "btnTable2Delete";
 			this.btnTable2Delete.Size = new System.Drawing.Size(23, 22);
 			this.btnTable2Delete.Text = "Reindex history";
-			this.btnTable2Delete.Click += new System.EventHandler(cvh);
+			this.btnTable2Delete.Click += new System.EventHandler(OnReindexClick);
 			//
 			//lblTable2
 			//
@@ -1233,7 +1233,7 @@ namespace Forms
 			this.btnTable2Subtotal.Name = "btnTable2Subtotal";
 			this.btnTable2Subtotal.Size = new System.Drawing.Size(23, 22);
 			this.btnTable2Subtotal.Text = "Show or hide the groups";
-			this.btnTable2Subtotal.Click += new System.EventHandler(cus);
+			this.btnTable2Subtotal.Click += new System.EventHandler(OnToggleGroupsClick);
 			//
 			//btnTable2SortByRows
 			//
@@ -1288,7 +1288,7 @@ namespace Forms
 			this.btnTable2AddRow.Name = "btnTable2AddRow";
 			this.btnTable2AddRow.Size = new System.Drawing.Size(23, 22);
 			this.btnTable2AddRow.Text = "Reset group hit counters";
-			this.btnTable2AddRow.Click += new System.EventHandler(cvp);
+			this.btnTable2AddRow.Click += new System.EventHandler(OnResetGroupHitsClick);
 			//
 			//btnTable2DeleteRow
 			//
@@ -1298,7 +1298,7 @@ namespace Forms
 			this.btnTable2DeleteRow.Name = "btnTable2DeleteRow";
 			this.btnTable2DeleteRow.Size = new System.Drawing.Size(23, 22);
 			this.btnTable2DeleteRow.Text = "Update offsets";
-			this.btnTable2DeleteRow.Click += new System.EventHandler(cvg);
+			this.btnTable2DeleteRow.Click += new System.EventHandler(OnUpdateOffsetsClick);
 			//
 			//btnTable2Clear
 			//
@@ -1309,7 +1309,7 @@ namespace Forms
 			this.btnTable2Clear.Size = new System.Drawing.Size(23, 22);
 			this.btnTable2Clear.Text = "Show the journal";
 			this.btnTable2Clear.ToolTipText = "Show the journal";
-			this.btnTable2Clear.Click += new System.EventHandler(frmSystem_Selected);
+			this.btnTable2Clear.Click += new System.EventHandler(frmSystem_ShowJournal);
 			//
 			//btnTable2InsertRow
 			//
@@ -1320,7 +1320,7 @@ namespace Forms
 			this.btnTable2InsertRow.Size = new System.Drawing.Size(23, 22);
 			this.btnTable2InsertRow.Text = "Journal metadata";
 			this.btnTable2InsertRow.ToolTipText = "Journal metadata";
-			this.btnTable2InsertRow.Click += new System.EventHandler(cup);
+			this.btnTable2InsertRow.Click += new System.EventHandler(OnJournalMetadataClick);
 			//
 			//sgrTable2
 			//
@@ -1385,7 +1385,7 @@ namespace Forms
 			this.btnTable3New.Name = "btnTable3New";
 			this.btnTable3New.Size = new System.Drawing.Size(23, 22);
 			this.btnTable3New.Text = "Download from RadioReference";
-			this.btnTable3New.Click += new System.EventHandler(cuk);
+			this.btnTable3New.Click += new System.EventHandler(OnDownloadClick);
 			//
 			//btnTable3Open
 			//
@@ -1395,7 +1395,7 @@ namespace Forms
 			this.btnTable3Open.Name = "btnTable3Open";
 			this.btnTable3Open.Size = new System.Drawing.Size(23, 22);
 			this.btnTable3Open.Text = "Import an XML file";
-			this.btnTable3Open.Click += new System.EventHandler(cva);
+			this.btnTable3Open.Click += new System.EventHandler(OnImportClick);
 			//
 			//ToolStripSeparator13
 			//
@@ -1410,7 +1410,7 @@ namespace Forms
 			this.btnTable3Save.Name = "btnTable3Save";
 			this.btnTable3Save.Size = new System.Drawing.Size(23, 22);
 			this.btnTable3Save.Text = "Export XML";
-			this.btnTable3Save.Click += new System.EventHandler(cve);
+			this.btnTable3Save.Click += new System.EventHandler(OnExportXmlClick);
 			//
 			//btnTable3Refresh
 			//
@@ -1420,7 +1420,7 @@ namespace Forms
 			this.btnTable3Refresh.Name = "btnTable3Refresh";
 			this.btnTable3Refresh.Size = new System.Drawing.Size(23, 22);
 			this.btnTable3Refresh.Text = "Browse on RadioReference";
-			this.btnTable3Refresh.Click += new System.EventHandler(cuz);
+			this.btnTable3Refresh.Click += new System.EventHandler(OnBrowseClick);
 			//
 			//ddbTable3Properties
 			//
@@ -1440,7 +1440,7 @@ namespace Forms
 			this.mnuTable3ReserveTableConfiguration.Name = "mnuTable3ReserveTableConfiguration";
 			this.mnuTable3ReserveTableConfiguration.Size = new System.Drawing.Size(100, 22);
 			this.mnuTable3ReserveTableConfiguration.Text = "Export Excel";
-			this.mnuTable3ReserveTableConfiguration.Click += new System.EventHandler(cvc);
+			this.mnuTable3ReserveTableConfiguration.Click += new System.EventHandler(OnExportExcelClick);
 			//
 			//mnuTable3ReserveTransactionConfiguration
 			//
@@ -1448,14 +1448,14 @@ namespace Forms
 			this.mnuTable3ReserveTransactionConfiguration.Name = "mnuTable3ReserveTransactionConfiguration";
 			this.mnuTable3ReserveTransactionConfiguration.Size = new System.Drawing.Size(100, 22);
 			this.mnuTable3ReserveTransactionConfiguration.Text = "Reset";
-			this.mnuTable3ReserveTransactionConfiguration.Click += new System.EventHandler(cuu);
+			this.mnuTable3ReserveTransactionConfiguration.Click += new System.EventHandler(OnResetClick);
 			//
 			//mnuTable3ResetEntireData
 			//
 			this.mnuTable3ResetEntireData.Name = "mnuTable3ResetEntireData";
 			this.mnuTable3ResetEntireData.Size = new System.Drawing.Size(100, 22);
 			this.mnuTable3ResetEntireData.Text = "Export PDF";
-			this.mnuTable3ResetEntireData.Click += new System.EventHandler(cvd);
+			this.mnuTable3ResetEntireData.Click += new System.EventHandler(OnExportPdfClick);
 			//
 			//ToolStripSeparator14
 			//
@@ -1470,7 +1470,7 @@ namespace Forms
 			this.btnTable3Cut.Name = "btnTable3Cut";
 			this.btnTable3Cut.Size = new System.Drawing.Size(23, 22);
 			this.btnTable3Cut.Text = "Consolidate into another system";
-			this.btnTable3Cut.Click += new System.EventHandler(cun);
+			this.btnTable3Cut.Click += new System.EventHandler(OnConsolidateClick);
 			//
 			//btnTable3Copy
 			//
@@ -1480,7 +1480,7 @@ namespace Forms
 			this.btnTable3Copy.Name = "btnTable3Copy";
 			this.btnTable3Copy.Size = new System.Drawing.Size(23, 22);
 			this.btnTable3Copy.Text = "Delegate";
-			this.btnTable3Copy.Click += new System.EventHandler(cum);
+			this.btnTable3Copy.Click += new System.EventHandler(OnDelegateClick);
 			//
 			//ToolStripSeparator15
 			//
@@ -1495,7 +1495,7 @@ namespace Forms
 			this.btnTable3Paste.Name = "btnTable3Paste";
 			this.btnTable3Paste.Size = new System.Drawing.Size(23, 22);
 			this.btnTable3Paste.Text = "SmartX";
-			this.btnTable3Paste.Click += new System.EventHandler(cvn);
+			this.btnTable3Paste.Click += new System.EventHandler(OnSmartXClick);
 			//
 			//btnTable3Delete
 			//
@@ -1505,7 +1505,7 @@ namespace Forms
 			this.btnTable3Delete.Name = "btnTable3Delete";
 			this.btnTable3Delete.Size = new System.Drawing.Size(23, 22);
 			this.btnTable3Delete.Text = "Reindex history";
-			this.btnTable3Delete.Click += new System.EventHandler(cvh);
+			this.btnTable3Delete.Click += new System.EventHandler(OnReindexClick);
 			//
 			//lblTable3
 			//
@@ -1521,7 +1521,7 @@ namespace Forms
 			this.btnTable3Subtotal.Name = "btnTable3Subtotal";
 			this.btnTable3Subtotal.Size = new System.Drawing.Size(23, 22);
 			this.btnTable3Subtotal.Text = "Show or hide the sites";
-			this.btnTable3Subtotal.Click += new System.EventHandler(cuq);
+			this.btnTable3Subtotal.Click += new System.EventHandler(OnToggleSitesClick);
 			//
 			//btnTable3SortByRows
 			//
@@ -1531,7 +1531,7 @@ namespace Forms
 			this.btnTable3SortByRows.Name = "btnTable3SortByRows";
 			this.btnTable3SortByRows.Size = new System.Drawing.Size(23, 22);
 			this.btnTable3SortByRows.Text = "New site";
-			this.btnTable3SortByRows.Click += new System.EventHandler(cuy);
+			this.btnTable3SortByRows.Click += new System.EventHandler(OnNewSiteClick);
 			//
 			//btnTable3SortByColumns
 			//
@@ -1541,7 +1541,7 @@ namespace Forms
 			this.btnTable3SortByColumns.Name = "btnTable3SortByColumns";
 			this.btnTable3SortByColumns.Size = new System.Drawing.Size(23, 22);
 			this.btnTable3SortByColumns.Text = "Copy site";
-			this.btnTable3SortByColumns.Click += new System.EventHandler(cux);
+			this.btnTable3SortByColumns.Click += new System.EventHandler(OnCopySiteClick);
 			//
 			//btnTable3Transpose
 			//
@@ -1561,7 +1561,7 @@ namespace Forms
 			this.btnTable3Edit.Name = "btnTable3Edit";
 			this.btnTable3Edit.Size = new System.Drawing.Size(23, 22);
 			this.btnTable3Edit.Text = "Edit sites";
-			this.btnTable3Edit.Click += new System.EventHandler(cui);
+			this.btnTable3Edit.Click += new System.EventHandler(OnEditSitesClick);
 			//
 			//btnTable3SpreadSheet
 			//
@@ -1571,7 +1571,7 @@ namespace Forms
 			this.btnTable3SpreadSheet.Name = "btnTable3SpreadSheet";
 			this.btnTable3SpreadSheet.Size = new System.Drawing.Size(23, 22);
 			this.btnTable3SpreadSheet.Text = "Color words";
-			this.btnTable3SpreadSheet.Click += new System.EventHandler(cuj);
+			this.btnTable3SpreadSheet.Click += new System.EventHandler(OnColorWordsClick);
 			//
 			//ToolStripSeparator16
 			//
@@ -1586,7 +1586,7 @@ namespace Forms
 			this.btnTable3AddRow.Name = "btnTable3AddRow";
 			this.btnTable3AddRow.Size = new System.Drawing.Size(23, 22);
 			this.btnTable3AddRow.Text = "Reset site hit counters";
-			this.btnTable3AddRow.Click += new System.EventHandler(cvr);
+			this.btnTable3AddRow.Click += new System.EventHandler(OnResetSiteHitsClick);
 			//
 			//btnTable3DeleteRow
 			//
@@ -1596,7 +1596,7 @@ namespace Forms
 			this.btnTable3DeleteRow.Name = "btnTable3DeleteRow";
 			this.btnTable3DeleteRow.Size = new System.Drawing.Size(23, 22);
 			this.btnTable3DeleteRow.Text = "Update offsets";
-			this.btnTable3DeleteRow.Click += new System.EventHandler(cvg);
+			this.btnTable3DeleteRow.Click += new System.EventHandler(OnUpdateOffsetsClick);
 			//
 			//btnTable3Clear
 			//
@@ -1607,7 +1607,7 @@ namespace Forms
 			this.btnTable3Clear.Size = new System.Drawing.Size(23, 22);
 			this.btnTable3Clear.Text = "Show the journal";
 			this.btnTable3Clear.ToolTipText = "Show the journal";
-			this.btnTable3Clear.Click += new System.EventHandler(frmSystem_Selected);
+			this.btnTable3Clear.Click += new System.EventHandler(frmSystem_ShowJournal);
 			//
 			//btnTable3InsertRow
 			//
@@ -1618,7 +1618,7 @@ namespace Forms
 			this.btnTable3InsertRow.Size = new System.Drawing.Size(23, 22);
 			this.btnTable3InsertRow.Text = "Journal metadata";
 			this.btnTable3InsertRow.ToolTipText = "Journal metadata";
-			this.btnTable3InsertRow.Click += new System.EventHandler(cup);
+			this.btnTable3InsertRow.Click += new System.EventHandler(OnJournalMetadataClick);
 			//
 			//sgrTable3
 			//
@@ -1682,7 +1682,7 @@ namespace Forms
 			this.btnTable4New.Name = "btnTable4New";
 			this.btnTable4New.Size = new System.Drawing.Size(23, 22);
 			this.btnTable4New.Text = "Download from RadioReference";
-			this.btnTable4New.Click += new System.EventHandler(cuk);
+			this.btnTable4New.Click += new System.EventHandler(OnDownloadClick);
 			//
 			//btnTable4Open
 			//
@@ -1692,7 +1692,7 @@ namespace Forms
 			this.btnTable4Open.Name = "btnTable4Open";
 			this.btnTable4Open.Size = new System.Drawing.Size(23, 22);
 			this.btnTable4Open.Text = "Import an XML file";
-			this.btnTable4Open.Click += new System.EventHandler(cva);
+			this.btnTable4Open.Click += new System.EventHandler(OnImportClick);
 			//
 			//ToolStripSeparator17
 			//
@@ -1707,7 +1707,7 @@ namespace Forms
 			this.btnTable4Save.Name = "btnTable4Save";
 			this.btnTable4Save.Size = new System.Drawing.Size(23, 22);
 			this.btnTable4Save.Text = "Export XML";
-			this.btnTable4Save.Click += new System.EventHandler(cve);
+			this.btnTable4Save.Click += new System.EventHandler(OnExportXmlClick);
 			//
 			//btnTable4Refresh
 			//
@@ -1717,7 +1717,7 @@ namespace Forms
 			this.btnTable4Refresh.Name = "btnTable4Refresh";
 			this.btnTable4Refresh.Size = new System.Drawing.Size(23, 22);
 			this.btnTable4Refresh.Text = "Browse on RadioReference";
-			this.btnTable4Refresh.Click += new System.EventHandler(cuz);
+			this.btnTable4Refresh.Click += new System.EventHandler(OnBrowseClick);
 			//
 			//ddbTable4Properties
 			//
@@ -1737,7 +1737,7 @@ namespace Forms
 			this.mnuTable4ReserveTableConfiguration.Name = "mnuTable4ReserveTableConfiguration";
 			this.mnuTable4ReserveTableConfiguration.Size = new System.Drawing.Size(100, 22);
 			this.mnuTable4ReserveTableConfiguration.Text = "Export Excel";
-			this.mnuTable4ReserveTableConfiguration.Click += new System.EventHandler(cvc);
+			this.mnuTable4ReserveTableConfiguration.Click += new System.EventHandler(OnExportExcelClick);
 			//
 			//mnuTable4ReserveTransactionConfiguration
 			//
@@ -1745,14 +1745,14 @@ namespace Forms
 			this.mnuTable4ReserveTransactionConfiguration.Name = "mnuTable4ReserveTransactionConfiguration";
 			this.mnuTable4ReserveTransactionConfiguration.Size = new System.Drawing.Size(100, 22);
 			this.mnuTable4ReserveTransactionConfiguration.Text = "Reset";
-			this.mnuTable4ReserveTransactionConfiguration.Click += new System.EventHandler(cuu);
+			this.mnuTable4ReserveTransactionConfiguration.Click += new System.EventHandler(OnResetClick);
 			//
 			//mnuTable4ResetEntireData
 			//
 			this.mnuTable4ResetEntireData.Name = "mnuTable4ResetEntireData";
 			this.mnuTable4ResetEntireData.Size = new System.Drawing.Size(100, 22);
 			this.mnuTable4ResetEntireData.Text = "Export PDF";
-			this.mnuTable4ResetEntireData.Click += new System.EventHandler(cvd);
+			this.mnuTable4ResetEntireData.Click += new System.EventHandler(OnExportPdfClick);
 			//
 			//ToolStripSeparator18
 			//
@@ -1767,7 +1767,7 @@ namespace Forms
 			this.btnTable4Cut.Name = "btnTable4Cut";
 			this.btnTable4Cut.Size = new System.Drawing.Size(23, 22);
 			this.btnTable4Cut.Text = "Consolidate into another system";
-			this.btnTable4Cut.Click += new System.EventHandler(cun);
+			this.btnTable4Cut.Click += new System.EventHandler(OnConsolidateClick);
 			//
 			//btnTable4Copy
 			//
@@ -1777,7 +1777,7 @@ namespace Forms
 			this.btnTable4Copy.Name = "btnTable4Copy";
 			this.btnTable4Copy.Size = new System.Drawing.Size(23, 22);
 			this.btnTable4Copy.Text = "Delegate";
-			this.btnTable4Copy.Click += new System.EventHandler(cum);
+			this.btnTable4Copy.Click += new System.EventHandler(OnDelegateClick);
 			//
 			//ToolStripSeparator19
 			//
@@ -1792,7 +1792,7 @@ namespace Forms
 			this.btnTable4Paste.Name = "btnTable4Paste";
 			this.btnTable4Paste.Size = new System.Drawing.Size(23, 22);
 			this.btnTable4Paste.Text = "SmartX";
-			this.btnTable4Paste.Click += new System.EventHandler(cvn);
+			this.btnTable4Paste.Click += new System.EventHandler(OnSmartXClick);
 			//
 			//btnTable4Delete
 			//
@@ -1802,7 +1802,7 @@ namespace Forms
 			this.btnTable4Delete.Name = "btnTable4Delete";
 			this.btnTable4Delete.Size = new System.Drawing.Size(23, 22);
 			this.btnTable4Delete.Text = "Reindex history";
-			this.btnTable4Delete.Click += new System.EventHandler(cvh);
+			this.btnTable4Delete.Click += new System.EventHandler(OnReindexClick);
 			//
 			//lblTable4
 			//
@@ -1818,7 +1818,7 @@ namespace Forms
 			this.btnTable4Subtotal.Name = "btnTable4Subtotal";
 			this.btnTable4Subtotal.Size = new System.Drawing.Size(23, 22);
 			this.btnTable4Subtotal.Text = "Show or hide the channels";
-			this.btnTable4Subtotal.Click += new System.EventHandler(cut);
+			this.btnTable4Subtotal.Click += new System.EventHandler(OnToggleChannelsClick);
 			//
 			//btnTable4SortByRows
 			//
@@ -1838,7 +1838,7 @@ namespace Forms
 			this.btnTable4SortByColumns.Name = "btnTable4SortByColumns";
 			this.btnTable4SortByColumns.Size = new System.Drawing.Size(23, 22);
 			this.btnTable4SortByColumns.Text = "Copy channels to the end";
-			this.btnTable4SortByColumns.Click += new System.EventHandler(cvi);
+			this.btnTable4SortByColumns.Click += new System.EventHandler(OnCopyChannelsClick);
 			//
 			//btnTable4Transpose
 			//
@@ -1858,7 +1858,7 @@ namespace Forms
 			this.btnTable4SpreadSheet.Name = "btnTable4SpreadSheet";
 			this.btnTable4SpreadSheet.Size = new System.Drawing.Size(23, 22);
 			this.btnTable4SpreadSheet.Text = "Color words";
-			this.btnTable4SpreadSheet.Click += new System.EventHandler(cuj);
+			this.btnTable4SpreadSheet.Click += new System.EventHandler(OnColorWordsClick);
 			//
 			//ToolStripSeparator20
 			//
@@ -1873,7 +1873,7 @@ namespace Forms
 			this.btnTable4AddRow.Name = "btnTable4AddRow";
 			this.btnTable4AddRow.Size = new System.Drawing.Size(23, 22);
 			this.btnTable4AddRow.Text = "Reset channel hit counters";
-			this.btnTable4AddRow.Click += new System.EventHandler(cvo);
+			this.btnTable4AddRow.Click += new System.EventHandler(OnResetChannelHitsClick);
 			//
 			//btnTable4DeleteRow
 			//
@@ -1883,7 +1883,7 @@ namespace Forms
 			this.btnTable4DeleteRow.Name = "btnTable4DeleteRow";
 			this.btnTable4DeleteRow.Size = new System.Drawing.Size(23, 22);
 			this.btnTable4DeleteRow.Text = "Update offsets";
-			this.btnTable4DeleteRow.Click += new System.EventHandler(cvg);
+			this.btnTable4DeleteRow.Click += new System.EventHandler(OnUpdateOffsetsClick);
 			//
 			//btnTable4Clear
 			//
@@ -1894,7 +1894,7 @@ namespace Forms
 			this.btnTable4Clear.Size = new System.Drawing.Size(23, 22);
 			this.btnTable4Clear.Text = "Show the journal";
 			this.btnTable4Clear.ToolTipText = "Show the journal";
-			this.btnTable4Clear.Click += new System.EventHandler(frmSystem_Selected);
+			this.btnTable4Clear.Click += new System.EventHandler(frmSystem_ShowJournal);
 			//
 			//btnTable4InsertRow
 			//
@@ -1905,7 +1905,7 @@ namespace Forms
 			this.btnTable4InsertRow.Size = new System.Drawing.Size(23, 22);
 			this.btnTable4InsertRow.Text = "Journal metadata";
 			this.btnTable4InsertRow.ToolTipText = "Journal metadata";
-			this.btnTable4InsertRow.Click += new System.EventHandler(cup);
+			this.btnTable4InsertRow.Click += new System.EventHandler(OnJournalMetadataClick);
 			//
 			//sgrTable4
 			//
@@ -1962,7 +1962,7 @@ namespace Forms
 			this.btnDataFileNew.Name = "btnDataFileNew";
 			this.btnDataFileNew.Size = new System.Drawing.Size(23, 22);
 			this.btnDataFileNew.Text = "Download from RadioReference";
-			this.btnDataFileNew.Click += new System.EventHandler(cuk);
+			this.btnDataFileNew.Click += new System.EventHandler(OnDownloadClick);
 			//
 			//btnDataFileOpen
 			//
@@ -1972,7 +1972,7 @@ namespace Forms
 			this.btnDataFileOpen.Name = "btnDataFileOpen";
 			this.btnDataFileOpen.Size = new System.Drawing.Size(23, 22);
 			this.btnDataFileOpen.Text = "Import an XML file";
-			this.btnDataFileOpen.Click += new System.EventHandler(cva);
+			this.btnDataFileOpen.Click += new System.EventHandler(OnImportClick);
 			//
 			//ToolStripSeparator21
 			//
@@ -1987,7 +1987,7 @@ namespace Forms
 			this.btnDataSave.Name = "btnDataSave";
 			this.btnDataSave.Size = new System.Drawing.Size(23, 22);
 			this.btnDataSave.Text = "Export XML";
-			this.btnDataSave.Click += new System.EventHandler(cve);
+			this.btnDataSave.Click += new System.EventHandler(OnExportXmlClick);
 			//
 			//btnDataRefresh
 			//
@@ -1997,7 +1997,7 @@ namespace Forms
 			this.btnDataRefresh.Name = "btnDataRefresh";
 			this.btnDataRefresh.Size = new System.Drawing.Size(23, 22);
 			this.btnDataRefresh.Text = "Browse on RadioReference";
-			this.btnDataRefresh.Click += new System.EventHandler(cuz);
+			this.btnDataRefresh.Click += new System.EventHandler(OnBrowseClick);
 			//
 			//ddbDataProperties
 			//
@@ -2017,7 +2017,7 @@ namespace Forms
 			this.mnuDataReserveTableConfiguration.Name = "mnuDataReserveTableConfiguration";
 			this.mnuDataReserveTableConfiguration.Size = new System.Drawing.Size(100, 22);
 			this.mnuDataReserveTableConfiguration.Text = "Export Excel";
-			this.mnuDataReserveTableConfiguration.Click += new System.EventHandler(cvc);
+			this.mnuDataReserveTableConfiguration.Click += new System.EventHandler(OnExportExcelClick);
 			//
 			//mnuDataReserveTransactionConfiguration
 			//
@@ -2025,14 +2025,14 @@ namespace Forms
 			this.mnuDataReserveTransactionConfiguration.Name = "mnuDataReserveTransactionConfiguration";
 			this.mnuDataReserveTransactionConfiguration.Size = new System.Drawing.Size(100, 22);
 			this.mnuDataReserveTransactionConfiguration.Text = "Reset";
-			this.mnuDataReserveTransactionConfiguration.Click += new System.EventHandler(cuu);
+			this.mnuDataReserveTransactionConfiguration.Click += new System.EventHandler(OnResetClick);
 			//
 			//mnuDataResetEntireData
 			//
 			this.mnuDataResetEntireData.Name = "mnuDataResetEntireData";
 			this.mnuDataResetEntireData.Size = new System.Drawing.Size(100, 22);
 			this.mnuDataResetEntireData.Text = "Export PDF";
-			this.mnuDataResetEntireData.Click += new System.EventHandler(cvd);
+			this.mnuDataResetEntireData.Click += new System.EventHandler(OnExportPdfClick);
 			//
 			//btnDataCut
 			//
@@ -2042,7 +2042,7 @@ namespace Forms
 			this.btnDataCut.Name = "btnDataCut";
 			this.btnDataCut.Size = new System.Drawing.Size(23, 22);
 			this.btnDataCut.Text = "Consolidate into another system";
-			this.btnDataCut.Click += new System.EventHandler(cun);
+			this.btnDataCut.Click += new System.EventHandler(OnConsolidateClick);
 			//
 			//btnDataCopy
 			//
@@ -2052,7 +2052,7 @@ namespace Forms
 			this.btnDataCopy.Name = "btnDataCopy";
 			this.btnDataCopy.Size = new System.Drawing.Size(23, 22);
 			this.btnDataCopy.Text = "Delegate";
-			this.btnDataCopy.Click += new System.EventHandler(cum);
+			this.btnDataCopy.Click += new System.EventHandler(OnDelegateClick);
 			//
 			//btnDataPaste
 			//
@@ -2062,7 +2062,7 @@ namespace Forms
 			this.btnDataPaste.Name = "btnDataPaste";
 			this.btnDataPaste.Size = new System.Drawing.Size(23, 22);
 			this.btnDataPaste.Text = "SmartX";
-			this.btnDataPaste.Click += new System.EventHandler(cvn);
+			this.btnDataPaste.Click += new System.EventHandler(OnSmartXClick);
 			//
 			//btnDataDelete
 			//
@@ -2072,7 +2072,7 @@ namespace Forms
 			this.btnDataDelete.Name = "btnDataDelete";
 			this.btnDataDelete.Size = new System.Drawing.Size(23, 22);
 			this.btnDataDelete.Text = "Delete patches";
-			this.btnDataDelete.Click += new System.EventHandler(cvm);
+			this.btnDataDelete.Click += new System.EventHandler(OnDeletePatchesClick);
 			//
 			//lblData
 			//
@@ -2088,7 +2088,7 @@ namespace Forms
 			this.btnDataSortByColumns.Name = "btnDataSortByColumns";
 			this.btnDataSortByColumns.Size = new System.Drawing.Size(23, 22);
 			this.btnDataSortByColumns.Text = "Reindex history";
-			this.btnDataSortByColumns.Click += new System.EventHandler(cvh);
+			this.btnDataSortByColumns.Click += new System.EventHandler(OnReindexClick);
 			//
 			//btnDataTranspose
 			//
@@ -2098,7 +2098,7 @@ namespace Forms
 			this.btnDataTranspose.Name = "btnDataTranspose";
 			this.btnDataTranspose.Size = new System.Drawing.Size(23, 22);
 			this.btnDataTranspose.Text = "Update offsets";
-			this.btnDataTranspose.Click += new System.EventHandler(cvg);
+			this.btnDataTranspose.Click += new System.EventHandler(OnUpdateOffsetsClick);
 			//
 			//btnDataAddRow
 			//
@@ -2108,7 +2108,7 @@ namespace Forms
 			this.btnDataAddRow.Name = "btnDataAddRow";
 			this.btnDataAddRow.Size = new System.Drawing.Size(23, 22);
 			this.btnDataAddRow.Text = "Journal metadata";
-			this.btnDataAddRow.Click += new System.EventHandler(cup);
+			this.btnDataAddRow.Click += new System.EventHandler(OnJournalMetadataClick);
 			//
 			//btnDataDeleteRow
 			//
@@ -2118,7 +2118,7 @@ namespace Forms
 			this.btnDataDeleteRow.Name = "btnDataDeleteRow";
 			this.btnDataDeleteRow.Size = new System.Drawing.Size(23, 22);
 			this.btnDataDeleteRow.Text = "Color words";
-			this.btnDataDeleteRow.Click += new System.EventHandler(cuj);
+			this.btnDataDeleteRow.Click += new System.EventHandler(OnColorWordsClick);
 			//
 			//btnDataClear
 			//
@@ -2129,7 +2129,7 @@ namespace Forms
 			this.btnDataClear.Size = new System.Drawing.Size(23, 22);
 			this.btnDataClear.Text = "Show the journal";
 			this.btnDataClear.ToolTipText = "Show the journal";
-			this.btnDataClear.Click += new System.EventHandler(frmSystem_Selected);
+			this.btnDataClear.Click += new System.EventHandler(frmSystem_ShowJournal);
 			//
 			//ToolStripSeparator22
 			//
@@ -2203,7 +2203,7 @@ namespace Forms
 			this.btnOutputFileNew.Name = "btnOutputFileNew";
 			this.btnOutputFileNew.Size = new System.Drawing.Size(23, 22);
 			this.btnOutputFileNew.Text = "Download from RadioReference";
-			this.btnOutputFileNew.Click += new System.EventHandler(cuk);
+			this.btnOutputFileNew.Click += new System.EventHandler(OnDownloadClick);
 			//
 			//btnOutputFileOpen
 			//
@@ -2213,7 +2213,7 @@ namespace Forms
 			this.btnOutputFileOpen.Name = "btnOutputFileOpen";
 			this.btnOutputFileOpen.Size = new System.Drawing.Size(23, 22);
 			this.btnOutputFileOpen.Text = "Import an XML file";
-			this.btnOutputFileOpen.Click += new System.EventHandler(cva);
+			this.btnOutputFileOpen.Click += new System.EventHandler(OnImportClick);
 			//
 			//btnOutputSave
 			//
@@ -2223,7 +2223,7 @@ namespace Forms
 			this.btnOutputSave.Name = "btnOutputSave";
 			this.btnOutputSave.Size = new System.Drawing.Size(23, 22);
 			this.btnOutputSave.Text = "Export XML";
-			this.btnOutputSave.Click += new System.EventHandler(cve);
+			this.btnOutputSave.Click += new System.EventHandler(OnExportXmlClick);
 			//
 			//btnOutputRefresh
 			//
@@ -2233,7 +2233,7 @@ namespace Forms
 			this.btnOutputRefresh.Name = "btnOutputRefresh";
 			this.btnOutputRefresh.Size = new System.Drawing.Size(23, 22);
 			this.btnOutputRefresh.Text = "Browse on RadioReference";
-			this.btnOutputRefresh.Click += new System.EventHandler(cuz);
+			this.btnOutputRefresh.Click += new System.EventHandler(OnBrowseClick);
 			//
 			//ddbOutputProperties
 			//
@@ -2253,7 +2253,7 @@ namespace Forms
 			this.mnuOutputReserveTableConfiguration.Name = "mnuOutputReserveTableConfiguration";
 			this.mnuOutputReserveTableConfiguration.Size = new System.Drawing.Size(100, 22);
 			this.mnuOutputReserveTableConfiguration.Text = "Export Excel";
-			this.mnuOutputReserveTableConfiguration.Click += new System.EventHandler(cvc);
+			this.mnuOutputReserveTableConfiguration.Click += new System.EventHandler(OnExportExcelClick);
 			//
 			//mnuOutputReserveTransactionConfiguration
 			//
@@ -2261,14 +2261,14 @@ namespace Forms
 			this.mnuOutputReserveTransactionConfiguration.Name = "mnuOutputReserveTransactionConfiguration";
 			this.mnuOutputReserveTransactionConfiguration.Size = new System.Drawing.Size(100, 22);
 			this.mnuOutputReserveTransactionConfiguration.Text = "Reset";
-			this.mnuOutputReserveTransactionConfiguration.Click += new System.EventHandler(cuu);
+			this.mnuOutputReserveTransactionConfiguration.Click += new System.EventHandler(OnResetClick);
 			//
 			//mnuOutputResetEntireData
 			//
 			this.mnuOutputResetEntireData.Name = "mnuOutputResetEntireData";
 			this.mnuOutputResetEntireData.Size = new System.Drawing.Size(100, 22);
 			this.mnuOutputResetEntireData.Text = "Export PDF";
-			this.mnuOutputResetEntireData.Click += new System.EventHandler(cvd);
+			this.mnuOutputResetEntireData.Click += new System.EventHandler(OnExportPdfClick);
 			//
 			//btnOutputCut
 			//
@@ -2278,7 +2278,7 @@ namespace Forms
 			this.btnOutputCut.Name = "btnOutputCut";
 			this.btnOutputCut.Size = new System.Drawing.Size(23, 22);
 			this.btnOutputCut.Text = "Consolidate into another system";
-			this.btnOutputCut.Click += new System.EventHandler(cun);
+			this.btnOutputCut.Click += new System.EventHandler(OnConsolidateClick);
 			//
 			//btnOutputCopy
 			//
@@ -2288,7 +2288,7 @@ namespace Forms
 			this.btnOutputCopy.Name = "btnOutputCopy";
 			this.btnOutputCopy.Size = new System.Drawing.Size(23, 22);
 			this.btnOutputCopy.Text = "Delegate";
-			this.btnOutputCopy.Click += new System.EventHandler(cum);
+			this.btnOutputCopy.Click += new System.EventHandler(OnDelegateClick);
 			//
 			//btnOutputPaste
 			//
@@ -2298,7 +2298,7 @@ namespace Forms
 			this.btnOutputPaste.Name = "btnOutputPaste";
 			this.btnOutputPaste.Size = new System.Drawing.Size(23, 22);
 			this.btnOutputPaste.Text = "SmartX";
-			this.btnOutputPaste.Click += new System.EventHandler(cvn);
+			this.btnOutputPaste.Click += new System.EventHandler(OnSmartXClick);
 			//
 			//btnOutputDelete
 			//
@@ -2308,7 +2308,7 @@ namespace Forms
 			this.btnOutputDelete.Name = "btnOutputDelete";
 			this.btnOutputDelete.Size = new System.Drawing.Size(23, 22);
 			this.btnOutputDelete.Text = "Delete peers";
-			this.btnOutputDelete.Click += new System.EventHandler(cvk);
+			this.btnOutputDelete.Click += new System.EventHandler(OnDeletePeersClick);
 			//
 			//lblOutput
 			//
@@ -2324,7 +2324,7 @@ namespace Forms
 			this.btnOutputSortByColumns.Name = "btnOutputSortByColumns";
 			this.btnOutputSortByColumns.Size = new System.Drawing.Size(23, 22);
 			this.btnOutputSortByColumns.Text = "Open the sites of the peers";
-			this.btnOutputSortByColumns.Click += new System.EventHandler(cvl);
+			this.btnOutputSortByColumns.Click += new System.EventHandler(OnOpenPeerSitesClick);
 			//
 			//btnOutputTranspose
 			//
@@ -2334,7 +2334,7 @@ namespace Forms
 			this.btnOutputTranspose.Name = "btnOutputTranspose";
 			this.btnOutputTranspose.Size = new System.Drawing.Size(23, 22);
 			this.btnOutputTranspose.Text = "Reindex history";
-			this.btnOutputTranspose.Click += new System.EventHandler(cvh);
+			this.btnOutputTranspose.Click += new System.EventHandler(OnReindexClick);
 			//
 			//btnOutputAddRow
 			//
@@ -2344,7 +2344,7 @@ namespace Forms
 			this.btnOutputAddRow.Name = "btnOutputAddRow";
 			this.btnOutputAddRow.Size = new System.Drawing.Size(23, 22);
 			this.btnOutputAddRow.Text = "Update offsets";
-			this.btnOutputAddRow.Click += new System.EventHandler(cvg);
+			this.btnOutputAddRow.Click += new System.EventHandler(OnUpdateOffsetsClick);
 			//
 			//btnOutputDeleteRow
 			//
@@ -2354,7 +2354,7 @@ namespace Forms
 			this.btnOutputDeleteRow.Name = "btnOutputDeleteRow";
 			this.btnOutputDeleteRow.Size = new System.Drawing.Size(23, 22);
 			this.btnOutputDeleteRow.Text = "Journal metadata";
-			this.btnOutputDeleteRow.Click += new System.EventHandler(cup);
+			this.btnOutputDeleteRow.Click += new System.EventHandler(OnJournalMetadataClick);
 			//
 			//btnOutputClear
 			//
@@ -2365,7 +2365,7 @@ namespace Forms
 			this.btnOutputClear.Size = new System.Drawing.Size(23, 22);
 			this.btnOutputClear.Text = "Show the journal";
 			this.btnOutputClear.ToolTipText = "Show the journal";
-			this.btnOutputClear.Click += new System.EventHandler(frmSystem_Selected);
+			this.btnOutputClear.Click += new System.EventHandler(frmSystem_ShowJournal);
 			//
 			//sgrOutput
 			//
@@ -2422,7 +2422,7 @@ namespace Forms
 			this.btnDesignFileNew.Name = "btnDesignFileNew";
 			this.btnDesignFileNew.Size = new System.Drawing.Size(23, 22);
 			this.btnDesignFileNew.Text = "Download from RadioReference";
-			this.btnDesignFileNew.Click += new System.EventHandler(cuk);
+			this.btnDesignFileNew.Click += new System.EventHandler(OnDownloadClick);
 			//
 			//btnDesignFileOpen
 			//
@@ -2432,7 +2432,7 @@ namespace Forms
 			this.btnDesignFileOpen.Name = "btnDesignFileOpen";
 			this.btnDesignFileOpen.Size = new System.Drawing.Size(23, 22);
 			this.btnDesignFileOpen.Text = "Import an XML file";
-			this.btnDesignFileOpen.Click += new System.EventHandler(cva);
+			this.btnDesignFileOpen.Click += new System.EventHandler(OnImportClick);
 			//
 			//ToolStripSeparator25
 			//
@@ -2447,7 +2447,7 @@ namespace Forms
 			this.btnDesignSave.Name = "btnDesignSave";
 			this.btnDesignSave.Size = new System.Drawing.Size(23, 22);
 			this.btnDesignSave.Text = "Export XML";
-			this.btnDesignSave.Click += new System.EventHandler(cve);
+			this.btnDesignSave.Click += new System.EventHandler(OnExportXmlClick);
 			//
 			//btnDesignRefresh
 			//
@@ -2457,7 +2457,7 @@ namespace Forms
 			this.btnDesignRefresh.Name = "btnDesignRefresh";
 			this.btnDesignRefresh.Size = new System.Drawing.Size(23, 22);
 			this.btnDesignRefresh.Text = "Browse on RadioReference";
-			this.btnDesignRefresh.Click += new System.EventHandler(cuz);
+			this.btnDesignRefresh.Click += new System.EventHandler(OnBrowseClick);
 			//
 			//ddbDesignProperties
 			//
@@ -2477,7 +2477,7 @@ namespace Forms
 			this.mnuDesignReserveTableConfiguration.Name = "mnuDesignReserveTableConfiguration";
 			this.mnuDesignReserveTableConfiguration.Size = new System.Drawing.Size(100, 22);
 			this.mnuDesignReserveTableConfiguration.Text = "Export Excel";
-			this.mnuDesignReserveTableConfiguration.Click += new System.EventHandler(cvc);
+			this.mnuDesignReserveTableConfiguration.Click += new System.EventHandler(OnExportExcelClick);
 			//
 			//mnuDesignReserveTransactionConfiguration
 			//
@@ -2485,14 +2485,14 @@ namespace Forms
 			this.mnuDesignReserveTransactionConfiguration.Name = "mnuDesignReserveTransactionConfiguration";
 			this.mnuDesignReserveTransactionConfiguration.Size = new System.Drawing.Size(100, 22);
 			this.mnuDesignReserveTransactionConfiguration.Text = "Reset";
-			this.mnuDesignReserveTransactionConfiguration.Click += new System.EventHandler(cuu);
+			this.mnuDesignReserveTransactionConfiguration.Click += new System.EventHandler(OnResetClick);
 			//
 			//mnuDesignResetEntireData
 			//
 			this.mnuDesignResetEntireData.Name = "mnuDesignResetEntireData";
 			this.mnuDesignResetEntireData.Size = new System.Drawing.Size(100, 22);
 			this.mnuDesignResetEntireData.Text = "Export PDF";
-			this.mnuDesignResetEntireData.Click += new System.EventHandler(cvd);
+			this.mnuDesignResetEntireData.Click += new System.EventHandler(OnExportPdfClick);
 			//
 			//btnDesignCut
 			//
@@ -2502,7 +2502,7 @@ namespace Forms
 			this.btnDesignCut.Name = "btnDesignCut";
 			this.btnDesignCut.Size = new System.Drawing.Size(23, 22);
 			this.btnDesignCut.Text = "Consolidate into another system";
-			this.btnDesignCut.Click += new System.EventHandler(cun);
+			this.btnDesignCut.Click += new System.EventHandler(OnConsolidateClick);
 			//
 			//btnDesignCopy
 			//
@@ -2512,7 +2512,7 @@ namespace Forms
 			this.btnDesignCopy.Name = "btnDesignCopy";
 			this.btnDesignCopy.Size = new System.Drawing.Size(23, 22);
 			this.btnDesignCopy.Text = "Delegate";
-			this.btnDesignCopy.Click += new System.EventHandler(cum);
+			this.btnDesignCopy.Click += new System.EventHandler(OnDelegateClick);
 			//
 			//btnDesignPaste
 			//
@@ -2522,7 +2522,7 @@ namespace Forms
 			this.btnDesignPaste.Name = "btnDesignPaste";
 			this.btnDesignPaste.Size = new System.Drawing.Size(23, 22);
 			this.btnDesignPaste.Text = "SmartX";
-			this.btnDesignPaste.Click += new System.EventHandler(cvn);
+			this.btnDesignPaste.Click += new System.EventHandler(OnSmartXClick);
 			//
 			//btnDesignDelete
 			//
@@ -2532,7 +2532,7 @@ namespace Forms
 			this.btnDesignDelete.Name = "btnDesignDelete";
 			this.btnDesignDelete.Size = new System.Drawing.Size(23, 22);
 			this.btnDesignDelete.Text = "Reindex history";
-			this.btnDesignDelete.Click += new System.EventHandler(cvh);
+			this.btnDesignDelete.Click += new System.EventHandler(OnReindexClick);
 			//
 			//lblDesign
 			//
@@ -2548,7 +2548,7 @@ namespace Forms
 			this.btnDesignAddRow.Name = "btnDesignAddRow";
 			this.btnDesignAddRow.Size = new System.Drawing.Size(23, 22);
 			this.btnDesignAddRow.Text = "Update offsets";
-			this.btnDesignAddRow.Click += new System.EventHandler(cvg);
+			this.btnDesignAddRow.Click += new System.EventHandler(OnUpdateOffsetsClick);
 			//
 			//btnDesignDeleteRow
 			//
@@ -2558,7 +2558,7 @@ namespace Forms
 			this.btnDesignDeleteRow.Name = "btnDesignDeleteRow";
 			this.btnDesignDeleteRow.Size = new System.Drawing.Size(23, 22);
 			this.btnDesignDeleteRow.Text = "Journal metadata";
-			this.btnDesignDeleteRow.Click += new System.EventHandler(cup);
+			this.btnDesignDeleteRow.Click += new System.EventHandler(OnJournalMetadataClick);
 			//
 			//btnDesignClear
 			//
@@ -2569,7 +2569,7 @@ namespace Forms
 			this.btnDesignClear.Size = new System.Drawing.Size(23, 22);
 			this.btnDesignClear.Text = "Show the journal";
 			this.btnDesignClear.ToolTipText = "Show the journal";
-			this.btnDesignClear.Click += new System.EventHandler(frmSystem_Selected);
+			this.btnDesignClear.Click += new System.EventHandler(frmSystem_ShowJournal);
 			//
 			//pgrDesign
 			//

@@ -16,7 +16,7 @@ namespace Forms
 {
     public partial class frmSystem : Form
     {
-        private void cvj(object sender, System.EventArgs e)
+        private void OnPatchGridMouseClick(object sender, System.EventArgs e)
         {
             int column;
             string propertyName;
@@ -50,7 +50,7 @@ namespace Forms
             }
         }
 
-        private void cvk(object sender, System.EventArgs e)
+        private void OnDeletePeersClick(object sender, System.EventArgs e)
         {
             object[] selection = this.GetSelectedRows(this.csc);
             int index;
@@ -69,7 +69,7 @@ namespace Forms
             }
         }
 
-        private void cvl(object sender, System.EventArgs e)
+        private void OnOpenPeerSitesClick(object sender, System.EventArgs e)
         {
             Types.Peer peer;
             List<Types.Site> sites;
@@ -104,7 +104,7 @@ namespace Forms
             }
         }
 
-        private void cvm(object sender, System.EventArgs e)
+        private void OnDeletePatchesClick(object sender, System.EventArgs e)
         {
             object[] selection = this.GetSelectedRows(this.cqj);
             int index;
@@ -129,7 +129,7 @@ namespace Forms
             }
         }
 
-        private void cvn(object sender, System.EventArgs e)
+        private void OnSmartXClick(object sender, System.EventArgs e)
         {
             // Without a bound system there is nothing to configure or reset, so the handler does
             // nothing.
@@ -149,7 +149,7 @@ namespace Forms
             }
         }
 
-        private void cvo(object sender, System.EventArgs e)
+        private void OnResetChannelHitsClick(object sender, System.EventArgs e)
         {
             if (this.Bind != null)
             {
@@ -166,7 +166,7 @@ namespace Forms
             }
         }
 
-        private void cvp(object sender, System.EventArgs e)
+        private void OnResetGroupHitsClick(object sender, System.EventArgs e)
         {
             if (this.Bind != null)
             {
@@ -179,7 +179,7 @@ namespace Forms
             }
         }
 
-        private void cvq(object sender, System.EventArgs e)
+        private void OnResetUserHitsClick(object sender, System.EventArgs e)
         {
             if (this.Bind != null)
             {
@@ -192,7 +192,7 @@ namespace Forms
             }
         }
 
-        private void cvr(object sender, System.EventArgs e)
+        private void OnResetSiteHitsClick(object sender, System.EventArgs e)
         {
             if (this.Bind != null)
             {
@@ -205,7 +205,7 @@ namespace Forms
             }
         }
 
-        private void cvs(SourceGrid.DataGrid grid)
+        private void ScrollToEnd(SourceGrid.DataGrid grid)
         {
             IBoundList boundList = this.GetDataSource(grid);
             // The +1 makes the range inclusive: a count of 10 with 3 subtracted gives 8.
@@ -213,7 +213,7 @@ namespace Forms
             this.SetValue(this.GetVScrollBar(grid), this.GetMaximum(this.GetVScrollBar(grid)));
         }
 
-        private void cvt(SourceGrid.CellContext context)
+        private void OnChannelGridCellPainting(SourceGrid.CellContext context)
         {
             int row;
             // The alpha mask is stored as a signed int because Color.FromArgb takes an int, and
@@ -232,7 +232,7 @@ namespace Forms
             }
         }
 
-        private void cvu(SourceGrid.CellContext context)
+        private void OnGroupGridCellPainting(SourceGrid.CellContext context)
         {
             int alpha = -16777216;
             int row = context.Position.Row - this.ckz.FixedRows;
@@ -245,7 +245,7 @@ namespace Forms
             }
         }
 
-        private void cvv(SourceGrid.CellContext context)
+        private void OnUserGridCellPainting(SourceGrid.CellContext context)
         {
             int alpha = -16777216;
             int row = context.Position.Row - this.ckx.FixedRows;
@@ -275,7 +275,7 @@ namespace Forms
             }
         }
 
-        private void cvw(SourceGrid.CellContext context)
+        private void OnPatchGridCellPainting(SourceGrid.CellContext context)
         {
             int alpha = -16777216;
             int row = context.Position.Row - this.cqj.FixedRows;

@@ -96,7 +96,7 @@ public void Update(Format.Options options) {
 }
 
 ///	<summary>	Selects the tab on the frame and updates it						</summary>
-void frmSystem_Selected(object sender, System.EventArgs e) {
+void frmSystem_ShowJournal(object sender, System.EventArgs e) {
 	cku.Frame.SetTab("Journal");
 	cku.Frame.Update();
 }
@@ -162,7 +162,7 @@ void frmSystem_RowOpen(object m, System.EventArgs e) {
 	else if (go.Count >	0	) Factory.Activate(go, string.Empty);
 }
 
-void frmSystem_uses(object m, System.EventArgs e) {
+void frmSystem_OpenUser(object m, System.EventArgs e) {
 	var go							 =							   ConversionUsers();
 	if	  (go.Count == 1) Factory.Activate(go[0], string.Empty);
 	else if (go.Count >	0)	Factory.Activate(go, string.Empty);

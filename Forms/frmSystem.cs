@@ -332,7 +332,7 @@ namespace Forms
             // The form subscribes to the bound system's Removed event so it can react when the
             // system disappears. The subscription holds a reference from the system to this form
             // until it is removed.
-            Bind.Removed += cvb;
+            Bind.Removed += OnBindRemoved;
             // The format object wraps Bind, so it must be built after Bind is assigned;
             // constructing it with a null Bind would fail before the designer controls exist.
             format = new Format.System(Bind, Grid: false);
@@ -431,11 +431,11 @@ namespace Forms
             Bound(dataGrid4, Bind.uiChannels, channels);
             Bound(dataGrid5, Bind.uiPatches, patch);
             Bound(dataGrid6, Bind.uiPeers, peers);
-            dataGrid1.CellPainting += cvv;
-            dataGrid2.CellPainting += cvu;
-            dataGrid4.CellPainting += cvt;
-            dataGrid5.CellPainting += cvw;
-            dataGrid5.MouseClick += cvj;
+            dataGrid1.CellPainting += OnUserGridCellPainting;
+            dataGrid2.CellPainting += OnGroupGridCellPainting;
+            dataGrid4.CellPainting += OnChannelGridCellPainting;
+            dataGrid5.CellPainting += OnPatchGridCellPainting;
+            dataGrid5.MouseClick += OnPatchGridMouseClick;
             propertyGrid1.SelectedObject = format;
             propertyGrid2.SelectedObject = new Format.SystemInfo(Bind);
             format.Changed += frmSystem_PropertyChanged;
