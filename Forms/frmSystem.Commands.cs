@@ -28,8 +28,8 @@ namespace Forms {
 				// after a last key of 12 get keys 13, 14 and 15.
 				CopyUser(Bind, ++key, user);
 			}
-			GetCount(GetDataSource(ckx));
-			ScrollToEnd(ckx);
+			GetCount(GetDataSource(userGrid));
+			ScrollToEnd(userGrid);
 		}
 		void OnEditSitesClick(object sender, EventArgs e) {
 			List<Types.Site> sites = SelectedSites();
@@ -61,12 +61,12 @@ namespace Forms {
 			} else {
 				GetStore(Bind);
 			}
-			ShowModal(new ColorWords(cku), this);
+			ShowModal(new ColorWords(factory), this);
 		}
 		void OnDownloadClick(object sender, EventArgs e) {
 			if ( Bind != null ) {
-				if ( ShowModal(new AskCreds(cku)) == DialogResult.OK ) {
-					cku.Download(Bind);
+				if ( ShowModal(new AskCreds(factory)) == DialogResult.OK ) {
+					factory.Download(Bind);
 				}
 			}
 		}
@@ -87,7 +87,7 @@ namespace Forms {
 				if ( ShowModal(form, this) == DialogResult.OK ) {
 					// The current tab name is captured before Execute runs, so the same tab can be
 					// passed on after consolidation.
-					string tab = GetPageText(GetSelectedTab(clc));
+					string tab = GetPageText(GetSelectedTab(tabControl1));
 					// The store is fetched before Execute for the same reason.
 					Types.Store store = GetStore(Bind);
 					form.Execute();
@@ -107,20 +107,20 @@ namespace Forms {
 			}
 		}
 		void OnToggleSitesClick(object sender, EventArgs e) {
-			cle.Visible = !cle.Visible;
-			com.Image = cle.Visible ? af.drd : af.drr;
+			siteGrid.Visible = !siteGrid.Visible;
+			toggleSitesButton.Image = siteGrid.Visible ? af.drd : af.drr;
 		}
 		void OnToggleUsersClick(object sender, System.EventArgs e) {
-			ckx.Visible = false == ckx.Visible;
-			cmw.Image = ckx.Visible ? af.drd : af.drr;
+			userGrid.Visible = false == userGrid.Visible;
+			toggleUsersButton.Image = userGrid.Visible ? af.drd : af.drr;
 		}
 		void OnToggleGroupsClick(object sender, System.EventArgs e) {
-			ckz.Visible = !ckz.Visible;
-			cnv.Image = ckz.Visible ? af.drd : af.drr;
+			groupGrid.Visible = !groupGrid.Visible;
+			toggleGroupsButton.Image = groupGrid.Visible ? af.drd : af.drr;
 		}
 		void OnToggleChannelsClick(object sender, System.EventArgs e) {
-			clg.Visible = !clg.Visible;
-			cpd.Image = clg.Visible ? af.drd : af.drr;
+			channelGrid.Visible = !channelGrid.Visible;
+			toggleChannelsButton.Image = channelGrid.Visible ? af.drd : af.drr;
 		}
 		void OnResetClick(object sender, System.EventArgs e) {
 			ShowMessage("Weird things will probably happen if you actually click this.", "Reset", MessageBoxButtons.OK);
@@ -147,7 +147,7 @@ namespace Forms {
 			if ( sites.Count == 1 ) {
 				Types.Site site = sites[0];
 				CopySite(Bind, GetSiteID(site), site);
-				ScrollToEnd(cle);
+				ScrollToEnd(siteGrid);
 			}
 		}
 		void OnNewSiteClick(object sender, System.EventArgs e) {
@@ -161,18 +161,18 @@ namespace Forms {
 			if ( NextFreeSiteID(ref id) ) {
 				// The row count is read before the site is added, so that the new site's row can
 				// be selected afterwards.
-				int count = GetCount(GetDataSource(cle));
+				int count = GetCount(GetDataSource(siteGrid));
 				FindOrAddSite(Bind, id, true);
-				int row = count + GetFixedRows(cle);
-				ResetSelection(GetSelection(cle), false);
-				SelectRow(GetSelection(cle), row, true);
-				ScrollToEnd(cle);
+				int row = count + GetFixedRows(siteGrid);
+				ResetSelection(GetSelection(siteGrid), false);
+				SelectRow(GetSelection(siteGrid), row, true);
+				ScrollToEnd(siteGrid);
 			}
 		}
 		void OnBrowseClick(object sender, System.EventArgs e) {
 			if ( Bind != null ) {
 				if ( GetSID(Bind) != 0 ) {
-					cku.Browse(GetSID(Bind));
+					factory.Browse(GetSID(Bind));
 				}
 			}
 		}
@@ -183,7 +183,7 @@ namespace Forms {
 			SetRestoreDirectory(dialog, true);
 			SetInitialDirectory(dialog, GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
 			SetDefaultExt(dialog, ".icf");
-			if ( ShowFileDialog(dialog, cku.Frame) == DialogResult.OK ) {
+			if ( ShowFileDialog(dialog, factory.Frame) == DialogResult.OK ) {
 				Types.Store store = NewStore(Types.Origins.Import);
 				if ( ImportXml(GetFileName(dialog), store) ) {
 					MergeStore(GetStore(Bind), store);
@@ -192,9 +192,9 @@ namespace Forms {
 			}
 		}
 		public void SetTab(string tab) {
-			foreach ( TabPage page in GetTabPages(clc) ) {
+			foreach ( TabPage page in GetTabPages(tabControl1) ) {
 				if ( SameText(GetPageText(page), tab) ) {
-					SelectTab(clc, page);
+					SelectTab(tabControl1, page);
 					return;
 				}
 			}
@@ -279,8 +279,8 @@ namespace Forms {
 				ushort key = GetChannels(SiteOf(channel)).Keys.LastOrDefault();
 				CloneChannel(SiteOf(channel), ++key, channel);
 			}
-			GetCount(GetDataSource(clg));
-			ScrollToEnd(clg);
+			GetCount(GetDataSource(channelGrid));
+			ScrollToEnd(channelGrid);
 		}
 		List<Types.Channel> SelectedChannels() { return ConversionChannel(); }
 		List<Types.Site> SelectedSites() { return ConversionSite(); }

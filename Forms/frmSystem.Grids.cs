@@ -22,20 +22,20 @@ namespace Forms
             string propertyName;
             Format.Patch patch = null;
             int row;
-            SourceGrid.Position position = this.GetMouseCellPosition(this.cqj);
+            SourceGrid.Position position = this.GetMouseCellPosition(this.patchGrid);
             // Grid rows include the fixed header rows, so they are subtracted to get an index into
             // DataSource. A negative result means a header was clicked.
-            row = position.Row - this.cqj.FixedRows;
-            position = this.cqj.MouseCellPosition;
+            row = position.Row - this.patchGrid.FixedRows;
+            position = this.patchGrid.MouseCellPosition;
             column = position.Column;
-            propertyName = this.cqj.Columns[column].PropertyName;
+            propertyName = this.patchGrid.Columns[column].PropertyName;
             // Clicks on fixed columns are ignored. Only data cells whose column property names a
             // linked side open that item.
-            if (column >= this.cqj.FixedColumns)
+            if (column >= this.patchGrid.FixedColumns)
             {
                 if (row >= 0)
                 {
-                    patch = this.cqj.DataSource[row] as Format.Patch;
+                    patch = this.patchGrid.DataSource[row] as Format.Patch;
                     if (propertyName.Contains(Module.bp<string>(1200053188u)))
                     {
                         this.Factory.Activate(patch.Bind.Super, Module.bp<string>(1243465696u));
@@ -52,7 +52,7 @@ namespace Forms
 
         private void OnDeletePeersClick(object sender, System.EventArgs e)
         {
-            object[] selection = this.GetSelectedRows(this.csc);
+            object[] selection = this.GetSelectedRows(this.peerGrid);
             int index;
             Types.Peer peer = null;
             List<Types.Peer> peers = new List<Types.Peer>();
@@ -78,17 +78,17 @@ namespace Forms
             Types.Peer current;
             // A single selected peer opens its site directly. Several peers open their distinct
             // sites together, and an empty selection does nothing.
-            if (this.GetSelectedRows(this.csc).Length == 1)
+            if (this.GetSelectedRows(this.peerGrid).Length == 1)
             {
-                peer = this.GetBoundPeer(this.GetSelectedRows(this.csc)[0] as Format.Peer);
+                peer = this.GetBoundPeer(this.GetSelectedRows(this.peerGrid)[0] as Format.Peer);
                 this.ActivateSite(this.Factory, this.GetPeerSite(peer), Module.bp<string>(432963114u));
             }
             else
             {
-                if (this.GetSelectedRows(this.csc).Length != 0)
+                if (this.GetSelectedRows(this.peerGrid).Length != 0)
                 {
                     sites = new List<Types.Site>();
-                    selection = this.GetSelectedRows(this.csc);
+                    selection = this.GetSelectedRows(this.peerGrid);
                     for (index = 0; index < selection.Length; index++)
                     {
                         current = this.GetBoundPeer(selection[index] as Format.Peer);
@@ -106,7 +106,7 @@ namespace Forms
 
         private void OnDeletePatchesClick(object sender, System.EventArgs e)
         {
-            object[] selection = this.GetSelectedRows(this.cqj);
+            object[] selection = this.GetSelectedRows(this.patchGrid);
             int index;
             Types.Patch patch = null;
             Types.Group target;
@@ -143,7 +143,7 @@ namespace Forms
                     this.ApplyChoice(dialog.Choice, this.Bind);
                     if (dialog.Backup)
                     {
-                        this.cku.Frame.Save();
+                        this.factory.Frame.Save();
                     }
                 }
             }
@@ -162,7 +162,7 @@ namespace Forms
                         this.SetHits(channel, 0L);
                     }
                 }
-                this.RefreshGrid(this.clg);
+                this.RefreshGrid(this.channelGrid);
             }
         }
 
@@ -175,7 +175,7 @@ namespace Forms
                     // Group counters are reset to zero, then the group grid is refreshed.
                     this.SetHits(group, 0L);
                 }
-                this.RefreshGrid(this.ckz);
+                this.RefreshGrid(this.groupGrid);
             }
         }
 
@@ -188,7 +188,7 @@ namespace Forms
                     // User counters are reset to zero, then the user grid is refreshed.
                     this.SetHits(user, 0L);
                 }
-                this.RefreshGrid(this.ckx);
+                this.RefreshGrid(this.userGrid);
             }
         }
 
@@ -201,7 +201,7 @@ namespace Forms
                     // Site counters are reset to zero, then the site grid is refreshed.
                     this.SetHits(site, 0L);
                 }
-                this.RefreshGrid(this.cle);
+                this.RefreshGrid(this.siteGrid);
             }
         }
 
@@ -220,10 +220,10 @@ namespace Forms
             // 0xFF000000 overflows the positive range.
             int alpha = -16777216;
             Format.Channel channel;
-            row = context.Position.Row - this.clg.FixedRows;
+            row = context.Position.Row - this.channelGrid.FixedRows;
             if (row >= 0)
             {
-                channel = this.clg.DataSource[row] as Format.Channel;
+                channel = this.channelGrid.DataSource[row] as Format.Channel;
                 // Adding -16777216 (0xFF000000) sets a fully opaque alpha on the 24-bit RGB value,
                 // so 0x0000FF becomes 0xFF0000FF, opaque blue. Without it the colour would be
                 // fully transparent.
@@ -235,11 +235,11 @@ namespace Forms
         private void OnGroupGridCellPainting(SourceGrid.CellContext context)
         {
             int alpha = -16777216;
-            int row = context.Position.Row - this.ckz.FixedRows;
+            int row = context.Position.Row - this.groupGrid.FixedRows;
             Format.Group group;
             if (row >= 0)
             {
-                group = this.ckz.DataSource[row] as Format.Group;
+                group = this.groupGrid.DataSource[row] as Format.Group;
                 context.Cell.View.ForeColor = System.Drawing.Color.FromArgb(alpha + ((Types.Basic)group.Bind).Color);
                 return;
             }
@@ -248,7 +248,7 @@ namespace Forms
         private void OnUserGridCellPainting(SourceGrid.CellContext context)
         {
             int alpha = -16777216;
-            int row = context.Position.Row - this.ckx.FixedRows;
+            int row = context.Position.Row - this.userGrid.FixedRows;
             Format.User user;
             string propertyName;
             int foreColor = 0;
@@ -261,8 +261,8 @@ namespace Forms
             // keep their view unchanged.
             if (context.CellRange.ColumnsCount == 1)
             {
-                user = this.ckx.DataSource[row] as Format.User;
-                propertyName = this.ckx.Columns[context.CellRange.Start.Column].PropertyName;
+                user = this.userGrid.DataSource[row] as Format.User;
+                propertyName = this.userGrid.Columns[context.CellRange.Start.Column].PropertyName;
                 if (user.GetColors(propertyName, out foreColor, out backColor))
                 {
                     // Colours from GetColors are also plain RGB and need the same opaque alpha
@@ -278,7 +278,7 @@ namespace Forms
         private void OnPatchGridCellPainting(SourceGrid.CellContext context)
         {
             int alpha = -16777216;
-            int row = context.Position.Row - this.cqj.FixedRows;
+            int row = context.Position.Row - this.patchGrid.FixedRows;
             Format.Patch patch;
             string propertyName;
             int foreColor = 0;
@@ -289,8 +289,8 @@ namespace Forms
             }
             if (context.CellRange.ColumnsCount == 1)
             {
-                patch = this.cqj.DataSource[row] as Format.Patch;
-                propertyName = this.cqj.Columns[context.CellRange.Start.Column].PropertyName;
+                patch = this.patchGrid.DataSource[row] as Format.Patch;
+                propertyName = this.patchGrid.Columns[context.CellRange.Start.Column].PropertyName;
                 if (patch.GetColors(propertyName, out foreColor, out backColor))
                 {
                     context.Cell.View.ForeColor = System.Drawing.Color.FromArgb(alpha + foreColor);
@@ -306,10 +306,10 @@ namespace Forms
         {
             if (disposing)
             {
-                // Release ckv only on explicit disposal, before the base form is disposed.
-                if (this.ckv != null)
+                // Release components only on explicit disposal, before the base form is disposed.
+                if (this.components != null)
                 {
-                    this.DisposeComponents(this.ckv);
+                    this.DisposeComponents(this.components);
                 }
             }
             base.Dispose(disposing);

@@ -20,48 +20,48 @@ void frmSystem_Closed(object sender, FormClosedEventArgs e) {
 	if (Bind != null) {
 		// The grid layouts are saved while the grids still hold their data sources, because those
 		// are cleared below.
-		Theme.Save(cle					, Bind.uiSites					);
-		Theme.Save(ckx					, Bind.uiUsers					);
-		Theme.Save(clg					, Bind.uiChannels				);
-		Theme.Save(csc					, Bind.uiPeers					);
-		Theme.Save(ckz					, Bind.uiGroups					);
-		Theme.Save(cqj					, Bind.uiPatches				);
+		Theme.Save(siteGrid					, Bind.uiSites					);
+		Theme.Save(userGrid					, Bind.uiUsers					);
+		Theme.Save(channelGrid					, Bind.uiChannels				);
+		Theme.Save(peerGrid					, Bind.uiPeers					);
+		Theme.Save(groupGrid					, Bind.uiGroups					);
+		Theme.Save(patchGrid					, Bind.uiPatches				);
 		Bind.Frame.Wide					= Size.Width;
 		Bind.Frame.High					= Size.Height;
 		Bind.Frame.Top					= Location.Y;
 		Bind.Frame.Left					= Location.X;
-		cku.Frame.Save();
+		factory.Frame.Save();
 
 		// Data sources are cleared before the tables are closed, so the grids no longer point at
 		// them.
-		cle				.DataSource	 = null;
-		ckx				.DataSource	 = null;
-		clg				.DataSource	 = null;
-		cqj				.DataSource	 = null;
-		csc				.DataSource	 = null;
-		ckz				.DataSource	 = null;
+		siteGrid				.DataSource	 = null;
+		userGrid				.DataSource	 = null;
+		channelGrid				.DataSource	 = null;
+		patchGrid				.DataSource	 = null;
+		peerGrid				.DataSource	 = null;
+		groupGrid				.DataSource	 = null;
 
-		ckj				?.Close();
-		ckk				?.Close();
-		ckl				?.Close();
-		cki				.Close();
-		ckg				?.Close();
-		ckh				?.Close();
-		ckm				?.Close();
-		ckn				?.Close();
-		cko				?.Close();
-		ckp				?.Close();
-		ckq				?.Close();
-		ckr				?.Close();
-		ckf				.Close();
+		channelAnalog				?.Close();
+		channelMixed				?.Close();
+		channelP25				?.Close();
+		patch				.Close();
+		peerLocal				?.Close();
+		peerP25Local				?.Close();
+		groupAnalog				?.Close();
+		groupMixed				?.Close();
+		groupP25				?.Close();
+		userAnalog				?.Close();
+		userMixed				?.Close();
+		userP25				?.Close();
+		site				.Close();
 
-		crf				.SelectedObject =
-		clb				.SelectedObject = null;
+		fieldGrid				.SelectedObject =
+		systemGrid				.SelectedObject = null;
 
-		cks				.Dissolve();
+		format				.Dissolve();
 	}
 	// Several systems: the property sheet's wrappers are released the same way.
-	else foreach (object m in clb.SelectedObjects)
+	else foreach (object m in systemGrid.SelectedObjects)
 		((Format.System)m).Dissolve();
 }
 
@@ -74,31 +74,31 @@ void frmSystem_PropertyChanged(Format.Options m, string name) {
 
 ///<summary>	Refreshes the property view that shows the changed property						</summary>
 void frmSystem_PropertyChanged(Format.System m, string name) {
-		// An empty name refreshes crf. Otherwise clb is refreshed only for names listed in ckt.
-		if (name == "")						crf.Refresh();
-	else if (ckt.Contains(name))			clb.Refresh();
+		// An empty name refreshes fieldGrid. Otherwise systemGrid is refreshed only for names listed in propertyNames.
+		if (name == "")						fieldGrid.Refresh();
+	else if (propertyNames.Contains(name))			systemGrid.Refresh();
 }
 
 ///	<summary>	Display new options on all objects						</summary>
 ///	<param name="options">		Profile Program options												</param>
 public void Update(Format.Options options) {
-	Theme.Apply(  clc												,   options);
-	Theme.Apply(  clb												,   options);
-	Theme.Apply(  crf												,   options);
+	Theme.Apply(  tabControl1												,   options);
+	Theme.Apply(  systemGrid												,   options);
+	Theme.Apply(  fieldGrid												,   options);
 
-	Theme.Apply(  cle												,   options);
-	Theme.Apply(  ckx												,   options);
-	Theme.Apply(  clg												,   options);
-	Theme.Apply(  cqj												,   options);
-	Theme.Apply(  csc												,   options);
-	Theme.Apply(  ckz												,   options);
+	Theme.Apply(  siteGrid												,   options);
+	Theme.Apply(  userGrid												,   options);
+	Theme.Apply(  channelGrid												,   options);
+	Theme.Apply(  patchGrid												,   options);
+	Theme.Apply(  peerGrid												,   options);
+	Theme.Apply(  groupGrid												,   options);
 
 }
 
 ///	<summary>	Selects the tab on the frame and updates it						</summary>
 void frmSystem_ShowJournal(object sender, System.EventArgs e) {
-	cku.Frame.SetTab("Journal");
-	cku.Frame.Update();
+	factory.Frame.SetTab("Journal");
+	factory.Frame.Update();
 }
 
 #endregion Properties
@@ -108,7 +108,7 @@ void frmSystem_ShowJournal(object sender, System.EventArgs e) {
 ///	<summary>	Converts the selected channel rows						</summary>
 private List<Types.Channel> ConversionChannel() {
 	var list						 =							new List<Types.Channel>();
-	var rows						 =							clg.SelectedDataRows;
+	var rows						 =							channelGrid.SelectedDataRows;
 
 	for (int i=0;i<rows.Length;i++) {
 		// The cast throws InvalidCastException if a selected row is not a Format.Channel.
@@ -121,7 +121,7 @@ private List<Types.Channel> ConversionChannel() {
 ///	<summary>	Converts the selected site rows						</summary>
 private List<Types.Site> ConversionSite() {
 	var list						 =							new List<Types.Site>();
-	var rows						 =							cle.SelectedDataRows;
+	var rows						 =							siteGrid.SelectedDataRows;
 
 	for (int i=0;i<rows.Length;i++) {
 		var row						 =							(Format.Site)rows[i];
@@ -132,7 +132,7 @@ private List<Types.Site> ConversionSite() {
 
 ///	<summary>	Converts the selected user rows						</summary>
 private List<Types.User> ConversionUsers() {
-	var rows						 =							ckx.SelectedDataRows;
+	var rows						 =							userGrid.SelectedDataRows;
 	var list						 =							new List<Types.User>();
 
 	for (int i=0;i<rows.Length;i++) {
@@ -145,7 +145,7 @@ private List<Types.User> ConversionUsers() {
 ///	<summary>	Converts the selected group rows						</summary>
 private List<Types.Group> ConversionGroup() {
 	var list						 =							new List<Types.Group>();
-	var rows						 =							ckz.SelectedDataRows;
+	var rows						 =							groupGrid.SelectedDataRows;
 
 	for (int i=0;i<rows.Length;i++) {
 		var row						 =							(Format.Group)rows[i];
@@ -240,12 +240,12 @@ void frmSystem_NewGroup(object m, System.EventArgs e) {
 	// The count is read before NewGroup appends, so it is the data index of the new row; adding
 	// FixedRows turns it into a grid row. With 4 groups and 1 header row, the new group is
 	// selected at grid row 5.
-	int row							 =							ckz.DataSource.Count;
+	int row							 =							groupGrid.DataSource.Count;
 	Bind.NewGroup(boot);
-	row								+=							ckz.FixedRows;
-	ckz.Selection					.ResetSelection(false);
-	ckz.Selection					.SelectRow(row, true);
-	ckz.Refresh();
+	row								+=							groupGrid.FixedRows;
+	groupGrid.Selection					.ResetSelection(false);
+	groupGrid.Selection					.SelectRow(row, true);
+	groupGrid.Refresh();
 }
 
 ///	<summary>	Adds a new user under the first free key after the selected one						</summary>
@@ -259,12 +259,12 @@ void frmSystem_NewUser(object m, System.EventArgs e) {
 
 	// Captured before NewUser appends, so that adding FixedRows gives the grid row of the new
 	// user.
-	int row							 =							ckx.DataSource.Count;
+	int row							 =							userGrid.DataSource.Count;
 	Bind.NewUser(boot);
-	row								+=							ckx.FixedRows;
-	ckx.Selection					.ResetSelection(false);
-	ckx.Selection					.SelectRow(row, true);
-	ckx.Refresh();
+	row								+=							userGrid.FixedRows;
+	userGrid.Selection					.ResetSelection(false);
+	userGrid.Selection					.SelectRow(row, true);
+	userGrid.Refresh();
 }
 
 ///	<summary>	Copies the selected Talk Groups behind the last key						</summary>
@@ -281,7 +281,7 @@ void frmSystem_CopyGroup(object m, System.EventArgs e) {
 		uint boot					 =							Bind.Groups.Keys.LastOrDefault();
 		foreach (var row		in		yes)
 			Bind.CopyGroup(++boot, row);
-		ckz.Refresh();
+		groupGrid.Refresh();
 	}
 }
 ///	<summary>	Adds a copy of the channel at the first free number from its own						</summary>

@@ -256,37 +256,19 @@ namespace Forms
         private ToolStripMenuItem toolStripMenuItem27;
         private ToolStripMenuItem toolStripMenuItem28;
 
-        // The handlers of frmSystem.Rows, .Commands and .Grids name the declared fields as follows.
-        private Table.Site ckf => site;
-        private PeerLocal ckg => peerLocal;
-        private PeerP25Local ckh => peerP25Local;
-        private Patch cki => patch;
-        private ChannelAnalog ckj => channelAnalog;
-        private ChannelMixed ckk => channelMixed;
-        private ChannelP25 ckl => channelP25;
-        private GroupAnalog ckm => groupAnalog;
-        private GroupMixed ckn => groupMixed;
-        private GroupP25 cko => groupP25;
-        private UserAnalog ckp => userAnalog;
-        private UserMixed ckq => userMixed;
-        private UserP25 ckr => userP25;
-        private Format.System cks => format;
-        private List<string> ckt => propertyNames;
-        private Factory cku => factory;
-        private IContainer ckv => components;
-        private SourceGrid.DataGrid ckx => dataGrid1;
-        private SourceGrid.DataGrid ckz => dataGrid2;
-        private PropertyGrid clb => propertyGrid1;
-        private TabControl clc => tabControl1;
-        private SourceGrid.DataGrid cle => dataGrid3;
-        private SourceGrid.DataGrid clg => dataGrid4;
-        private ToolStripButton cmw => toolStripButton12;
-        private ToolStripButton cnv => toolStripButton37;
-        private ToolStripButton com => toolStripButton54;
-        private ToolStripButton cpd => toolStripButton71;
-        private SourceGrid.DataGrid cqj => dataGrid5;
-        private PropertyGrid crf => propertyGrid2;
-        private SourceGrid.DataGrid csc => dataGrid6;
+        // The handlers of frmSystem.Rows, .Commands and .Grids name the numbered designer controls as follows.
+        private SourceGrid.DataGrid userGrid => dataGrid1;
+        private SourceGrid.DataGrid groupGrid => dataGrid2;
+        private PropertyGrid systemGrid => propertyGrid1;
+        private SourceGrid.DataGrid siteGrid => dataGrid3;
+        private SourceGrid.DataGrid channelGrid => dataGrid4;
+        private ToolStripButton toggleUsersButton => toolStripButton12;
+        private ToolStripButton toggleGroupsButton => toolStripButton37;
+        private ToolStripButton toggleSitesButton => toolStripButton54;
+        private ToolStripButton toggleChannelsButton => toolStripButton71;
+        private SourceGrid.DataGrid patchGrid => dataGrid5;
+        private PropertyGrid fieldGrid => propertyGrid2;
+        private SourceGrid.DataGrid peerGrid => dataGrid6;
 
         public Types.System Bind
         {
