@@ -35,7 +35,7 @@ namespace Forms {
 			List<Types.Site> sites = SelectedSites();
 			if ( sites.Count == 1 ) {
 				IFormat format = GetFormat(GetProtocol(Bind), GetStore(Bind));
-				DialogResult result = ShowMessage(FormatTextArgs(Ds.Log.reSite, new object[] {
+				DialogResult result = ShowMessage(FormatTextArgs(Texts.Log.EditSitePrompt, new object[] {
 					FormatSiteID(format, GetSiteID(sites[0])),
 					GetLabel(sites[0]),
 					GetProtocol(Bind),
@@ -103,7 +103,7 @@ namespace Forms {
 		}
 		void OnJournalMetadataClick(object sender, EventArgs e) {
 			if ( Bind != null ) {
-				JournalSystem(this.Factory, SameSystem(Bind), Ds.Log.reMetadata);
+				JournalSystem(this.Factory, SameSystem(Bind), Texts.Log.Metadata);
 			}
 		}
 		void OnToggleSitesClick(object sender, EventArgs e) {
@@ -179,7 +179,7 @@ namespace Forms {
 		void OnImportClick(object sender, EventArgs e) {
 			OpenFileDialog dialog = NewOpenFileDialog();
 			SetTitle(dialog, "Load File");
-			SetFilter(dialog, Ds.Restore.reFilter);
+			SetFilter(dialog, Texts.Import.Filter);
 			SetRestoreDirectory(dialog, true);
 			SetInitialDirectory(dialog, GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
 			SetDefaultExt(dialog, ".icf");
@@ -211,20 +211,20 @@ namespace Forms {
 			}
 			string path = GetFolderPath(Environment.SpecialFolder.Personal);
 			path = ExportExcel(path, Bind);
-			JournalPath(Ds.Log.reCwd, path);
+			JournalPath(Texts.Log.ExportedExcel, path);
 		}
 		void OnExportPdfClick(object sender, EventArgs e) {
 			if ( Bind != null ) {
 				string path = GetFolderPath(Environment.SpecialFolder.Personal);
 				path = ExportPdf(path, Bind);
-				JournalPath(Ds.Log.reBackup, path);
+				JournalPath(Texts.Log.ExportedPdf, path);
 			}
 		}
 		void OnExportXmlClick(object sender, EventArgs e) {
 			if ( Bind != null ) {
 				string path = GetFolderPath(Environment.SpecialFolder.Personal);
 				path = ExportXml(path, Bind);
-				JournalPath(Ds.Log.reUndo, CombinePath("", path));
+				JournalPath(Texts.Log.ExportedXml, CombinePath("", path));
 			}
 		}
 		void RestartRadios() {
@@ -366,16 +366,16 @@ namespace Forms {
 		System.Collections.Concurrent.ConcurrentDictionary<ushort, Types.Channel> GetChannels(Types.Site site) { return site.Channels; }
 		Types.Channel CloneChannel(Types.Site site, ushort lcn, Types.Channel channel) { return site.clone(lcn, channel); }
 		/// <summary>	Texts of the prompts, the journal and the import dialog.	</summary>
-		static class Ds {
+		static class Texts {
 			internal static class Log {
-				internal const string reSite = "Edit site {0} ({1}) of {2} system {3} ({4})?";
-				internal const string reMetadata = "Metadata";
-				internal const string reCwd = "Exported to Excel: {0}";
-				internal const string reBackup = "Exported to PDF: {0}";
-				internal const string reUndo = "Exported to XML: {0}";
+				internal const string EditSitePrompt = "Edit site {0} ({1}) of {2} system {3} ({4})?";
+				internal const string Metadata = "Metadata";
+				internal const string ExportedExcel = "Exported to Excel: {0}";
+				internal const string ExportedPdf = "Exported to PDF: {0}";
+				internal const string ExportedXml = "Exported to XML: {0}";
 			}
-			internal static class Restore {
-				internal const string reFilter = "XML files (*.icf;*.xml)|*.icf;*.xml|All files (*.*)|*.*";
+			internal static class Import {
+				internal const string Filter = "XML files (*.icf;*.xml)|*.icf;*.xml|All files (*.*)|*.*";
 			}
 		}
 	}
