@@ -153,7 +153,7 @@ namespace Forms {
 		void OnNewSiteClick(object sender, System.EventArgs e) {
 			// With no single selected site, the first candidate id tried is 2, because NextFreeSiteID always
 			// increments before checking.
-			ushort id = (ushort)1;
+			ushort id = 1;
 			List<Types.Site> sites = SelectedSites();
 			if ( sites.Count == 1 ) {
 				id = GetSiteID(sites[0]);
