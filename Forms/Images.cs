@@ -22,23 +22,23 @@ namespace Forms
       internal static Image Expand { get { return Images.Blank(); } }
    }
 
-   internal static class af
+   internal static class ToolbarImages
    {
-      internal static Image dqo { get { return Images.Blank(); } }
-      internal static Image dqp { get { return Images.Blank(); } }
-      internal static Image dqq { get { return Images.Blank(); } }
-      internal static Image dqr { get { return Images.Blank(); } }
-      internal static Image dqt { get { return Images.Blank(); } }
-      internal static Image dqu { get { return Images.Blank(); } }
-      internal static Image dqv { get { return Images.Blank(); } }
-      internal static Image dqw { get { return Images.Blank(); } }
-      internal static Image dqz { get { return Images.Blank(); } }
-      internal static Image dra { get { return Images.Blank(); } }
-      internal static Image drb { get { return Images.Blank(); } }
-      internal static Image drd { get { return Images.Blank(); } }
-      internal static Image drf { get { return Images.Blank(); } }
-      internal static Image drr { get { return Images.Blank(); } }
-      internal static Image drs { get { return Images.Blank(); } }
+      internal static Image Restore { get { return Images.Blank(); } }
+      internal static Image Colors { get { return Images.Blank(); } }
+      internal static Image Options { get { return Images.Blank(); } }
+      internal static Image Delete { get { return Images.Blank(); } }
+      internal static Image Download { get { return Images.Blank(); } }
+      internal static Image Browse { get { return Images.Blank(); } }
+      internal static Image Available { get { return Images.Blank(); } }
+      internal static Image OpenVFO { get { return Images.Blank(); } }
+      internal static Image Save { get { return Images.Blank(); } }
+      internal static Image Forums { get { return Images.Blank(); } }
+      internal static Image About { get { return Images.Blank(); } }
+      internal static Image ReadOnly { get { return Images.Blank(); } }
+      internal static Image Hold { get { return Images.Blank(); } }
+      internal static Image Editable { get { return Images.Blank(); } }
+      internal static Image OpenRadio { get { return Images.Blank(); } }
    }
 
    internal partial class Resources

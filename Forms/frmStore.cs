@@ -190,8 +190,8 @@ namespace Forms {
       gridVFOs.MouseDoubleClick += OnUIVFOsActivate;
       // The edit button icon follows the grid's read-only state. The same ternary is used in the
       // toggle handlers, so all of them stay in step.
-      radiosEdit.Image = gridRadios.ReadOnly ? af.drd : af.drr;
-      systemsEdit.Image = gridSystems.ReadOnly ? af.drd : af.drr;
+      radiosEdit.Image = gridRadios.ReadOnly ? ToolbarImages.ReadOnly : ToolbarImages.Editable;
+      systemsEdit.Image = gridSystems.ReadOnly ? ToolbarImages.ReadOnly : ToolbarImages.Editable;
       Bind.RadioAdded += OnRadiosUpdate;
       _factory.Options.Change += OnOptionsChange;
       if(new WindowsPrincipal(WindowsIdentity.GetCurrent()).IsInRole(WindowsBuiltInRole.Administrator)) {
@@ -707,11 +707,11 @@ namespace Forms {
     }
     private void OnUISystemsEdit(object m, EventArgs args) {
       gridSystems.ReadOnly = !gridSystems.ReadOnly;
-      systemsEdit.Image = gridSystems.ReadOnly ? af.drd : af.drr;
+      systemsEdit.Image = gridSystems.ReadOnly ? ToolbarImages.ReadOnly : ToolbarImages.Editable;
     }
     private void OnUIRadiosEdit(object m, EventArgs args) {
       gridRadios.ReadOnly = !gridRadios.ReadOnly;
-      radiosEdit.Image = gridRadios.ReadOnly ? af.drd : af.drr;
+      radiosEdit.Image = gridRadios.ReadOnly ? ToolbarImages.ReadOnly : ToolbarImages.Editable;
     }
     private void OnUIRadiosRemove(object m, EventArgs args) {
       var selection = _CurrentRadio();
@@ -806,7 +806,7 @@ namespace Forms {
     }
     private void OnUIVFOsEdit(object m, EventArgs args) {
       gridVFOs.ReadOnly = !gridVFOs.ReadOnly;
-      vfosEdit.Image = gridVFOs.ReadOnly ? af.drd : af.drr;
+      vfosEdit.Image = gridVFOs.ReadOnly ? ToolbarImages.ReadOnly : ToolbarImages.Editable;
     }
     private void OnUIVFOsDoubleClick(object m, DataGridViewCellEventArgs args) {
       Format.VFOFlat wrap;
@@ -999,7 +999,7 @@ namespace Forms {
       // systemsForums
       //
       this.systemsForums.DisplayStyle = ToolStripItemDisplayStyle.Image;
-      this.systemsForums.Image = af.dra;
+      this.systemsForums.Image = ToolbarImages.Forums;
       this.systemsForums.ImageTransparentColor = Color.Magenta;
       this.systemsForums.Name = "systemsForums";
       this.systemsForums.Size = new Size(23, 22);
@@ -1009,7 +1009,7 @@ namespace Forms {
       // systemsColors
       //
       this.systemsColors.DisplayStyle = ToolStripItemDisplayStyle.Image;
-      this.systemsColors.Image = af.dqp;
+      this.systemsColors.Image = ToolbarImages.Colors;
       this.systemsColors.ImageTransparentColor = Color.Magenta;
       this.systemsColors.Name = "systemsColors";
       this.systemsColors.Size = new Size(23, 22);
@@ -1034,7 +1034,7 @@ namespace Forms {
       // systemsDownload
       //
       this.systemsDownload.DisplayStyle = ToolStripItemDisplayStyle.Image;
-      this.systemsDownload.Image = af.dqt;
+      this.systemsDownload.Image = ToolbarImages.Download;
       this.systemsDownload.ImageTransparentColor = Color.Magenta;
       this.systemsDownload.Name = "systemsDownload";
       this.systemsDownload.Size = new Size(23, 22);
@@ -1109,7 +1109,7 @@ namespace Forms {
       // systemsBrowse
       //
       this.systemsBrowse.DisplayStyle = ToolStripItemDisplayStyle.Image;
-      this.systemsBrowse.Image = af.dqu;
+      this.systemsBrowse.Image = ToolbarImages.Browse;
       this.systemsBrowse.ImageTransparentColor = Color.Magenta;
       this.systemsBrowse.Name = "systemsBrowse";
       this.systemsBrowse.Size = new Size(23, 22);
@@ -1157,7 +1157,7 @@ namespace Forms {
       // archiveForums
       //
       this.archiveForums.DisplayStyle = ToolStripItemDisplayStyle.Image;
-      this.archiveForums.Image = af.dra;
+      this.archiveForums.Image = ToolbarImages.Forums;
       this.archiveForums.ImageTransparentColor = Color.Magenta;
       this.archiveForums.Name = "archiveForums";
       this.archiveForums.Size = new Size(23, 22);
@@ -1182,7 +1182,7 @@ namespace Forms {
       // archiveRestore
       //
       this.archiveRestore.DisplayStyle = ToolStripItemDisplayStyle.Image;
-      this.archiveRestore.Image = af.dqo;
+      this.archiveRestore.Image = ToolbarImages.Restore;
       this.archiveRestore.ImageTransparentColor = Color.Magenta;
       this.archiveRestore.Name = "archiveRestore";
       this.archiveRestore.Size = new Size(23, 22);
@@ -1192,7 +1192,7 @@ namespace Forms {
       // archiveSave
       //
       this.archiveSave.DisplayStyle = ToolStripItemDisplayStyle.Image;
-      this.archiveSave.Image = af.dqz;
+      this.archiveSave.Image = ToolbarImages.Save;
       this.archiveSave.ImageTransparentColor = Color.Magenta;
       this.archiveSave.Name = "archiveSave";
       this.archiveSave.Size = new Size(23, 22);
@@ -1217,7 +1217,7 @@ namespace Forms {
       // archiveAbout
       //
       this.archiveAbout.DisplayStyle = ToolStripItemDisplayStyle.Image;
-      this.archiveAbout.Image = af.drb;
+      this.archiveAbout.Image = ToolbarImages.About;
       this.archiveAbout.ImageTransparentColor = Color.Magenta;
       this.archiveAbout.Name = "archiveAbout";
       this.archiveAbout.Size = new Size(23, 22);
@@ -1227,7 +1227,7 @@ namespace Forms {
       // archiveDelete
       //
       this.archiveDelete.DisplayStyle = ToolStripItemDisplayStyle.Image;
-      this.archiveDelete.Image = af.dqr;
+      this.archiveDelete.Image = ToolbarImages.Delete;
       this.archiveDelete.ImageTransparentColor = Color.Magenta;
       this.archiveDelete.Name = "archiveDelete";
       this.archiveDelete.Size = new Size(23, 22);
@@ -1281,7 +1281,7 @@ namespace Forms {
       // radiosForums
       //
       this.radiosForums.DisplayStyle = ToolStripItemDisplayStyle.Image;
-      this.radiosForums.Image = af.dra;
+      this.radiosForums.Image = ToolbarImages.Forums;
       this.radiosForums.ImageTransparentColor = Color.Magenta;
       this.radiosForums.Name = "radiosForums";
       this.radiosForums.Size = new Size(23, 22);
@@ -1346,7 +1346,7 @@ namespace Forms {
       // radiosEdit
       //
       this.radiosEdit.DisplayStyle = ToolStripItemDisplayStyle.Image;
-      this.radiosEdit.Image = af.drd;
+      this.radiosEdit.Image = ToolbarImages.ReadOnly;
       this.radiosEdit.ImageTransparentColor = Color.Magenta;
       this.radiosEdit.Name = "radiosEdit";
       this.radiosEdit.Size = new Size(23, 22);
@@ -1356,7 +1356,7 @@ namespace Forms {
       // radiosRemove
       //
       this.radiosRemove.DisplayStyle = ToolStripItemDisplayStyle.Image;
-      this.radiosRemove.Image = af.dqr;
+      this.radiosRemove.Image = ToolbarImages.Delete;
       this.radiosRemove.ImageTransparentColor = Color.Magenta;
       this.radiosRemove.Name = "radiosRemove";
       this.radiosRemove.Size = new Size(23, 22);
@@ -1366,7 +1366,7 @@ namespace Forms {
       // radiosOpen
       //
       this.radiosOpen.DisplayStyle = ToolStripItemDisplayStyle.Image;
-      this.radiosOpen.Image = af.drs;
+      this.radiosOpen.Image = ToolbarImages.OpenRadio;
       this.radiosOpen.ImageTransparentColor = Color.Magenta;
       this.radiosOpen.Name = "radiosOpen";
       this.radiosOpen.Size = new Size(23, 22);
@@ -1376,7 +1376,7 @@ namespace Forms {
       // radiosOptions
       //
       this.radiosOptions.DisplayStyle = ToolStripItemDisplayStyle.Image;
-      this.radiosOptions.Image = af.dqq;
+      this.radiosOptions.Image = ToolbarImages.Options;
       this.radiosOptions.ImageTransparentColor = Color.Magenta;
       this.radiosOptions.Name = "radiosOptions";
       this.radiosOptions.Size = new Size(23, 22);
@@ -1391,7 +1391,7 @@ namespace Forms {
       // radiosAbout
       //
       this.radiosAbout.DisplayStyle = ToolStripItemDisplayStyle.Image;
-      this.radiosAbout.Image = af.drb;
+      this.radiosAbout.Image = ToolbarImages.About;
       this.radiosAbout.ImageTransparentColor = Color.Magenta;
       this.radiosAbout.Name = "radiosAbout";
       this.radiosAbout.Size = new Size(23, 22);
@@ -1445,7 +1445,7 @@ namespace Forms {
       // vfosForums
       //
       this.vfosForums.DisplayStyle = ToolStripItemDisplayStyle.Image;
-      this.vfosForums.Image = af.dra;
+      this.vfosForums.Image = ToolbarImages.Forums;
       this.vfosForums.ImageTransparentColor = Color.Magenta;
       this.vfosForums.Name = "vfosForums";
       this.vfosForums.Size = new Size(23, 22);
@@ -1455,7 +1455,7 @@ namespace Forms {
       // vfosOpen
       //
       this.vfosOpen.DisplayStyle = ToolStripItemDisplayStyle.Image;
-      this.vfosOpen.Image = af.dqw;
+      this.vfosOpen.Image = ToolbarImages.OpenVFO;
       this.vfosOpen.ImageTransparentColor = Color.Magenta;
       this.vfosOpen.Name = "vfosOpen";
       this.vfosOpen.Size = new Size(23, 22);
@@ -1465,7 +1465,7 @@ namespace Forms {
       // vfosAvailable
       //
       this.vfosAvailable.DisplayStyle = ToolStripItemDisplayStyle.Image;
-      this.vfosAvailable.Image = af.dqv;
+      this.vfosAvailable.Image = ToolbarImages.Available;
       this.vfosAvailable.ImageTransparentColor = Color.Magenta;
       this.vfosAvailable.Name = "vfosAvailable";
       this.vfosAvailable.Size = new Size(23, 22);
@@ -1475,7 +1475,7 @@ namespace Forms {
       // vfosHold
       //
       this.vfosHold.DisplayStyle = ToolStripItemDisplayStyle.Image;
-      this.vfosHold.Image = af.drf;
+      this.vfosHold.Image = ToolbarImages.Hold;
       this.vfosHold.ImageTransparentColor = Color.Magenta;
       this.vfosHold.Name = "vfosHold";
       this.vfosHold.Size = new Size(23, 22);
@@ -1485,7 +1485,7 @@ namespace Forms {
       // vfosEdit
       //
       this.vfosEdit.DisplayStyle = ToolStripItemDisplayStyle.Image;
-      this.vfosEdit.Image = af.drd;
+      this.vfosEdit.Image = ToolbarImages.ReadOnly;
       this.vfosEdit.ImageTransparentColor = Color.Magenta;
       this.vfosEdit.Name = "vfosEdit";
       this.vfosEdit.Size = new Size(23, 22);
@@ -1495,7 +1495,7 @@ namespace Forms {
       // vfosAbout
       //
       this.vfosAbout.DisplayStyle = ToolStripItemDisplayStyle.Image;
-      this.vfosAbout.Image = af.drb;
+      this.vfosAbout.Image = ToolbarImages.About;
       this.vfosAbout.ImageTransparentColor = Color.Magenta;
       this.vfosAbout.Name = "vfosAbout";
       this.vfosAbout.Size = new Size(23, 22);

@@ -108,19 +108,19 @@ namespace Forms {
 		}
 		void OnToggleSitesClick(object sender, EventArgs e) {
 			siteGrid.Visible = !siteGrid.Visible;
-			toggleSitesButton.Image = siteGrid.Visible ? af.drd : af.drr;
+			toggleSitesButton.Image = siteGrid.Visible ? ToolbarImages.ReadOnly : ToolbarImages.Editable;
 		}
 		void OnToggleUsersClick(object sender, System.EventArgs e) {
 			userGrid.Visible = false == userGrid.Visible;
-			toggleUsersButton.Image = userGrid.Visible ? af.drd : af.drr;
+			toggleUsersButton.Image = userGrid.Visible ? ToolbarImages.ReadOnly : ToolbarImages.Editable;
 		}
 		void OnToggleGroupsClick(object sender, System.EventArgs e) {
 			groupGrid.Visible = !groupGrid.Visible;
-			toggleGroupsButton.Image = groupGrid.Visible ? af.drd : af.drr;
+			toggleGroupsButton.Image = groupGrid.Visible ? ToolbarImages.ReadOnly : ToolbarImages.Editable;
 		}
 		void OnToggleChannelsClick(object sender, System.EventArgs e) {
 			channelGrid.Visible = !channelGrid.Visible;
-			toggleChannelsButton.Image = channelGrid.Visible ? af.drd : af.drr;
+			toggleChannelsButton.Image = channelGrid.Visible ? ToolbarImages.ReadOnly : ToolbarImages.Editable;
 		}
 		void OnResetClick(object sender, System.EventArgs e) {
 			ShowMessage("Weird things will probably happen if you actually click this.", "Reset", MessageBoxButtons.OK);
