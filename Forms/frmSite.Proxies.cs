@@ -27,12 +27,12 @@ namespace Forms
             // before binding or after the binding is cleared is ignored. Otherwise it opens a
             // group view from the system's protoGroup, passing a label read from the module's
             // string table.
-            bvn(Factory, bvm(bpl(Bind)), Module.bm<string>(1431522459u));
+            bvn(Factory, bvm(GetSiteSystem(Bind)), Module.bm<string>(1431522459u));
             #endregion
         }
         /// <summary>
         /// This mirrors the handler above but opens a user view from the system's protoUser. It has
-        /// the same null guard on Bind, and both handlers must keep it, because bpl dereferences
+        /// the same null guard on Bind, and both handlers must keep it, because GetSiteSystem dereferences
         /// the site without a check.
         /// </summary>
         private void toolCommand07_Click(object sender, EventArgs e)
@@ -42,26 +42,26 @@ namespace Forms
             {
                 return;
             }
-            bvp(Factory, bvo(bpl(Bind)), Module.bq<string>(2400310942u));
+            bvp(Factory, bvo(GetSiteSystem(Bind)), Module.bq<string>(2400310942u));
             #endregion
         }
         #endregion
         #region Series 2
         /// <summary>
-        /// bpk and bpl have identical bodies, and both throw NullReferenceException when the site
+        /// GetSystem and GetSiteSystem have identical bodies, and both throw NullReferenceException when the site
         /// is null. Callers are expected to check Bind first.
         /// </summary>
-        internal static Types.System bpk(Types.Site site)
+        internal static Types.System GetSystem(Types.Site site)
         {
             return site.System;
         }
 
-        internal static Types.System bpl(Types.Site site)
+        internal static Types.System GetSiteSystem(Types.Site site)
         {
             return site.System;
         }
 
-        internal static void bpm(Form form, FormStartPosition position)
+        internal static void SetStartPosition(Form form, FormStartPosition position)
         {
             form.StartPosition = position;
         }
@@ -71,49 +71,49 @@ namespace Forms
         /// store the result back into the field. Either argument may be null: combining with null
         /// returns the other delegate.
         /// </summary>
-        internal static Delegate bpn(Delegate source, Delegate value)
+        internal static Delegate CombineDelegates(Delegate source, Delegate value)
         {
             return Delegate.Combine(source, value);
         }
 
-        internal static UI.Frame bpo(Types.Site site)
+        internal static UI.Frame GetFrame(Types.Site site)
         {
             return site.Frame;
         }
 
-        internal static void bpp(Control control, EventHandler handler)
+        internal static void AddLocationChanged(Control control, EventHandler handler)
         {
             control.LocationChanged += handler;
         }
 
-        internal static void bpq(Control control, EventHandler handler)
+        internal static void AddSizeChanged(Control control, EventHandler handler)
         {
             control.SizeChanged += handler;
         }
 
-        internal static void bpr(Control control, EventHandler handler)
+        internal static void AddDoubleClick(Control control, EventHandler handler)
         {
             control.DoubleClick += handler;
         }
 
-        internal static Format.Site bps(Types.Site site, bool first, bool second)
+        internal static Format.Site CreateSiteFormat(Types.Site site, bool first, bool second)
         {
             return Format.Factory.Site(site, first, second);
         }
 
-        internal static Type bpt(object value)
+        internal static Type GetObjectType(object value)
         {
             // GetType throws NullReferenceException on a null value, so the caller must pass a
             // bound object.
             return value.GetType();
         }
 
-        internal static PropertyDescriptorCollection bpu(Type type)
+        internal static PropertyDescriptorCollection GetTypeProperties(Type type)
         {
             return TypeDescriptor.GetProperties(type);
         }
 
-        internal static System.Collections.IEnumerator bpv(PropertyDescriptorCollection properties)
+        internal static System.Collections.IEnumerator GetPropertyEnumerator(PropertyDescriptorCollection properties)
         {
             return properties.GetEnumerator();
         }
@@ -122,22 +122,22 @@ namespace Forms
         /// Current is only valid after MoveNext has returned true. Read before the first MoveNext
         /// or after it returns false, it throws or yields an undefined value.
         /// </summary>
-        internal static object bpw(System.Collections.IEnumerator enumerator)
+        internal static object GetCurrent(System.Collections.IEnumerator enumerator)
         {
             return enumerator.Current;
         }
 
-        internal static string bpx(MemberDescriptor descriptor)
+        internal static string GetDescriptorName(MemberDescriptor descriptor)
         {
             return descriptor.Name;
         }
 
-        internal static string bpy(MemberDescriptor descriptor)
+        internal static string GetDisplayName(MemberDescriptor descriptor)
         {
             return descriptor.DisplayName;
         }
 
-        internal static bool bpz(string value)
+        internal static bool IsNullOrEmpty(string value)
         {
             // Treats null and "" alike. A descriptor with no display name takes the same path as
             // one whose name is empty.
@@ -147,7 +147,7 @@ namespace Forms
         /// <summary>
         /// Ordinal value comparison, so two strings that differ only in case count as different.
         /// </summary>
-        internal static bool bqa(string left, string right)
+        internal static bool StringsDiffer(string left, string right)
         {
             return left != right;
         }
@@ -156,7 +156,7 @@ namespace Forms
         /// Loops over the property descriptors must call this before each read of Current and stop
         /// on false. An empty collection returns false on the first call.
         /// </summary>
-        internal static bool bqb(System.Collections.IEnumerator enumerator)
+        internal static bool MoveNext(System.Collections.IEnumerator enumerator)
         {
             return enumerator.MoveNext();
         }
@@ -165,62 +165,62 @@ namespace Forms
         /// This is used to release an enumerator or a dialog once the caller is done with it.
         /// Calling it twice on a dialog is harmless, but using the object after disposal is not.
         /// </summary>
-        internal static void bqc(IDisposable disposable)
+        internal static void DisposeOf(IDisposable disposable)
         {
             disposable.Dispose();
         }
 
-        internal static Types.Protocols bqd(Types.System system)
+        internal static Types.Protocols GetProtocol(Types.System system)
         {
             return system.Protocol;
         }
 
-        internal static void bqe(ToolStripItem item, bool value)
+        internal static void SetEnabled(ToolStripItem item, bool value)
         {
             item.Enabled = value;
         }
 
-        internal static void bqf(global::Controls.History history, Types.IContainer container)
+        internal static void SetHistoryContainer(global::Controls.History history, Types.IContainer container)
         {
             history.Container = container;
         }
 
-        internal static void bqg(global::Controls.History history, Types.Site site, Types.IContainer container)
+        internal static void SetHistoryDataSource(global::Controls.History history, Types.Site site, Types.IContainer container)
         {
             history.SetDataSource(site, container);
         }
 
-        internal static Types.Store bqh(Types.System system)
+        internal static Types.Store GetStore(Types.System system)
         {
             return system.Store;
         }
 
-        internal static Format.IFormat bqi(Types.Protocols protocol, Types.Store store)
+        internal static Format.IFormat CreateFormat(Types.Protocols protocol, Types.Store store)
         {
             return Format.Factory.Format(protocol, store);
         }
 
-        internal static uint bqj(Types.System system)
+        internal static uint GetSystemID(Types.System system)
         {
             return system.ID;
         }
 
-        internal static string bqk(Format.IFormat format, uint id)
+        internal static string FormatSystemID(Format.IFormat format, uint id)
         {
             return format.System(id);
         }
 
-        internal static ushort bql(Types.Site site)
+        internal static ushort GetSiteID(Types.Site site)
         {
             return site.ID;
         }
 
-        internal static string bqm(Format.IFormat format, ushort id)
+        internal static string FormatSiteID(Format.IFormat format, ushort id)
         {
             return format.Site(id);
         }
 
-        internal static string bqn(Types.Basic item)
+        internal static string GetLabel(Types.Basic item)
         {
             return item.Label;
         }
@@ -230,96 +230,96 @@ namespace Forms
         /// {2}, and ArgumentNullException when the format string is null. Null arguments are
         /// written as empty text.
         /// </summary>
-        internal static string bqo(string format, object arg0, object arg1, object arg2)
+        internal static string FormatText(string format, object arg0, object arg1, object arg2)
         {
             return string.Format(format, arg0, arg1, arg2);
         }
 
-        internal static void bqp(Control control, string text)
+        internal static void SetText(Control control, string text)
         {
             control.Text = text;
         }
 
-        internal static void bqq(PropertyGrid grid, object value)
+        internal static void SetSelectedObject(PropertyGrid grid, object value)
         {
             grid.SelectedObject = value;
         }
 
-        internal static Format.SiteInfo bqr(Types.Site site)
+        internal static Format.SiteInfo NewSiteInfo(Types.Site site)
         {
             return new Format.SiteInfo(site);
         }
 
-        internal static void bqs(SourceGrid.GridVirtual grid, bool value)
+        internal static void SetReadOnly(SourceGrid.GridVirtual grid, bool value)
         {
             grid.ReadOnly = value;
         }
 
-        internal static void bqt(Control control, MouseEventHandler handler)
+        internal static void AddMouseClick(Control control, MouseEventHandler handler)
         {
             control.MouseClick += handler;
         }
 
-        internal static void bqu(Control control, MouseEventHandler handler)
+        internal static void AddMouseDoubleClick(Control control, MouseEventHandler handler)
         {
             control.MouseDoubleClick += handler;
         }
 
-        internal static Table.ChannelP25 bqv(Types.Site site)
+        internal static Table.ChannelP25 NewChannelP25Table(Types.Site site)
         {
             return new Table.ChannelP25(site);
         }
 
-        internal static void bqw(SourceGrid.DataGrid grid, IBoundList list)
+        internal static void SetDataSource(SourceGrid.DataGrid grid, IBoundList list)
         {
             // Replacing DataSource rebinds the whole grid, so the layout from Theme.Apply has to
             // be applied after this assignment.
             grid.DataSource = list;
         }
 
-        internal static Table.ChannelMixed bqx(Types.Site site)
+        internal static Table.ChannelMixed NewChannelMixedTable(Types.Site site)
         {
             return new Table.ChannelMixed(site);
         }
 
-        internal static Table.ChannelAnalog bqy(Types.Site site)
+        internal static Table.ChannelAnalog NewChannelAnalogTable(Types.Site site)
         {
             return new Table.ChannelAnalog(site);
         }
         #endregion
         #region Series 3
-        internal static Types.Site bqz(Format.Site site)
+        internal static Types.Site GetBoundSite(Format.Site site)
         {
             return site.Bind;
         }
 
-        internal static UI.Grid bra(Types.Site site)
+        internal static UI.Grid GetChannelLayout(Types.Site site)
         {
             return site.uiChannels;
         }
 
-        internal static void brb(SourceGrid.DataGrid grid, UI.Grid layout)
+        internal static void ApplyLayout(SourceGrid.DataGrid grid, UI.Grid layout)
         {
             global::Controls.Theme.Apply(grid, layout);
         }
 
-        internal static bool brc(SourceGrid.GridVirtual grid)
+        internal static bool IsReadOnly(SourceGrid.GridVirtual grid)
         {
             return grid.ReadOnly;
         }
 
-        internal static void brd(ToolStripItem item, global::System.Drawing.Image image)
+        internal static void SetImage(ToolStripItem item, global::System.Drawing.Image image)
         {
             item.Image = image;
         }
         #endregion
         #region Series 4
-        internal static Table.Call bre(Types.Site site)
+        internal static Table.Call NewCallTable(Types.Site site)
         {
             return new Table.Call(site);
         }
 
-        internal static UI.Grid brf(Types.Site site)
+        internal static UI.Grid GetCallLayout(Types.Site site)
         {
             return site.uiCalls;
         }
@@ -329,17 +329,17 @@ namespace Forms
         /// Split is the stored splitter position for this site. It is read back into the split
         /// container when the form is laid out, and bvl writes it back.
         /// </summary>
-        internal static int brg(Types.Site site)
+        internal static int GetSplit(Types.Site site)
         {
             return site.Split;
         }
 
-        internal static SourceGrid.DataGridRows brh(SourceGrid.DataGrid grid)
+        internal static SourceGrid.DataGridRows GetRows(SourceGrid.DataGrid grid)
         {
             return grid.Rows;
         }
 
-        internal static int bri(SourceGrid.DataGridRows rows)
+        internal static int GetHeaderHeight(SourceGrid.DataGridRows rows)
         {
             return rows.HeaderHeight;
         }
@@ -349,69 +349,69 @@ namespace Forms
         /// container's width or height. A value outside them, such as a stored split larger than a
         /// newly shrunk window, raises an exception.
         /// </summary>
-        internal static void brj(SplitContainer container, int distance)
+        internal static void SetSplitterDistance(SplitContainer container, int distance)
         {
             container.SplitterDistance = distance;
         }
 
-        internal static Table.PeerP25 brk(Types.Site site)
+        internal static Table.PeerP25 NewPeerP25Table(Types.Site site)
         {
             return new Table.PeerP25(site);
         }
 
-        internal static Table.PeerSite brl(Types.Site site)
+        internal static Table.PeerSite NewPeerSiteTable(Types.Site site)
         {
             return new Table.PeerSite(site);
         }
 
-        internal static UI.Grid brm(Types.Site site)
+        internal static UI.Grid GetPeerLayout(Types.Site site)
         {
             return site.uiPeers;
         }
         #endregion
         #region Series 6
-        internal static Types.System brn(Types.System system)
+        internal static Types.System GetDelegateSystem(Types.System system)
         {
             return system.Delegate;
         }
 
-        internal static Table.Patch bro(Types.System system)
+        internal static Table.Patch NewPatchTable(Types.System system)
         {
             return new Table.Patch(system);
         }
 
-        internal static UI.Grid brp(Types.Site site)
+        internal static UI.Grid GetPatchLayout(Types.Site site)
         {
             return site.uiPatches;
         }
         #endregion
         #region Series 7
-        internal static Table.Band brq(Types.Site site)
+        internal static Table.Band NewBandTable(Types.Site site)
         {
             return new Table.Band(site);
         }
 
-        internal static UI.Grid brr(Types.Site site)
+        internal static UI.Grid GetBandplanLayout(Types.Site site)
         {
             return site.uiBandplans;
         }
 
         /// <summary>
         /// Band plans only apply to protocols this check accepts. When it fails, the band plans tab
-        /// is removed from the tab pages with bru.
+        /// is removed from the tab pages with RemoveTabPage.
         /// </summary>
-        internal static bool brs(Types.Protocols protocol)
+        internal static bool SupportsBands(Types.Protocols protocol)
         {
             return Types.Band.Supports(protocol);
         }
         #endregion
         #region Series 8
-        internal static TabControl.TabPageCollection brt(TabControl tabs)
+        internal static TabControl.TabPageCollection GetTabPages(TabControl tabs)
         {
             return tabs.TabPages;
         }
 
-        internal static void bru(TabControl.TabPageCollection pages, TabPage page)
+        internal static void RemoveTabPage(TabControl.TabPageCollection pages, TabPage page)
         {
             // Remove on a page that isn't in the collection does nothing. bso can test membership
             // before the page is added back.
@@ -419,17 +419,17 @@ namespace Forms
         }
         #endregion
         #region Series 9
-        internal static UI.Info brv(Types.Site site)
+        internal static UI.Info GetInfo(Types.Site site)
         {
             return site.Info;
         }
 
-        internal static void brw(PropertyGrid grid, UI.Info info)
+        internal static void ApplyInfo(PropertyGrid grid, UI.Info info)
         {
             global::Controls.Theme.Apply(grid, info);
         }
 
-        internal static UI.Info brx()
+        internal static UI.Info NewInfo()
         {
             return new UI.Info();
         }
