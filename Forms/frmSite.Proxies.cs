@@ -27,7 +27,7 @@ namespace Forms
             // before binding or after the binding is cleared is ignored. Otherwise it opens a
             // group view from the system's protoGroup, passing a label read from the module's
             // string table.
-            bvn(Factory, bvm(GetSiteSystem(Bind)), Module.bm<string>(1431522459u));
+            ActivateGroup(Factory, GetProtoGroup(GetSiteSystem(Bind)), Module.bm<string>(1431522459u));
             #endregion
         }
         /// <summary>
@@ -42,7 +42,7 @@ namespace Forms
             {
                 return;
             }
-            bvp(Factory, bvo(GetSiteSystem(Bind)), Module.bq<string>(2400310942u));
+            ActivateUser(Factory, GetProtoUser(GetSiteSystem(Bind)), Module.bq<string>(2400310942u));
             #endregion
         }
         #endregion
@@ -327,7 +327,7 @@ namespace Forms
         #region Series 5
         /// <summary>
         /// Split is the stored splitter position for this site. It is read back into the split
-        /// container when the form is laid out, and bvl writes it back.
+        /// container when the form is laid out, and SetSplit writes it back.
         /// </summary>
         internal static int GetSplit(Types.Site site)
         {
@@ -413,7 +413,7 @@ namespace Forms
 
         internal static void RemoveTabPage(TabControl.TabPageCollection pages, TabPage page)
         {
-            // Remove on a page that isn't in the collection does nothing. bso can test membership
+            // Remove on a page that isn't in the collection does nothing. HasTabPage can test membership
             // before the page is added back.
             pages.Remove(page);
         }
@@ -435,17 +435,17 @@ namespace Forms
         }
         #endregion
         #region Class 1
-        internal static Types.IContainer bry(Types.Store store)
+        internal static Types.IContainer GetContainer(Types.Store store)
         {
             return store.Container;
         }
 
-        internal static Types.IFactory brz(Types.IContainer container)
+        internal static Types.IFactory GetFactory(Types.IContainer container)
         {
             return container.Factory;
         }
 
-        internal static void bsa(Types.IFactory factory, Types.Site site, string text)
+        internal static void JournalSite(Types.IFactory factory, Types.Site site, string text)
         {
             factory.Journal(site, text);
         }
@@ -453,45 +453,45 @@ namespace Forms
         /// <summary>
         /// Same rule with two arguments: a placeholder above {1} throws FormatException.
         /// </summary>
-        internal static string bsb(string format, object arg0, object arg1)
+        internal static string FormatText(string format, object arg0, object arg1)
         {
             return string.Format(format, arg0, arg1);
         }
         #endregion
         #region Class 2
-        internal static Format.Site bsc(Types.Site site, bool first, bool second)
+        internal static Format.Site NewSiteFormat(Types.Site site, bool first, bool second)
         {
             return new Format.Site(site, first, second);
         }
         #endregion
         #region Class 3
-        internal static void bsd(PropertyGrid grid, object[] values)
+        internal static void SetSelectedObjects(PropertyGrid grid, object[] values)
         {
             grid.SelectedObjects = values;
         }
         #endregion
         #region Class 4
-        internal static void bse(ToolStripItem item, bool value)
+        internal static void SetVisible(ToolStripItem item, bool value)
         {
             item.Visible = value;
         }
         #endregion
         #region Class 5
-        internal static bool bsf(string left, string right)
+        internal static bool StringsEqual(string left, string right)
         {
             return left == right;
         }
         #endregion
         #region Class 6
-        internal static CloseReason bsg(FormClosingEventArgs args)
+        internal static CloseReason GetCloseReason(FormClosingEventArgs args)
         {
             // The close reason tells a user close apart from shutdown and owner closes. Setting
-            // Cancel with bsh only keeps the form open for reasons where Windows Forms honours the
+            // Cancel with SetCancel only keeps the form open for reasons where Windows Forms honours the
             // cancel.
             return args.CloseReason;
         }
 
-        internal static void bsh(System.ComponentModel.CancelEventArgs args, bool value)
+        internal static void SetCancel(System.ComponentModel.CancelEventArgs args, bool value)
         {
             args.Cancel = value;
         }
@@ -499,7 +499,7 @@ namespace Forms
         /// <summary>
         /// Same rule with one argument: only {0} may appear in the format string.
         /// </summary>
-        internal static string bsi(string format, object arg0)
+        internal static string FormatText(string format, object arg0)
         {
             return string.Format(format, arg0);
         }
@@ -509,12 +509,12 @@ namespace Forms
         /// the result must be stored back. Removing a handler that was never added returns source
         /// unchanged.
         /// </summary>
-        internal static Delegate bsj(Delegate source, Delegate value)
+        internal static Delegate RemoveDelegate(Delegate source, Delegate value)
         {
             return Delegate.Remove(source, value);
         }
 
-        internal static FormWindowState bsk(Form form)
+        internal static FormWindowState GetWindowState(Form form)
         {
             return form.WindowState;
         }
@@ -523,143 +523,143 @@ namespace Forms
         /// Location is only meaningful as a place to restore the window when WindowState is Normal.
         /// A minimized window reports a position off the screen.
         /// </summary>
-        internal static global::System.Drawing.Point bsl(Form form)
+        internal static global::System.Drawing.Point GetLocation(Form form)
         {
             return form.Location;
         }
 
-        internal static void bsm(TabControl tabs, Format.Options options)
+        internal static void ApplyOptions(TabControl tabs, Format.Options options)
         {
             global::Controls.Theme.Apply(tabs, options);
         }
 
-        internal static void bsn(PropertyGrid grid, Format.Options options)
+        internal static void ApplyOptions(PropertyGrid grid, Format.Options options)
         {
             global::Controls.Theme.Apply(grid, options);
         }
 
-        internal static bool bso(TabControl.TabPageCollection pages, TabPage page)
+        internal static bool HasTabPage(TabControl.TabPageCollection pages, TabPage page)
         {
             // This is used before re-adding or selecting a tab that may have been removed for the
             // current protocol.
             return pages.Contains(page);
         }
 
-        internal static void bsp(SourceGrid.DataGrid grid, Format.Options options)
+        internal static void ApplyOptions(SourceGrid.DataGrid grid, Format.Options options)
         {
             global::Controls.Theme.Apply(grid, options);
         }
 
-        internal static void bsq(global::Controls.History history, Format.Options options)
+        internal static void UpdateHistory(global::Controls.History history, Format.Options options)
         {
             history.Update(options);
         }
 
-        internal static object[] bsr(SourceGrid.DataGrid grid)
+        internal static object[] GetSelectedRows(SourceGrid.DataGrid grid)
         {
             // The selection can be empty. Callers that act on selected rows must handle a
             // zero-length array, which is the case when nothing is selected.
             return grid.SelectedDataRows;
         }
 
-        internal static Types.Channel bss(Format.Channel channel)
+        internal static Types.Channel GetBoundChannel(Format.Channel channel)
         {
             return channel.Bind;
         }
 
-        internal static Types.Band bst(Format.Band band)
+        internal static Types.Band GetBoundBand(Format.Band band)
         {
             return band.Bind;
         }
 
-        internal static System.Collections.Concurrent.ConcurrentDictionary<ushort, Types.Channel> bsu(Types.Site site)
+        internal static System.Collections.Concurrent.ConcurrentDictionary<ushort, Types.Channel> GetChannels(Types.Site site)
         {
             return site.Channels;
         }
 
-        internal static IBoundList bsv(SourceGrid.DataGrid grid)
+        internal static IBoundList GetDataSource(SourceGrid.DataGrid grid)
         {
             return grid.DataSource;
         }
 
-        internal static int bsw(IBoundList list)
+        internal static int GetCount(IBoundList list)
         {
             return list.Count;
         }
 
         /// <summary>
-        /// The lookup is keyed by the logical channel number that bsx is called with.
+        /// The lookup is keyed by the logical channel number that GetOrAddChannel is called with.
         /// </summary>
-        internal static Types.Channel bsx(Types.Site site, ushort lcn)
+        internal static Types.Channel GetOrAddChannel(Types.Site site, ushort lcn)
         {
             return site.channel(lcn);
         }
 
-        internal static SourceGrid.Selection.IGridSelection bsy(SourceGrid.GridVirtual grid)
+        internal static SourceGrid.Selection.IGridSelection GetSelection(SourceGrid.GridVirtual grid)
         {
             return grid.Selection;
         }
 
-        internal static void bsz(SourceGrid.Selection.IGridSelection selection, bool value)
+        internal static void ResetSelection(SourceGrid.Selection.IGridSelection selection, bool value)
         {
-            // ResetSelection clears every selected cell before rows are reselected with bta, so
+            // ResetSelection clears every selected cell before rows are reselected with SelectRow, so
             // each row is selected at most once.
             selection.ResetSelection(value);
         }
 
-        internal static void bta(SourceGrid.Selection.IGridSelection selection, int row, bool value)
+        internal static void SelectRow(SourceGrid.Selection.IGridSelection selection, int row, bool value)
         {
             selection.SelectRow(row, value);
         }
 
-        internal static void btb(Types.Channel channel, string reason)
+        internal static void RemoveChannel(Types.Channel channel, string reason)
         {
             channel.Remove(reason);
         }
 
-        internal static global::System.Windows.Forms.DialogResult btc(string text, string caption)
+        internal static global::System.Windows.Forms.DialogResult ShowMessage(string text, string caption)
         {
             // This is modal and blocks the UI thread until the user answers, and it has no owner
             // window set.
             return global::System.Windows.Forms.MessageBox.Show(text, caption);
         }
 
-        internal static void btd(Types.Band band, string reason)
+        internal static void RemoveBand(Types.Band band, string reason)
         {
             band.Remove(reason);
         }
 
-        internal static void bte(Types.IFactory factory, Types.Channel channel, string text)
+        internal static void ActivateChannel(Types.IFactory factory, Types.Channel channel, string text)
         {
             factory.Activate(channel, text);
         }
 
-        internal static void btf(Types.IFactory factory, System.Collections.Generic.List<Types.Channel> channels, string text)
+        internal static void ActivateChannels(Types.IFactory factory, System.Collections.Generic.List<Types.Channel> channels, string text)
         {
             factory.Activate(channels, text);
         }
 
-        internal static ushort btg(Types.Band band)
+        internal static ushort GetBandLo(Types.Band band)
         {
             return band.Lo;
         }
 
-        internal static ushort bth(Types.Band band)
+        internal static ushort GetBandHi(Types.Band band)
         {
             return band.Hi;
         }
 
-        internal static long bti(Types.Band band)
+        internal static long GetBandBase(Types.Band band)
         {
             return band.Base;
         }
 
-        internal static int btj(Types.Band band)
+        internal static int GetBandSpacing(Types.Band band)
         {
             return band.Spacing;
         }
 
-        internal static byte btk(Types.Band band)
+        internal static byte GetBandSlots(Types.Band band)
         {
             return band.Slots;
         }
@@ -669,112 +669,112 @@ namespace Forms
         /// hertz, a spacing and a slot count. The text is passed as the last argument with the
         /// other values.
         /// </summary>
-        internal static Types.Band btl(Types.Site site, ushort lo, ushort hi, long baseHertz, int spacing, byte slots, string text)
+        internal static Types.Band GetOrAddBand(Types.Site site, ushort lo, ushort hi, long baseHertz, int spacing, byte slots, string text)
         {
             return site.band(lo, hi, baseHertz, spacing, slots, text);
         }
 
-        internal static ushort btm(Types.Channel channel)
+        internal static ushort GetLCN(Types.Channel channel)
         {
             return channel.LCN;
         }
 
-        internal static int btn(Types.Channel channel)
+        internal static int GetBW(Types.Channel channel)
         {
             return channel.BW;
         }
 
-        internal static void bto(Types.Channel channel, int value)
+        internal static void SetBW(Types.Channel channel, int value)
         {
             channel.BW = value;
         }
 
-        internal static int btp(Types.Basic item)
+        internal static int GetColor(Types.Basic item)
         {
             return item.Color;
         }
 
-        internal static void btq(Types.Basic item, int value)
+        internal static void SetColor(Types.Basic item, int value)
         {
             item.Color = value;
         }
 
-        internal static bool btr(Types.Channel channel)
+        internal static bool IsControl(Types.Channel channel)
         {
             return channel.Control;
         }
 
-        internal static void bts(Types.Channel channel, bool value)
+        internal static void SetControl(Types.Channel channel, bool value)
         {
             channel.Control = value;
         }
 
-        internal static void btt(Types.Basic item, DateTime value)
+        internal static void SetFirst(Types.Basic item, DateTime value)
         {
             item.First = value;
         }
 
-        internal static void btu(Types.Basic item, DateTime value)
+        internal static void SetLast(Types.Basic item, DateTime value)
         {
             item.Last = value;
         }
 
-        internal static Types.Modulations btv(Types.Channel channel)
+        internal static Types.Modulations GetModulation(Types.Channel channel)
         {
             return channel.Modulation;
         }
 
-        internal static void btw(Types.Channel channel, Types.Modulations value)
+        internal static void SetModulation(Types.Channel channel, Types.Modulations value)
         {
             channel.Modulation = value;
         }
 
-        internal static string btx(Types.Basic item)
+        internal static string GetNotes(Types.Basic item)
         {
             return item.Notes;
         }
 
-        internal static void bty(Types.Basic item, string value)
+        internal static void SetNotes(Types.Basic item, string value)
         {
             item.Notes = value;
         }
 
-        internal static void btz(Types.Basic item, long value)
+        internal static void SetHits(Types.Basic item, long value)
         {
             item.Hits = value;
         }
 
-        internal static Types.Services bua(Types.Basic item)
+        internal static Types.Services GetItemService(Types.Basic item)
         {
             return item.Service;
         }
 
-        internal static void bub(Types.Basic item, Types.Services value)
+        internal static void SetItemService(Types.Basic item, Types.Services value)
         {
             item.Service = value;
         }
 
-        internal static void buc(Types.Channel channel, string name)
+        internal static void FireChannelChanged(Types.Channel channel, string name)
         {
             channel.fireChanged(name);
         }
 
-        internal static void bud(Control control)
+        internal static void RefreshControl(Control control)
         {
             control.Refresh();
         }
 
-        internal static Types.VFO bue(Types.Channel channel)
+        internal static Types.VFO GetFollowingVFO(Types.Channel channel)
         {
             return channel.Follow;
         }
 
-        internal static Types.Roles buf(Types.VFO vfo)
+        internal static Types.Roles GetRole(Types.VFO vfo)
         {
             return vfo.Role;
         }
 
-        internal static float bug(Types.VFO vfo)
+        internal static float GetHealth(Types.VFO vfo)
         {
             return vfo.Health;
         }
@@ -784,55 +784,55 @@ namespace Forms
         /// This matters when a health reading is scaled to a percentage, because it must be clamped
         /// to the range first.
         /// </summary>
-        internal static void buh(ToolStripProgressBar bar, int value)
+        internal static void SetProgressValue(ToolStripProgressBar bar, int value)
         {
             bar.Value = value;
         }
 
-        internal static void bui(ToolStripItem item, global::System.Drawing.Color color)
+        internal static void SetForeColor(ToolStripItem item, global::System.Drawing.Color color)
         {
             item.ForeColor = color;
         }
 
-        internal static void buj(Types.IFactory factory, Types.Site site, string text)
+        internal static void CloseSite(Types.IFactory factory, Types.Site site, string text)
         {
             factory.Close(site, text);
         }
         #endregion
         #region Class 7
-        internal static global::System.Windows.Forms.MouseButtons buk(MouseEventArgs args)
+        internal static global::System.Windows.Forms.MouseButtons GetButton(MouseEventArgs args)
         {
             return args.Button;
         }
 
-        internal static global::Controls.Columns bul(SourceGrid.DataGrid grid, UI.Grid layout)
+        internal static global::Controls.Columns NewColumns(SourceGrid.DataGrid grid, UI.Grid layout)
         {
             return new global::Controls.Columns(grid, layout);
         }
 
-        internal static void bum(Control control)
+        internal static void ShowControl(Control control)
         {
             control.Show();
         }
 
-        internal static global::System.Drawing.Point bun(MouseEventArgs args)
+        internal static global::System.Drawing.Point GetMouseLocation(MouseEventArgs args)
         {
             return args.Location;
         }
 
-        internal static global::System.Drawing.Point buo(Control control, global::System.Drawing.Point point)
+        internal static global::System.Drawing.Point ToScreen(Control control, global::System.Drawing.Point point)
         {
             return control.PointToScreen(point);
         }
 
-        internal static void bup(Form form, global::System.Drawing.Point point)
+        internal static void SetDesktopPoint(Form form, global::System.Drawing.Point point)
         {
             // DesktopLocation is in working-area coordinates, so the point from PointToScreen
             // lines up with it, apart from any taskbar offset.
             form.DesktopLocation = point;
         }
 
-        internal static SourceGrid.Position buq(SourceGrid.GridVirtual grid)
+        internal static SourceGrid.Position GetMouseCell(SourceGrid.GridVirtual grid)
         {
             // The mouse cell position is Position.Empty when the pointer is not over a cell, so
             // double-click handlers must check it before reading a row.
@@ -843,27 +843,27 @@ namespace Forms
         /// Shows the form modally over the given owner, so the owner stays disabled until the
         /// dialog closes.
         /// </summary>
-        internal static global::System.Windows.Forms.DialogResult bur(Form form, global::System.Windows.Forms.IWin32Window owner)
+        internal static global::System.Windows.Forms.DialogResult ShowDialogOver(Form form, global::System.Windows.Forms.IWin32Window owner)
         {
             return form.ShowDialog(owner);
         }
 
-        internal static void bus(Types.IFactory factory, Types.System system, string text)
+        internal static void ActivateSystem(Types.IFactory factory, Types.System system, string text)
         {
             factory.Activate(system, text);
         }
 
-        internal static int but(Types.System system)
+        internal static int GetSID(Types.System system)
         {
             return system.SID;
         }
 
-        internal static System.Collections.Concurrent.ConcurrentDictionary<uint, Types.Site> buu(Types.System system)
+        internal static System.Collections.Concurrent.ConcurrentDictionary<uint, Types.Site> GetSitesByLogID(Types.System system)
         {
             return system.SitesByLogID;
         }
 
-        internal static System.Collections.Generic.SynchronizedCollection<Types.Band> buv(Types.Site site)
+        internal static System.Collections.Generic.SynchronizedCollection<Types.Band> GetBandplans(Types.Site site)
         {
             return site.Bandplans;
         }
@@ -872,7 +872,7 @@ namespace Forms
         /// This constructs a band for the given site from an existing band, for example when a band
         /// plan is brought over from another site.
         /// </summary>
-        internal static Types.Band buw(Types.Site site, Types.Band band)
+        internal static Types.Band NewBand(Types.Site site, Types.Band band)
         {
             return new Types.Band(site, band);
         }
@@ -882,17 +882,17 @@ namespace Forms
         /// variable. When it returns false, hertz is whatever Eval assigned, so the caller should
         /// only copy it to the channel on true.
         /// </summary>
-        internal static bool bux(Types.Band band, ushort lcn, ref long hertz)
+        internal static bool EvalBand(Types.Band band, ushort lcn, ref long hertz)
         {
             return band.Eval(lcn, out hertz);
         }
 
-        internal static long buy(Types.Channel channel)
+        internal static long GetHertz(Types.Channel channel)
         {
             return channel.Hertz;
         }
 
-        internal static void buz(Types.Channel channel, long value)
+        internal static void SetHertz(Types.Channel channel, long value)
         {
             channel.Hertz = value;
         }
@@ -900,122 +900,122 @@ namespace Forms
         /// <summary>
         /// Without an owner, the active window becomes the dialog's owner.
         /// </summary>
-        internal static DialogResult bva(Form form)
+        internal static DialogResult ShowModal(Form form)
         {
             return form.ShowDialog();
         }
 
-        internal static void bvb(Types.IFactory factory, Types.VFO vfo)
+        internal static void ActivateVFO(Types.IFactory factory, Types.VFO vfo)
         {
             factory.Activate(vfo);
         }
 
-        internal static TabPage bvc(TabControl tabs)
+        internal static TabPage GetSelectedTab(TabControl tabs)
         {
             return tabs.SelectedTab;
         }
 
-        internal static string bvd(Control control)
+        internal static string GetText(Control control)
         {
             return control.Text;
         }
 
-        internal static System.Collections.Concurrent.ConcurrentDictionary<ushort, Types.Site> bve(Types.System system)
+        internal static System.Collections.Concurrent.ConcurrentDictionary<ushort, Types.Site> GetSites(Types.System system)
         {
             return system.Sites;
         }
 
-        internal static void bvf(Types.IFactory factory, Types.Site site, string text)
+        internal static void ActivateSite(Types.IFactory factory, Types.Site site, string text)
         {
             factory.Activate(site, text);
         }
 
-        internal static System.Collections.IEnumerator bvg(TabControl.TabPageCollection pages)
+        internal static System.Collections.IEnumerator GetTabPageEnumerator(TabControl.TabPageCollection pages)
         {
             return pages.GetEnumerator();
         }
 
-        internal static void bvh(TabControl tabs, TabPage page)
+        internal static void SelectTab(TabControl tabs, TabPage page)
         {
             tabs.SelectedTab = page;
         }
 
-        internal static global::System.Drawing.Size bvi(Form form)
+        internal static global::System.Drawing.Size GetSize(Form form)
         {
             return form.Size;
         }
 
-        internal static UI.Grid bvj(string name)
+        internal static UI.Grid NewLayout(string name)
         {
             return new UI.Grid(name);
         }
 
-        internal static int bvk(SourceGrid.RowsSimpleBase rows)
+        internal static int GetRowHeight(SourceGrid.RowsSimpleBase rows)
         {
             return rows.RowHeight;
         }
 
-        internal static void bvl(Types.Site site, int value)
+        internal static void SetSplit(Types.Site site, int value)
         {
             site.Split = value;
         }
 
-        internal static Types.Group bvm(Types.System system)
+        internal static Types.Group GetProtoGroup(Types.System system)
         {
             return system.protoGroup;
         }
 
-        internal static void bvn(Types.IFactory factory, Types.Group group, string text)
+        internal static void ActivateGroup(Types.IFactory factory, Types.Group group, string text)
         {
             factory.Activate(group, text);
         }
 
-        internal static Types.User bvo(Types.System system)
+        internal static Types.User GetProtoUser(Types.System system)
         {
             return system.protoUser;
         }
 
-        internal static void bvp(Types.IFactory factory, Types.User user, string text)
+        internal static void ActivateUser(Types.IFactory factory, Types.User user, string text)
         {
             factory.Activate(user, text);
         }
 
-        internal static Types.Peer bvq(Format.Peer peer)
+        internal static Types.Peer GetBoundPeer(Format.Peer peer)
         {
             return peer.Bind;
         }
 
-        internal static Types.Site bvr(Types.Peer peer)
+        internal static Types.Site GetNeighbor(Types.Peer peer)
         {
             return peer.Neighbor;
         }
 
-        internal static void bvs(Types.Peer peer, Types.Site site)
+        internal static void SetNeighbor(Types.Peer peer, Types.Site site)
         {
             peer.Neighbor = site;
         }
 
-        internal static void bvt(Types.Peer peer, string reason)
+        internal static void RemovePeer(Types.Peer peer, string reason)
         {
             peer.Remove(reason);
         }
 
-        internal static void bvu(Types.Site site, Types.Site other)
+        internal static void MergeSite(Types.Site site, Types.Site other)
         {
             site.Merge(other);
         }
 
-        internal static System.Collections.Generic.SynchronizedCollection<Types.System> bvv(Types.System system)
+        internal static System.Collections.Generic.SynchronizedCollection<Types.System> GetZones(Types.System system)
         {
             return system.Zones;
         }
 
-        internal static System.Collections.Generic.SynchronizedCollection<Types.Peer> bvw(Types.Site site)
+        internal static System.Collections.Generic.SynchronizedCollection<Types.Peer> GetPeers(Types.Site site)
         {
             return site.Peers;
         }
 
-        internal static void bvx(Types.Site site, string reason)
+        internal static void RemoveSite(Types.Site site, string reason)
         {
             site.Remove(reason);
         }
