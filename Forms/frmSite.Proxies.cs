@@ -1021,22 +1021,22 @@ namespace Forms
         }
         #endregion
         #region File 1
-        internal static OpenFileDialog bvy()
+        internal static OpenFileDialog NewOpenFileDialog()
         {
             return new OpenFileDialog();
         }
 
-        internal static void bvz(FileDialog dialog, string value)
+        internal static void SetDefaultExt(FileDialog dialog, string value)
         {
             dialog.DefaultExt = value;
         }
 
-        internal static void bwa(FileDialog dialog, string value)
+        internal static void SetFilter(FileDialog dialog, string value)
         {
             dialog.Filter = value;
         }
 
-        internal static string bwb(Environment.SpecialFolder folder)
+        internal static string GetFolderPath(Environment.SpecialFolder folder)
         {
             return Environment.GetFolderPath(folder);
         }
@@ -1045,72 +1045,72 @@ namespace Forms
         /// The starting folder comes from Environment.GetFolderPath, which returns an empty string
         /// if the folder doesn't exist. In that case the dialog picks its own default location.
         /// </summary>
-        internal static void bwc(FileDialog dialog, string value)
+        internal static void SetInitialDirectory(FileDialog dialog, string value)
         {
             dialog.InitialDirectory = value;
         }
 
-        internal static void bwd(FileDialog dialog, bool value)
+        internal static void SetRestoreDirectory(FileDialog dialog, bool value)
         {
             dialog.RestoreDirectory = value;
         }
 
-        internal static void bwe(FileDialog dialog, string value)
+        internal static void SetTitle(FileDialog dialog, string value)
         {
             dialog.Title = value;
         }
 
-        internal static DialogResult bwf(CommonDialog dialog, IWin32Window owner)
+        internal static DialogResult ShowFileDialog(CommonDialog dialog, IWin32Window owner)
         {
             // Only DialogResult.OK means FileName holds a chosen path. Cancel leaves it at its
             // previous value.
             return dialog.ShowDialog(owner);
         }
 
-        internal static Types.Store bwg(Types.Origins origin)
+        internal static Types.Store NewStore(Types.Origins origin)
         {
             return new Types.Store(origin);
         }
 
-        internal static string bwh(FileDialog dialog)
+        internal static string GetFileName(FileDialog dialog)
         {
             return dialog.FileName;
         }
 
         /// <summary>
-        /// The import fills a fresh Store created with bwg rather than the container's store. The
-        /// result can then be merged with bwk, and the temporary store cleared with bwl.
+        /// The import fills a fresh Store created with NewStore rather than the container's store. The
+        /// result can then be merged with MergeStore, and the temporary store cleared with ClearStore.
         /// </summary>
-        internal static bool bwi(string path, Types.Store store)
+        internal static bool ImportXml(string path, Types.Store store)
         {
             return Persist.XML.Import(path, store);
         }
 
-        internal static Types.Store bwj(Types.IContainer container)
+        internal static Types.Store GetContainerStore(Types.IContainer container)
         {
             return container.Store;
         }
 
         /// <summary>
         /// Merges the other store into this one. Clearing the other store is a separate call to
-        /// bwl, so it must come after the merge.
+        /// ClearStore, so it must come after the merge.
         /// </summary>
-        internal static void bwk(Types.Store store, Types.Store other)
+        internal static void MergeStore(Types.Store store, Types.Store other)
         {
             store.Merge(other);
         }
 
-        internal static void bwl(Types.Store store)
+        internal static void ClearStore(Types.Store store)
         {
             store.Clear();
         }
 
-        internal static string bwm(string path, Types.System system)
+        internal static string ExportExcel(string path, Types.System system)
         {
             return Persist.Excel.Export(path, system);
         }
 
-        internal static global::System.Diagnostics.Process bwn(string fileName, string arguments)
+        internal static global::System.Diagnostics.Process StartProcess(string fileName, string arguments)
         {
             // Process.Start opens the exported file, or runs the given program with it, in a
             // separate process. It throws Win32Exception if the file name can't be run or no
@@ -1118,12 +1118,12 @@ namespace Forms
             return global::System.Diagnostics.Process.Start(fileName, arguments);
         }
 
-        internal static string bwo(string path, Types.System system)
+        internal static string ExportPdf(string path, Types.System system)
         {
             return Persist.PDF.Export(path, system);
         }
 
-        internal static string bwp(string path, Types.System system)
+        internal static string ExportXml(string path, Types.System system)
         {
             return Persist.XML.Export(path, system);
         }
@@ -1131,28 +1131,28 @@ namespace Forms
         /// <summary>
         /// This is plain concatenation, and a null operand is treated as empty.
         /// </summary>
-        internal static string bwq(string left, string right)
+        internal static string Concat(string left, string right)
         {
             return left + right;
         }
         #endregion
         #region File 2
-        internal static Types.Patch bwr(Format.Patch patch)
+        internal static Types.Patch GetBoundPatch(Format.Patch patch)
         {
             return patch.Bind;
         }
 
-        internal static Types.Group bws(Types.Patch patch)
+        internal static Types.Group GetSuper(Types.Patch patch)
         {
             return patch.Super;
         }
 
-        internal static System.Collections.Generic.SynchronizedCollection<Types.Patch> bwt(Types.Group group)
+        internal static System.Collections.Generic.SynchronizedCollection<Types.Patch> GetPatches(Types.Group group)
         {
             return group.Patches;
         }
 
-        internal static Types.Group bwu(Types.Patch patch)
+        internal static Types.Group GetSubord(Types.Patch patch)
         {
             return patch.Subord;
         }
@@ -1160,23 +1160,23 @@ namespace Forms
         /// <summary>
         /// This sets the group's Super, the link a patch holds as its superordinate group.
         /// </summary>
-        internal static void bwv(Types.Group group, Types.Group super)
+        internal static void SetSuper(Types.Group group, Types.Group super)
         {
             group.Super = super;
         }
 
-        internal static void bww(Types.Patch patch, string reason)
+        internal static void RemovePatch(Types.Patch patch, string reason)
         {
             patch.Remove(reason);
         }
         #endregion
         #region Class 8
-        internal static global::System.Windows.Forms.VScrollBar bwx(SourceGrid.CustomScrollControl control)
+        internal static global::System.Windows.Forms.VScrollBar GetVScrollBar(SourceGrid.CustomScrollControl control)
         {
             return control.VScrollBar;
         }
 
-        internal static int bwy(SourceGrid.GridVirtual grid)
+        internal static int GetVisibleRows(SourceGrid.GridVirtual grid)
         {
             return grid.VisibleRows;
         }
@@ -1184,118 +1184,118 @@ namespace Forms
         /// <summary>
         /// Lowering Maximum below the current Value moves Value down to the new maximum.
         /// </summary>
-        internal static void bwz(global::System.Windows.Forms.ScrollBar bar, int value)
+        internal static void SetMaximum(global::System.Windows.Forms.ScrollBar bar, int value)
         {
             bar.Maximum = value;
         }
 
-        internal static int bxa(global::System.Windows.Forms.ScrollBar bar)
+        internal static int GetMaximum(global::System.Windows.Forms.ScrollBar bar)
         {
             return bar.Maximum;
         }
 
         /// <summary>
         /// ScrollBar.Value also throws outside Minimum..Maximum. When the maximum is lowered with
-        /// bwz, set it before the value, so that the value is checked against the new range.
+        /// SetMaximum, set it before the value, so that the value is checked against the new range.
         /// </summary>
-        internal static void bxb(global::System.Windows.Forms.ScrollBar bar, int value)
+        internal static void SetScrollValue(global::System.Windows.Forms.ScrollBar bar, int value)
         {
             bar.Value = value;
         }
 
-        internal static void bxc(Form form)
+        internal static void CloseForm(Form form)
         {
             form.Close();
         }
         #endregion
         #region Form 7
         /// <summary>
-        /// This turns a type handle into the Type whose resources are loaded by bxe for the
+        /// This turns a type handle into the Type whose resources are loaded by NewResourceManager for the
         /// designer-built controls.
         /// </summary>
-        internal static global::System.Type bxd(RuntimeTypeHandle handle)
+        internal static global::System.Type GetTypeFromHandle(RuntimeTypeHandle handle)
         {
             return Type.GetTypeFromHandle(handle);
         }
 
-        internal static System.ComponentModel.ComponentResourceManager bxe(global::System.Type type)
+        internal static System.ComponentModel.ComponentResourceManager NewResourceManager(global::System.Type type)
         {
             return new System.ComponentModel.ComponentResourceManager(type);
         }
 
-        internal static TabControl bxf()
+        internal static TabControl NewTabControl()
         {
             return new TabControl();
         }
 
-        internal static TabPage bxg()
+        internal static TabPage NewTabPage()
         {
             return new TabPage();
         }
 
-        internal static ToolStrip bxh()
+        internal static ToolStrip NewToolStrip()
         {
             return new ToolStrip();
         }
 
-        internal static global::System.Windows.Forms.ToolStripButton bxi()
+        internal static global::System.Windows.Forms.ToolStripButton NewToolStripButton()
         {
             return new global::System.Windows.Forms.ToolStripButton();
         }
 
-        internal static ToolStripMenuItem bxj()
+        internal static ToolStripMenuItem NewToolStripMenuItem()
         {
             return new ToolStripMenuItem();
         }
 
-        internal static ToolStripDropDownButton bxk()
+        internal static ToolStripDropDownButton NewToolStripDropDownButton()
         {
             return new ToolStripDropDownButton();
         }
 
-        internal static ToolStripSeparator bxl()
+        internal static ToolStripSeparator NewToolStripSeparator()
         {
             return new ToolStripSeparator();
         }
 
-        internal static ToolStripLabel bxm()
+        internal static ToolStripLabel NewToolStripLabel()
         {
             return new ToolStripLabel();
         }
 
-        internal static PropertyGrid bxn()
+        internal static PropertyGrid NewPropertyGrid()
         {
             return new PropertyGrid();
         }
 
-        internal static SourceGrid.DataGrid bxo()
+        internal static SourceGrid.DataGrid NewDataGrid()
         {
             return new SourceGrid.DataGrid();
         }
 
-        internal static ToolStripProgressBar bxp()
+        internal static ToolStripProgressBar NewToolStripProgressBar()
         {
             return new ToolStripProgressBar();
         }
 
-        internal static SplitContainer bxq()
+        internal static SplitContainer NewSplitContainer()
         {
             return new SplitContainer();
         }
 
-        internal static global::Controls.History bxr()
+        internal static global::Controls.History NewHistory()
         {
             return new global::Controls.History();
         }
 
-        internal static void bxs(Control control)
+        internal static void SuspendControlLayout(Control control)
         {
             // Every SuspendLayout must be matched by a ResumeLayout on the same control, or layout
             // stays suspended and child controls don't arrange themselves.
             control.SuspendLayout();
         }
 
-        internal static void bxt(global::System.ComponentModel.ISupportInitialize component)
+        internal static void BeginInit(global::System.ComponentModel.ISupportInitialize component)
         {
             // BeginInit must be matched by EndInit after the component's properties are set. Until
             // then the component defers the work that depends on those properties.
@@ -1305,37 +1305,37 @@ namespace Forms
         /// <summary>
         /// Panel1 is the side whose size SplitterDistance sets.
         /// </summary>
-        internal static SplitterPanel bxu(SplitContainer container)
+        internal static SplitterPanel GetPanel1(SplitContainer container)
         {
             return container.Panel1;
         }
 
-        internal static SplitterPanel bxv(SplitContainer container)
+        internal static SplitterPanel GetPanel2(SplitContainer container)
         {
             return container.Panel2;
         }
 
-        internal static void bxw(Control control)
+        internal static void SuspendLayoutOf(Control control)
         {
             control.SuspendLayout();
         }
 
-        internal static void bxx(TabControl tabs, TabAlignment alignment)
+        internal static void SetAlignment(TabControl tabs, TabAlignment alignment)
         {
             tabs.Alignment = alignment;
         }
 
-        internal static Control.ControlCollection bxy(Control control)
+        internal static Control.ControlCollection GetControls(Control control)
         {
             return control.Controls;
         }
 
-        internal static void bxz(Control.ControlCollection controls, Control control)
+        internal static void AddControl(Control.ControlCollection controls, Control control)
         {
             controls.Add(control);
         }
 
-        internal static void bya(Control control, DockStyle dock)
+        internal static void SetDock(Control control, DockStyle dock)
         {
             control.Dock = dock;
         }
