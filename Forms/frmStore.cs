@@ -73,7 +73,7 @@ namespace Forms {
     /// _UpdateRadios. Any further device messages that arrive in the meantime start no second
     /// refresh.
     /// </summary>
-    private bool _in;
+    private bool _refreshQueued;
 
     private System.ComponentModel.IContainer components;
     private TabControl tabControl;
@@ -230,8 +230,8 @@ namespace Forms {
         // on to base.WndProc.
         var change = (uint)m.WParam.ToInt32();
         if(change == DBT_DEVICEARRIVAL) {
-          if(!_in) {
-            _in = true;
+          if(!_refreshQueued) {
+            _refreshQueued = true;
             // The refresh runs on a pool thread, so the message loop is not blocked while the
             // device settles.
             ThreadPool.QueueUserWorkItem(RadioAdd);
@@ -239,8 +239,8 @@ namespace Forms {
           }
         }
         else if(change == DBT_DEVICEREMOVECOMPLETE) {
-          if(!_in) {
-            _in = true;
+          if(!_refreshQueued) {
+            _refreshQueued = true;
             ThreadPool.QueueUserWorkItem(RadioRemove);
             Factory.Journal("frmStore.WndProc.DBT_DEVICEREMOVECOMPLETE");
           }
@@ -261,7 +261,7 @@ namespace Forms {
       base.WndProc(ref m);
     }
     /// <summary>
-    /// This runs on the UI thread through BeginInvoke. Clearing _in last lets the next device event
+    /// This runs on the UI thread through BeginInvoke. Clearing _refreshQueued last lets the next device event
     /// queue another refresh.
     /// </summary>
     private void _UpdateRadios() {
@@ -269,11 +269,11 @@ namespace Forms {
       if(container != null) {
         container.Refresh();
       }
-      _in = false;
+      _refreshQueued = false;
     }
     private void RadioAdd(Object obj) {
       // The delay gives the device time to settle before the container rescans. Any events that
-      // arrive during it are dropped by the _in check.
+      // arrive during it are dropped by the _refreshQueued check.
       Thread.Sleep(500);
       this.BeginInvoke(new UpdateHandler(_UpdateRadios), new object[0]);
     }
@@ -628,8 +628,8 @@ namespace Forms {
       var systems = _CurrentSystems();
       if(systems.Count != 1)
         return;
-      var stateless = new AskCreds(_factory);
-      if(stateless.ShowDialog() != DialogResult.OK)
+      var credentials = new AskCreds(_factory);
+      if(credentials.ShowDialog() != DialogResult.OK)
         return;
       _factory.Download(systems[0]);
     }
