@@ -262,7 +262,7 @@ namespace Forms
             this.tool1Button1.Name = "tool1Button1";
             this.tool1Button1.Size = new System.Drawing.Size(23, 22);
             this.tool1Button1.Text = "Open the system";
-            this.tool1Button1.Click += new System.EventHandler(this.toolCommand01_Click);
+            this.tool1Button1.Click += new System.EventHandler(this.OpenSystem_Click);
             // 
             // tool1Button2
             // 
@@ -272,7 +272,7 @@ namespace Forms
             this.tool1Button2.Name = "tool1Button2";
             this.tool1Button2.Size = new System.Drawing.Size(23, 22);
             this.tool1Button2.Text = "Browse the system on RadioReference";
-            this.tool1Button2.Click += new System.EventHandler(this.toolCommand03_Click);
+            this.tool1Button2.Click += new System.EventHandler(this.BrowseSystem_Click);
             // 
             // tool1Button3
             // 
@@ -282,7 +282,7 @@ namespace Forms
             this.tool1Button3.Name = "tool1Button3";
             this.tool1Button3.Size = new System.Drawing.Size(23, 22);
             this.tool1Button3.Text = "Import an XML file";
-            this.tool1Button3.Click += new System.EventHandler(this.toolCommand04_Click);
+            this.tool1Button3.Click += new System.EventHandler(this.ImportXml_Click);
             // 
             // tool1Button4
             // 
@@ -292,7 +292,7 @@ namespace Forms
             this.tool1Button4.Name = "tool1Button4";
             this.tool1Button4.Size = new System.Drawing.Size(23, 22);
             this.tool1Button4.Text = "Merge a duplicate site";
-            this.tool1Button4.Click += new System.EventHandler(this.toolCommand05_Click);
+            this.tool1Button4.Click += new System.EventHandler(this.MergeDuplicate_Click);
             // 
             // tool1DropDown1
             // 
@@ -312,7 +312,7 @@ namespace Forms
             this.tool1MenuItem1.Name = "tool1MenuItem1";
             this.tool1MenuItem1.Size = new System.Drawing.Size(100, 22);
             this.tool1MenuItem1.Text = "Export XML";
-            this.tool1MenuItem1.Click += new System.EventHandler(this.menuCommand1_Click);
+            this.tool1MenuItem1.Click += new System.EventHandler(this.ExportXml_Click);
             // 
             // tool1MenuItem2
             // 
@@ -320,14 +320,14 @@ namespace Forms
             this.tool1MenuItem2.Name = "tool1MenuItem2";
             this.tool1MenuItem2.Size = new System.Drawing.Size(100, 22);
             this.tool1MenuItem2.Text = "Export Excel";
-            this.tool1MenuItem2.Click += new System.EventHandler(this.menuCommand2_Click);
+            this.tool1MenuItem2.Click += new System.EventHandler(this.ExportExcel_Click);
             // 
             // tool1MenuItem3
             // 
             this.tool1MenuItem3.Name = "tool1MenuItem3";
             this.tool1MenuItem3.Size = new System.Drawing.Size(100, 22);
             this.tool1MenuItem3.Text = "Export PDF";
-            this.tool1MenuItem3.Click += new System.EventHandler(this.menuCommand3_Click);
+            this.tool1MenuItem3.Click += new System.EventHandler(this.ExportPdf_Click);
             // 
             // tool1Separator1
             // 
@@ -342,7 +342,7 @@ namespace Forms
             this.tool1Button5.Name = "tool1Button5";
             this.tool1Button5.Size = new System.Drawing.Size(23, 22);
             this.tool1Button5.Text = "Open the prototype group";
-            this.tool1Button5.Click += new System.EventHandler(this.toolCommand06_Click);
+            this.tool1Button5.Click += new System.EventHandler(this.OpenProtoGroup_Click);
             // 
             // tool1Button6
             // 
@@ -352,7 +352,7 @@ namespace Forms
             this.tool1Button6.Name = "tool1Button6";
             this.tool1Button6.Size = new System.Drawing.Size(23, 22);
             this.tool1Button6.Text = "Open the prototype user";
-            this.tool1Button6.Click += new System.EventHandler(this.toolCommand07_Click);
+            this.tool1Button6.Click += new System.EventHandler(this.OpenProtoUser_Click);
             // 
             // tool1Separator2
             // 
@@ -367,7 +367,7 @@ namespace Forms
             this.tool1Button7.Name = "tool1Button7";
             this.tool1Button7.Size = new System.Drawing.Size(23, 22);
             this.tool1Button7.Text = "Refresh";
-            this.tool1Button7.Click += new System.EventHandler(this.toolCommand09_Click);
+            this.tool1Button7.Click += new System.EventHandler(this.RefreshSheets_Click);
             // 
             // tool1Button8
             // 
@@ -377,7 +377,7 @@ namespace Forms
             this.tool1Button8.Name = "tool1Button8";
             this.tool1Button8.Size = new System.Drawing.Size(23, 22);
             this.tool1Button8.Text = "Sort alphabetically or by category";
-            this.tool1Button8.Click += new System.EventHandler(this.toolCommand11_Click);
+            this.tool1Button8.Click += new System.EventHandler(this.SortSheet_Click);
             // 
             // tool1Label1
             // 
@@ -393,7 +393,7 @@ namespace Forms
             this.tool1Button9.Name = "tool1Button9";
             this.tool1Button9.Size = new System.Drawing.Size(23, 22);
             this.tool1Button9.Text = "Expand or collapse all";
-            this.tool1Button9.Click += new System.EventHandler(this.toolCommand30_Click);
+            this.tool1Button9.Click += new System.EventHandler(this.ExpandCollapseAll_Click);
             // 
             // tool1Button10
             // 
@@ -403,7 +403,7 @@ namespace Forms
             this.tool1Button10.Name = "tool1Button10";
             this.tool1Button10.Size = new System.Drawing.Size(23, 22);
             this.tool1Button10.Text = "Delete the site";
-            this.tool1Button10.Click += new System.EventHandler(this.toolCommand12_Click);
+            this.tool1Button10.Click += new System.EventHandler(this.DeleteSite_Click);
             // 
             // tool1Button11
             // 
@@ -413,7 +413,7 @@ namespace Forms
             this.tool1Button11.Name = "tool1Button11";
             this.tool1Button11.Size = new System.Drawing.Size(23, 22);
             this.tool1Button11.Text = "Close";
-            this.tool1Button11.Click += new System.EventHandler(this.toolCommand13_Click);
+            this.tool1Button11.Click += new System.EventHandler(this.CloseWindow_Click);
             // 
             // xPropertyGrid1
             // 
@@ -474,7 +474,7 @@ namespace Forms
             this.tool2Button1.Name = "tool2Button1";
             this.tool2Button1.Size = new System.Drawing.Size(23, 22);
             this.tool2Button1.Text = "Open the system";
-            this.tool2Button1.Click += new System.EventHandler(this.toolCommand01_Click);
+            this.tool2Button1.Click += new System.EventHandler(this.OpenSystem_Click);
             // 
             // tool2Button2
             // 
@@ -484,7 +484,7 @@ namespace Forms
             this.tool2Button2.Name = "tool2Button2";
             this.tool2Button2.Size = new System.Drawing.Size(23, 22);
             this.tool2Button2.Text = "Browse the system on RadioReference";
-            this.tool2Button2.Click += new System.EventHandler(this.toolCommand03_Click);
+            this.tool2Button2.Click += new System.EventHandler(this.BrowseSystem_Click);
             // 
             // tool2Button3
             // 
@@ -494,7 +494,7 @@ namespace Forms
             this.tool2Button3.Name = "tool2Button3";
             this.tool2Button3.Size = new System.Drawing.Size(23, 22);
             this.tool2Button3.Text = "Import an XML file";
-            this.tool2Button3.Click += new System.EventHandler(this.toolCommand04_Click);
+            this.tool2Button3.Click += new System.EventHandler(this.ImportXml_Click);
             // 
             // tool2Button4
             // 
@@ -504,7 +504,7 @@ namespace Forms
             this.tool2Button4.Name = "tool2Button4";
             this.tool2Button4.Size = new System.Drawing.Size(23, 22);
             this.tool2Button4.Text = "Merge a duplicate site";
-            this.tool2Button4.Click += new System.EventHandler(this.toolCommand05_Click);
+            this.tool2Button4.Click += new System.EventHandler(this.MergeDuplicate_Click);
             // 
             // tool2DropDown1
             // 
@@ -524,7 +524,7 @@ namespace Forms
             this.tool2MenuItem1.Name = "tool2MenuItem1";
             this.tool2MenuItem1.Size = new System.Drawing.Size(100, 22);
             this.tool2MenuItem1.Text = "Export XML";
-            this.tool2MenuItem1.Click += new System.EventHandler(this.menuCommand1_Click);
+            this.tool2MenuItem1.Click += new System.EventHandler(this.ExportXml_Click);
             // 
             // tool2MenuItem2
             // 
@@ -532,14 +532,14 @@ namespace Forms
             this.tool2MenuItem2.Name = "tool2MenuItem2";
             this.tool2MenuItem2.Size = new System.Drawing.Size(100, 22);
             this.tool2MenuItem2.Text = "Export Excel";
-            this.tool2MenuItem2.Click += new System.EventHandler(this.menuCommand2_Click);
+            this.tool2MenuItem2.Click += new System.EventHandler(this.ExportExcel_Click);
             // 
             // tool2MenuItem3
             // 
             this.tool2MenuItem3.Name = "tool2MenuItem3";
             this.tool2MenuItem3.Size = new System.Drawing.Size(100, 22);
             this.tool2MenuItem3.Text = "Export PDF";
-            this.tool2MenuItem3.Click += new System.EventHandler(this.menuCommand3_Click);
+            this.tool2MenuItem3.Click += new System.EventHandler(this.ExportPdf_Click);
             // 
             // tool2Separator1
             // 
@@ -554,7 +554,7 @@ namespace Forms
             this.tool2Button5.Name = "tool2Button5";
             this.tool2Button5.Size = new System.Drawing.Size(23, 22);
             this.tool2Button5.Text = "Open the prototype group";
-            this.tool2Button5.Click += new System.EventHandler(this.toolCommand06_Click);
+            this.tool2Button5.Click += new System.EventHandler(this.OpenProtoGroup_Click);
             // 
             // tool2Button6
             // 
@@ -564,7 +564,7 @@ namespace Forms
             this.tool2Button6.Name = "tool2Button6";
             this.tool2Button6.Size = new System.Drawing.Size(23, 22);
             this.tool2Button6.Text = "Open the prototype user";
-            this.tool2Button6.Click += new System.EventHandler(this.toolCommand07_Click);
+            this.tool2Button6.Click += new System.EventHandler(this.OpenProtoUser_Click);
             // 
             // tool2Separator2
             // 
@@ -579,7 +579,7 @@ namespace Forms
             this.tool2Button7.Name = "tool2Button7";
             this.tool2Button7.Size = new System.Drawing.Size(23, 22);
             this.tool2Button7.Text = "Refresh";
-            this.tool2Button7.Click += new System.EventHandler(this.toolCommand09_Click);
+            this.tool2Button7.Click += new System.EventHandler(this.RefreshSheets_Click);
             // 
             // tool2Button8
             // 
@@ -589,7 +589,7 @@ namespace Forms
             this.tool2Button8.Name = "tool2Button8";
             this.tool2Button8.Size = new System.Drawing.Size(23, 22);
             this.tool2Button8.Text = "Sort alphabetically or by category";
-            this.tool2Button8.Click += new System.EventHandler(this.toolCommand11_Click);
+            this.tool2Button8.Click += new System.EventHandler(this.SortSheet_Click);
             // 
             // tool2Label1
             // 
@@ -605,7 +605,7 @@ namespace Forms
             this.tool2Button9.Name = "tool2Button9";
             this.tool2Button9.Size = new System.Drawing.Size(23, 22);
             this.tool2Button9.Text = "Expand or collapse all";
-            this.tool2Button9.Click += new System.EventHandler(this.toolCommand30_Click);
+            this.tool2Button9.Click += new System.EventHandler(this.ExpandCollapseAll_Click);
             // 
             // tool2Button10
             // 
@@ -615,7 +615,7 @@ namespace Forms
             this.tool2Button10.Name = "tool2Button10";
             this.tool2Button10.Size = new System.Drawing.Size(23, 22);
             this.tool2Button10.Text = "Delete the site";
-            this.tool2Button10.Click += new System.EventHandler(this.toolCommand12_Click);
+            this.tool2Button10.Click += new System.EventHandler(this.DeleteSite_Click);
             // 
             // tool2Button11
             // 
@@ -625,7 +625,7 @@ namespace Forms
             this.tool2Button11.Name = "tool2Button11";
             this.tool2Button11.Size = new System.Drawing.Size(23, 22);
             this.tool2Button11.Text = "Close";
-            this.tool2Button11.Click += new System.EventHandler(this.toolCommand13_Click);
+            this.tool2Button11.Click += new System.EventHandler(this.CloseWindow_Click);
             // 
             // xPropertyGrid2
             // 
@@ -694,7 +694,7 @@ namespace Forms
             this.tool3Button1.Name = "tool3Button1";
             this.tool3Button1.Size = new System.Drawing.Size(23, 22);
             this.tool3Button1.Text = "Open the system";
-            this.tool3Button1.Click += new System.EventHandler(this.toolCommand01_Click);
+            this.tool3Button1.Click += new System.EventHandler(this.OpenSystem_Click);
             // 
             // tool3Button2
             // 
@@ -704,7 +704,7 @@ namespace Forms
             this.tool3Button2.Name = "tool3Button2";
             this.tool3Button2.Size = new System.Drawing.Size(23, 22);
             this.tool3Button2.Text = "Open the selected channels";
-            this.tool3Button2.Click += new System.EventHandler(this.toolCommand02_Click);
+            this.tool3Button2.Click += new System.EventHandler(this.OpenSelected_Click);
             // 
             // tool3Separator1
             // 
@@ -719,7 +719,7 @@ namespace Forms
             this.tool3Button3.Name = "tool3Button3";
             this.tool3Button3.Size = new System.Drawing.Size(23, 22);
             this.tool3Button3.Text = "Import an XML file";
-            this.tool3Button3.Click += new System.EventHandler(this.toolCommand04_Click);
+            this.tool3Button3.Click += new System.EventHandler(this.ImportXml_Click);
             // 
             // tool3Button4
             // 
@@ -729,7 +729,7 @@ namespace Forms
             this.tool3Button4.Name = "tool3Button4";
             this.tool3Button4.Size = new System.Drawing.Size(23, 22);
             this.tool3Button4.Text = "Merge a duplicate site";
-            this.tool3Button4.Click += new System.EventHandler(this.toolCommand05_Click);
+            this.tool3Button4.Click += new System.EventHandler(this.MergeDuplicate_Click);
             // 
             // tool3DropDown1
             // 
@@ -749,7 +749,7 @@ namespace Forms
             this.tool3MenuItem1.Name = "tool3MenuItem1";
             this.tool3MenuItem1.Size = new System.Drawing.Size(100, 22);
             this.tool3MenuItem1.Text = "Export XML";
-            this.tool3MenuItem1.Click += new System.EventHandler(this.menuCommand1_Click);
+            this.tool3MenuItem1.Click += new System.EventHandler(this.ExportXml_Click);
             // 
             // tool3MenuItem2
             // 
@@ -757,14 +757,14 @@ namespace Forms
             this.tool3MenuItem2.Name = "tool3MenuItem2";
             this.tool3MenuItem2.Size = new System.Drawing.Size(100, 22);
             this.tool3MenuItem2.Text = "Export Excel";
-            this.tool3MenuItem2.Click += new System.EventHandler(this.menuCommand2_Click);
+            this.tool3MenuItem2.Click += new System.EventHandler(this.ExportExcel_Click);
             // 
             // tool3MenuItem3
             // 
             this.tool3MenuItem3.Name = "tool3MenuItem3";
             this.tool3MenuItem3.Size = new System.Drawing.Size(100, 22);
             this.tool3MenuItem3.Text = "Export PDF";
-            this.tool3MenuItem3.Click += new System.EventHandler(this.menuCommand3_Click);
+            this.tool3MenuItem3.Click += new System.EventHandler(this.ExportPdf_Click);
             // 
             // tool3Separator2
             // 
@@ -779,7 +779,7 @@ namespace Forms
             this.tool3Button5.Name = "tool3Button5";
             this.tool3Button5.Size = new System.Drawing.Size(23, 22);
             this.tool3Button5.Text = "Open the prototype group";
-            this.tool3Button5.Click += new System.EventHandler(this.toolCommand06_Click);
+            this.tool3Button5.Click += new System.EventHandler(this.OpenProtoGroup_Click);
             // 
             // tool3Button6
             // 
@@ -789,7 +789,7 @@ namespace Forms
             this.tool3Button6.Name = "tool3Button6";
             this.tool3Button6.Size = new System.Drawing.Size(23, 22);
             this.tool3Button6.Text = "Open the prototype user";
-            this.tool3Button6.Click += new System.EventHandler(this.toolCommand07_Click);
+            this.tool3Button6.Click += new System.EventHandler(this.OpenProtoUser_Click);
             // 
             // tool3Separator3
             // 
@@ -804,7 +804,7 @@ namespace Forms
             this.tool3Button7.Name = "tool3Button7";
             this.tool3Button7.Size = new System.Drawing.Size(23, 22);
             this.tool3Button7.Text = "Delete the selected channels";
-            this.tool3Button7.Click += new System.EventHandler(this.toolCommand08_Click);
+            this.tool3Button7.Click += new System.EventHandler(this.DeleteSelected_Click);
             // 
             // tool3Button8
             // 
@@ -814,7 +814,7 @@ namespace Forms
             this.tool3Button8.Name = "tool3Button8";
             this.tool3Button8.Size = new System.Drawing.Size(23, 22);
             this.tool3Button8.Text = "Choose the columns";
-            this.tool3Button8.Click += new System.EventHandler(this.toolCommand10_Click);
+            this.tool3Button8.Click += new System.EventHandler(this.ChooseColumns_Click);
             // 
             // tool3Label1
             // 
@@ -830,7 +830,7 @@ namespace Forms
             this.tool3Button9.Name = "tool3Button9";
             this.tool3Button9.Size = new System.Drawing.Size(23, 22);
             this.tool3Button9.Text = "Show or hide the channels";
-            this.tool3Button9.Click += new System.EventHandler(this.toolCommand15_Click);
+            this.tool3Button9.Click += new System.EventHandler(this.ToggleChannels_Click);
             // 
             // tool3Button10
             // 
@@ -840,7 +840,7 @@ namespace Forms
             this.tool3Button10.Name = "tool3Button10";
             this.tool3Button10.Size = new System.Drawing.Size(23, 22);
             this.tool3Button10.Text = "New channel";
-            this.tool3Button10.Click += new System.EventHandler(this.toolCommand16_Click);
+            this.tool3Button10.Click += new System.EventHandler(this.NewChannel_Click);
             // 
             // tool3Button11
             // 
@@ -850,7 +850,7 @@ namespace Forms
             this.tool3Button11.Name = "tool3Button11";
             this.tool3Button11.Size = new System.Drawing.Size(23, 22);
             this.tool3Button11.Text = "Copy the first selected channel's attributes to the others";
-            this.tool3Button11.Click += new System.EventHandler(this.toolCommand17_Click);
+            this.tool3Button11.Click += new System.EventHandler(this.CopyChannelAttributes_Click);
             // 
             // tool3Button12
             // 
@@ -860,7 +860,7 @@ namespace Forms
             this.tool3Button12.Name = "tool3Button12";
             this.tool3Button12.Size = new System.Drawing.Size(23, 22);
             this.tool3Button12.Text = "Open the VFO that follows the selected channel";
-            this.tool3Button12.Click += new System.EventHandler(this.toolCommand18_Click);
+            this.tool3Button12.Click += new System.EventHandler(this.OpenFollowingVFO_Click);
             // 
             // tool3Button13
             // 
@@ -870,7 +870,7 @@ namespace Forms
             this.tool3Button13.Name = "tool3Button13";
             this.tool3Button13.Size = new System.Drawing.Size(23, 22);
             this.tool3Button13.Text = "Reset the counters of the selected channels, or all";
-            this.tool3Button13.Click += new System.EventHandler(this.toolCommand19_Click);
+            this.tool3Button13.Click += new System.EventHandler(this.ResetChannelCounters_Click);
             // 
             // tool3Separator4
             // 
@@ -885,7 +885,7 @@ namespace Forms
             this.tool3Button14.Name = "tool3Button14";
             this.tool3Button14.Size = new System.Drawing.Size(23, 22);
             this.tool3Button14.Text = "Delete the site";
-            this.tool3Button14.Click += new System.EventHandler(this.toolCommand12_Click);
+            this.tool3Button14.Click += new System.EventHandler(this.DeleteSite_Click);
             // 
             // tool3Button15
             // 
@@ -895,7 +895,7 @@ namespace Forms
             this.tool3Button15.Name = "tool3Button15";
             this.tool3Button15.Size = new System.Drawing.Size(23, 22);
             this.tool3Button15.Text = "Close";
-            this.tool3Button15.Click += new System.EventHandler(this.toolCommand13_Click);
+            this.tool3Button15.Click += new System.EventHandler(this.CloseWindow_Click);
             // 
             // tool3Button16
             // 
@@ -905,7 +905,7 @@ namespace Forms
             this.tool3Button16.Name = "tool3Button16";
             this.tool3Button16.Size = new System.Drawing.Size(23, 22);
             this.tool3Button16.Text = "Frequencies of the selected channels, or all, from the band plans";
-            this.tool3Button16.Click += new System.EventHandler(this.toolCommand20_Click);
+            this.tool3Button16.Click += new System.EventHandler(this.FrequenciesFromBandplans_Click);
             // 
             // xGrid3
             // 
@@ -967,7 +967,7 @@ namespace Forms
             this.tool4Button1.Name = "tool4Button1";
             this.tool4Button1.Size = new System.Drawing.Size(23, 22);
             this.tool4Button1.Text = "Open the system";
-            this.tool4Button1.Click += new System.EventHandler(this.toolCommand01_Click);
+            this.tool4Button1.Click += new System.EventHandler(this.OpenSystem_Click);
             // 
             // tool4Button2
             // 
@@ -977,7 +977,7 @@ namespace Forms
             this.tool4Button2.Name = "tool4Button2";
             this.tool4Button2.Size = new System.Drawing.Size(23, 22);
             this.tool4Button2.Text = "Open the sites of the selected peers";
-            this.tool4Button2.Click += new System.EventHandler(this.toolCommand02_Click);
+            this.tool4Button2.Click += new System.EventHandler(this.OpenSelected_Click);
             // 
             // tool4Separator1
             // 
@@ -992,7 +992,7 @@ namespace Forms
             this.tool4Button3.Name = "tool4Button3";
             this.tool4Button3.Size = new System.Drawing.Size(23, 22);
             this.tool4Button3.Text = "Import an XML file";
-            this.tool4Button3.Click += new System.EventHandler(this.toolCommand04_Click);
+            this.tool4Button3.Click += new System.EventHandler(this.ImportXml_Click);
             // 
             // tool4Button4
             // 
@@ -1002,7 +1002,7 @@ namespace Forms
             this.tool4Button4.Name = "tool4Button4";
             this.tool4Button4.Size = new System.Drawing.Size(23, 22);
             this.tool4Button4.Text = "Merge a duplicate site";
-            this.tool4Button4.Click += new System.EventHandler(this.toolCommand05_Click);
+            this.tool4Button4.Click += new System.EventHandler(this.MergeDuplicate_Click);
             // 
             // tool4DropDown1
             // 
@@ -1022,7 +1022,7 @@ namespace Forms
             this.tool4MenuItem1.Name = "tool4MenuItem1";
             this.tool4MenuItem1.Size = new System.Drawing.Size(100, 22);
             this.tool4MenuItem1.Text = "Export XML";
-            this.tool4MenuItem1.Click += new System.EventHandler(this.menuCommand1_Click);
+            this.tool4MenuItem1.Click += new System.EventHandler(this.ExportXml_Click);
             // 
             // tool4MenuItem2
             // 
@@ -1030,14 +1030,14 @@ namespace Forms
             this.tool4MenuItem2.Name = "tool4MenuItem2";
             this.tool4MenuItem2.Size = new System.Drawing.Size(100, 22);
             this.tool4MenuItem2.Text = "Export Excel";
-            this.tool4MenuItem2.Click += new System.EventHandler(this.menuCommand2_Click);
+            this.tool4MenuItem2.Click += new System.EventHandler(this.ExportExcel_Click);
             // 
             // tool4MenuItem3
             // 
             this.tool4MenuItem3.Name = "tool4MenuItem3";
             this.tool4MenuItem3.Size = new System.Drawing.Size(100, 22);
             this.tool4MenuItem3.Text = "Export PDF";
-            this.tool4MenuItem3.Click += new System.EventHandler(this.menuCommand3_Click);
+            this.tool4MenuItem3.Click += new System.EventHandler(this.ExportPdf_Click);
             // 
             // tool4Separator2
             // 
@@ -1052,7 +1052,7 @@ namespace Forms
             this.tool4Button5.Name = "tool4Button5";
             this.tool4Button5.Size = new System.Drawing.Size(23, 22);
             this.tool4Button5.Text = "Open the prototype group";
-            this.tool4Button5.Click += new System.EventHandler(this.toolCommand06_Click);
+            this.tool4Button5.Click += new System.EventHandler(this.OpenProtoGroup_Click);
             // 
             // tool4Button6
             // 
@@ -1062,7 +1062,7 @@ namespace Forms
             this.tool4Button6.Name = "tool4Button6";
             this.tool4Button6.Size = new System.Drawing.Size(23, 22);
             this.tool4Button6.Text = "Open the prototype user";
-            this.tool4Button6.Click += new System.EventHandler(this.toolCommand07_Click);
+            this.tool4Button6.Click += new System.EventHandler(this.OpenProtoUser_Click);
             // 
             // tool4Separator3
             // 
@@ -1077,7 +1077,7 @@ namespace Forms
             this.tool4Button7.Name = "tool4Button7";
             this.tool4Button7.Size = new System.Drawing.Size(23, 22);
             this.tool4Button7.Text = "Delete the selected peers";
-            this.tool4Button7.Click += new System.EventHandler(this.toolCommand08_Click);
+            this.tool4Button7.Click += new System.EventHandler(this.DeleteSelected_Click);
             // 
             // tool4Button8
             // 
@@ -1087,7 +1087,7 @@ namespace Forms
             this.tool4Button8.Name = "tool4Button8";
             this.tool4Button8.Size = new System.Drawing.Size(23, 22);
             this.tool4Button8.Text = "Choose the columns";
-            this.tool4Button8.Click += new System.EventHandler(this.toolCommand10_Click);
+            this.tool4Button8.Click += new System.EventHandler(this.ChooseColumns_Click);
             // 
             // tool4Label1
             // 
@@ -1103,7 +1103,7 @@ namespace Forms
             this.tool4Button9.Name = "tool4Button9";
             this.tool4Button9.Size = new System.Drawing.Size(23, 22);
             this.tool4Button9.Text = "Delete the site";
-            this.tool4Button9.Click += new System.EventHandler(this.toolCommand12_Click);
+            this.tool4Button9.Click += new System.EventHandler(this.DeleteSite_Click);
             // 
             // tool4Button10
             // 
@@ -1113,7 +1113,7 @@ namespace Forms
             this.tool4Button10.Name = "tool4Button10";
             this.tool4Button10.Size = new System.Drawing.Size(23, 22);
             this.tool4Button10.Text = "Close";
-            this.tool4Button10.Click += new System.EventHandler(this.toolCommand13_Click);
+            this.tool4Button10.Click += new System.EventHandler(this.CloseWindow_Click);
             // 
             // tool4Button11
             // 
@@ -1123,7 +1123,7 @@ namespace Forms
             this.tool4Button11.Name = "tool4Button11";
             this.tool4Button11.Size = new System.Drawing.Size(23, 22);
             this.tool4Button11.Text = "Move the selected peer to another site";
-            this.tool4Button11.Click += new System.EventHandler(this.toolCommand21_Click);
+            this.tool4Button11.Click += new System.EventHandler(this.MovePeer_Click);
             // 
             // tool4Button12
             // 
@@ -1133,7 +1133,7 @@ namespace Forms
             this.tool4Button12.Name = "tool4Button12";
             this.tool4Button12.Size = new System.Drawing.Size(23, 22);
             this.tool4Button12.Text = "Delete all peers";
-            this.tool4Button12.Click += new System.EventHandler(this.toolCommand22_Click);
+            this.tool4Button12.Click += new System.EventHandler(this.DeleteAllPeers_Click);
             // 
             // tool4Button13
             // 
@@ -1143,7 +1143,7 @@ namespace Forms
             this.tool4Button13.Name = "tool4Button13";
             this.tool4Button13.Size = new System.Drawing.Size(23, 22);
             this.tool4Button13.Text = "Refresh";
-            this.tool4Button13.Click += new System.EventHandler(this.toolCommand14_Click);
+            this.tool4Button13.Click += new System.EventHandler(this.RebuildList_Click);
             // 
             // xGrid4
             // 
@@ -1210,7 +1210,7 @@ namespace Forms
             this.tool5Button1.Name = "tool5Button1";
             this.tool5Button1.Size = new System.Drawing.Size(23, 22);
             this.tool5Button1.Text = "Open the system";
-            this.tool5Button1.Click += new System.EventHandler(this.toolCommand01_Click);
+            this.tool5Button1.Click += new System.EventHandler(this.OpenSystem_Click);
             // 
             // tool5Button2
             // 
@@ -1220,7 +1220,7 @@ namespace Forms
             this.tool5Button2.Name = "tool5Button2";
             this.tool5Button2.Size = new System.Drawing.Size(23, 22);
             this.tool5Button2.Text = "Open the channels of the selected band plans";
-            this.tool5Button2.Click += new System.EventHandler(this.toolCommand02_Click);
+            this.tool5Button2.Click += new System.EventHandler(this.OpenSelected_Click);
             // 
             // tool5Separator1
             // 
@@ -1235,7 +1235,7 @@ namespace Forms
             this.tool5Button3.Name = "tool5Button3";
             this.tool5Button3.Size = new System.Drawing.Size(23, 22);
             this.tool5Button3.Text = "Import an XML file";
-            this.tool5Button3.Click += new System.EventHandler(this.toolCommand04_Click);
+            this.tool5Button3.Click += new System.EventHandler(this.ImportXml_Click);
             // 
             // tool5Button4
             // 
@@ -1245,7 +1245,7 @@ namespace Forms
             this.tool5Button4.Name = "tool5Button4";
             this.tool5Button4.Size = new System.Drawing.Size(23, 22);
             this.tool5Button4.Text = "Merge a duplicate site";
-            this.tool5Button4.Click += new System.EventHandler(this.toolCommand05_Click);
+            this.tool5Button4.Click += new System.EventHandler(this.MergeDuplicate_Click);
             // 
             // tool5DropDown1
             // 
@@ -1265,7 +1265,7 @@ namespace Forms
             this.tool5MenuItem1.Name = "tool5MenuItem1";
             this.tool5MenuItem1.Size = new System.Drawing.Size(100, 22);
             this.tool5MenuItem1.Text = "Export XML";
-            this.tool5MenuItem1.Click += new System.EventHandler(this.menuCommand1_Click);
+            this.tool5MenuItem1.Click += new System.EventHandler(this.ExportXml_Click);
             // 
             // tool5MenuItem2
             // 
@@ -1273,14 +1273,14 @@ namespace Forms
             this.tool5MenuItem2.Name = "tool5MenuItem2";
             this.tool5MenuItem2.Size = new System.Drawing.Size(100, 22);
             this.tool5MenuItem2.Text = "Export Excel";
-            this.tool5MenuItem2.Click += new System.EventHandler(this.menuCommand2_Click);
+            this.tool5MenuItem2.Click += new System.EventHandler(this.ExportExcel_Click);
             // 
             // tool5MenuItem3
             // 
             this.tool5MenuItem3.Name = "tool5MenuItem3";
             this.tool5MenuItem3.Size = new System.Drawing.Size(100, 22);
             this.tool5MenuItem3.Text = "Export PDF";
-            this.tool5MenuItem3.Click += new System.EventHandler(this.menuCommand3_Click);
+            this.tool5MenuItem3.Click += new System.EventHandler(this.ExportPdf_Click);
             // 
             // tool5Separator2
             // 
@@ -1295,7 +1295,7 @@ namespace Forms
             this.tool5Button5.Name = "tool5Button5";
             this.tool5Button5.Size = new System.Drawing.Size(23, 22);
             this.tool5Button5.Text = "Open the prototype group";
-            this.tool5Button5.Click += new System.EventHandler(this.toolCommand06_Click);
+            this.tool5Button5.Click += new System.EventHandler(this.OpenProtoGroup_Click);
             // 
             // tool5Button6
             // 
@@ -1305,7 +1305,7 @@ namespace Forms
             this.tool5Button6.Name = "tool5Button6";
             this.tool5Button6.Size = new System.Drawing.Size(23, 22);
             this.tool5Button6.Text = "Open the prototype user";
-            this.tool5Button6.Click += new System.EventHandler(this.toolCommand07_Click);
+            this.tool5Button6.Click += new System.EventHandler(this.OpenProtoUser_Click);
             // 
             // tool5Separator3
             // 
@@ -1320,7 +1320,7 @@ namespace Forms
             this.tool5Button7.Name = "tool5Button7";
             this.tool5Button7.Size = new System.Drawing.Size(23, 22);
             this.tool5Button7.Text = "Delete the selected band plans";
-            this.tool5Button7.Click += new System.EventHandler(this.toolCommand08_Click);
+            this.tool5Button7.Click += new System.EventHandler(this.DeleteSelected_Click);
             // 
             // tool5Button8
             // 
@@ -1330,7 +1330,7 @@ namespace Forms
             this.tool5Button8.Name = "tool5Button8";
             this.tool5Button8.Size = new System.Drawing.Size(23, 22);
             this.tool5Button8.Text = "Choose the columns";
-            this.tool5Button8.Click += new System.EventHandler(this.toolCommand10_Click);
+            this.tool5Button8.Click += new System.EventHandler(this.ChooseColumns_Click);
             // 
             // tool5Label1
             // 
@@ -1346,7 +1346,7 @@ namespace Forms
             this.tool5Button9.Name = "tool5Button9";
             this.tool5Button9.Size = new System.Drawing.Size(23, 22);
             this.tool5Button9.Text = "Show or hide the band plans";
-            this.tool5Button9.Click += new System.EventHandler(this.toolCommand23_Click);
+            this.tool5Button9.Click += new System.EventHandler(this.ToggleBandplans_Click);
             // 
             // tool5Button10
             // 
@@ -1356,7 +1356,7 @@ namespace Forms
             this.tool5Button10.Name = "tool5Button10";
             this.tool5Button10.Size = new System.Drawing.Size(23, 22);
             this.tool5Button10.Text = "New band plan";
-            this.tool5Button10.Click += new System.EventHandler(this.toolCommand24_Click);
+            this.tool5Button10.Click += new System.EventHandler(this.NewBandplan_Click);
             // 
             // tool5Button11
             // 
@@ -1366,7 +1366,7 @@ namespace Forms
             this.tool5Button11.Name = "tool5Button11";
             this.tool5Button11.Size = new System.Drawing.Size(23, 22);
             this.tool5Button11.Text = "Copy the selected band plans to the other sites";
-            this.tool5Button11.Click += new System.EventHandler(this.toolCommand25_Click);
+            this.tool5Button11.Click += new System.EventHandler(this.CopyBandplansToSites_Click);
             // 
             // tool5Button12
             // 
@@ -1376,7 +1376,7 @@ namespace Forms
             this.tool5Button12.Name = "tool5Button12";
             this.tool5Button12.Size = new System.Drawing.Size(23, 22);
             this.tool5Button12.Text = "Band plan wizard";
-            this.tool5Button12.Click += new System.EventHandler(this.toolCommand26_Click);
+            this.tool5Button12.Click += new System.EventHandler(this.BandplanWizard_Click);
             // 
             // tool5Separator4
             // 
@@ -1391,7 +1391,7 @@ namespace Forms
             this.tool5Button13.Name = "tool5Button13";
             this.tool5Button13.Size = new System.Drawing.Size(23, 22);
             this.tool5Button13.Text = "Copy the band plans of the duplicate sites";
-            this.tool5Button13.Click += new System.EventHandler(this.toolCommand27_Click);
+            this.tool5Button13.Click += new System.EventHandler(this.CopyDuplicateBandplans_Click);
             // 
             // tool5Button14
             // 
@@ -1401,7 +1401,7 @@ namespace Forms
             this.tool5Button14.Name = "tool5Button14";
             this.tool5Button14.Size = new System.Drawing.Size(23, 22);
             this.tool5Button14.Text = "Frequencies of the unconfirmed channels from the band plans";
-            this.tool5Button14.Click += new System.EventHandler(this.toolCommand28_Click);
+            this.tool5Button14.Click += new System.EventHandler(this.UnconfirmedFrequencies_Click);
             // 
             // tool5Button15
             // 
@@ -1411,7 +1411,7 @@ namespace Forms
             this.tool5Button15.Name = "tool5Button15";
             this.tool5Button15.Size = new System.Drawing.Size(23, 22);
             this.tool5Button15.Text = "Delete all band plans";
-            this.tool5Button15.Click += new System.EventHandler(this.toolCommand29_Click);
+            this.tool5Button15.Click += new System.EventHandler(this.DeleteAllBandplans_Click);
             // 
             // tool5Button16
             // 
@@ -1421,7 +1421,7 @@ namespace Forms
             this.tool5Button16.Name = "tool5Button16";
             this.tool5Button16.Size = new System.Drawing.Size(23, 22);
             this.tool5Button16.Text = "Delete the site";
-            this.tool5Button16.Click += new System.EventHandler(this.toolCommand12_Click);
+            this.tool5Button16.Click += new System.EventHandler(this.DeleteSite_Click);
             // 
             // tool5Button17
             // 
@@ -1431,7 +1431,7 @@ namespace Forms
             this.tool5Button17.Name = "tool5Button17";
             this.tool5Button17.Size = new System.Drawing.Size(23, 22);
             this.tool5Button17.Text = "Close";
-            this.tool5Button17.Click += new System.EventHandler(this.toolCommand13_Click);
+            this.tool5Button17.Click += new System.EventHandler(this.CloseWindow_Click);
             // 
             // xGrid5
             // 
@@ -1492,7 +1492,7 @@ namespace Forms
             this.tool6Button1.Name = "tool6Button1";
             this.tool6Button1.Size = new System.Drawing.Size(23, 22);
             this.tool6Button1.Text = "Open the system";
-            this.tool6Button1.Click += new System.EventHandler(this.toolCommand01_Click);
+            this.tool6Button1.Click += new System.EventHandler(this.OpenSystem_Click);
             // 
             // tool6Button2
             // 
@@ -1502,7 +1502,7 @@ namespace Forms
             this.tool6Button2.Name = "tool6Button2";
             this.tool6Button2.Size = new System.Drawing.Size(23, 22);
             this.tool6Button2.Text = "Open the channels of the selected calls";
-            this.tool6Button2.Click += new System.EventHandler(this.toolCommand02_Click);
+            this.tool6Button2.Click += new System.EventHandler(this.OpenSelected_Click);
             // 
             // tool6Separator1
             // 
@@ -1517,7 +1517,7 @@ namespace Forms
             this.tool6Button3.Name = "tool6Button3";
             this.tool6Button3.Size = new System.Drawing.Size(23, 22);
             this.tool6Button3.Text = "Import an XML file";
-            this.tool6Button3.Click += new System.EventHandler(this.toolCommand04_Click);
+            this.tool6Button3.Click += new System.EventHandler(this.ImportXml_Click);
             // 
             // tool6Button4
             // 
@@ -1527,7 +1527,7 @@ namespace Forms
             this.tool6Button4.Name = "tool6Button4";
             this.tool6Button4.Size = new System.Drawing.Size(23, 22);
             this.tool6Button4.Text = "Merge a duplicate site";
-            this.tool6Button4.Click += new System.EventHandler(this.toolCommand05_Click);
+            this.tool6Button4.Click += new System.EventHandler(this.MergeDuplicate_Click);
             // 
             // tool6DropDown1
             // 
@@ -1547,7 +1547,7 @@ namespace Forms
             this.tool6MenuItem1.Name = "tool6MenuItem1";
             this.tool6MenuItem1.Size = new System.Drawing.Size(100, 22);
             this.tool6MenuItem1.Text = "Export XML";
-            this.tool6MenuItem1.Click += new System.EventHandler(this.menuCommand1_Click);
+            this.tool6MenuItem1.Click += new System.EventHandler(this.ExportXml_Click);
             // 
             // tool6MenuItem2
             // 
@@ -1555,14 +1555,14 @@ namespace Forms
             this.tool6MenuItem2.Name = "tool6MenuItem2";
             this.tool6MenuItem2.Size = new System.Drawing.Size(100, 22);
             this.tool6MenuItem2.Text = "Export Excel";
-            this.tool6MenuItem2.Click += new System.EventHandler(this.menuCommand2_Click);
+            this.tool6MenuItem2.Click += new System.EventHandler(this.ExportExcel_Click);
             // 
             // tool6MenuItem3
             // 
             this.tool6MenuItem3.Name = "tool6MenuItem3";
             this.tool6MenuItem3.Size = new System.Drawing.Size(100, 22);
             this.tool6MenuItem3.Text = "Export PDF";
-            this.tool6MenuItem3.Click += new System.EventHandler(this.menuCommand3_Click);
+            this.tool6MenuItem3.Click += new System.EventHandler(this.ExportPdf_Click);
             // 
             // tool6Separator2
             // 
@@ -1577,7 +1577,7 @@ namespace Forms
             this.tool6Button5.Name = "tool6Button5";
             this.tool6Button5.Size = new System.Drawing.Size(23, 22);
             this.tool6Button5.Text = "Open the prototype group";
-            this.tool6Button5.Click += new System.EventHandler(this.toolCommand06_Click);
+            this.tool6Button5.Click += new System.EventHandler(this.OpenProtoGroup_Click);
             // 
             // tool6Button6
             // 
@@ -1587,7 +1587,7 @@ namespace Forms
             this.tool6Button6.Name = "tool6Button6";
             this.tool6Button6.Size = new System.Drawing.Size(23, 22);
             this.tool6Button6.Text = "Open the prototype user";
-            this.tool6Button6.Click += new System.EventHandler(this.toolCommand07_Click);
+            this.tool6Button6.Click += new System.EventHandler(this.OpenProtoUser_Click);
             // 
             // tool6Separator3
             // 
@@ -1602,7 +1602,7 @@ namespace Forms
             this.tool6Button7.Name = "tool6Button7";
             this.tool6Button7.Size = new System.Drawing.Size(23, 22);
             this.tool6Button7.Text = "Open the talkers of the selected calls";
-            this.tool6Button7.Click += new System.EventHandler(this.toolCommand08_Click);
+            this.tool6Button7.Click += new System.EventHandler(this.DeleteSelected_Click);
             // 
             // tool6Button8
             // 
@@ -1612,7 +1612,7 @@ namespace Forms
             this.tool6Button8.Name = "tool6Button8";
             this.tool6Button8.Size = new System.Drawing.Size(23, 22);
             this.tool6Button8.Text = "Choose the columns";
-            this.tool6Button8.Click += new System.EventHandler(this.toolCommand10_Click);
+            this.tool6Button8.Click += new System.EventHandler(this.ChooseColumns_Click);
             // 
             // tool6Label1
             // 
@@ -1628,7 +1628,7 @@ namespace Forms
             this.tool6Button9.Name = "tool6Button9";
             this.tool6Button9.Size = new System.Drawing.Size(23, 22);
             this.tool6Button9.Text = "Delete the site";
-            this.tool6Button9.Click += new System.EventHandler(this.toolCommand12_Click);
+            this.tool6Button9.Click += new System.EventHandler(this.DeleteSite_Click);
             // 
             // tool6Button10
             // 
@@ -1638,7 +1638,7 @@ namespace Forms
             this.tool6Button10.Name = "tool6Button10";
             this.tool6Button10.Size = new System.Drawing.Size(23, 22);
             this.tool6Button10.Text = "Close";
-            this.tool6Button10.Click += new System.EventHandler(this.toolCommand13_Click);
+            this.tool6Button10.Click += new System.EventHandler(this.CloseWindow_Click);
             // 
             // tool6Button11
             // 
@@ -1648,7 +1648,7 @@ namespace Forms
             this.tool6Button11.Name = "tool6Button11";
             this.tool6Button11.Size = new System.Drawing.Size(23, 22);
             this.tool6Button11.Text = "Refresh the history";
-            this.tool6Button11.Click += new System.EventHandler(this.toolCommand14_Click);
+            this.tool6Button11.Click += new System.EventHandler(this.RebuildList_Click);
             // 
             // tool6ProgressBar1
             // 
@@ -1738,7 +1738,7 @@ namespace Forms
             this.tool7Button1.Name = "tool7Button1";
             this.tool7Button1.Size = new System.Drawing.Size(23, 22);
             this.tool7Button1.Text = "Open the system";
-            this.tool7Button1.Click += new System.EventHandler(this.toolCommand01_Click);
+            this.tool7Button1.Click += new System.EventHandler(this.OpenSystem_Click);
             // 
             // tool7Button2
             // 
@@ -1748,7 +1748,7 @@ namespace Forms
             this.tool7Button2.Name = "tool7Button2";
             this.tool7Button2.Size = new System.Drawing.Size(23, 22);
             this.tool7Button2.Text = "Open the groups of the selected patches";
-            this.tool7Button2.Click += new System.EventHandler(this.toolCommand02_Click);
+            this.tool7Button2.Click += new System.EventHandler(this.OpenSelected_Click);
             // 
             // tool7Button3
             // 
@@ -1758,7 +1758,7 @@ namespace Forms
             this.tool7Button3.Name = "tool7Button3";
             this.tool7Button3.Size = new System.Drawing.Size(23, 22);
             this.tool7Button3.Text = "Import an XML file";
-            this.tool7Button3.Click += new System.EventHandler(this.toolCommand04_Click);
+            this.tool7Button3.Click += new System.EventHandler(this.ImportXml_Click);
             // 
             // tool7Button4
             // 
@@ -1768,7 +1768,7 @@ namespace Forms
             this.tool7Button4.Name = "tool7Button4";
             this.tool7Button4.Size = new System.Drawing.Size(23, 22);
             this.tool7Button4.Text = "Merge a duplicate site";
-            this.tool7Button4.Click += new System.EventHandler(this.toolCommand05_Click);
+            this.tool7Button4.Click += new System.EventHandler(this.MergeDuplicate_Click);
             // 
             // tool7DropDown1
             // 
@@ -1788,7 +1788,7 @@ namespace Forms
             this.tool7MenuItem1.Name = "tool7MenuItem1";
             this.tool7MenuItem1.Size = new System.Drawing.Size(100, 22);
             this.tool7MenuItem1.Text = "Export XML";
-            this.tool7MenuItem1.Click += new System.EventHandler(this.menuCommand1_Click);
+            this.tool7MenuItem1.Click += new System.EventHandler(this.ExportXml_Click);
             // 
             // tool7MenuItem2
             // 
@@ -1796,14 +1796,14 @@ namespace Forms
             this.tool7MenuItem2.Name = "tool7MenuItem2";
             this.tool7MenuItem2.Size = new System.Drawing.Size(100, 22);
             this.tool7MenuItem2.Text = "Export Excel";
-            this.tool7MenuItem2.Click += new System.EventHandler(this.menuCommand2_Click);
+            this.tool7MenuItem2.Click += new System.EventHandler(this.ExportExcel_Click);
             // 
             // tool7MenuItem3
             // 
             this.tool7MenuItem3.Name = "tool7MenuItem3";
             this.tool7MenuItem3.Size = new System.Drawing.Size(100, 22);
             this.tool7MenuItem3.Text = "Export PDF";
-            this.tool7MenuItem3.Click += new System.EventHandler(this.menuCommand3_Click);
+            this.tool7MenuItem3.Click += new System.EventHandler(this.ExportPdf_Click);
             // 
             // tool7Button5
             // 
@@ -1813,7 +1813,7 @@ namespace Forms
             this.tool7Button5.Name = "tool7Button5";
             this.tool7Button5.Size = new System.Drawing.Size(23, 22);
             this.tool7Button5.Text = "Open the prototype group";
-            this.tool7Button5.Click += new System.EventHandler(this.toolCommand06_Click);
+            this.tool7Button5.Click += new System.EventHandler(this.OpenProtoGroup_Click);
             // 
             // tool7Button6
             // 
@@ -1823,7 +1823,7 @@ namespace Forms
             this.tool7Button6.Name = "tool7Button6";
             this.tool7Button6.Size = new System.Drawing.Size(23, 22);
             this.tool7Button6.Text = "Open the prototype user";
-            this.tool7Button6.Click += new System.EventHandler(this.toolCommand07_Click);
+            this.tool7Button6.Click += new System.EventHandler(this.OpenProtoUser_Click);
             // 
             // tool7Button7
             // 
@@ -1833,7 +1833,7 @@ namespace Forms
             this.tool7Button7.Name = "tool7Button7";
             this.tool7Button7.Size = new System.Drawing.Size(23, 22);
             this.tool7Button7.Text = "Delete the selected patches";
-            this.tool7Button7.Click += new System.EventHandler(this.toolCommand08_Click);
+            this.tool7Button7.Click += new System.EventHandler(this.DeleteSelected_Click);
             // 
             // tool7Button8
             // 
@@ -1843,7 +1843,7 @@ namespace Forms
             this.tool7Button8.Name = "tool7Button8";
             this.tool7Button8.Size = new System.Drawing.Size(23, 22);
             this.tool7Button8.Text = "Make the subordinate groups children of their super groups";
-            this.tool7Button8.Click += new System.EventHandler(this.toolCommand10_Click);
+            this.tool7Button8.Click += new System.EventHandler(this.ChooseColumns_Click);
             // 
             // tool7Button9
             // 
@@ -1853,7 +1853,7 @@ namespace Forms
             this.tool7Button9.Name = "tool7Button9";
             this.tool7Button9.Size = new System.Drawing.Size(23, 22);
             this.tool7Button9.Text = "Delete the site";
-            this.tool7Button9.Click += new System.EventHandler(this.toolCommand12_Click);
+            this.tool7Button9.Click += new System.EventHandler(this.DeleteSite_Click);
             // 
             // tool7Button10
             // 
@@ -1863,7 +1863,7 @@ namespace Forms
             this.tool7Button10.Name = "tool7Button10";
             this.tool7Button10.Size = new System.Drawing.Size(23, 22);
             this.tool7Button10.Text = "Close";
-            this.tool7Button10.Click += new System.EventHandler(this.toolCommand13_Click);
+            this.tool7Button10.Click += new System.EventHandler(this.CloseWindow_Click);
             // 
             // xGrid7
             // 
@@ -2138,7 +2138,7 @@ namespace Forms
         private System.Windows.Forms.ToolStrip xToolBar3;
         /// <summary>
         /// The toolbars on all pages share their Click handlers; for example, the first button on
-        /// each page calls toolCommand01_Click. A handler that must act on one page has to tell the
+        /// each page calls OpenSystem_Click. A handler that must act on one page has to tell the
         /// pages apart, for example by the sender or by controlPanels.SelectedTab. Changing a
         /// handler changes every page that uses it.
         /// </summary>
@@ -2148,8 +2148,8 @@ namespace Forms
         private System.Windows.Forms.ToolStripButton tool3Button3;
         private System.Windows.Forms.ToolStripButton tool3Button4;
         /// <summary>
-        /// Every toolbar's drop-down wires its first, second and third items to menuCommand1_Click,
-        /// menuCommand2_Click and menuCommand3_Click. The second item starts disabled on every
+        /// Every toolbar's drop-down wires its first, second and third items to ExportXml_Click,
+        /// ExportExcel_Click and ExportPdf_Click. The second item starts disabled on every
         /// page, so its handler runs only after code enables it.
         /// </summary>
         private System.Windows.Forms.ToolStripMenuItem tool3MenuItem1;

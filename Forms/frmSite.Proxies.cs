@@ -16,7 +16,7 @@ namespace Forms
     public partial class frmSite : Form
     {
         #region Events
-        private void toolCommand06_Click(object sender, EventArgs e)
+        private void OpenProtoGroup_Click(object sender, EventArgs e)
         {
             #region implementation
             if (Bind == null)
@@ -35,7 +35,7 @@ namespace Forms
         /// the same null guard on Bind, and both handlers must keep it, because GetSiteSystem dereferences
         /// the site without a check.
         /// </summary>
-        private void toolCommand07_Click(object sender, EventArgs e)
+        private void OpenProtoUser_Click(object sender, EventArgs e)
         {
             #region implementation
             if (Bind == null)

@@ -780,13 +780,13 @@ namespace Forms
         private List<Types.Site> Sites => Bind != null ? new List<Types.Site> { Bind } : Multi;
 
         /// <summary>Opens the system of the site.</summary>
-        private void toolCommand01_Click(object sender, EventArgs e)
+        private void OpenSystem_Click(object sender, EventArgs e)
         {
             Factory.Activate(system, String.Empty);
         }
 
         /// <summary>Opens what the selected rows of the page stand for.</summary>
-        private void toolCommand02_Click(object sender, EventArgs e)
+        private void OpenSelected_Click(object sender, EventArgs e)
         {
             TabPage page = PageOf(sender);
             if (page == tabChannels)
@@ -825,13 +825,13 @@ namespace Forms
         }
 
         /// <summary>Browses the system on RadioReference.</summary>
-        private void toolCommand03_Click(object sender, EventArgs e)
+        private void BrowseSystem_Click(object sender, EventArgs e)
         {
             factory.Browse(system.SID);
         }
 
         /// <summary>Imports an XML file into a store of its own and merges it.</summary>
-        private void toolCommand04_Click(object sender, EventArgs e)
+        private void ImportXml_Click(object sender, EventArgs e)
         {
             using (OpenFileDialog dialog = new OpenFileDialog())
             {
@@ -850,7 +850,7 @@ namespace Forms
         }
 
         /// <summary>Merges a duplicate of the site, chosen in the MergeDupe dialog, into it.</summary>
-        private void toolCommand05_Click(object sender, EventArgs e)
+        private void MergeDuplicate_Click(object sender, EventArgs e)
         {
             if (Bind == null)
                 return;
@@ -878,23 +878,23 @@ namespace Forms
             }
         }
 
-        private void menuCommand1_Click(object sender, EventArgs e)
+        private void ExportXml_Click(object sender, EventArgs e)
         {
             Export(Persist.XML.Export);
         }
 
-        private void menuCommand2_Click(object sender, EventArgs e)
+        private void ExportExcel_Click(object sender, EventArgs e)
         {
             Export(Persist.Excel.Export);
         }
 
-        private void menuCommand3_Click(object sender, EventArgs e)
+        private void ExportPdf_Click(object sender, EventArgs e)
         {
             Export(Persist.PDF.Export);
         }
 
         /// <summary>Deletes the selected rows of the page, or opens the talkers of the calls.</summary>
-        private void toolCommand08_Click(object sender, EventArgs e)
+        private void DeleteSelected_Click(object sender, EventArgs e)
         {
             TabPage page = PageOf(sender);
             if (page == tabChannels)
@@ -918,14 +918,14 @@ namespace Forms
         }
 
         /// <summary>Refreshes the property sheets.</summary>
-        private void toolCommand09_Click(object sender, EventArgs e)
+        private void RefreshSheets_Click(object sender, EventArgs e)
         {
             siteGrid.Refresh();
             fieldGrid.Refresh();
         }
 
         /// <summary>Shows the column chooser of the page's grid; on patches, re-parents.</summary>
-        private void toolCommand10_Click(object sender, EventArgs e)
+        private void ChooseColumns_Click(object sender, EventArgs e)
         {
             TabPage page = PageOf(sender);
             if (page == tabPatches)
@@ -944,14 +944,14 @@ namespace Forms
         }
 
         /// <summary>Sorts the property sheet alphabetically or by category.</summary>
-        private void toolCommand11_Click(object sender, EventArgs e)
+        private void SortSheet_Click(object sender, EventArgs e)
         {
             PropertyGrid sheet = SheetOf(PageOf(sender));
             sheet.PropertySort = sheet.PropertySort == PropertySort.Alphabetical ? PropertySort.CategorizedAlphabetical : PropertySort.Alphabetical;
         }
 
         /// <summary>Deletes the site, or the sites, after asking.</summary>
-        private void toolCommand12_Click(object sender, EventArgs e)
+        private void DeleteSite_Click(object sender, EventArgs e)
         {
             List<Types.Site> sites = Sites;
             if (MessageBox.Show(this, String.Format("Delete {0} site(s)?", sites.Count), Text, MessageBoxButtons.YesNo) != DialogResult.Yes)
@@ -962,13 +962,13 @@ namespace Forms
                 Close();
         }
 
-        private void toolCommand13_Click(object sender, EventArgs e)
+        private void CloseWindow_Click(object sender, EventArgs e)
         {
             Close();
         }
 
         /// <summary>Rebuilds the peer list or the history of the page.</summary>
-        private void toolCommand14_Click(object sender, EventArgs e)
+        private void RebuildList_Click(object sender, EventArgs e)
         {
             TabPage page = PageOf(sender);
             if (page == tabHistory)
@@ -987,14 +987,14 @@ namespace Forms
         }
 
         /// <summary>Shows or hides the channels.</summary>
-        private void toolCommand15_Click(object sender, EventArgs e)
+        private void ToggleChannels_Click(object sender, EventArgs e)
         {
             channelGrid.Visible = !channelGrid.Visible;
             toolStripButton9.Image = channelGrid.Visible ? Icons.Collapse : Icons.Expand;
         }
 
         /// <summary>Adds a channel at the first free LCN; its frequency comes from the band plans.</summary>
-        private void toolCommand16_Click(object sender, EventArgs e)
+        private void NewChannel_Click(object sender, EventArgs e)
         {
             ushort lcn = 0;
             while (Bind.Channels.ContainsKey(lcn) && lcn < ushort.MaxValue)
@@ -1004,7 +1004,7 @@ namespace Forms
         }
 
         /// <summary>Copies the first selected channel's attributes to the other selected channels.</summary>
-        private void toolCommand17_Click(object sender, EventArgs e)
+        private void CopyChannelAttributes_Click(object sender, EventArgs e)
         {
             List<Format.Channel> rows = Selected<Format.Channel>(channelGrid);
             if (rows.Count < 2)
@@ -1026,7 +1026,7 @@ namespace Forms
         }
 
         /// <summary>Opens the VFO that follows the selected channel.</summary>
-        private void toolCommand18_Click(object sender, EventArgs e)
+        private void OpenFollowingVFO_Click(object sender, EventArgs e)
         {
             foreach (Format.Channel row in Selected<Format.Channel>(channelGrid))
                 if (row.Bind.Follow != null)
@@ -1038,7 +1038,7 @@ namespace Forms
         }
 
         /// <summary>Resets the counters of the selected channels, or of all channels.</summary>
-        private void toolCommand19_Click(object sender, EventArgs e)
+        private void ResetChannelCounters_Click(object sender, EventArgs e)
         {
             List<Types.Channel> channels = Selected<Format.Channel>(channelGrid).Select(row => row.Bind).ToList();
             foreach (Types.Channel channel in channels.Count > 0 ? channels : Bind.Channels.Values.ToList())
@@ -1050,7 +1050,7 @@ namespace Forms
         }
 
         /// <summary>Gives the selected channels, or all channels, the frequency of their band plan.</summary>
-        private void toolCommand20_Click(object sender, EventArgs e)
+        private void FrequenciesFromBandplans_Click(object sender, EventArgs e)
         {
             List<Types.Channel> channels = Selected<Format.Channel>(channelGrid).Select(row => row.Bind).ToList();
             Frequencies(channels.Count > 0 ? channels : Bind.Channels.Values.ToList());
@@ -1069,7 +1069,7 @@ namespace Forms
         }
 
         /// <summary>Moves the selected peer link to a duplicate of its site, chosen in MovePeer.</summary>
-        private void toolCommand21_Click(object sender, EventArgs e)
+        private void MovePeer_Click(object sender, EventArgs e)
         {
             Format.Peer row = Selected<Format.Peer>(peerGrid).FirstOrDefault();
             if (row == null || row.Bind.Neighbor == null)
@@ -1087,21 +1087,21 @@ namespace Forms
         }
 
         /// <summary>Deletes every peer of the site.</summary>
-        private void toolCommand22_Click(object sender, EventArgs e)
+        private void DeleteAllPeers_Click(object sender, EventArgs e)
         {
             foreach (Types.Peer peer in Bind.Peers.ToArray())
                 peer.Remove("Delete");
         }
 
         /// <summary>Shows or hides the band plans.</summary>
-        private void toolCommand23_Click(object sender, EventArgs e)
+        private void ToggleBandplans_Click(object sender, EventArgs e)
         {
             bandGrid.Visible = !bandGrid.Visible;
             toolStripButton47.Image = bandGrid.Visible ? Icons.Collapse : Icons.Expand;
         }
 
         /// <summary>Adds a band plan after the last one, for the user to fill in.</summary>
-        private void toolCommand24_Click(object sender, EventArgs e)
+        private void NewBandplan_Click(object sender, EventArgs e)
         {
             int lo = Bind.Bandplans.Count == 0 ? 0 : Bind.Bandplans.Max(band => band.Hi) + 1;
             if (lo > ushort.MaxValue)
@@ -1111,7 +1111,7 @@ namespace Forms
         }
 
         /// <summary>Copies the selected band plans to the other sites of the system.</summary>
-        private void toolCommand25_Click(object sender, EventArgs e)
+        private void CopyBandplansToSites_Click(object sender, EventArgs e)
         {
             foreach (Format.Band row in Selected<Format.Band>(bandGrid))
                 foreach (Types.Site site in system.Sites.Values)
@@ -1120,7 +1120,7 @@ namespace Forms
         }
 
         /// <summary>Opens the band plan wizard and its presets.</summary>
-        private void toolCommand26_Click(object sender, EventArgs e)
+        private void BandplanWizard_Click(object sender, EventArgs e)
         {
             using (Wizard wizard = new Wizard(factory, Bind))
                 wizard.ShowDialog(this);
@@ -1129,7 +1129,7 @@ namespace Forms
         }
 
         /// <summary>Copies the band plans of the duplicate sites to this site.</summary>
-        private void toolCommand27_Click(object sender, EventArgs e)
+        private void CopyDuplicateBandplans_Click(object sender, EventArgs e)
         {
             foreach (Types.Site duplicate in Bind.Duplicates)
                 foreach (Types.Band band in duplicate.Bandplans.ToArray())
@@ -1137,20 +1137,20 @@ namespace Forms
         }
 
         /// <summary>Gives every channel that is not confirmed the frequency of its band plan.</summary>
-        private void toolCommand28_Click(object sender, EventArgs e)
+        private void UnconfirmedFrequencies_Click(object sender, EventArgs e)
         {
             Frequencies(Bind.Channels.Values.Where(channel => !channel.Confirmed).ToList());
         }
 
         /// <summary>Deletes every band plan of the site.</summary>
-        private void toolCommand29_Click(object sender, EventArgs e)
+        private void DeleteAllBandplans_Click(object sender, EventArgs e)
         {
             foreach (Types.Band band in Bind.Bandplans.ToArray())
                 band.Remove("Delete");
         }
 
         /// <summary>Expands or collapses every item of the property sheet.</summary>
-        private void toolCommand30_Click(object sender, EventArgs e)
+        private void ExpandCollapseAll_Click(object sender, EventArgs e)
         {
             ToolStripButton button = sender as ToolStripButton;
             PropertyGrid sheet = SheetOf(PageOf(sender));
