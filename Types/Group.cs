@@ -155,6 +155,7 @@ namespace Types
                 if (patch.Subord == target)
                 {
                     bool activated = !patch.Active;
+                    target.Super = this;
                     patch.Active = true;
                     patch.Stamp = stamp;
                     return activated;

@@ -1906,6 +1906,12 @@ namespace Types
 							pair.Left.Last = pair.Left.First = DateTime.MinValue;
 
 							pair.Left.Hits = 0;
+
+							pair.Left.Merge(pair.Right);
+
+							pair.Left.Color = pair.Right.Color;
+
+							pair.Left.Rank = pair.Right.Rank;
 						}
 
 						if (!pair.Differences())

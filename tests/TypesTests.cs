@@ -163,6 +163,12 @@ namespace Tests
 			Assert.False(super.Patches[1].Active);
 			Assert.Same(super, system.Groups[11].Super);
 			Assert.Null(system.Groups[12].Super);
+
+			// A dropped patch added again is dropped again with the rest.
+			vfo.Dispatch(Heard(Verbs.Adds, 0, 10, 12));
+			vfo.Dispatch(Heard(Verbs.DropsAll, 0, 10, 0));
+			Assert.False(super.Patches[0].Active);
+			Assert.False(super.Patches[1].Active);
 		}
 
 		[Fact]
@@ -206,10 +212,12 @@ namespace Tests
 			other.groupByPrototype(8).Label = "EMS";
 			other.userByPrototype(6).Label = "Engine 2";
 			other.site(1, true).Label = "South";
-			// A user new to the system keeps the first date it was heard.
+			// A user new to the system keeps the first date it was heard, its colour and rank.
 			User heard = other.userByPrototype(7);
 			heard.First = new DateTime(2025, 6, 1);
 			heard.Last = new DateTime(2025, 6, 2);
+			heard.Color = 0x123456;
+			heard.Rank = 3;
 
 			store.Merge(imported);
 
@@ -219,6 +227,8 @@ namespace Tests
 			Assert.Contains(host.Pairs, p => p is Site.Pair s && s.Left == local.Sites[1]);
 			Assert.Equal("Fire", local.Groups[5].Label);
 			Assert.Equal(new DateTime(2025, 6, 1), local.Users[7].First);
+			Assert.Equal(0x123456, local.Users[7].Color);
+			Assert.Equal(3, local.Users[7].Rank);
 		}
 	}
 }
