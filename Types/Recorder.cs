@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using System.Collections.Concurrent;
 using System.IO;
@@ -75,12 +76,12 @@ namespace Types
                 Recording recorder;
                 if (recordings.TryGetValue(correlation, out recorder))
                 {
-                    // Runs on the thread pool so the caller is not blocked. Queued items are not
-                    // guaranteed to run in the order they were queued.
+                    // The cell is added on the caller's thread, so cells keep their order; only the
+                    // stopping runs on the thread pool, so the caller is not blocked.
+                    recorder.Write(cell);
+
                     ThreadPool.QueueUserWorkItem(state =>
                     {
-                        recorder.Write(cell);
-
                         // Because the ceiling is exclusive, this stops recordings with lower ids
                         // and leaves the one just written to open.
                         Stop(correlation);
@@ -98,10 +99,7 @@ namespace Types
                 {
                     if (recorder.Service == Services.Analog)
                     {
-                        ThreadPool.QueueUserWorkItem(state =>
-                        {
-                            recorder.Write(rate, audio, channel, channels);
-                        });
+                        recorder.Write(rate, audio, channel, channels);
                     }
                 }
             }
@@ -116,10 +114,7 @@ namespace Types
                 {
                     if (recorder.Service == Services.Analog)
                     {
-                        ThreadPool.QueueUserWorkItem(state =>
-                        {
-                            recorder.Write(rate, audio, channel, channels);
-                        });
+                        recorder.Write(rate, audio, channel, channels);
                     }
                 }
             }
@@ -240,7 +235,9 @@ namespace Types
 
                 byte[] four = new byte[4];
 
-                var cells = this.cells;
+                List<byte[]> cells;
+
+                lock (sync) cells = new List<byte[]>(this.cells);
 
                 int count;
 
@@ -274,7 +271,7 @@ namespace Types
 
                             count = 0;
 
-                            writer.Write(16 + (cells.Count * 2));
+                            writer.Write(36 + cells.Sum(cell => cell.Length));
 
                             four[0] = (byte)'W';
                             four[1] = (byte)'A';
@@ -416,7 +413,7 @@ namespace Types
 
                 sampleRate = rate;
                 
-                byte[] bytes = new byte[2 * audio.Length];
+                byte[] bytes = new byte[2 * audio.Length / channels];
 
                 // Starts at the requested channel and steps by the channel count to pick one
                 // channel out of interleaved samples.
@@ -442,7 +439,7 @@ namespace Types
             {
                 if (audio.Length == 0) return;
 
-                if (Service == Services.Analog) return;
+                if (Service != Services.Analog) return;
 
                 // Guards the division below and the loop step.
                 if (channels == 0) return;
