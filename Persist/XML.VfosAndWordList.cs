@@ -173,9 +173,9 @@ public partial class XML {
       writer.SetAttribute( Tag.LTR, vfo.LTR );
       writer.SetAttribute( Tag.Logging, vfo.Logging );
       writer.SetAttribute( Tag.Dwell, vfo.Dwell );
-      // Discover and Chase are written only when discovery is on; on reading, missing values fall
-      // back to false, and the site-reference rule above then settles both.
-      if( vfo.Discover ) {
+      // Discover and Chase are written only when discovery or chasing is on; on reading, missing
+      // values fall back to false, and the site-reference rule above then settles both.
+      if( vfo.Discover || vfo.Chase ) {
          writer.SetAttribute( Tag.Discover, vfo.Discover );
          writer.SetAttribute( Tag.Chase, vfo.Chase );
       }

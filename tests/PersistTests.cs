@@ -116,6 +116,7 @@ namespace Tests
 			vfo.APCOP25 = true;
 			vfo.SiteRef = 4;
 			vfo.Chase = true;
+			vfo.Discover = false;
 			radio.CreateVFO(out vfo);
 			vfo.Label = "Voice";
 			vfo.Role = Roles.Voice;
