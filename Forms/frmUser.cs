@@ -69,14 +69,15 @@ namespace Forms
 
         /// <summary>
         /// The Help item is inserted with ABOUTBOX_ID as its command id, so a WM_SYSCOMMAND whose
-        /// wParam equals that id is handled here and not passed on to the default handler.
+        /// wParam equals that id is handled here and not passed on to the default handler. A
+        /// window of several users has no Bind, and passes it on.
         /// </summary>
         protected override void WndProc(ref Message m)
         {
             if (m.Msg == WM_SYSCOMMAND)
             {
                 IntPtr wParam = m.WParam;
-                if (wParam.ToInt32() == ABOUTBOX_ID)
+                if (wParam.ToInt32() == ABOUTBOX_ID && Bind != null)
                 {
                     ((Types.IFactory)Factory).Activate(Bind.Site, "Help");
 

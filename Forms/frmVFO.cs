@@ -118,8 +118,8 @@ namespace Forms
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			ClientSize = new System.Drawing.Size(284, 261);
-			this.Controls.Add(tabs);
 			this.Controls.Add(pg);
+			this.Controls.Add(tabs);
 			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
 			this.Name = "frmVFO";
 			this.Text = "Variable Frequency Oscillator";

@@ -233,6 +233,12 @@ namespace Tests
 					Assert.True(call.Targets[0].Hold);
 					app.Click("toolVFOs", "vfosHold");
 					Assert.False(call.Targets[0].Hold);
+
+					// The VFO's own window shows its information sheet, not the empty tabs behind it.
+					var window = new Forms.frmVFO(app.Factory, vfo);
+					window.Show();
+					Assert.Equal("Information", window.GetChildAtPoint(new Point(window.ClientSize.Width / 2, window.ClientSize.Height / 2)).Name);
+					window.Close();
 				});
 		}
 
