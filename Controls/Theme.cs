@@ -147,10 +147,10 @@ public class Theme {
     if(info.Split > 0) {
       const BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
       // The splitter is reached through non-public members found by name through reflection, so a
-      // framework whose PropertyGrid lacks them yields a null MethodInfo here.
-      MethodInfo method = typeof(PropertyGrid).GetMethod("get_DocComment", flags);
-      object gridview = method.Invoke(proper, new Object[] {});
-        method = gridview.GetType().GetMethod("MoveSplitterTo", flags);
+      // framework whose PropertyGrid lacks them yields a null FieldInfo here.
+      FieldInfo field = typeof(PropertyGrid).GetField("gridView", flags);
+      object gridview = field.GetValue(proper);
+        MethodInfo method = gridview.GetType().GetMethod("MoveSplitterTo", flags);
         // A stored split narrower than the width argument is not reused; the panel then falls back
         // to its own width times Info.SplitRatio, e.g. a 400-pixel panel with a ratio of 0.5 gives
         // 200.
@@ -160,9 +160,9 @@ public class Theme {
     }
 
   private static int PropGridSplit(PropertyGrid proper) { BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
-    MethodInfo method = typeof(PropertyGrid).GetMethod("get_DocComment", flags);
+    FieldInfo field = typeof(PropertyGrid).GetField("gridView", flags);
     // Mono's PropertyGrid has no such members: the split is then 0, which saves nothing.
-    object gridview = method?.Invoke(proper, new Object[] {});
+    object gridview = field?.GetValue(proper);
     var labelWidth = gridview?.GetType().GetProperty("InternalLabelWidth", flags);
     return labelWidth == null ? 0 : (int) labelWidth.GetValue(gridview); }
 

@@ -65,7 +65,7 @@ namespace Format
 		{
 			double tmp = 0;
 
-			if (double.TryParse(text, out tmp))
+			if (double.TryParse(text, NumberStyles.Float | NumberStyles.AllowThousands, this.culture, out tmp))
 			{
 				// Input is in thousands of the stored unit: "12.5" becomes 12500, and the cast
 				// truncates any fraction below one unit.

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using System.Linq;
 using Types;
 using Xunit;
@@ -148,6 +149,29 @@ namespace Tests
 
 			// A record still loading shows an empty row.
 			Assert.Equal(string.Empty, new Format.History(default(History), site).TargetID);
+		}
+
+		/// <summary>
+		/// A bandwidth shown in the configured culture parses back in it, whatever the thread's.
+		/// </summary>
+		[Fact]
+		public void BandwidthParsesBackInTheConfiguredCulture()
+		{
+			var thread = CultureInfo.CurrentCulture;
+			CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+			try
+			{
+				var store = Host.NewStore(new Host());
+				store.Theme.Culture = "de-DE";
+				Format.IFormat format = Format.Factory.Format(Protocols.APCOP25, store);
+
+				Assert.True(format.BW(format.BW(12500), out int bw));
+				Assert.Equal(12500, bw);
+			}
+			finally
+			{
+				CultureInfo.CurrentCulture = thread;
+			}
 		}
 
 		[Fact]
