@@ -1891,28 +1891,20 @@ namespace Types
 
 						pair.Right = user;
 
-						if (p.Left.Delegate.Users.TryGetValue(user.ID, out pair.Left))
-						{
-							pair.Left.Merge(pair.Right);
-
-							pair.Left.Color = pair.Right.Color;
-
-							pair.Left.Rank = pair.Right.Rank;
-						}
-						else
+						if (!p.Left.Delegate.Users.TryGetValue(user.ID, out pair.Left))
 						{
 							pair.Left = p.Left.Delegate.user(user.ID, true);
 
 							pair.Left.Last = pair.Left.First = DateTime.MinValue;
 
 							pair.Left.Hits = 0;
-
-							pair.Left.Merge(pair.Right);
-
-							pair.Left.Color = pair.Right.Color;
-
-							pair.Left.Rank = pair.Right.Rank;
 						}
+
+						pair.Left.Merge(pair.Right);
+
+						pair.Left.Color = pair.Right.Color;
+
+						pair.Left.Rank = pair.Right.Rank;
 
 						if (!pair.Differences())
 						{
