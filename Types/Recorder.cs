@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 using System.Threading;
 using System.Collections.Concurrent;
 using System.IO;
@@ -271,7 +270,15 @@ namespace Types
 
                             count = 0;
 
-                            writer.Write(36 + cells.Sum(cell => cell.Length));
+                            // The data chunk size is the sum of the cell lengths. For example,
+                            // three 960-byte cells give 2880. The RIFF size adds the 36 header bytes
+                            // that follow it.
+                            foreach (var a in cells)
+                            {
+                                count += a.Length;
+                            }
+
+                            writer.Write(36 + count);
 
                             four[0] = (byte)'W';
                             four[1] = (byte)'A';
@@ -301,13 +308,6 @@ namespace Types
                             four[2] = (byte)'t';
                             four[3] = (byte)'a';
                             writer.Write(four, 0, four.Length);
-
-                            // The data chunk size is the sum of the cell lengths. For example,
-                            // three 960-byte cells give 2880.
-                            foreach (var a in cells)
-                            {
-                                count += a.Length;
-                            }
 
                             writer.Write(count);
 
